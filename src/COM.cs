@@ -28,22 +28,14 @@ namespace NetworkDesignAutomation
     using NetworkDesignAutomation.RemoteLogin;
     using static NetworkDesignAutomation.Common.GLN;
     using static NetworkDesignAutomation.Common.max;
-    using static NetworkDesignAutomation.Common.cfv;
     using static NetworkDesignAutomation.Common.TF;
-    using static NetworkDesignAutomation.Common.MF;
     using static NetworkDesignAutomation.Common.DGVinfo;
-    using static NetworkDesignAutomation.Common.DrawInfo;
     using static NetworkDesignAutomation.Common.CEM;
-    using static NetworkDesignAutomation.Common.Cat;
-    using static NetworkDesignAutomation.Common.GENcolm;
     using NetworkDesignAutomation.Properties;
     using CommonClass;
     using System.Windows.Interop;
     using System.Runtime.InteropServices;
-    using NetworkDesignAutomation.Link;
     using NetworkDesignAutomation.Common;
-    using static NetworkDesignAutomation.ModMain;
-    using static NetworkDesignAutomation.Stb;
 
     public static class COM
     {
@@ -1119,7 +1111,7 @@ namespace NetworkDesignAutomation
             }
         }
 
-        public static string GetFile(string fileFullPath)
+        public static string GetFile(this string fileFullPath)
         {
             if (fileFullPath.NotNull())
             {
@@ -2256,7 +2248,7 @@ namespace NetworkDesignAutomation
         /// <typeparam name="Type"></typeparam>
         /// <param name="target"></param>
         /// <returns></returns>
-        public static Type MakeClone<Type>(Type target)
+        public static Type MakeClone<Type>(this Type target)
         {
             // （.NetFramework　4.7）.NET Framework 4.8ではSerializableを使わない方法もある
             try
@@ -2511,7 +2503,7 @@ namespace NetworkDesignAutomation
         /// リテラルを２進データに置換
         /// </summary>
         /// <returns></returns>
-        public static byte[] StringtoCmd(string[] strs)
+        public static byte[] StringtoCmd(params string[] strs)
         {
             if (strs == null)
             {

@@ -7,7 +7,6 @@ using NetworkDesignAutomation.Properties;
 using NetworkDesignAutomation.CustomControl;
 using NetworkDesignAutomation.Extensions;
 using NetworkDesignAutomation.RemoteLogin;
-using NetworkDesignAutomation.SubWindow;
 using NetworkDesignAutomation.UI;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.DataBase;

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using CommonClass;
 using NetworkDesignAutomation.CustomControl;
 using NetworkDesignAutomation.Extensions;
-using NetworkDesignAutomation.SubWindow;
-using NetworkDesignAutomation.Depends;
 using NetworkDesignAutomation.UI;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.DataBase;

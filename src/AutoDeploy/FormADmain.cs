@@ -701,7 +701,7 @@ namespace NetworkDesignAutomation.AutoDeploy
             ReDoItem.Enabled = false;
 
             // クリップボードに格納されているか調査
-            if (System.Windows.Clipboard.ContainsText())
+            if (Clipboard.ContainsText())
             {
                 PasteItem.Enabled = true;
             }

@@ -141,24 +141,16 @@ namespace NetworkDesignAutomation.AutoDeploy
             // is rebuilt on every read.
             if (_Check.Null())
             {
-                switch (OutLine)
-                {
-                    case GLN.COLLECT:
-                        _Check = Properties.Resources.Val_ChkCollect;
-                        break;
-                    case GLN.CHECK:
-                        _Check = "";
-                        break;
-                    case GLN.DEPLOY:
-                        _Check = Properties.Resources.Val_ChkDeploy;
-                        break;
-                    case GLN.SAVE:
-                        _Check = Properties.Resources.Val_ChkSave;
-                        break;
-                    default:
-                        _Check = "";
-                        break;
-                }
+                if (OutLine == GLN.COLLECT)
+                    _Check = Properties.Resources.Val_ChkCollect;
+                else if (OutLine == GLN.CHECK)
+                    _Check = "";
+                else if (OutLine == GLN.DEPLOY)
+                    _Check = Properties.Resources.Val_ChkDeploy;
+                else if (OutLine == GLN.SAVE)
+                    _Check = Properties.Resources.Val_ChkSave;
+                else
+                    _Check = "";
             }
             return _Check;
         }
@@ -198,24 +190,16 @@ namespace NetworkDesignAutomation.AutoDeploy
         {
             if (_Contents.Null())
             {
-                switch (OutLine)
-                {
-                    case GLN.COLLECT:
-                        _Contents = MakeCollectString();
-                        break;
-                    case GLN.CHECK:
-                        _Contents = MakeCheckString();
-                        break;
-                    case GLN.DEPLOY:
-                        _Contents = MakeDeployString();
-                        break;
-                    case GLN.SAVE:
-                        _Contents = MakeSaveString();
-                        break;
-                    default:
-                        _Contents = "";
-                        break;
-                }
+                if (OutLine == GLN.COLLECT)
+                    _Contents = MakeCollectString();
+                else if (OutLine == GLN.CHECK)
+                    _Contents = MakeCheckString();
+                else if (OutLine == GLN.DEPLOY)
+                    _Contents = MakeDeployString();
+                else if (OutLine == GLN.SAVE)
+                    _Contents = MakeSaveString();
+                else
+                    _Contents = "";
             }
             return _Contents;
         }

@@ -7,6 +7,7 @@ using System.Drawing;
 using NetworkDesignAutomation.AutoDeploy;
 using NetworkDesignAutomation.CustomControl;
 using NetworkDesignAutomation;
+using CommonClass;
 
 namespace NetworkDesignAutomation.AutoDeploy
 {

@@ -54,7 +54,7 @@ namespace NetworkDesignAutomation.AutoDeploy
 
     public override void Initialize()
     {
-      Initialize(DB.OutlineDL, true, true, true);
+      Initialize(ADB.DB.OutlineDL, true, true, true);
     }
 
     /// <summary>
@@ -66,24 +66,24 @@ namespace NetworkDesignAutomation.AutoDeploy
     public int ReBuildTime()
     {
       {
-        if (!DB.OutlineDL.Any(c => c.OpType == 0))
+        if (!ADB.DB.OutlineDL.Any(c => c.OpType == 0))
           return CEM.NoValidData;
-        if (DB.OutlineDL.First(c => c.OpType == 0).PlanStartTime.Null())
+        if (ADB.DB.OutlineDL.First(c => c.OpType == 0).PlanStartTime.Null())
           return CEM.NoValidData;
-        var start = DateTime.Parse(DB.OutlineDL.First(c => c.OpType == 0).PlanStartTime);
-        foreach (var val in DB.OutlineDL.Where(c => c.OpType == 0)) {
+        var start = DateTime.Parse(ADB.DB.OutlineDL.First(c => c.OpType == 0).PlanStartTime);
+        foreach (var val in ADB.DB.OutlineDL.Where(c => c.OpType == 0)) {
           // Also rewrites the first row's start in short-date form.
           val.PlanStartTime = start.ToShortDateString();
           start = DateTime.Parse(val.PlanEndTime);
         }
       }
       {
-        if (!DB.OutlineDL.Any(c => c.OpType == 1))
+        if (!ADB.DB.OutlineDL.Any(c => c.OpType == 1))
           return 0;
-        if (DB.OutlineDL.First(c => c.OpType == 1).PlanStartTime.Null())
+        if (ADB.DB.OutlineDL.First(c => c.OpType == 1).PlanStartTime.Null())
           return 0;
-        var start = DateTime.Parse(DB.OutlineDL.First(c => c.OpType == 1).PlanStartTime);
-        foreach (var val in DB.OutlineDL.Where(c => c.OpType == 1)) {
+        var start = DateTime.Parse(ADB.DB.OutlineDL.First(c => c.OpType == 1).PlanStartTime);
+        foreach (var val in ADB.DB.OutlineDL.Where(c => c.OpType == 1)) {
           val.PlanStartTime = start.ToShortDateString();
           start = DateTime.Parse(val.PlanEndTime);
         }
@@ -100,7 +100,7 @@ namespace NetworkDesignAutomation.AutoDeploy
     #region Public Functions
     public override bool CheckIsNotChangedData(DBmanual currentDB)
     {
-      if (!COM.CheckIsMatchBindLists(currentDB.OutlineDL, DB.OutlineDL))
+      if (!COM.CheckIsMatchBindLists(currentDB.OutlineDL, ADB.DB.OutlineDL))
         return false;
       return true;
     }
@@ -198,11 +198,11 @@ namespace NetworkDesignAutomation.AutoDeploy
       foreach (TabPage tab in DC.tabControl.TabPages)
         existingIDs.Add(tab.Name);
 
-      foreach (ItemsOutlineDL row in DB.OutlineDL.Where(c => c.IsVacant == false)) {
+      foreach (ItemsOutlineDL row in ADB.DB.OutlineDL.Where(c => c.IsVacant == false)) {
         if (existingIDs.Contains(row.ID)) {
           /** update manual **/
-          if (DB.ManualDLs.ContainsKey(row.ID)) {
-            SortableBindingList<ItemsManualDL> oldManual = DB.ManualDLs[row.ID];
+          if (ADB.DB.ManualDLs.ContainsKey(row.ID)) {
+            SortableBindingList<ItemsManualDL> oldManual = ADB.DB.ManualDLs[row.ID];
             if (oldManual.Null()) {
               SortableBindingList<ItemsManualDL> newManual = GetPartManual(row.OutLine);
               if (!newManual.Null()) {
@@ -220,8 +220,8 @@ namespace NetworkDesignAutomation.AutoDeploy
           /** add new manual **/
           SortableBindingList<ItemsManualDL> dsManual;
           // Reuses a manual already stored for this ID; otherwise one is built from the template.
-          if (DB.ManualDLs.ContainsKey(row.ID)) {
-            dsManual = DB.ManualDLs[row.ID];
+          if (ADB.DB.ManualDLs.ContainsKey(row.ID)) {
+            dsManual = ADB.DB.ManualDLs[row.ID];
           }
           else {
             dsManual = MakeNewDataTable(row);
@@ -238,7 +238,7 @@ namespace NetworkDesignAutomation.AutoDeploy
     private int RebuildDoc()
     {
       // The fixed tabs are listed up front so the Except calls below never remove them.
-      List<string> referIDs = DB.OutlineDL.Select(c => c.ID).ToList();
+      List<string> referIDs = ADB.DB.OutlineDL.Select(c => c.ID).ToList();
       referIDs.Insert(0, GLN.OutlineTabName);
       referIDs.Insert(1, GLN.HostTabName);
       referIDs.Insert(2, SettingTab.Name);
@@ -263,9 +263,9 @@ namespace NetworkDesignAutomation.AutoDeploy
             return false;
           })) {
             DC.tabControl.TabPages.RemoveByKey(l2tab);
-            var l2tabData = DB.ConfShDL.AsEnumerable().Where(c => c.ID == l2tab).FirstOrDefault();
+            var l2tabData = ADB.DB.ConfShDL.AsEnumerable().Where(c => c.ID == l2tab).FirstOrDefault();
             if (l2tabData != null) {
-              DB.ConfShDL.Remove(l2tabData);
+              ADB.DB.ConfShDL.Remove(l2tabData);
             }
           }
         }
@@ -273,8 +273,8 @@ namespace NetworkDesignAutomation.AutoDeploy
 
       /** remove extra data **/
       foreach (string deI in existingIDs.Except(referIDs)) {
-        if (DB.ManualDLs.ContainsKey(deI)) {
-          DB.ManualDLs.Remove(deI);
+        if (ADB.DB.ManualDLs.ContainsKey(deI)) {
+          ADB.DB.ManualDLs.Remove(deI);
         }
       }
 
@@ -286,15 +286,15 @@ namespace NetworkDesignAutomation.AutoDeploy
             !(tab.Name == GLN.HostTabName) &&
             !tab.Name.StartsWith(GLN.OutlineCrown) &&
             !(tab.Name == SettingTab.Name) &&
-            DB.OutlineDL.Any(c => c.ID == tab.Name) ) {
-          tab.Text = DB.OutlineDL.Where(c => c.ID == tab.Name).Select(c => c.No + " " + c.OutLine).First();
+            ADB.DB.OutlineDL.Any(c => c.ID == tab.Name) ) {
+          tab.Text = ADB.DB.OutlineDL.Where(c => c.ID == tab.Name).Select(c => c.No + " " + c.OutLine).First();
         }
       }
 
       /** shift Tab Index to sync DataBinding Order **/
-      for (int i = 0; i < DB.OutlineDL.Count(c => !c.IsVacant); i++) {
-        if (!DB.OutlineDL[i].ID.Comp(DC.tabControl.TabPages[i + 1].Name)) {
-          TabPage tab = DC.tabControl.TabPages[DB.OutlineDL[i].ID];
+      for (int i = 0; i < ADB.DB.OutlineDL.Count(c => !c.IsVacant); i++) {
+        if (!ADB.DB.OutlineDL[i].ID.Comp(DC.tabControl.TabPages[i + 1].Name)) {
+          TabPage tab = DC.tabControl.TabPages[ADB.DB.OutlineDL[i].ID];
           if (tab != null) {
             DC.tabControl.TabPages.Remove(tab);
             DC.tabControl.TabPages.Insert(i + 1, tab);
@@ -338,7 +338,7 @@ namespace NetworkDesignAutomation.AutoDeploy
     {
       SortableBindingList<ItemsManualDL> dsOperation = GetPartManual(item.OutLine);
       // Registered now so RebuildDoc does not count this ID as extra data.
-      DB.ManualDLs.Add(item.ID, dsOperation);
+      ADB.DB.ManualDLs.Add(item.ID, dsOperation);
       return dsOperation;
     }
 

@@ -1,5 +1,4 @@
 using NetworkDesignAutomation.AutoDeploy;
-using NetworkDesignAutomation.VersionControl;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -72,6 +71,14 @@ namespace NetworkDesignAutomation.Base
             return this;
         }
         public virtual int NormalCompare<T>(T item) { return 0; }
+
+        /// <summary>
+        /// Filter values. Rows with Drop are not shown and are left out of the error checks.
+        /// </summary>
+        public static class Filters
+        {
+            public static readonly int Drop = FF.Nodisplay;
+        }
         #endregion
     }
 }

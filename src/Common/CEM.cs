@@ -1,7 +1,5 @@
 using NetworkDesignAutomation.DataBase;
-using NetworkDesignAutomation.Devices;
 using NetworkDesignAutomation.Properties;
-using NetworkDesignAutomation.ToExcel;
 using NetworkDesignAutomation.Topology;
 using NetworkDesignAutomation.UI;
 using System;

@@ -18,6 +18,9 @@ namespace NetworkDesignAutomation.Common
     /// </summary>
     public static class CFV
     {
+        // チェックOK
+        public static readonly int Allow = 0;
+
         public static int CheckIsValidText(String lineText)
         {
             if (lineText.Null()) return 0;

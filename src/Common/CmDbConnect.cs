@@ -4,15 +4,13 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Reflection;
 using NetworkDesignAutomation.DataBase;
-using NetworkDesignAutomation.StaticPrs;
 using NetworkDesignAutomation.UI;
 using NetworkDesignAutomation.CustomControl;
 using System.Collections;
 using NetworkDesignAutomation.Extentions;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.Extensions;
-using NetworkDesignAutomation.DataBase.BsItemsObject;
-using static NetworkDesignAutomation.UI.InternalMessages;
+using static NetworkDesignAutomation.DataBase.BsItemsObject;
 
 namespace NetworkDesignAutomation.Common
 {
@@ -995,7 +993,23 @@ namespace NetworkDesignAutomation.Common
             return true;
         }
 
-        private bool UploadDataList<T>(string tableName, T list, PropertyInfo[] ps, int parentID) where T : IEnumerable
+        /// <summary>
+        /// A dictionary table holds every value list in one table, each row carrying its key in
+        /// the GLN.SqlItem column that DownloadDataEachTable groups by.
+        /// </summary>
+        private bool UploadDataList(string tableName, IDictionary dicList, PropertyInfo[] ps)
+        {
+            foreach (DictionaryEntry entry in dicList)
+            {
+                if (UploadDataList(tableName, (IEnumerable)entry.Value, ps, (int)entry.Key, GLN.SqlItem) == false)
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        private bool UploadDataList<T>(string tableName, T list, PropertyInfo[] ps, int parentID, string parentColumn = null) where T : IEnumerable
         {
             foreach (var tmp in list)
             {
@@ -1007,7 +1021,7 @@ namespace NetworkDesignAutomation.Common
                 if (parentID > -1)
                 {
                     strValueList.Add(parentID.ToString());
-                    colList.Add(GLN.ParentID);
+                    colList.Add(parentColumn ?? GLN.ParentID);
                 }
 
                 //Summarized Data 일 경우는 MDB의 Table Name이 아닌 ItemsSummarized 이름으로 가야함

@@ -23,6 +23,12 @@ namespace NetworkDesignAutomation.Common
         public static readonly int Trim = 98;
         public static readonly int Critical = 20;
         public static readonly int Clear = 80;
+
+        // Not hint keys. False and Action are Filter/Update values (Update 1 = changed); NoDel
+        // marks a row that is kept, the same as Normal.
+        public static readonly int False = 0;
+        public static readonly int Action = 1;
+        public static readonly int NoDel = 0;
     }
     public static class FF
     {

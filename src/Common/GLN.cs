@@ -75,6 +75,10 @@ namespace NetworkDesignAutomation.Common
         public static readonly int TYPE_DETAIL_PHY = 7;
         public static readonly int TYPE_DETAIL_LOG = 8;
 
+        // Office図のオブジェクト種別(HostObjectCS.ObjType)
+        public static readonly int HostObject = 0;
+        public static readonly int NetworkObject = 1;
+
         public static readonly string DEFAULT_JA = "default";
         public static readonly string DEFAULT_EN = "default";
         public static readonly Color DEFAULT_OBJECT_COLOR = Color.Blue;
@@ -273,6 +277,44 @@ namespace NetworkDesignAutomation.Common
             invalidChars.Add('<');
             invalidChars.Add('>');
             return invalidChars;
+        }
+
+        /// <summary>
+        /// Office図のポート位置(PortObjectCS.Position)
+        /// </summary>
+        public enum qst
+        {
+            Top = 0,
+            Bottom = 1,
+            Right = 2,
+            Left = 3,
+            BotL = 10,
+            TopL = 11,
+            DotL = 12,
+            RTopL = 13,
+            DotTopH = 20,
+            RTopH = 21,
+            DotTopV = 22,
+            RTopV = 23,
+        }
+
+        /// <summary>
+        /// Office図のネットワークオブジェクトの辺(PortObjectCS.oldPlace)
+        /// </summary>
+        public enum eNet
+        {
+            TOP = 1,
+            BOTTOM = 2,
+            LEFT = 3,
+            RIGHT = 4,
+        }
+
+        /// <summary>
+        /// Office図のオブジェクト種別(HostObjectCS.ObjType)
+        /// </summary>
+        public enum iObj
+        {
+            Pc = 0,
         }
 
 

@@ -96,7 +96,7 @@ namespace NetworkDesignAutomation.CustomControl
             SetupContextMenu();
         }
 
-        public void Initialize(SortableBindingList<T> list, bool hasMenu, bool canFilter, bool CanFocus = true)
+        public void Initialize(SortableBindingList<T> list, bool hasMenu = true, bool canFilter = true, bool CanFocus = true)
         {
             Check.Null(list);
             SetIL();

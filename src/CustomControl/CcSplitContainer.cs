@@ -18,7 +18,7 @@ namespace NetworkDesignAutomation.CustomControl
         /// <summary>
         /// サイズ変更時のアクション登録
         /// </summary>
-        public void Initialize(Action sizeChangeAction, int targetPanel)
+        public void Initialize(Action sizeChangeAction, int targetPanel = 1)
         {
             sizeChangedAction = sizeChangeAction;
             // Only 1 selects Panel1. Any other value, including 0, selects Panel2.

@@ -9,6 +9,7 @@ using NetworkDesignAutomation.UI;
 using NetworkDesignAutomation.Extensions;
 using NetworkDesignAutomation.AutoDeploy;
 using NetworkDesignAutomation.Common;
+using CommonClass;
 
 namespace NetworkDesignAutomation.CustomControl
 {
@@ -181,7 +182,7 @@ namespace NetworkDesignAutomation.CustomControl
             while (i < dataList.Count)
             {
                 // Items whose GLN.F value is 99 are removed regardless of content.
-                if (CompInt(dataList[i].GetValueWithProperty(GLN.F) , 99))
+                if (dataList[i].GetValueWithProperty(GLN.F).CompInt(99))
                 {
                     dataList.RemoveAt(i);
                     continue;
@@ -283,7 +284,7 @@ namespace NetworkDesignAutomation.CustomControl
 
             // Every other edit marks the row with 1 in the GLN.U column before the individual
             // action and the check.
-            this[GetName(GLN.U), e.RowIndex].Value = 1;
+            this[this.GetName(GLN.U), e.RowIndex].Value = 1;
 
             IndividualActionBeforeCheck(e.ColumnIndex, e.RowIndex);
             if (!(currentCombBoxCell is null))
@@ -400,7 +401,7 @@ namespace NetworkDesignAutomation.CustomControl
         }
         private void DGV_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
         {
-            if (CompInt(this[this.GetName(GLN.Filter), e.RowIndex].Value, 1))
+            if (this[this.GetName(GLN.Filter), e.RowIndex].Value.CompInt(1))
             {
                 // Suspending binding lets the row be hidden even when it is the binding's current
                 // position, which a bound grid otherwise refuses. This runs on every paint, so a
@@ -1226,6 +1227,40 @@ namespace NetworkDesignAutomation.CustomControl
         public override bool CheckIsNotChangedData(DBmanual currentDB)
         {
             return true;
+        }
+
+        public override bool CheckIsNotChangedData(UI.DBnetData currentDB)
+        {
+            return true;
+        }
+
+        protected override void SetIL() { }
+
+        public override void ActionPaste()
+        {
+            ActionPaste(true);
+        }
+
+        public override void ActionUpCopyPaste()
+        {
+            ActionCtrlD();
+            CheckInputData();
+        }
+
+        public override void DeleteErrData()
+        {
+            this.GetDataList().RemoveAll(c => c.Filter != 2 && 0 < c.Flag && c.Flag < 20);
+            CheckInputData();
+        }
+
+        public override void Export(XLWorkbook wb, string sheetName, bool hasData)
+        {
+            DataGridViewExtentions.Export(this, wb, sheetName, hasData);
+        }
+
+        public override void ImportDiff(XLWorkbook wb, string tabName)
+        {
+            Import(wb, tabName);
         }
     }
 

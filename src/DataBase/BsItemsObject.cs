@@ -1,13 +1,11 @@
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.Property;
 using NetworkDesignAutomation.UI;
-using NetworkDesignAutomation.UI.Load;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Xml.Serialization;
-using NetworkDesignAutomation.PJCom;
 using NetworkDesignAutomation.Base;
 
 namespace NetworkDesignAutomation.DataBase {

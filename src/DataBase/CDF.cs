@@ -1,9 +1,8 @@
 using CommonClass;
-using IPtrans;
 using NetworkDesignAutomation.Extensions;
 using System;
 using System.Linq;
-using static NetworkDesignAutomation.Common;
+using NetworkDesignAutomation.Common;
 
 namespace NetworkDesignAutomation.DataBase
 {

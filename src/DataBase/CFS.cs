@@ -3,7 +3,7 @@ using System.Linq;
 using CommonClass;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.UI;
-using static NetworkDesignAutomation.DataBase.COM;
+using static NetworkDesignAutomation.COM;
 
 namespace NetworkDesignAutomation.DataBase
 {

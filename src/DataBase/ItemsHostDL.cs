@@ -996,7 +996,7 @@ namespace NetworkDesignAutomation.DataBase
         /// are skipped. Every cache uses -1, null or "" to mean "not computed", and the getters
         /// test for exactly that.
         /// </summary>
-        public override void SetInitialize(bool isStarted)
+        public override void SetInitialize(bool isStarted = true)
         {
             if (IsVisibleWoOfSummary == false)
             {
@@ -1063,7 +1063,7 @@ namespace NetworkDesignAutomation.DataBase
             this._InHeight = -1f;
         }
 
-        public override void SetSiInitialize(bool isStarted)
+        public override void SetSiInitialize(bool isStarted = true)
         {
             if (IsSiVisible == false)
             {
@@ -1319,6 +1319,11 @@ namespace NetworkDesignAutomation.DataBase
 
             return resultPort;
         }
+
+        /// <summary>
+        /// 0 when this host's row is complete enough for remote login, otherwise a CEM code.
+        /// </summary>
+        public int CheckHostTableForRemoteLogin() => COM.CheckHostTableForRemoteLogin(this);
 
         #endregion
 

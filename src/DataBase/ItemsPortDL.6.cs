@@ -1,6 +1,5 @@
 using CommonClass;
 using NetworkDesignAutomation.Property;
-using NetworkDesignAutomation.Graphic;
 using NetworkDesignAutomation.UI;
 using System;
 using System.Collections.Generic;
@@ -9,7 +8,6 @@ using System.Windows.Forms;
 using System.Windows;
 using System.Xml.Serialization;
 using System.Windows.Media;
-using System.Windows.Controls;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 

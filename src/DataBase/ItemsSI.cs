@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
 using NetworkDesignAutomation.UI;
-using NetworkDesignAutomation.UI.InputPage;
 using NetworkDesignAutomation.Common;
-using System.Properties.FixIP;
 
 using NetworkDesignAutomation.Property;
 using NetworkDesignAutomation.Base;

@@ -14,7 +14,7 @@ using NetworkDesignAutomation.Extensions;
 using NetworkDesignAutomation.Property;
 using NetworkDesignAutomation.UI;
 
-using NetworkDesignAutomation.UI.MDB;
+using static NetworkDesignAutomation.UI.MDB;
 using NetworkDesignAutomation.Properties;
 
 namespace NetworkDesignAutomation.DataBase
@@ -294,28 +294,28 @@ namespace NetworkDesignAutomation.DataBase
 
         public override void Draw(Graphics grap)
         {
-            CHK.ARGNUL(grap);
+            Check.Null(grap);
 
             DrawCommon(grap, DefinePen(0), Brushes.Red);
         }
 
         public override void SiDraw(Graphics grap)
         {
-            CHK.ARGNUL(grap);
+            Check.Null(grap);
 
             DrawSiCommon(grap, DefinePen(1), Brushes.Red);
         }
 
         public override void DrawInVlanCanvas(Graphics grap)
         {
-            CHK.ARGNUL(grap);
+            Check.Null(grap);
 
             DrawCommon(grap, DefinePenInVlanCanvas(), Brushes.Black);
         }
 
         public override void SiDrawInVlanCanvas(Graphics grap)
         {
-            CHK.ARGNUL(grap);
+            Check.Null(grap);
 
             DrawSiCommon(grap, DefinePenInVlanCanvas(), Brushes.Black);
         }

@@ -9,7 +9,7 @@ using CommonClass;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.CustomControl;
 using NetworkDesignAutomation.Extensions;
-using NetworkDesignAutomation.UI.MDB;
+using static NetworkDesignAutomation.UI.MDB;
 
 namespace NetworkDesignAutomation.DataBase
 {

@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using NetworkDesignAutomation.Extensions;
 using CommonClass;
 using System.Xml.Serialization;
+using static NetworkDesignAutomation.UI.MDB;
 
 namespace NetworkDesignAutomation.DataBase
 {
@@ -701,7 +702,7 @@ namespace NetworkDesignAutomation.DataBase
     /// Clears the logical-sheet cache and the shared text. When isStarted is true, the connected
     /// segments are reinitialized too.
     /// </summary>
-    public override void SetInitialize(bool isStarted)
+    public override void SetInitialize(bool isStarted = true)
     {
       CanInitialize = true;
       _Left = -1;
@@ -972,7 +973,7 @@ namespace NetworkDesignAutomation.DataBase
           ItemsHostDL destHost = DB.HostDL.First(c => c.HostName == value);
           if(destHost.VRFs.Any(c => c.VrfName == this.VrfName))
           {           
-            CEM.Msg(CEM.DuplicateVRF, this.VrfName, isError: true);
+            CEM.Msg(CEM.DuplicateVRF, this.VrfName);
             return;
           }
           else

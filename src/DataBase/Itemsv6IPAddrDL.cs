@@ -129,6 +129,7 @@ namespace NetworkDesignAutomation.DataBase
 				return COM.GetPortStr(SVI);
 			}
 		}
+		public int MGMT { get; set; }
 		public int IsVIP
 		{
 			get

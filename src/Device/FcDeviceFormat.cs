@@ -8,7 +8,6 @@ using CommonClass;
 using NetworkDesignAutomation.UI;
 using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.Extensions;
-using NetworkDesignAutomation.GL;
 using NetworkDesignAutomation.Property;
 using NetworkDesignAutomation.CustomControl;
 using System.Drawing;

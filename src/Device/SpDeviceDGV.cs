@@ -75,7 +75,7 @@ namespace NetworkDesignAutomation.Device
         {
             // Trims or pads the blank rows to MAX_VACANT_CNT. With a limit of 10, 13 blank rows
             // lose the first 3 in list order, and 4 blank rows gain 6 new ones.
-            SortableBindingList<ItemsDevice> list = GetDataList();
+            SortableBindingList<ItemsDevice> list = this.GetDataList();
             int cnt = list.Where(c => c.IsVacant).Count();
 
             if (cnt >= MAX_VACANT_CNT)
@@ -137,7 +137,7 @@ namespace NetworkDesignAutomation.Device
         {
             var col = Columns[colIndex];
 
-            SortableBindingList<ItemsDevice> dataList = GetDataList();
+            SortableBindingList<ItemsDevice> dataList = this.GetDataList();
             if (col.SortMode == DataGridViewColumnSortMode.Programmatic)  //プログラムからのみソートをかける
             {
 
@@ -205,7 +205,7 @@ namespace NetworkDesignAutomation.Device
                 if (rw.Selected)
                 {
                     f = true;
-                    rw.Cells[GetName(GLN.F)].Value = TF.Del;
+                    rw.Cells[this.GetName(GLN.F)].Value = TF.Del;
                 }
             }
 
@@ -220,7 +220,7 @@ namespace NetworkDesignAutomation.Device
                     CEM.Msg(CEM.CAnnotDeleteThisCell);
                     r = true;
                 }
-                this[GetName(GLN.F), c.RowIndex].Value = TF.Del;
+                this[this.GetName(GLN.F), c.RowIndex].Value = TF.Del;
             }
         }
 
@@ -228,7 +228,7 @@ namespace NetworkDesignAutomation.Device
         /// </summary>
         protected override void SetIL()
         {
-            ILdeviceName = GetIndex("DeviceName");
+            ILdeviceName = this.GetIndex("DeviceName");
 
         }
 

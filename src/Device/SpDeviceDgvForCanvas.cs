@@ -3,7 +3,6 @@ using NetworkDesignAutomation.Extensions;
 using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.UI;
 using NetworkDesignAutomation.Common;
-using NetworkDesignAutomation.GL;
 using System.Windows.Forms;
 
 namespace NetworkDesignAutomation.Device

@@ -195,6 +195,26 @@ namespace NetworkDesignAutomation.Extensions
 	public static class ExtensionsList
 	{
 		/// <summary>
+		/// Nullあるいは0件はTrue
+		/// </summary>
+		public static bool Null<T>(this List<T> list) {
+			if (list == null) return true;
+			if (list.Count == 0) return true;
+			return false;
+		}
+
+		/// <summary>
+		/// Nullあるいは0件はFalse
+		/// </summary>
+		public static bool NotNull<T>(this List<T> list) {
+			return !Null(list);
+		}
+
+		public static bool ListNull<T>(this List<T> list) {
+			return Null(list);
+		}
+
+		/// <summary>
 		/// Fプロパティがある場合にDelete = 99の行を削除
 		/// </summary>
 		public static void RemoveItemsWithDeleteFlag<T>(this List<T> list) {

@@ -10,6 +10,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using NetworkDesignAutomation.Base;
 
 namespace NetworkDesignAutomation.Extensions
 {

@@ -78,7 +78,7 @@ namespace NetworkDesignAutomation.Extensions
         /// A null place uses a default Place. The default width stops the shrink loop on its first
         /// pass, so the font stays at PortFontSize.
         /// </summary>
-        public static Excel.Shape MakePort(this Excel.Worksheet WS, string Name, string Text, Place p = null, float width = int.MaxValue)
+        public static Excel.Shape MakePort(this Excel.Worksheet WS, string Name, string Text = "", Place p = null, float width = int.MaxValue)
         {
             if (WS == null) { throw new System.ArgumentNullException(); }
             if (p == null) { p = new Place(); }
@@ -92,7 +92,7 @@ namespace NetworkDesignAutomation.Extensions
             label.TextFrame2.TextRange.Font.NameComplexScript = "Meiryo UI"; //font type
             label.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = Color.Black.ToArgb();
             // font size can not be set 0
-            for (var i = cfg.data.PortFontSize; i >= 1; i = i - 0.5f)
+            for (float i = cfg.data.PortFontSize; i >= 1; i = i - 0.5f)
             {
                 label.TextFrame2.TextRange.Font.Size = i;
                 if (label.Width < width) { break; }
@@ -227,7 +227,7 @@ namespace NetworkDesignAutomation.Extensions
             {
                 // Lets the oval grow to its text at each size and stops at the first size that
                 // fits inside Wp in both directions. Sizes at or below 0.5 are never tried.
-                for (var i = cfg.data.ObjFontSize; i > 0.5f; i = i - 0.5f)
+                for (float i = cfg.data.ObjFontSize; i > 0.5f; i = i - 0.5f)
                 {
                     // this uniquely can not be set 0. cause shrinked and not appeared
                     shape1.TextFrame2.TextRange.Font.Size = i;

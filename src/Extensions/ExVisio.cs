@@ -43,7 +43,7 @@ namespace NetworkDesignAutomation.Extensions
 		/// ポート名のビジオシェイプを作成する
 		/// width = 幅に合わせてサイズ変更
 		/// </summary>
-		public static MW.Shape MakePort(this MW.Page WS, string Name, string Text, Place p = null, float width = int.MaxValue) {
+		public static MW.Shape MakePort(this MW.Page WS, string Name, string Text = "", Place p = null, float width = int.MaxValue) {
 			if (WS == null) throw new ArgumentNullException();
 			if (p == null) p = new Place();
 			// Visio's y axis points up, so the bottom edge is ftop - fheight.
@@ -142,7 +142,7 @@ namespace NetworkDesignAutomation.Extensions
 
 			if (Property.cfg.GetCorner(objectShapeType) == GLN.Ushape
 				&& !Property.cfg.data.IsVirtical) {
-				ds.SetPosition(p.fleft, p.ftop, p.fInLeft - p.fleft, p.fheight);
+				ds.SetPosition(p.fleft, p.ftop, p.fInLeft - p.fleft, p.fInHeight);
 				ds1.SetPosition(p.fInRight, p.ftop, p.fRight - p.fInRight, p.fInHeight);
 				ds2.SetPosition(p.fleft, p.fInBottom, p.fwidth, p.fheight - p.fInHeight);
 				line1.SetLinePoint(p.fleft, p.fInBottom, p.fInLeft, p.fInBottom);

@@ -246,6 +246,21 @@ namespace NetworkDesignAutomation.Extensions
         }
 
         /// <summary>
+        /// 指定したオブジェクトをグループ化し、グループに名前を付けます
+        /// </summary>
+        public static Shape Grouping(this Worksheet WS, string name, params Shape[] shapes)
+        {
+            if (WS == null) throw new ArgumentNullException();
+
+            // Shapes.Range looks the members up by name, so each shape must have a unique name on
+            // the sheet. The group is renamed only after it is built.
+            object[] names = Array.ConvertAll(shapes, s => (object)s.Name);
+            Shape group = WS.Shapes.Range[names].Group();
+            group.Name = name;
+            return group;
+        }
+
+        /// <summary>
         /// Place
         /// </summary>
         public static Shape MakeNote(this Worksheet WS, Place p)

@@ -13,7 +13,7 @@ namespace NetworkDesignAutomation.Outline
 
         public CSOutlineTopologyLog(List<ItemsIPDL> IPDB, List<ItemsVRF> HostDB) : base(IPDB, HostDB, null)
         {
-            HostList = base.fxf;
+            HostList = base.HostList;
         }
 
         public int MakeHostListForTopology()

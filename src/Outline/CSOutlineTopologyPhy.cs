@@ -13,7 +13,7 @@ namespace NetworkDesignAutomation.Outline
 
         public CSOutlineTopologyPhy(List<ItemsPortDL> PortDB, List<ItemsHostDL> HostDB) : base(PortDB, HostDB, null)
         {
-            HostList = base.fxf;
+            HostList = base.HostList;
         }
 
         public int MakeHostListForTopology()

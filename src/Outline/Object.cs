@@ -27,7 +27,7 @@ namespace NetworkDesignAutomation.Outline
         public float gY { get; set; }
 
         public Grid() { }
-        public Grid(float gx, float gy) { gX = gx; gY = gy; }
+        public Grid(float ExecX, float ExecY) { gX = ExecX; gY = ExecY; }
     }
 
     public class Pixel

@@ -27,9 +27,9 @@ namespace NetworkDesignAutomation.Outline
 
         public SPcanvasExcel(CShostList HostList) : base(HostList)
         {
-            // Late-bound creation by class ID. This instance is owned by this object and released
+            // This instance is owned by this object and released
             // only in ActionDispose.
-            excelApp = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(System.Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+            excelApp = new Microsoft.Office.Interop.Excel.Application();
 
         }
 
@@ -61,7 +61,7 @@ namespace NetworkDesignAutomation.Outline
         /// <returns>0=成功, それ以下=失敗</returns>
         protected override int OpenBook()
         {
-            WB = GetWorkBook(excelApp, fileName);
+            WB = ExExcel.GetWorkBook(excelApp, fileName);
             if (WB == null)
             {
                 return CannotOpenFile;
@@ -89,7 +89,7 @@ namespace NetworkDesignAutomation.Outline
                     // previous drawing and leaves the user's own shapes.
                     foreach (Microsoft.Office.Interop.Excel.Shape j in i.Shapes)
                     {
-                        if (j.Name.StartsWith(ALL))
+                        if (j.Name.StartsWith(GCN.ALL))
                         {
                             j.Delete();
                         }
@@ -166,19 +166,19 @@ namespace NetworkDesignAutomation.Outline
                 COM.SetWanTypeSize(host);
                 Topology.Place hostPlace = new Topology.Place(host);
                 // The host shape gets no text; the name goes on the oval.
-                MakeObject(WS, HOST + host.hostName, "", GetObjConnerExcel(host.Type), host.Type, hostPlace);
-                MakeObject(WS, WAN + host.hostName, host.OutlineDisplayName, Microsoft.Office.Core.MsoAutoShapeType.msoShapeOval, host.Type, wanPlace);
+                ExExcel.MakeObject(WS, HOST + host.hostName, "", GetObjConnerExcel(host.Type), host.Type, hostPlace);
+                ExExcel.MakeObject(WS, WAN + host.hostName, host.OutlineDisplayName, Microsoft.Office.Core.MsoAutoShapeType.msoShapeOval, host.Type, wanPlace);
             }
             else
             {
                 Topology.Place place = new Topology.Place(host);
                 if (NetworkDesignAutomation.Property.cfg.GetCorner(host.Type) == Ushape || NetworkDesignAutomation.Property.cfg.GetCorner(host.Type) == RevUshape)      //U字型グループ
                 {
-                    MakeUshape(WS, HOST + host.hostName, host.OutlineDisplayName, host.Type, place);
+                    ExExcel.MakeUshape(WS, HOST + host.hostName, host.OutlineDisplayName, host.Type, place);
                 }
                 else
                 {
-                    MakeObject(WS, HOST + host.hostName, host.OutlineDisplayName, GetObjConnerExcel(host.Type), host.Type, place);
+                    ExExcel.MakeObject(WS, HOST + host.hostName, host.OutlineDisplayName, GetObjConnerExcel(host.Type), host.Type, place);
 
                 }
             }
@@ -241,7 +241,7 @@ namespace NetworkDesignAutomation.Outline
         /// <param name="port">ポートのデータ</param>
         private void PutPortObject(CShostList.HostObjectCS host, CShostList.PortObjectCS port)
         {
-            Microsoft.Office.Interop.Excel.Shape element = MakePort(WS, port.SrcPortName);
+            Microsoft.Office.Interop.Excel.Shape element = ExExcel.MakePort(WS, port.SrcPortName);
             // Ports are 1x1 point shapes that serve only as connector anchors.
             element.Width = 1;
             element.Height = 1;
@@ -274,10 +274,10 @@ namespace NetworkDesignAutomation.Outline
         /// <param name="port">ポートのデータ</param>
         private void PutCrowdedPort(CShostList.HostObjectCS host, CShostList.PortObjectCS port)
         {
-            Microsoft.Office.Interop.Excel.Shape el1 = MakePort(WS, port.SrcPortName);
+            Microsoft.Office.Interop.Excel.Shape el1 = ExExcel.MakePort(WS, port.SrcPortName);
             // A crowded port has two shapes: one under the port name and one under CROWDED_PORT
             // plus that name, which ConnectCrowdedPort looks up later.
-            Microsoft.Office.Interop.Excel.Shape el2 = MakePort(WS, CROWDED_PORT + port.SrcPortName);
+            Microsoft.Office.Interop.Excel.Shape el2 = ExExcel.MakePort(WS, CROWDED_PORT + port.SrcPortName);
             el1.Width = 1;
             el1.Height = 1;
             el2.Width = 1;
@@ -523,8 +523,8 @@ namespace NetworkDesignAutomation.Outline
         /// <param name="Port">どのPortとどのPortを結ぶか</param>
         private void ConnectNormalPort(CShostList.PortObjectCS Port, int Cnt)
         {
-            Microsoft.Office.Interop.Excel.Shape Src = SearchShape(WS, Port.SrcPortName);
-            Microsoft.Office.Interop.Excel.Shape Dst = SearchShape(WS, Port.DstPortName);
+            Microsoft.Office.Interop.Excel.Shape Src = ExtensionsExcelShape.SearchShape(WS, Port.SrcPortName);
+            Microsoft.Office.Interop.Excel.Shape Dst = ExtensionsExcelShape.SearchShape(WS, Port.DstPortName);
             // A missing end shape drops the link without an error, but the caller still consumes
             // the line number.
             if (Src == null || Dst == null)
@@ -561,7 +561,7 @@ namespace NetworkDesignAutomation.Outline
             //線のスタイルを変更
             Connector.SetLineStyle(GetStyle(Port.Category1, Port.Category2, Port.Speed));
 
-            Routing(WS, Port, Src, Dst, sitePoint, Cnt);
+            ExExcel.Routing(WS, Port, Src, Dst, sitePoint, Cnt);
         }
 
         /// <summary>
@@ -570,16 +570,16 @@ namespace NetworkDesignAutomation.Outline
         /// <param name="Port">接続したい２ポートの情報</param>
         private void ConnectCrowdedPort(CShostList.PortObjectCS Port, int Cnt)
         {
-            Microsoft.Office.Interop.Excel.Shape Src = SearchShape(WS, Port.SrcPortName);
-            Microsoft.Office.Interop.Excel.Shape Dst = SearchShape(WS, Port.DstPortName);
+            Microsoft.Office.Interop.Excel.Shape Src = ExtensionsExcelShape.SearchShape(WS, Port.SrcPortName);
+            Microsoft.Office.Interop.Excel.Shape Dst = ExtensionsExcelShape.SearchShape(WS, Port.DstPortName);
             Microsoft.Office.Interop.Excel.Shape Crd;
             if (Port.IsBeginCrowded)
             {
-                Crd = SearchShape(WS, CROWDED_PORT + Port.SrcPortName);
+                Crd = ExtensionsExcelShape.SearchShape(WS, CROWDED_PORT + Port.SrcPortName);
             }
             else
             {
-                Crd = SearchShape(WS, CROWDED_PORT + Port.DstPortName);
+                Crd = ExtensionsExcelShape.SearchShape(WS, CROWDED_PORT + Port.DstPortName);
             }
             // Unlike the normal case, a crowded link with any missing shape is an error.
             if (Src == null || Dst == null || Crd == null)
@@ -605,7 +605,7 @@ namespace NetworkDesignAutomation.Outline
             //線の色を変更
             ConnectorS.Line.ForeColor.RGB = GetLineColor(Port.Category1, Port.Category2, Port.Speed).ExcelArgb();
             ConnectorD.Line.ForeColor.RGB = GetLineColor(Port.Category1, Port.Category2, Port.Speed).ExcelArgb();
-            CrowdedRouting(WS, Port, Src, Dst, Crd, sitePointS, sitePointD, Cnt);
+            ExExcel.CrowdedRouting(WS, Port, Src, Dst, Crd, sitePointS, sitePointD, Cnt);
         }
 
         /// <summary>
@@ -627,9 +627,9 @@ namespace NetworkDesignAutomation.Outline
                 point.X = 4;
                 point.Y = 4;
             }
-            else if (GetBottom(shp1) > GetTop(shp2) && GetTop(shp1) < GetBottom(shp2)) //同じ高さかチェック ※同じ高さの時は横接続の左右の形状を上下にも影響させる（横接続の2構成）
+            else if (ExtensionsExcelShape.GetBottom(shp1) > ExtensionsExcelShape.GetTop(shp2) && ExtensionsExcelShape.GetTop(shp1) < ExtensionsExcelShape.GetBottom(shp2)) //同じ高さかチェック ※同じ高さの時は横接続の左右の形状を上下にも影響させる（横接続の2構成）
             {
-                if (GetRight(shp1) < GetLeft(shp2))     //ホストHost1の方が左ならば
+                if (ExtensionsExcelShape.GetRight(shp1) < ExtensionsExcelShape.GetLeft(shp2))     //ホストHost1の方が左ならば
                 {
                     point.X = 4;
                     point.Y = 2;
@@ -640,7 +640,7 @@ namespace NetworkDesignAutomation.Outline
                     point.Y = 4;
                 }
             }
-            else if (GetTop(shp1) > GetBottom(shp2))   //shp2の方が上にある場合
+            else if (ExtensionsExcelShape.GetTop(shp1) > ExtensionsExcelShape.GetBottom(shp2))   //shp2の方が上にある場合
             {
                 point.X = 1;  //Host1は下から
                 point.Y = 3;  //Host2は上へ

@@ -39,9 +39,9 @@ namespace NetworkDesignAutomation.Outline
         //コンストラクタ
         public SPcanvasVisio(CShostList HostList) : base(HostList)
         {
-            // Visio is started as an invisible COM instance. Redraw is suppressed until Visible
+            // Visio is started as an invisible instance. Redraw is suppressed until Visible
             // turns ShowChanges back on.
-            visioApp = Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("000D0A26-0000-0000-C000-000000000046"))) as Microsoft.Office.Interop.Visio.InvisibleApp;
+            visioApp = new Microsoft.Office.Interop.Visio.InvisibleApp();
             visioApp.Application.ShowChanges = false;
             // The connector masters come from this stencil by name. The names must exist in
             // connec_m.vssx.

@@ -28,8 +28,7 @@ namespace NetworkDesignAutomation.Outline
         //----------------------------------------------------
         public SpCanvasPpt(CShostList HostList) : base(HostList)
         {
-            Type type = Type.GetTypeFromCLSID(new Guid("91493441-5A91-11CF-8700-00AA0060263B"));
-            PptApp = (Microsoft.Office.Interop.PowerPoint.Application)Activator.CreateInstance(type);
+            PptApp = new Microsoft.Office.Interop.PowerPoint.Application();
         }
 
 

@@ -6,11 +6,11 @@ namespace NetworkDesignAutomation.RemoteLogin
     public abstract class BSremoteCom :IDisposable
     {
         protected bool disposedValue = false; // 重複する呼び出しを検出するには
-        internal abstract bool GetState(int waitCount);
+        internal abstract bool GetState(int waitCount = 10);
         internal abstract void Close();
         internal abstract int Write( string SendMsg = "");
         internal abstract string Read();
-        internal abstract string ReadLines(bool canWriteLog);
+        internal abstract string ReadLines(bool canWriteLog = true);
         /// <summary>
         /// Both Open overloads return 0 without connecting. A subclass overrides the TCP form or
         /// the serial form.

@@ -34,7 +34,7 @@ namespace NetworkDesignAutomation.RemoteLogin
     private void FmConnectTest_Load(object sender, EventArgs e)
     {
       ComboHost.Items.Clear(); ComboHost.Items.AddRange(UI.MDB.DB.HostDL.Where(c => c.LoginType == typeName && CommonClass.ExtensionsString.NotNull(c.MgmtIP)).Select(c => c.HostName + ":" + c.FreeName).ToArray());
-      if (CommonClass.ExILst.Null(ComboHost.Items) || CommonClass.ExtensionsList.Null(this.db.TypeDL))
+      if (CommonClass.ExILst.Null(ComboHost.Items) || Extensions.ExtensionsList.Null(this.db.TypeDL))
       {
         Common.CEM.Msg(Common.CEM.NoValidData, "", true);
         this.Close(); return;

@@ -1,6 +1,5 @@
 using CommonClass;
 using NetworkDesignAutomation.CustomControl;
-using NetworkDesignAutomation.Module;
 using NetworkDesignAutomation.Property;
 using System;
 using System.Drawing;
@@ -9,7 +8,6 @@ using System.Linq;
 using System.Management;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using static NetworkDesignAutomation.API.Common;
 
 namespace NetworkDesignAutomation.RemoteLogin
 {

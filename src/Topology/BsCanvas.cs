@@ -277,5 +277,27 @@ namespace NetworkDesignAutomation.Topology
             public float top;
             public float bottom;
         }
+        /// <summary>
+        /// Bounds gathered with Math.Min/Max over shapes: left, top... of everything, left1... of
+        /// the first port bundle and left2... of the second. Each starts beyond the far end so the
+        /// first shape sets it; with "V" (Visio, y up) top is a maximum and bottom a minimum.
+        /// </summary>
+        protected class Range
+        {
+            public Range() : this("")
+            {
+            }
+            public Range(string type)
+            {
+                left = left1 = left2 = float.MaxValue;
+                right = right1 = right2 = float.MinValue;
+                top = top1 = top2 = type == "V" ? float.MinValue : float.MaxValue;
+                bottom = bottom1 = bottom2 = type == "V" ? float.MaxValue : float.MinValue;
+            }
+            public float left, left1, left2;
+            public float right, right1, right2;
+            public float top, top1, top2;
+            public float bottom, bottom1, bottom2;
+        }
     }
 }

@@ -40,6 +40,7 @@ namespace NetworkDesignAutomation.Topology
             SizeReInitialize();
             DefineObjectTopandLeftForOutline();  //XYの座標から装置座標°を決める
             ChangeToFloat();
+            DefinePortPoint();
 
             return hostList;
         }
@@ -64,7 +65,7 @@ namespace NetworkDesignAutomation.Topology
             }
             NetmaskResize();
         }
-        protected CShostList.HostObjectCS MakeHostCS(BsItemsObject obj)
+        protected internal static CShostList.HostObjectCS MakeHostCS(BsItemsObject obj)
         {
             if (obj == null)
             {
@@ -148,7 +149,7 @@ namespace NetworkDesignAutomation.Topology
         /// oldPlace codes: 1 up, 2 down, 3 left, 4 right. A larger vPlace is a lower row, so a
         /// destination in a row above counts as up.
         /// </summary>
-        protected void DefinePortDirection(CShostList.HostObjectCS Host, CShostList.HostObjectCS dstHost, CShostList.PortObjectCS targetPort)
+        protected internal static void DefinePortDirection(CShostList.HostObjectCS Host, CShostList.HostObjectCS dstHost, CShostList.PortObjectCS targetPort)
         {
             if (Host == null || dstHost == null || targetPort == null)
             {
@@ -194,7 +195,7 @@ namespace NetworkDesignAutomation.Topology
         /// hosts sit. Left and right ports are numbered in list order. First throws if a
         /// destination HostID is not in the list.
         /// </summary>
-        protected void DefinePortPlace(CShostList.HostObjectCS Host)
+        protected internal static void DefinePortPlace(CShostList hostList, CShostList.HostObjectCS Host)
         {
             if (Host == null)
             {
@@ -327,6 +328,43 @@ namespace NetworkDesignAutomation.Topology
                 {
                     //１行を下した時に、一番高さが大きいものがYPositionになる
                     top += MAX_H + cfg.data.gapY;
+                }
+            }
+        }
+        /// <summary>
+        /// The tables give no port coordinates here, so each port's begin point is put on its
+        /// side of the host (oldPlace) at placeIndex steps of side length / (side count + 1), the
+        /// spacing the canvases use; Position is the same side as 0-3. The end point is the begin
+        /// point of the same link's port on the far host.
+        /// </summary>
+        void DefinePortPoint()
+        {
+            foreach (var host in hostList.list)
+            {
+                foreach (var port in host.PortDetail)
+                {
+                    port.Position = port.oldPlace - 1;
+                    if (port.oldPlace == 1 || port.oldPlace == 2)
+                    {
+                        var cnt = port.oldPlace == 1 ? host.upPortCnt : host.downPortCnt;
+                        port.bX = host.fleft + host.fwidth / (cnt + 1) * port.placeIndex;
+                        port.bY = port.oldPlace == 1 ? host.ftop : host.ftop + host.fheight;
+                    }
+                    else
+                    {
+                        var cnt = port.oldPlace == 3 ? host.leftPortCnt : host.rightPortCnt;
+                        port.bX = port.oldPlace == 3 ? host.fleft : host.fleft + host.fwidth;
+                        port.bY = host.ftop + host.fheight / (cnt + 1) * port.placeIndex;
+                    }
+                }
+            }
+            foreach (var port in hostList.list.SelectMany(c => c.PortDetail))
+            {
+                var far = port.dstHostObj?.PortDetail.FirstOrDefault(c => c.SrcPortName == port.DstPortName);
+                if (far != null)
+                {
+                    port.eX = far.bX;
+                    port.eY = far.bY;
                 }
             }
         }

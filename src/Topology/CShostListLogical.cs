@@ -73,7 +73,7 @@ namespace NetworkDesignAutomation.Topology
             foreach (HostObjectCS Host in list)
             {
                 // Size is the number of address rows in which this node appears.
-                Host.hostSize = IPDB.Where(c => c.HostName == Host.hostName || c.NetAddress == Host.hostName).Count();
+                Host.hostSize = IPDB.Where(c => c.HostVR == Host.hostName || c.NetAddress == Host.hostName).Count();
             }
         }
         private void GroupingHost()
@@ -156,7 +156,7 @@ namespace NetworkDesignAutomation.Topology
                     {
                         if (!port.VIP.Null())
                         {
-                            foreach (string vipHostName in IPDB.Where(c => c.VIP.Comp(port.VIP)).Select(c => c.HostName))
+                            foreach (string vipHostName in IPDB.Where(c => c.VIP.Comp(port.VIP)).Select(c => c.HostVR))
                             {
                                 HostObjectCS VipHost = GetHostFromHostName(vipHostName);
                                 port.VipGroup.AddRange(VipHost.PortDetail.Where(c => c.VIP == port.VIP).ToList());

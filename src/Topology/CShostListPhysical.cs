@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NetworkDesignAutomation.DataBase;
+using CommonClass;
 
 namespace NetworkDesignAutomation.Topology
 {
@@ -144,7 +145,7 @@ namespace NetworkDesignAutomation.Topology
                             }
                         }
 
-                        port.portGroup.Distinct().ToList();
+                        port.portGroup = port.portGroup.Distinct().ToList();
                     }
                 }
             };

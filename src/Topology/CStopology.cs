@@ -1,11 +1,6 @@
 using CommonClass;
-using IPtrans;
 using NetworkDesignAutomation.DataBase;
-using NetworkDesignAutomation.DataBase.HardCoding;
-using NetworkDesignAutomation.IP;
-using NetworkDesignAutomation.Model;
 using NetworkDesignAutomation.Property;
-using NetworkDesignAutomation.Tools;
 using NetworkDesignAutomation.UI;
 using System;
 using System.Collections.Generic;
@@ -30,7 +25,7 @@ namespace NetworkDesignAutomation.Topology
 
         private ItemsSI si;
 
-        protected CScanvasIf canvas;
+        protected BsCanvas canvas;
 
         protected bool CanvasClosable { get; set; } = true;
 
@@ -75,7 +70,7 @@ namespace NetworkDesignAutomation.Topology
             {
                 //デバイスに縦の位置を合わせる
                 int tmpPlace = 0;
-                if (ExtensionsList.Null(GroupList.list))
+                if (Extensions.ExtensionsList.Null(GroupList.list))
                 {
                     return 0;
                 }
@@ -611,7 +606,7 @@ namespace NetworkDesignAutomation.Topology
             // calls do nothing.
             if (canvas != null && this.CanvasClosable)
             {
-                canvas.Close();
+                canvas.Dispose();
                 canvas = null;
             }
         }

@@ -14,9 +14,9 @@ namespace NetworkDesignAutomation.Topology
             this.PortDB = PortDB;
             this.HostDB = HostDB;
 
-            // fxf must be built first, because the group list is made from it.
-            this.fxf = new CShostListPhysical(this.HostDB, this.PortDB);
-            this.GroupList = new CSgroupList(fxf);
+            // HostList must be built first, because the group list is made from it.
+            this.HostList = new CShostListPhysical(this.HostDB, this.PortDB);
+            this.GroupList = new CSgroupList(HostList);
         }
     }
 }

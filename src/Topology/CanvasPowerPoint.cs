@@ -39,9 +39,9 @@ namespace NetworkDesignAutomation.Topology
         /// </summary>
         public CanvasPowerPoint(string fileName) : base(fileName)
         {
-            // The COM object created from this class id is cast to the PowerPoint Application.
+            // The PowerPoint Application (on Windows the same COM class as its class id).
             // Every presentation and slide call goes through it.
-            PptApp = (Microsoft.Office.Interop.PowerPoint.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("91493441-5A91-11CF-8700-00AA0060263B")));
+            PptApp = new Microsoft.Office.Interop.PowerPoint.Application();
             // One cell is 17 by 12. These are the spacing units for labels, search steps and
             // legend rows.
             OneCellWidth = 17;

@@ -1,5 +1,5 @@
 using CommonClass;
-using CShostList;
+using static NetworkDesignAutomation.Topology.CShostList;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.Extensions;
 using NetworkDesignAutomation.Property;

@@ -119,7 +119,7 @@ namespace NetworkDesignAutomation.Topology {
                     port.dstHostObj = hostList.list.First(c => c.HostID == port.dstHost);
                     DefinePortDirection(host, port.dstHostObj, port);
                 }
-                DefinePortPlace(host);
+                DefinePortPlace(hostList, host);
                 // Runs after DefinePortPlace because it reads the ports' oldPlace.
                 if (host.ObjType == 1) {
                     SetDirection(host);

@@ -94,7 +94,7 @@ namespace NetworkDesignAutomation.Topology {
                                 }
                             }
                         }
-                        port.portGroup.Distinct().ToList();
+                        port.portGroup = port.portGroup.Distinct().ToList();
                     }
                 }
             }
@@ -110,7 +110,7 @@ namespace NetworkDesignAutomation.Topology {
                     port.dstHostObj = hostList.list.First(c => c.HostID == port.dstHost);
                     DefinePortDirection(host, port.dstHostObj, port);
                 }
-                DefinePortPlace(host);
+                DefinePortPlace(hostList, host);
             }
             // Runs after every dstHostObj is set.
             SetPortGroups();

@@ -61,7 +61,7 @@ namespace NetworkDesignAutomation.UI
         /// <summary>
         /// Canvasの初期化（抽象を含む）
         /// </summary>
-        public virtual void SetCanvas(bool isInitialize)
+        public virtual void SetCanvas(bool isInitialize = false)
         {
             // Ignored while DC.IsLoading is 1. The menu is rebuilt only in StateMenu 0, the
             // drawable item menu.
@@ -80,7 +80,7 @@ namespace NetworkDesignAutomation.UI
             SetMainCanvas(isInitialize);
         }
 
-        public abstract void DrawCanvas(bool CanPutStack, int CanClear);
+        public abstract void DrawCanvas(bool CanPutStack = true, int CanClear = 0);
 
         /// <summary>
         /// キーダウン時コマンドを処理

@@ -1,6 +1,6 @@
 using CommonClass;
 using NetworkDesignAutomation.DataBase;
-using NetworkDesignAutomation.DataBase.BsItemsObject;
+using static NetworkDesignAutomation.DataBase.BsItemsObject;
 using NetworkDesignAutomation.Property;
 using System.Collections.Generic;
 using System.Linq;

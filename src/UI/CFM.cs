@@ -3,10 +3,8 @@ using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.Extensions;
 using NetworkDesignAutomation.Outline;
-using NetworkDesignAutomation.Plot;
 using NetworkDesignAutomation.Properties;
 using NetworkDesignAutomation.Property;
-using NetworkDesignAutomation.Property.ConfigData;
 using NetworkDesignAutomation.Topology;
 using System;
 using System.Collections.Generic;
@@ -1299,12 +1297,11 @@ namespace NetworkDesignAutomation.UI
             // AppChekking stays set until ChangeConfigAlongWithInstalledApp clears it.
             WIN.AppChekking = true;
 
-            // Each application is probed by creating its COM object. Only a failure writes the
+            // Each application is probed by creating its application object. Only a failure writes the
             // installed flag; success leaves it as it was.
             try
             {
-                var clsid = new Guid("00024500-0000-0000-C000-000000000046");//Excel
-                WIN.ExcelApp = (Excel.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(clsid));
+                WIN.ExcelApp = new Excel.Application();
             }
             catch (Exception)
             {
@@ -1316,8 +1313,7 @@ namespace NetworkDesignAutomation.UI
 
             try
             {
-                var clsid = new Guid("000D0A26-0000-0000-C000-000000000046");//Visio
-                WIN.VisioApp = (Visio.InvisibleApp)Activator.CreateInstance(Marshal.GetTypeFromCLSID(clsid));
+                WIN.VisioApp = new Visio.InvisibleApp();
             }
             catch (Exception)
             {
@@ -1328,8 +1324,7 @@ namespace NetworkDesignAutomation.UI
 
             try
             {
-                var clsid = new Guid("91493441-5A91-11CF-8700-00AA0060263B");
-                WIN.PptApp = (ppt.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(clsid));
+                WIN.PptApp = new ppt.Application();
             }
             catch (Exception)
             {

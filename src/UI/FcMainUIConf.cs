@@ -9,7 +9,6 @@ using CommonClass;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.Extensions;
-using NetworkDesignAutomation.Language;
 using NetworkDesignAutomation.Properties;
 using NetworkDesignAutomation.Property;
 using NetworkDesignAutomation.CustomControl;

@@ -4,7 +4,7 @@ namespace NetworkDesignAutomation.UI
 	using NetworkDesignAutomation.Common;
 	using NetworkDesignAutomation.CustomControl;
 	using NetworkDesignAutomation.DataBase;
-	using NetworkDesignAutomation.DataBase.BsItemsObject;
+	using static NetworkDesignAutomation.DataBase.BsItemsObject;
 	using NetworkDesignAutomation.Extensions;
 	using NetworkDesignAutomation.Outline;
 	using NetworkDesignAutomation.Property;
@@ -119,7 +119,7 @@ namespace NetworkDesignAutomation.UI
 			}
 		}
 
-		public override void DrawCanvas(bool canPutStack, int CanClear)
+		public override void DrawCanvas(bool canPutStack, int CanClear = 0)
 		{
 			var isChanged = CFM.SetCellBoard(SVM.ComCB, true);
 			// CanClear 1 fully reinitializes items. CanClear 2, or a changed cell board, only
@@ -307,7 +307,7 @@ namespace NetworkDesignAutomation.UI
 			// focused object wins over a caught one.
 			if (x > 0 && y > 0)
 			{
-			    MDB.DB.VrfSegDL.Where(c => c.IsVisible).ForEach(c => (c.Focus = c.JudgeIsFocus(x, y)));
+			    MDB.DB.VrfSegDL.Where(c => c.IsVisible).ForEach(c => c.Focus = c.JudgeIsFocus(x, y));
 			}
 			BsItemsObject widgetMode = MDB.DB.VrfSegDL.FirstOrDefault(c => c.Focus);
 			if (widgetMode != null)
@@ -322,7 +322,7 @@ namespace NetworkDesignAutomation.UI
 		{
 			if (x > 0 && y > 0)
 			{
-			    MDB.DB.IPDL.Where(c => c.IsEnabled).ForEach(c => (c.Focus = c.JudgeIsFocus(x, y)));
+			    MDB.DB.IPDL.Where(c => c.IsEnabled).ForEach(c => c.Focus = c.JudgeIsFocus(x, y));
 			}
 			var widgetMode = MDB.DB.IPDL.FirstOrDefault(c => c.Focus);
 			if (widgetMode != null)

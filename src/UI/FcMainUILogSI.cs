@@ -126,7 +126,7 @@ namespace NetworkDesignAutomation.UI {
 			if (MDB.DB.VrfSegDL.Where(c => c.IsSiVisible).Count() < 2) { return; }
 			var areaList = new List<float>();
 			MDB.DB.VrfSegDL.Where(c => c.IsSiVisible).ForEach(c => areaList.AddRange(c.SiAreas));
-			if (CommonClass.ExtensionsList.Null(areaList)) { return; }
+			if (ExtensionsList.Null(areaList)) { return; }
 			// Collects every area value that occurs more than once across all visible items. For
 			// example, areas {3,4} and {4,5} give {4}. A value repeated inside one item's own list
 			// also counts.

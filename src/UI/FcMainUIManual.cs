@@ -1,5 +1,4 @@
 using CommonClass;
-using IPtrans;
 using NetworkDesignAutomation.AutoDeploy;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.DataBase;
@@ -139,7 +138,7 @@ namespace NetworkDesignAutomation.UI
         public int ActionOpenManual()
         {
             // Commits pending grid edits before the flags are checked.
-            DGV.SaveData(DC.HostDGV);
+            DC.HostDGV.SaveData();
             var ret = CheckHasErrFlag();
             if (ret > 0) { return ret; }
             if (MDB.DB.HostDL.Where(c => COM.CheckHostTableForRemoteLogin(c) == 0).Count() == 0)
@@ -158,7 +157,7 @@ namespace NetworkDesignAutomation.UI
 
         public int ActionCollectInfo()
         {
-            DGV.SaveData(DC.HostDGV);
+            DC.HostDGV.SaveData();
             var ret = CheckHasErrFlag();
             if (ret > 0) { return ret; }
             var console = new CSconsole(MDB.DB.HostDL, true);

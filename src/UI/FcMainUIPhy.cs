@@ -144,7 +144,7 @@ namespace NetworkDesignAutomation.UI
 		/// <summary>
 		/// キャンバスに描画する
 		/// </summary>
-		public override void DrawCanvas (bool CanPutStack, int CanClear)
+		public override void DrawCanvas (bool CanPutStack, int CanClear = 0)
 		{
             SW s = new SW();
 			// ロード中なら描画はしない

@@ -11,8 +11,7 @@ using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.Extensions;
 using NetworkDesignAutomation.Outline;
 using NetworkDesignAutomation.Property;
-using NetworkDesignAutomation.UIPane;
-using MDB = NetworkDesignAutomation.StaticFiles.MyDataBase;
+using MDB = NetworkDesignAutomation.UI.MDB;
 
 namespace NetworkDesignAutomation.UI
 {
@@ -351,11 +350,11 @@ namespace NetworkDesignAutomation.UI
         protected void ShowChannel()
         {
             COM.SetStackID(false);
-            StaticFiles.MyDataBase.DB.PortDL.ForEach(sicl => { sicl.IsShownChannel = false; });
+            MDB.DB.PortDL.ForEach(sicl => { sicl.IsShownChannel = false; });
             // The filter is evaluated lazily. Ports marked as shown inside the loop are skipped,
             // so each channel group is drawn once per redraw. Ports with ChannelNumber 0 or less
             // are never grouped.
-            foreach (ItemsPortDL line in StaticFiles.MyDataBase.DB.PortDL.Where(sicl=> (!sicl.IsShownChannel) && sicl.IsSiEnabled && (sicl.ChannelNumber > 0)))
+            foreach (ItemsPortDL line in MDB.DB.PortDL.Where(sicl=> (!sicl.IsShownChannel) && sicl.IsSiEnabled && (sicl.ChannelNumber > 0)))
             {
                 var sameStackChannelLines = GetSameChannelLines(line);
 
@@ -441,7 +440,7 @@ namespace NetworkDesignAutomation.UI
                 // lose their selection.
                 val.MultiSelected = val.SiJudgeSquareSelect(sp.left, sp.right, sp.top, sp.bottom); if (val.MultiSelected) multiSelected = true;
             }
-            foreach (ItemsPortDL val in StaticFiles.MyDataBase.DB.PortDL.Where(c => c.IsSiEnabled))
+            foreach (ItemsPortDL val in MDB.DB.PortDL.Where(c => c.IsSiEnabled))
             {
                 val.MultiSelected = val.SiJudgeSquareSelect(sp.left, sp.right, sp.top, sp.bottom); if (val.MultiSelected) multiSelected = true;
             }

@@ -8,9 +8,6 @@ using System.Windows.Forms;
 using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.Extensions;
 using NetworkDesignAutomation.Common;
-using static NetworkDesignAutomation.SysDB.SysDB;
-using COM = CommonClass.CommonMethod;
-using CFH = CommonClass.FileHandle;
 
 namespace NetworkDesignAutomation.UI
 {

@@ -258,8 +258,7 @@ namespace NetworkDesignAutomation.UI
             {
 
                 //'インスタンス化
-                Type t = Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046"));
-                excelApp = (Excel.Application)Activator.CreateInstance(t);
+                excelApp = new Excel.Application();
                 // Drawing runs with screen updates off, and Open turns them back on.
                 excelApp.ScreenUpdating = false;
             }

@@ -9,7 +9,6 @@ using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.Extensions;
 using NetworkDesignAutomation.Property;
 using CommonClass;
-using NetworkDesignAutomation.IPTrans;
 
 namespace NetworkDesignAutomation.UI {
     /// <summary>
@@ -363,11 +362,11 @@ namespace NetworkDesignAutomation.UI {
             RDC.ExceptSend.Text = RDC.DB.ExitDL[0].ExceptSend;
             RDC.ExceptWait.Text = RDC.DB.ExitDL[0].ExceptWait;
 
-            // The grids fill without per-grid resizing. One snapshot and one layout pass follow.
-            RDC.LoginDGV.Initialize(RDC.DB.LoginDL, useAdjustPanel: false);
-            RDC.ConfDGV.Initialize(RDC.DB.ConfDL, useAdjustPanel: false);
-            RDC.WriteDGV.Initialize(RDC.DB.WriteDL, useAdjustPanel: false);
-            RDC.ConsoleLoginDGV.Initialize(RDC.DB.ConsoleLoginDL, useAdjustPanel: false);
+            // The grids fill first. One snapshot and one layout pass follow.
+            RDC.LoginDGV.Initialize(RDC.DB.LoginDL);
+            RDC.ConfDGV.Initialize(RDC.DB.ConfDL);
+            RDC.WriteDGV.Initialize(RDC.DB.WriteDL);
+            RDC.ConsoleLoginDGV.Initialize(RDC.DB.ConsoleLoginDL);
             this.GetControlsInPanels();
             this.AdjustPanel();
             this.AdjustGroupBox();

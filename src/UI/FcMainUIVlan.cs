@@ -6,12 +6,10 @@ using System.Windows.Forms;
 using CommonClass;
 
 using NetworkDesignAutomation.Common;
-using NetworkDesignAutomation.Control;
 using NetworkDesignAutomation.CustomControl;
 using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.Extensions;
 using NetworkDesignAutomation.Properties;
-using NetworkDesignAutomation.View;
 using NetworkDesignAutomation.Property;
 
 namespace NetworkDesignAutomation.UI

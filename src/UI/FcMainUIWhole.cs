@@ -9,13 +9,9 @@ using System.Drawing;
 using CommonClass;
 using NetworkDesignAutomation.Base;
 using NetworkDesignAutomation.DataBase;
-using NetworkDesignAutomation.Drawing;
 using NetworkDesignAutomation.Outline;
-using NetworkDesignAutomation.SubForm;
 using NetworkDesignAutomation.Property;
-using NetworkDesignAutomation.Tool;
 using Renci.SshNet;
-using IPtrans;
 using NetworkDesignAutomation.Extensions;
 
 namespace NetworkDesignAutomation.UI
@@ -42,7 +38,7 @@ namespace NetworkDesignAutomation.UI
         public override void DrawCanvas(Boolean CanPutStack, int CanClear)
         {
             //ノード画像の更新を行う
-            Boolean CB = CFM.SetCellBoard(this.SVM.ComCB, true);
+            Boolean CB = CFM.SetCellBoard(SVM.ComCB, true);
 
             // A value of 1 takes precedence over the cell board result. A value of 2 or an updated
             // cell board picks the canvas reset. Any other value with no update skips both resets.

@@ -1,6 +1,5 @@
 using CommonClass;
 using NetworkDesignAutomation.CustomControl;
-using NetworkDesignAutomation.DataBase.ExSearch;
 using NetworkDesignAutomation.UI;
 
 namespace NetworkDesignAutomation.UI {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using CommonClass;
-using IPtrans;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.CustomControl;
 using NetworkDesignAutomation.Properties;

@@ -1,14 +1,9 @@
 using CommonClass;
-using Common;
 using NetworkDesignAutomation.Common;
-using NetEngineer.Properties;
-using NetworkDesignAutomation.Control;
 using NetworkDesignAutomation.CustomControl;
 using NetworkDesignAutomation.DataBase;
-using NetworkDesignAutomation.DataBase.Extensions;
 using NetworkDesignAutomation.Extensions;
 using NetworkDesignAutomation.Outline;
-using NetworkDesignAutomation.Processor;
 using NetworkDesignAutomation.Property;
 using System;
 using System.Collections.Generic;

@@ -15,10 +15,8 @@ using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.Device;
 using NetworkDesignAutomation.Extensions;
-using NetworkDesignAutomation.Management;
 
-using MDB = NetworkDesignAutomation.Property.DB;
-using Free = NetworkDesignAutomation.DataBase.ItemsFreeLogic.NameType;
+using MDB = NetworkDesignAutomation.UI.MDB;
 
 namespace NetworkDesignAutomation.UI
 {

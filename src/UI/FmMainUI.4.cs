@@ -1,12 +1,10 @@
 using CommonClass;
-using ExcelWorkObject;
 using IpCalc;
 using NetworkDesignAutomation.AutoDeploy;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.Common.Search;
 using NetworkDesignAutomation.CustomControl;
 using NetworkDesignAutomation.Extensions;
-using NetworkDesignAutomation.FileOut;
 using NetworkDesignAutomation.Outline;
 using NetworkDesignAutomation.Properties;
 using NetworkDesignAutomation.Property;

@@ -8,8 +8,6 @@ using NetworkDesignAutomation.Outline;
 using NetworkDesignAutomation.Device;
 using System.Linq;
 using ClosedXML.Excel;
-using NetworkDesignAutomation.Device.Config;
-using NetworkDesignAutomation.SiSearch;
 using System.Threading.Tasks;
 using System.ComponentModel;
 using NetworkDesignAutomation.RemoteLogin;

@@ -38,13 +38,13 @@ namespace NetworkDesignAutomation.UI
             this.ItemName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Value = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.PortTab = new NetworkDesignAutomation.CustomControl.CcTabPage();
-            this.PortDGV = new NetworkDesignAutomation.SpPortsDGV();
+            this.PortDGV = new NetworkDesignAutomation.UI.SpPortsDGV();
             this.itemsPortsBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.ChkFixPort = new NetworkDesignAutomation.CustomControl.CcCheckBox();
             this.BtnExport = new NetworkDesignAutomation.CustomControl.ButtonCustom();
             this.BtnInport = new NetworkDesignAutomation.CustomControl.ButtonCustom();
             this.VrfTab = new System.Windows.Forms.TabPage();
-            this.VrfDGV = new NetworkDesignAutomation.SpVrfDGV();
+            this.VrfDGV = new NetworkDesignAutomation.UI.SpVrfDGV();
             this.VrfDGV_VrfName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.VrfFreeName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.VrfDGV_Update = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -53,7 +53,7 @@ namespace NetworkDesignAutomation.UI
             this.VrfDGV_Note = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.itemsVRFBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.IPTab = new System.Windows.Forms.TabPage();
-            this.IPDGV = new NetworkDesignAutomation.SpIpDGV();
+            this.IPDGV = new NetworkDesignAutomation.UI.SpIpDGV();
             this.VRFname = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.VrfFree = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.SVI = new System.Windows.Forms.DataGridViewTextBoxColumn();

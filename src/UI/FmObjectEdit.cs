@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using NetworkDesignAutomation.Device;
-using NetworkDesignAutomation.NetModel;
 using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.Extensions;
@@ -13,7 +12,6 @@ using NetworkDesignAutomation.Properties;
 
 using CommonClass;
 using System.Text.RegularExpressions;
-using NetworkDesignAutomation.Draw;
 using NetworkDesignAutomation.CustomControl;
 
 namespace NetworkDesignAutomation.UI

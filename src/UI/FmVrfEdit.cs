@@ -4,7 +4,6 @@ using NetworkDesignAutomation.CustomControl;
 using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.Extensions;
 using NetworkDesignAutomation.Properties;
-using NetworkDesignAutomation.Serialization;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

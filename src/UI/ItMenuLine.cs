@@ -4,7 +4,6 @@ using CommonClass;
 using NetworkDesignAutomation;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.Property;
-using static NetworkDesignAutomation.Property.Config;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 

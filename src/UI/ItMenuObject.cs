@@ -2,10 +2,8 @@ using System.Windows.Forms;
 using CommonClass;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.Property;
-using static NetworkDesignAutomation.Property.Config;
 using System.Drawing;
 using GLN = NetworkDesignAutomation.Common.GLN;
-using static NetworkDesignAutomation.Property.Config.ObjFigure;
 
 // 凡例オブジェクト
 // 邪魔な線をOFFしているので、オブジェクトの目印を作る

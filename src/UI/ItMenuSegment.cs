@@ -1,10 +1,8 @@
-using static NetworkDesignAutomation.Property.Config.ObjFigure;	// DrawObject()使用のため
 using GLN = NetworkDesignAutomation.Common.GLN;
 using System.Drawing;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.Property;
 using NetworkDesignAutomation.Properties;
-using static NetworkDesignAutomation.Property.Config;
 
 // 凡例オブジェクト
 // 邪魔な線をOFFしているので、オブジェクトの目印を作る

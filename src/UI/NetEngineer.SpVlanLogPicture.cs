@@ -72,7 +72,7 @@ namespace NetworkDesignAutomation.UI
         /// </summary>
         private void ActionDeleteVlan(Object sender, EventArgs e)
         {
-            var GetTargetItem = NDA.MDB.DB.SegDL.FirstOrDefault(c => c.Focus);
+            var GetTargetItem = NDA.UI.MDB.DB.SegDL.FirstOrDefault(c => c.Focus);
             if (null == GetTargetItem) { return; }
             GetTargetItem.Vlan = "";
             FC.DrawCanvas(true);
@@ -81,7 +81,7 @@ namespace NetworkDesignAutomation.UI
 
         private void ActionAddVlan(Object sender, EventArgs e)
         {
-            var GetTargetItem = NDA.MDB.DB.SegDL.FirstOrDefault(c => c.Focus);
+            var GetTargetItem = NDA.UI.MDB.DB.SegDL.FirstOrDefault(c => c.Focus);
             // A segment holds a single VLAN, so only the first selected VLAN is applied.
             if (null == GetTargetItem || SVM.SelectedVlan.Null()) { return; }
             GetTargetItem.Vlan = SVM.SelectedVlan.First().ToString();
@@ -110,7 +110,7 @@ namespace NetworkDesignAutomation.UI
             // current VLAN selection.
             ContextMenuStrip.Opening += (object sender, System.ComponentModel.CancelEventArgs e) =>
             {
-                var GetTargetItem = NDA.MDB.DB.SegDL.FirstOrDefault(c => c.Focus);
+                var GetTargetItem = NDA.UI.MDB.DB.SegDL.FirstOrDefault(c => c.Focus);
                 if (null == GetTargetItem)
                 {
                     AddVlan.Enabled = false;

@@ -67,7 +67,7 @@ namespace NetworkDesignAutomation.UI
 
         private void ActionDeleteVlan(Object sender, EventArgs e)
         {
-            var GetTargetItem = NDA.MDB.DB.PortDL.FirstOrDefault(c => c.Focus);
+            var GetTargetItem = NDA.UI.MDB.DB.PortDL.FirstOrDefault(c => c.Focus);
             if (null == GetTargetItem || 0 == GetTargetItem.ContainsVlan) { return; }
             // Removes every selected VLAN from the port, not just the first.
             SVM.SelectedVlan.ForEach(c => GetTargetItem.RemoveVlan(c));
@@ -77,7 +77,7 @@ namespace NetworkDesignAutomation.UI
 
         private void ActionAddTagVlan(Object sender, EventArgs e)
         {
-            var GetTargetItem = NDA.MDB.DB.PortDL.FirstOrDefault(c => c.Focus);
+            var GetTargetItem = NDA.UI.MDB.DB.PortDL.FirstOrDefault(c => c.Focus);
             // All selected VLANs are added as tagged VLANs.
             if (null == GetTargetItem || 2 == GetTargetItem.ContainsVlan) { return; }
             SVM.SelectedVlan.ForEach(c => GetTargetItem.AddTagVlan(c));
@@ -86,7 +86,7 @@ namespace NetworkDesignAutomation.UI
         }
         private void ActionAddPortVlan(Object sender, EventArgs e)
         {
-            var GetTargetItem = NDA.MDB.DB.PortDL.FirstOrDefault(c => c.Focus);
+            var GetTargetItem = NDA.UI.MDB.DB.PortDL.FirstOrDefault(c => c.Focus);
             // A port VLAN is a single value, so only the first selected VLAN is used.
             if (null == GetTargetItem || 1 == GetTargetItem.ContainsVlan) { return; }
             if (SVM.SelectedVlan.Null()) { return; }
@@ -120,7 +120,7 @@ namespace NetworkDesignAutomation.UI
             // disabled.
             ContextMenuStrip.Opening += (object sender, System.ComponentModel.CancelEventArgs e) =>
             {
-                var GetTargetItem = NDA.MDB.DB.PortDL.FirstOrDefault(c => c.Focus);
+                var GetTargetItem = NDA.UI.MDB.DB.PortDL.FirstOrDefault(c => c.Focus);
                 if (null == GetTargetItem)
                 {
                     AddAVlan.Enabled = false;

@@ -1,8 +1,6 @@
 using CommonClass;
-using NetworkDesignAutomation.Algorithm;
 using NetworkDesignAutomation.AutoDeploy;
 using NetworkDesignAutomation.Common;
-using NetworkDesignAutomation.Common.Enums;
 using NetworkDesignAutomation.CustomControl;
 using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.Extensions;
@@ -53,9 +51,9 @@ namespace NetworkDesignAutomation.UI
             if (currentDB.HostVRFDic.ContainsKey(thisHost.ID) == false) { return false; }
 
             // A host missing from either database counts as changed.
-            if (NDA.MDB.DB.HostVRFDic.ContainsKey(thisHost.ID) == false) { return false; }
+            if (NDA.UI.MDB.DB.HostVRFDic.ContainsKey(thisHost.ID) == false) { return false; }
 
-            if (COM.CheckIsMatchBindLists(currentDB.HostVRFDic[thisHost.ID], NDA.MDB.DB.HostVRFDic[thisHost.ID]) == false) { return false; }
+            if (COM.CheckIsMatchBindLists(currentDB.HostVRFDic[thisHost.ID], NDA.UI.MDB.DB.HostVRFDic[thisHost.ID]) == false) { return false; }
 
             return true;
         }
@@ -85,7 +83,7 @@ namespace NetworkDesignAutomation.UI
                 // Removes only the last error row, then re-checks the input, because checking can
                 // change other rows' flags. It recurses until no error row remains.
                 GetVRFListTmp.LastOrDefault(c => c.Filter != 2 && 0 < c.Flag && c.Flag < 20).Flag = TF.Del;
-                NDA.MDB.DB.HostVRFDic.Values.ForEach(c => c.RemoveAll(d => d.Flag == TF.Del));
+                NDA.UI.MDB.DB.HostVRFDic.Values.ForEach(c => c.RemoveAll(d => d.Flag == TF.Del));
                 CheckInputData();
                 DeleteErrData();
             }
@@ -186,7 +184,7 @@ namespace NetworkDesignAutomation.UI
             }
             if (HostVRF.NotNull())
             {
-                NDA.MDB.DB.IPDL.RemoveAll(c => c.HostVR == HostVRF);
+                NDA.UI.MDB.DB.IPDL.RemoveAll(c => c.HostVR == HostVRF);
             }
         }
 
@@ -281,7 +279,7 @@ namespace NetworkDesignAutomation.UI
                 // list, then reapplied once.
                 IsStoppingFilter = true;
                 DataList.RemoveAll(c => c.Flag == TF.Del);
-                NDA.MDB.DB.HostVRFDic.Values.ForEach(c => c.RemoveAll(d => d.Flag == TF.Del));
+                NDA.UI.MDB.DB.HostVRFDic.Values.ForEach(c => c.RemoveAll(d => d.Flag == TF.Del));
                 if (CanUseFilter) { this.FiltedDGV(); }
                 IsStoppingFilter = false;
             }

@@ -17,7 +17,8 @@ namespace NetworkDesignAutomation.UI
     public static class SVM
     {
         public static int MenuNumber { get; set; } = 0;
-        public static Action<bool, int> ActionDraw = (a, b) => { ; };
+        public delegate void DrawAction(bool CanPutStack, int CanClear = 0);
+        public static DrawAction ActionDraw = (a, b) => { ; };
         public static bool IsSIsheet { get; set; } = false;
 
         public static List<int> SelectedVlan { get; set; } = new List<int>();

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using NetworkDesignAutomation.Tool;
 using System.Linq;
 using NetworkDesignAutomation.Outline;
 using NetworkDesignAutomation.Property;
@@ -7,9 +6,7 @@ using System.Collections.Generic;
 using System;
 using NetworkDesignAutomation.Extensions;
 using NetworkDesignAutomation.Common;
-using NetworkDesignAutomation.Define;
 using NetworkDesignAutomation.CustomControl;
-using NetworkDesignAutomation.Painter;
 using NetworkDesignAutomation.DataBase;
 
 namespace NetworkDesignAutomation.UI

@@ -1,5 +1,4 @@
 using CommonClass;
-using NetworkDesignAutomation.Actions.Common;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.Common.InputBox;
 using NetworkDesignAutomation.CustomControl;

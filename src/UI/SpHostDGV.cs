@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using NetworkDesignAutomation.Property;
 using NetworkDesignAutomation.Extensions;
+using CommonClass;
 
 namespace NetworkDesignAutomation.UI
 {

@@ -4,6 +4,7 @@ using NetworkDesignAutomation.Extensions;
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using NetworkDesignAutomation.Common;
 
 
 namespace NetworkDesignAutomation.UI

@@ -23,6 +23,7 @@ namespace NetworkDesignAutomation.UI
         private int                 ILhostName,
                                     ILfreeName,
                                     ILsummarizeID;
+        private const int           NoErr = 0;
         public SpInHostsSGV() : base(true)
         {
             // SetVacantHost keeps this many blank rows after each check.

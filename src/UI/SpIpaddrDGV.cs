@@ -1,14 +1,11 @@
 using ClosedXML.Excel;
 using CommonClass;
 using NetworkDesignAutomation.Common;
-using NetworkDesignAutomation.CommonFunction;
 using NetworkDesignAutomation.CustomControl;
 using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.Extensions;
-using NetworkDesignAutomation.IO.StringDataIO;
 using NetworkDesignAutomation.Property;
 using NetworkDesignAutomation.Properties;
-using ReportHelpOfficeServer;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -176,7 +173,7 @@ namespace NetworkDesignAutomation.UI {
             MDB.DB.HostDL.Where(c=>_seg.SegCS.IPlist.Contains(c.MgmtIP)).ForEach(c=>c.MgmtIP = "");
 
 
-            datalist = GetDataList();
+            datalist = this.GetDataList();
             // Only rows with a host and a zero Flag are written back. Rows flagged as not unique
             // are skipped, so their old entries stay marked and are deleted below.
             foreach (var ip in datalist.Where(c => c.HostName.NotNull() && c.Flag == 0)) {
@@ -498,7 +495,7 @@ namespace NetworkDesignAutomation.UI {
         /// </summary>
         private int ActionCheckInputDataIndividual() {
             #region
-            datalist = GetDataList();
+            datalist = this.GetDataList();
             datalist.Where(c => c.Flag != TF.Network).ForEach(c => c.FlagToUpdate());
 
             foreach (var dl in datalist.Where(c => c.HostName.NotNull()).GroupBy(c => c.HostSVI).Where(c=>c.Count()>1)) {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using CommonClass;
 using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.Properties;
-using NetworkDesignAutomation.Setting;
 using NetworkDesignAutomation.Common;
 
 namespace NetworkDesignAutomation.UI

@@ -47,7 +47,7 @@ namespace NetworkDesignAutomation.UI
             }
 
             // A double-click with Alt held is ignored.
-            if (System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.LeftAlt) || System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.RightAlt))
+            if ((Control.ModifierKeys & Keys.Alt) == Keys.Alt)
             {
                 return;
             }

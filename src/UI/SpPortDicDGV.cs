@@ -7,7 +7,6 @@ using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.CustomControl;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.Extensions;
-using NetworkDesignAutomation.Forms;
 
 namespace NetworkDesignAutomation.UI
 {
@@ -75,6 +74,6 @@ namespace NetworkDesignAutomation.UI
                 list.Add(new ItemsPortDic { DeviceID = MyDevice.ID });
             }
         }
-        protected override void SetIL() => ILshortName = GetIndex("ShortName");
+        protected override void SetIL() => ILshortName = this.GetIndex("ShortName");
     }
 }

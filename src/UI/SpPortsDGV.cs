@@ -65,7 +65,7 @@ namespace NetworkDesignAutomation.UI
         /// </summary>
         public override void ActionTrim()
         {
-            ActionTrim(isTrimAny: false);
+            ActionTrim(false);
             return;
         }
 

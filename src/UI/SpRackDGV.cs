@@ -144,7 +144,7 @@ namespace NetworkDesignAutomation.UI
         }
         protected override void SetIL()
         {
-            ILrackName = GetIndex("RackName"); ILbuilding = GetIndex("Building"); ILunitCnt = GetIndex("UnitCntForDGV"); ILzipCode = GetIndex("ZipCode"); ILaddress = GetIndex("Address");
+            ILrackName = this.GetIndex("RackName"); ILbuilding = this.GetIndex("Building"); ILunitCnt = this.GetIndex("UnitCntForDGV"); ILzipCode = this.GetIndex("ZipCode"); ILaddress = this.GetIndex("Address");
         }
     }
     /// <summary>

@@ -91,7 +91,7 @@ namespace NetworkDesignAutomation.UI
         }
         protected override void SetIL()
         {
-            ILprotocol = GetIndex("Protocol"); ILcolorInt = GetIndex("colorInt"); ILid = GetIndex("ID");
+            ILprotocol = this.GetIndex("Protocol"); ILcolorInt = this.GetIndex("colorInt"); ILid = this.GetIndex("ID");
         }
         protected override void ActionDelete()
         {

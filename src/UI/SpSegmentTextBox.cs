@@ -9,7 +9,6 @@ using System.ComponentModel.Design;
 
 using NetworkDesignAutomation.CustomControl;
 using NetworkDesignAutomation.DataBase;
-using NetworkDesignAutomation.Plugin;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.Extensions;
 using NetworkDesignAutomation.Properties;

@@ -6,8 +6,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using NetworkDesignAutomation.Common;
-using static NetworkDesignAutomation.DataBase.ItemNetDBCollection;
-using IPtrans;
 
 namespace NetworkDesignAutomation.UI
 {

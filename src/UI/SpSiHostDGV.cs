@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using System;
 
 using NetworkDesignAutomation.Common;
-using static NetworkDesignAutomation.DataBase.ItemNetDBCollection;
 using CommonClass;
-using IPtrans;
 
 namespace NetworkDesignAutomation.UI
 {

@@ -6,7 +6,6 @@ using NetworkDesignAutomation.Extensions;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using static NetworkDesignAutomation.DataBase.ItemNetDBCollection;
 
 namespace NetworkDesignAutomation.UI
 {

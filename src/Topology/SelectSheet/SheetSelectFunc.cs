@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using NetworkDesignAutomation.Properties;
 using NetworkDesignAutomation.Property;
-using NetworkDesignAutomation.UI.MDB;
+using static NetworkDesignAutomation.UI.MDB;
 using static NetworkDesignAutomation.Common.GLN;
 using static NetworkDesignAutomation.Property.cfg;
 
@@ -130,11 +130,11 @@ namespace NetworkDesignAutomation.Topology.SelectSheet
         {
             string filter = "";
 
-            if (cfg.data.TopologyType == _EXCEL)
+            if (cfg.data.TopologyType == cfg._EXCEL)
             {
                 filter = EXCEL_FILTER;
             }
-            else if (cfg.data.TopologyType == _VISIO)
+            else if (cfg.data.TopologyType == cfg._VISIO)
             {
                 filter = VISIO_FILTER;
             }

@@ -1,0 +1,9 @@
+namespace NetworkDesignAutomation.Outline
+{
+    /// <summary>
+    /// Marks the topology builders used for the outline diagrams.
+    /// </summary>
+    internal interface IFoutlineTopology
+    {
+    }
+}

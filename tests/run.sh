@@ -1,0 +1,27 @@
+#!/bin/bash
+# Builds the program and its tests, starts Xvfb and the fake devices, runs the xunit tests under Mono,
+# and ends with the line "N passed, N failed" (exit code 1 on a failure).
+set -u
+root=$(cd "$(dirname "$0")/.." && pwd); cd "$root"
+need=""
+for p in mono-devel libgdiplus xvfb xauth socat openssh-server; do
+  dpkg -s $p >/dev/null 2>&1 || need="$need $p"
+done
+if [ -n "$need" ]; then
+  export DEBIAN_FRONTEND=noninteractive
+  apt-get update -q >/dev/null && apt-get install -y -q $need >/dev/null || exit 1
+fi
+dotnet build tests/NetworkDesignAutomation.Tests/NetworkDesignAutomation.Tests.csproj -c Release -v q -nologo 2>&1 | grep -E "error|Warn.*\(s\)|Error\(s\)"
+[ "${PIPESTATUS[0]}" = 0 ] || { echo "0 passed, 1 failed"; exit 1; }
+export DISPLAY=:99 MONO_IOMAP=all
+Xvfb :99 -screen 0 1600x1000x24 >/dev/null 2>&1 & xvfb=$!
+bash tests/devices.sh start
+out=tests/NetworkDesignAutomation.Tests/bin/Release/net48
+xml=/tmp/nda-tests.xml; rm -f $xml
+timeout 1500 mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net452/xunit.console.exe \
+  $out/NetworkDesignAutomation.Tests.dll -xml $xml -parallel none -noshadow "$@"
+bash tests/devices.sh stop; kill $xvfb 2>/dev/null
+passed=$(grep -o 'result="Pass"' $xml 2>/dev/null | wc -l); failed=$(grep -oE 'result="Fail"' $xml 2>/dev/null | wc -l)
+[ -f $xml ] || failed=1
+echo "$passed passed, $failed failed"
+[ "$failed" = 0 ] && [ "$passed" -gt 0 ]
