@@ -2706,6 +2706,14 @@ namespace NetworkDesignAutomation
             return;
         }
 
+        /// <summary>
+        /// The serial ports this machine has, as the serial-connect dialog lists them.
+        /// </summary>
+        public static List<string> GetDeviceNames()
+        {
+            return System.IO.Ports.SerialPort.GetPortNames().ToList();
+        }
+
         public static void OpenHelpContents(string Page)
         {
             if (CommonClass.ExtensionsObject.isNull(Page))

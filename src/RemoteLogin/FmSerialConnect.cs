@@ -53,9 +53,9 @@ namespace NetworkDesignAutomation.RemoteLogin
             {
                 foreach (string item in this.ComboSerialPort.Items)
                 {
-                    // \b keeps a remembered "COM1" from matching an item containing "COM10", and
+                    // The lookarounds keep a remembered "COM1" from matching an item containing "COM10", and
                     // Escape makes the stored name match literally.
-                    if (Regex.IsMatch(item, $@"\b({Regex.Escape(Property.cfg.data.SerialPortName)})\b"))
+                    if (Regex.IsMatch(item, $@"(?<!\w)({Regex.Escape(Property.cfg.data.SerialPortName)})(?!\w)"))
                     {
                         this.ComboSerialPort.Text = item;
                         // Returning skips the fallback below, so the remembered port wins over the
@@ -99,7 +99,7 @@ namespace NetworkDesignAutomation.RemoteLogin
         {
             //ユーザーが入力したポート名から、正規のポート名を取り出す。
             string val = SerialPort.GetPortNames()
-                .FirstOrDefault(f => Regex.IsMatch(this.ComboSerialPort.Text, $@"\b({Regex.Escape(f)})\b"));
+                .FirstOrDefault(f => Regex.IsMatch(this.ComboSerialPort.Text, $@"(?<!\w)({Regex.Escape(f)})(?!\w)"));
 
             // If no current port name appears in the chosen text, the dialog stays open and
             // nothing is saved.

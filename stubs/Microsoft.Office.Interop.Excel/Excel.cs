@@ -46,7 +46,7 @@ namespace Microsoft.Office.Interop.Excel
 			Worksheet ws = null;
 			var byName = new Dictionary<string, Shape>();
 			var pending = new List<KeyValuePair<Shape, Dictionary<string, string>>>();
-			foreach (var line in StubText.Read(Filename))
+			foreach (var line in StubText.Read(Filename, "Excel workbook"))
 			{
 				var d = StubText.Parse(line);
 				switch (d[""])
@@ -82,7 +82,7 @@ namespace Microsoft.Office.Interop.Excel
 			if (SaveChanges is bool b && b) Save();
 		}
 
-		public void Save() => StubText.Write(FullName, Sheets.Cast<Worksheet>().SelectMany(ws => ws.Record()));
+		public void Save() => StubText.Write(FullName, "Excel workbook", Sheets.Cast<Worksheet>().SelectMany(ws => ws.Record()));
 
 		public void SaveAs(object Filename)
 		{

@@ -36,7 +36,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 			Slide slide = null;
 			var byName = new Dictionary<string, Shape>();
 			var pending = new List<KeyValuePair<Shape, Dictionary<string, string>>>();
-			foreach (var line in StubText.Read(FileName))
+			foreach (var line in StubText.Read(FileName, "PowerPoint presentation"))
 			{
 				var d = StubText.Parse(line);
 				switch (d[""])
@@ -62,7 +62,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 
 		public void Close() { }
 
-		public void Save() => StubText.Write(FullName, Slides.List.SelectMany(s => s.Record()));
+		public void Save() => StubText.Write(FullName, "PowerPoint presentation", Slides.List.SelectMany(s => s.Record()));
 
 		public void SaveAs(string FileName, PpSaveAsFileType FileFormat = PpSaveAsFileType.ppSaveAsDefault, MsoTriState EmbedTrueTypeFonts = MsoTriState.msoFalse)
 		{

@@ -103,7 +103,7 @@ namespace Microsoft.Office.Interop.Visio
 			var doc = new Document(app) { FullName = FileName };
 			Page page = null;
 			var byName = new Dictionary<string, Shape>();
-			var lines = StubText.Read(FileName).Select(StubText.Parse).ToList();
+			var lines = StubText.Read(FileName, "Visio drawing").Select(StubText.Parse).ToList();
 			foreach (var d in lines)
 			{
 				if (d[""] == "page")
@@ -141,7 +141,7 @@ namespace Microsoft.Office.Interop.Visio
 
 		public void Close() { }
 
-		public void Save() => StubText.Write(FullName, Pages.List.SelectMany(p => p.Record()));
+		public void Save() => StubText.Write(FullName, "Visio drawing", Pages.List.SelectMany(p => p.Record()));
 
 		public void SaveAs(string FileName)
 		{

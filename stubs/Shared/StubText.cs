@@ -1,10 +1,11 @@
 // Stand-in helper shared (as linked source, internal) by the Office interop stand-ins in stubs/:
 // writes and reads the plain text record the stand-ins save instead of .xlsx/.pptx/.vsdx files.
-// One line per item, tab-separated: the item kind first, then key=value fields
+// A header line, then one line per item, tab-separated: the item kind first, then key=value fields
 // (tabs, newlines and backslashes in values are escaped as \t, \n, \r, \\).
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
 
 namespace OfficeStandIn
@@ -47,9 +48,19 @@ namespace OfficeStandIn
 
 		public static string Get(this Dictionary<string, string> d, string key) => d.TryGetValue(key, out var v) ? v : null;
 
-		public static void Write(string file, IEnumerable<string> lines) => File.WriteAllLines(file, lines, new UTF8Encoding(false));
+		/// <summary>Writes the record; its first line names what it records, e.g. "# Office stand-in record: Excel workbook".</summary>
+		public static void Write(string file, string what, IEnumerable<string> lines) =>
+			File.WriteAllLines(file, new[] { Header + what }.Concat(lines), new UTF8Encoding(false));
 
-		public static string[] Read(string file) => File.ReadAllLines(file, Encoding.UTF8);
+		/// <summary>Reads a record written by Write; any other file (a real Office file) cannot be opened, as Office would fail on a file it does not know.</summary>
+		public static string[] Read(string file, string what)
+		{
+			var lines = File.ReadAllLines(file, Encoding.UTF8);
+			if (lines.Length == 0 || lines[0] != Header + what) throw new IOException(file + " is not an Office stand-in record of a " + what);
+			return lines.Skip(1).ToArray();
+		}
+
+		const string Header = "# Office stand-in record: ";
 
 		static string Esc(string s) => s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\r", "\\r").Replace("\n", "\\n");
 
