@@ -13,8 +13,10 @@ if [ -n "$need" ]; then
 fi
 dotnet build tests/NetworkDesignAutomation.Tests/NetworkDesignAutomation.Tests.csproj -c Release -v q -nologo 2>&1 | grep -E "error|Warn.*\(s\)|Error\(s\)"
 [ "${PIPESTATUS[0]}" = 0 ] || { echo "0 passed, 1 failed"; exit 1; }
-export DISPLAY=:99 MONO_IOMAP=all
-Xvfb :99 -screen 0 1600x1000x24 >/dev/null 2>&1 & xvfb=$!
+n=91; while [ -e /tmp/.X11-unix/X$n ]; do n=$((n+1)); done
+export DISPLAY=:$n MONO_IOMAP=all
+Xvfb :$n -screen 0 1600x1000x24 >/dev/null 2>&1 & xvfb=$!
+for i in $(seq 50); do [ -e /tmp/.X11-unix/X$n ] && break; sleep 0.2; done
 bash tests/devices.sh start
 out=tests/NetworkDesignAutomation.Tests/bin/Release/net48
 xml=/tmp/nda-tests.xml; rm -f $xml

@@ -331,6 +331,8 @@ namespace NetworkDesignAutomation.UI
         {
             CultureInfo ci = CultureInfo.GetCultureInfo(CFM.GetLanguage());
             Thread.CurrentThread.CurrentUICulture = ci;
+            // Grid selection events wait until the data classes exist (Mono binds the grids while they are built).
+            SVM.StopEvent = true;
             InitializeComponent();
 
             // KeyPreview lets Form_KeyDown see keys before the focused control does. The canvas
@@ -365,6 +367,7 @@ namespace NetworkDesignAutomation.UI
 
             this.MouseWheel += new MouseEventHandler(Event_MouseWheel);
             SetRemoteParamTextBox();
+            SVM.StopEvent = false;
 
 
 

@@ -121,7 +121,7 @@ namespace Microsoft.Office.Interop.Excel
 
 		public Worksheet()
 		{
-			Shapes = new Shapes(this);
+			Shapes = new Shapes();
 			Cells = new Range(this, 1, 1, 1048576, 16384);
 			Columns = new Range(this, 1, 1, 1048576, 16384) { IsColumns = true };
 			Range = new RangeAccessor(this);
@@ -269,10 +269,7 @@ namespace Microsoft.Office.Interop.Excel
 
 	public class Shapes : IEnumerable
 	{
-		readonly Worksheet sheet;
 		internal readonly List<Shape> List = new List<Shape>();
-
-		internal Shapes(Worksheet sheet) { this.sheet = sheet; }
 
 		Shape New(string kind, float left, float top, float width, float height)
 		{

@@ -91,7 +91,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 
 	public class Slide
 	{
-		public Slide() { Shapes = new Shapes(this); }
+		public Slide() { Shapes = new Shapes(); }
 
 		public string Name { get; set; }
 		public Shapes Shapes { get; }
@@ -107,10 +107,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 
 	public class Shapes : IEnumerable
 	{
-		readonly Slide slide;
 		internal readonly List<Shape> List = new List<Shape>();
-
-		internal Shapes(Slide slide) { this.slide = slide; }
 
 		Shape New(string kind, float left, float top, float width, float height)
 		{
