@@ -1155,10 +1155,11 @@ namespace NetworkDesignAutomation
             if (file.NotNull())
             {
                 file = file.TrimEnd('\\');
-                var buf = file.Split('\\');
+                // A path from the Linux file dialogs has '/' separators.
+                var buf = file.Split('\\', '/');
                 if (buf.Length != 0)
                 {
-                    return string.Join("\\", buf.Take(buf.Length - 1));
+                    return string.Join(file.Contains("\\") ? "\\" : "/", buf.Take(buf.Length - 1));
                 }
             }
             return "";
@@ -2416,16 +2417,16 @@ namespace NetworkDesignAutomation
             Func<Process> run;
             if (option.Null())
             {
-                run = () => Process.Start("\"" + app + "\"");
+                run = () => Process.Start(app);
             }
             else if (WithDoubleQuote)
             {
-                run = () => Process.Start("\"" + app + "\"", "\"" + option + "\"");
+                run = () => Process.Start(app, "\"" + option + "\"");
 
             }
             else
             {
-                run = () => Process.Start("\"" + app + "\"", option);
+                run = () => Process.Start(app, option);
 
             }
             Process p;

@@ -27,7 +27,11 @@ namespace NetworkDesignAutomation
             GLN.word = "NdaPlanFileKey01";
             GLN.solt = Encoding.ASCII.GetBytes("NDB1");
             GLN.bpp = 7;
-            Application.ThreadException += (s, e) => { WIN.CanCloseWithError = true; MessageBox.Show(e.Exception.ToString()); };
+            Application.ThreadException += (s, e) =>
+            {
+                WIN.CanCloseWithError = true;
+                if (MDB.testFlag) Console.Error.WriteLine(e.Exception); else MessageBox.Show(e.Exception.ToString());
+            };
             AppDomain.CurrentDomain.UnhandledException += (s, e) => WIN.CanCloseWithError = true;
         }
     }

@@ -2,7 +2,8 @@
 # Starts (start) or stops (stop) the fake network devices the remote-login tests reach, all on 127.0.0.1:
 #   SSH    127.0.0.1:2222  user ndadev / password admin, login shell = stubs/device/fake-device.sh
 #   Telnet 127.0.0.1:2323  socat running the fake device (asks admin / admin itself)
-#   Serial /tmp/nda-serial0 socat pty pair whose other end runs the fake device (asks admin / admin)
+#   Serial /dev/ttyUSB90 (also /tmp/nda-serial0) socat pty pair whose other end runs the fake device (asks admin /
+#          admin); named ttyUSB* so that Mono's SerialPort.GetPortNames lists it
 # The enable password is "enable" everywhere.
 set -u
 root=$(cd "$(dirname "$0")/.." && pwd); run=/tmp/nda-devices; shell=/usr/local/bin/nda-fake-device
@@ -27,9 +28,9 @@ CFG
   /usr/sbin/sshd -f $run/sshd_config
   FAKE_DEVICE_LOGIN=1 setsid socat TCP-LISTEN:2323,bind=127.0.0.1,reuseaddr,fork EXEC:$shell,pty,stderr,setsid,sane </dev/null >/dev/null 2>&1 &
   echo $! > $run/telnet.pid
-  FAKE_DEVICE_LOGIN=1 setsid socat PTY,link=/tmp/nda-serial0,raw,echo=0 EXEC:$shell,pty,stderr,setsid,sane </dev/null >/dev/null 2>&1 &
-  echo $! > $run/serial.pid
+  FAKE_DEVICE_LOGIN=1 setsid socat PTY,link=/dev/ttyUSB90,raw,echo=0 EXEC:$shell,pty,stderr,setsid,sane </dev/null >/dev/null 2>&1 &
+  echo $! > $run/serial.pid; ln -sfn /dev/ttyUSB90 /tmp/nda-serial0
   sleep 1 ;;
 stop)
-  for p in sshd telnet serial; do [ -f $run/$p.pid ] && kill "$(cat $run/$p.pid)" 2>/dev/null; rm -f $run/$p.pid; done ;;
+  for p in sshd telnet serial; do [ -f $run/$p.pid ] && kill "$(cat $run/$p.pid)" 2>/dev/null; rm -f $run/$p.pid; done; rm -f /tmp/nda-serial0 ;;
 esac

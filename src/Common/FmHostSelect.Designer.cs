@@ -131,12 +131,12 @@ namespace NetworkDesignAutomation.Common
             // 
             this.Check_HostDGV.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.Check_HostDGV.DataPropertyName = "Check";
-            this.Check_HostDGV.FalseValue = "0";
+            this.Check_HostDGV.FalseValue = 0;
             this.Check_HostDGV.HeaderText = "";
             this.Check_HostDGV.Name = "Check_HostDGV";
             this.Check_HostDGV.Resizable = System.Windows.Forms.DataGridViewTriState.False;
             this.Check_HostDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.Check_HostDGV.TrueValue = "1";
+            this.Check_HostDGV.TrueValue = 1;
             this.Check_HostDGV.Width = 40;
             // 
             // hostName_HostDGV

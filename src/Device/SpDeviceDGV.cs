@@ -24,6 +24,8 @@ namespace NetworkDesignAutomation.Device
         public SpDeviceDGV() : base(false)
         {
             this.MAX_VACANT_CNT = 10;
+            // The vacant rows take new entries, so no new-row line (Mono's grid loops adding one when rows are added).
+            this.AllowUserToAddRows = false;
 
             this.CellDoubleClick += new DataGridViewCellEventHandler(DGV_CellDoubleClick);
             this.SelectionChanged += new EventHandler(SpDeviceDGV_SelectionChanged);

@@ -71,12 +71,13 @@ namespace IpCalc
             var sub = new CSSeg(seg.Min, newLen);
             int diff = newLen - seg.Len.ParseEx(0);
             ulong count = diff > 0 ? 1UL << diff : 1;
+            var rows = new List<string>();
             for (ulong i = 0; i < count && i < MAX_ROWS; i++)
             {
-                ListSeg.Items.Add(sub.Addr + "/" + sub.Len);
+                rows.Add(sub.Addr + "/" + sub.Len);
                 sub = sub.GetNextNetwork();
             }
-            SetCount(diff, count);
+            SetList(rows, diff, count);
             // Only IPv4 segments can be added to the segment list.
             BtnAdd.Enabled = true;
         }
@@ -90,18 +91,20 @@ namespace IpCalc
             int diff = newLen - seg.PrefixStr.ParseEx(0);
             // Beyond 2^62 segments the exact count is not needed: the list stops at MAX_ROWS.
             ulong count = diff > 0 ? 1UL << Math.Min(diff, 62) : 1;
+            var rows = new List<string>();
             for (ulong i = 0; i < count && i < MAX_ROWS; i++)
             {
-                ListSeg.Items.Add(sub.ShortNetwork + "/" + sub.PrefixStr);
+                rows.Add(sub.ShortNetwork + "/" + sub.PrefixStr);
                 sub = sub.GetNextNetwork();
             }
-            SetCount(diff, count);
+            SetList(rows, diff, count);
         }
 
-        private void SetCount(int diff, ulong count)
+        private void SetList(List<string> rows, int diff, ulong count)
         {
+            ListSeg.Items.AddRange(rows.ToArray());
             LabelCount.Text = count > MAX_ROWS
-                ? ListSeg.Items.Count + " of 2^" + diff + " segments listed"
+                ? rows.Count + " of 2^" + diff + " segments listed"
                 : count + " segment(s)";
         }
 

@@ -423,7 +423,7 @@ namespace NetworkDesignAutomation.Outline
             {
                 try
                 {
-                    Marshal.ReleaseComObject(WS);
+                    if (Marshal.IsComObject(WS)) Marshal.ReleaseComObject(WS);
                 }
                 catch (Exception)
                 {
@@ -445,7 +445,7 @@ namespace NetworkDesignAutomation.Outline
                 {
                     // Close(true) saves changes before the workbook is released.
                     WB.Close(true);
-                    Marshal.ReleaseComObject(WB);
+                    if (Marshal.IsComObject(WB)) Marshal.ReleaseComObject(WB);
                 }
                 catch (Exception)
                 {
@@ -465,7 +465,7 @@ namespace NetworkDesignAutomation.Outline
                 try
                 {
                     excelApp.Quit();
-                    Marshal.ReleaseComObject(excelApp);
+                    if (Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
                 }
                 catch (Exception)
                 {

@@ -739,7 +739,7 @@ namespace NetworkDesignAutomation.Outline
             {
                 try
                 {
-                    Marshal.ReleaseComObject(WS);
+                    if (Marshal.IsComObject(WS)) Marshal.ReleaseComObject(WS);
                 }
                 catch (Exception)
                 {
@@ -758,7 +758,7 @@ namespace NetworkDesignAutomation.Outline
                     // The document is saved and closed before the application quits.
                     WB.Save();
                     WB.Close();
-                    Marshal.ReleaseComObject(WB);
+                    if (Marshal.IsComObject(WB)) Marshal.ReleaseComObject(WB);
                 }
                 catch (Exception)
                 {
@@ -775,7 +775,7 @@ namespace NetworkDesignAutomation.Outline
                 try
                 {
                     visioApp.Quit();
-                    Marshal.ReleaseComObject(visioApp);
+                    if (Marshal.IsComObject(visioApp)) Marshal.ReleaseComObject(visioApp);
                 }
                 catch (Exception)
                 {

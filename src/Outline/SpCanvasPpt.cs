@@ -524,7 +524,7 @@ namespace NetworkDesignAutomation.Outline
                 // Released in order slide, presentation, application. Errors are swallowed unless
                 // testFlag or DebugFlag is set. The field is cleared in any case so a repeat call
                 // skips it.
-                try { Marshal.ReleaseComObject(WS); }
+                try { if (Marshal.IsComObject(WS)) Marshal.ReleaseComObject(WS); }
                 catch (Exception)
                 {
                     if (MDB.testFlag || MDB.DebugFlag) throw;
@@ -540,7 +540,7 @@ namespace NetworkDesignAutomation.Outline
                     // Saved before closing so the drawn shapes are kept in the file.
                     WB.Save();
                     WB.Close();
-                    Marshal.ReleaseComObject(WB);
+                    if (Marshal.IsComObject(WB)) Marshal.ReleaseComObject(WB);
                 }
                 catch (Exception)
                 {
@@ -555,7 +555,7 @@ namespace NetworkDesignAutomation.Outline
                 try
                 {
                     PptApp.Quit();
-                    Marshal.ReleaseComObject(PptApp);
+                    if (Marshal.IsComObject(PptApp)) Marshal.ReleaseComObject(PptApp);
                 }
                 catch (Exception)
                 {

@@ -118,7 +118,9 @@ namespace NetworkDesignAutomation.RemoteLogin
       var csrLdataList = new CSRLdataList(sortam);
       // Only the serial test passes true to MakeData.
       bool useSave = (execType == 3 ? true : false );
-      csrLdataList.MakeData("dummy", useSave);
+      ret = csrLdataList.MakeData("dummy", useSave);
+      // A host that fails the host-table check gives no entry; its code is shown as the failure.
+      if (ret > 0) { return ret; }
       // Only the first entry is used, and its command is blanked after MakeData has filled it.
       csrLdataList.list.First().Command = "";//複数コマンド禁止、上書きする
       //1、ログイン

@@ -100,6 +100,8 @@ namespace NetworkDesignAutomation.RemoteLogin
         public SpCommonRemoteLoginDGV() : base(false)
         {
             MAX_VACANT_CNT = 3;
+            // The vacant rows take new entries, so no new-row line (Mono's grid loops adding one when rows are added).
+            AllowUserToAddRows = false;
             CheckInputDataIndividual = InputDataIndividual;
             EditingControlShowing += DGV_EditingControlShowing;
             Enter += SpWriteDGV_Enter;

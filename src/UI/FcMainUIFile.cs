@@ -214,8 +214,9 @@ namespace NetworkDesignAutomation.UI
 			{
 				//アップデートチェック
 				var fcn = new FormGetNewVersion();
+				// The check finishes in the background and shows the form only for a newer
+				// version, so the form must not be disposed here.
 				fcn.CheckNewVersion();
-				fcn.Dispose();
 			}
 			// アプリ立ち上がりチェックを開始
 			DC.BWgetApp.RunWorkerAsync();

@@ -114,7 +114,7 @@ namespace NetworkDesignAutomation.UI
                 GetSheet(sheetName);
                 rackList = MDB.DB.RackDL.Where(c => c.PlaceName == sheetName);
                 DrawRack();
-                Marshal.ReleaseComObject(WS);
+                if (Marshal.IsComObject(WS)) Marshal.ReleaseComObject(WS);
             }
             e.Result = 0;
         }
@@ -165,9 +165,9 @@ namespace NetworkDesignAutomation.UI
             area.Borders[Excel.XlBordersIndex.xlEdgeRight].Weight = Excel.XlBorderWeight.xlThick;
             area.Borders[Excel.XlBordersIndex.xlEdgeLeft].Weight = Excel.XlBorderWeight.xlThick;
 
-            Marshal.ReleaseComObject(colName);
-            Marshal.ReleaseComObject(area);
-            Marshal.ReleaseComObject(range);
+            if (Marshal.IsComObject(colName)) Marshal.ReleaseComObject(colName);
+            if (Marshal.IsComObject(area)) Marshal.ReleaseComObject(area);
+            if (Marshal.IsComObject(range)) Marshal.ReleaseComObject(range);
         }
 
         private void DrawRackUnits(string rackName, int rackLeft)
@@ -197,7 +197,7 @@ namespace NetworkDesignAutomation.UI
                 sp.Fill.ForeColor.RGB = Property.cfg.GetObjTypeColor(hostDL.ObjType).ExcelArgb();
                 sp.Line.ForeColor.RGB = Color.Black.ToArgb();
 
-                Marshal.ReleaseComObject(drawRange);
+                if (Marshal.IsComObject(drawRange)) Marshal.ReleaseComObject(drawRange);
             }
         }
 

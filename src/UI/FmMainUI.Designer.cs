@@ -93,18 +93,25 @@ namespace NetworkDesignAutomation.UI
             this.PanelSelection = new System.Windows.Forms.Panel();
             this.LiDGV = new NetworkDesignAutomation.UI.SpLiDGV();
             this.SiDGV = new NetworkDesignAutomation.UI.SpSiDGV();
+            this.itemsLIBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.BtnDebug = new NetworkDesignAutomation.CustomControl.ButtonCustom();
             this.VlanTab = new System.Windows.Forms.TabPage();
             this.SplitVlan = new NetworkDesignAutomation.CustomControl.CcSplitContainer();
             this.SplitVlanCanvas = new NetworkDesignAutomation.CustomControl.CcSplitContainer();
             this.VlanDGV = new NetworkDesignAutomation.UI.SpVlanDGV();
+            this.itemsVlanBindingSource = new System.Windows.Forms.BindingSource(this.components);
+            this.itemsHostDLBindingSource = new System.Windows.Forms.BindingSource(this.components);
+            this.itemsPortDLBindingSource = new System.Windows.Forms.BindingSource(this.components);
+            this.itemsSIBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.ListSheetSelectForPhy = new NetworkDesignAutomation.UI.SpListSheetSelect();
             this.ListSheetSelectForLog = new NetworkDesignAutomation.UI.SpListSheetSelect();
             this.SIPhyTab = new NetworkDesignAutomation.CustomControl.CcTabPage();
             this.SILogTab = new NetworkDesignAutomation.CustomControl.CcTabPage();
+            this.itemsIPDLBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.ChangePhyConnectConItem = new NetworkDesignAutomation.UI.SpItemHostChange();
             this.SegTab = new System.Windows.Forms.TabPage();
             this.SegDGV = new NetworkDesignAutomation.UI.SpSegDGV();
+            this.itemsSegDLBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.panel5 = new System.Windows.Forms.Panel();
             this.label2 = new System.Windows.Forms.Label();
             this.AddText = new NetworkDesignAutomation.UI.SpSegmentTextBox();
@@ -124,6 +131,8 @@ namespace NetworkDesignAutomation.UI
             this.ComboLoginType = new System.Windows.Forms.ComboBox();
             this.labelCustom4 = new NetworkDesignAutomation.CustomControl.LabelCustom();
             this.labelCustom2 = new NetworkDesignAutomation.CustomControl.LabelCustom();
+            this.itemsPortInfoBindingSource = new System.Windows.Forms.BindingSource(this.components);
+            this.itemsDeviceBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.ExportItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ImportItem = new System.Windows.Forms.ToolStripMenuItem();
             this.SettingTab = new NetworkDesignAutomation.CustomControl.CcTabPage();
@@ -168,6 +177,8 @@ namespace NetworkDesignAutomation.UI
             this.BtnCheck = new NetworkDesignAutomation.CustomControl.ButtonCustom();
             this.CheckNewVersion = new NetworkDesignAutomation.CustomControl.CcCheckBox();
             this.colorDialog1 = new System.Windows.Forms.ColorDialog();
+            this.itemsObjectDLBindingSource = new System.Windows.Forms.BindingSource(this.components);
+            this.itemsCableDLBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.BWgetApp = new System.ComponentModel.BackgroundWorker();
             this.OutlineItem = new System.Windows.Forms.ToolStripMenuItem();
             this.FromPhyToLogItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -192,6 +203,7 @@ namespace NetworkDesignAutomation.UI
             this.TextPort = new NetworkDesignAutomation.UI.SpPortTextBox();
             this.label16 = new System.Windows.Forms.Label();
             this.GrpLoginDGV = new NetworkDesignAutomation.CustomControl.CcGroupBox();
+            this.BS_LoginDGV = new System.Windows.Forms.BindingSource(this.components);
             this.GrpConfDGV = new System.Windows.Forms.GroupBox();
             this.GrpSaveDGV = new System.Windows.Forms.GroupBox();
             this.groupBox13 = new System.Windows.Forms.GroupBox();
@@ -206,7 +218,9 @@ namespace NetworkDesignAutomation.UI
             this.PhyOutPictureItem = new System.Windows.Forms.ToolStripMenuItem();
             this.LogOutPictureItem = new System.Windows.Forms.ToolStripMenuItem();
             this.WriteDGV = new NetworkDesignAutomation.RemoteLogin.SpWriteDGV();
+            this.BS_WriteDGV = new System.Windows.Forms.BindingSource(this.components);
             this.ConfDGV = new NetworkDesignAutomation.RemoteLogin.SpConfDGV();
+            this.BS_ConfDGV = new System.Windows.Forms.BindingSource(this.components);
             this.LoginDGV = new NetworkDesignAutomation.RemoteLogin.SpLoginDGV();
             this.ChkUseEnv = new NetworkDesignAutomation.CustomControl.CcCheckBox();
             this.labelCustom5 = new NetworkDesignAutomation.CustomControl.LabelCustom();
@@ -244,6 +258,7 @@ namespace NetworkDesignAutomation.UI
             this.tabControlSiLog = new NetworkDesignAutomation.UI.SpDetailTabControl();
             this.tabPage3 = new System.Windows.Forms.TabPage();
             this.tabPage4 = new System.Windows.Forms.TabPage();
+            this.itemsVRFBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.SettingGroup8 = new System.Windows.Forms.GroupBox();
             this.SettingGroup7 = new System.Windows.Forms.GroupBox();
             this.SettingGroup6 = new NetworkDesignAutomation.CustomControl.CcGroupBox();
@@ -311,6 +326,7 @@ namespace NetworkDesignAutomation.UI
             this.PhyDeviceDGV_Update = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.PhyDeviceDGV_Flag = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.PhyDeviceDGV_Filter = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.itemsRackBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.RadioPPT = new System.Windows.Forms.RadioButton();
             this.deviceName_ConfDeviceDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.note_ConfDeviceDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -328,12 +344,8 @@ namespace NetworkDesignAutomation.UI
             this.update_RackHostDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.flag_RackHostDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.filter_RackHostDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.u1_RackHostDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.u2_RackHostDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.u3_RackHostDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.u4_RackHostDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.u5_RackHostDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Rack = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.itemsPortDicBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.shortName_PortDicDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.fullName_PortDicDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.update_PortDicDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -428,11 +440,6 @@ namespace NetworkDesignAutomation.UI
             this.update_RackDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.flag_RackDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.filter_RackDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.u1_RackDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.u2_RackDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.u3_RackDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.u4_RackDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.u5_RackDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.note_RackDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.BtnRouting = new NetworkDesignAutomation.CustomControl.ButtonCustom();
             this.SettingGroup10 = new NetworkDesignAutomation.CustomControl.CcGroupBox();
@@ -441,6 +448,7 @@ namespace NetworkDesignAutomation.UI
             this.ChkVlanGroup = new NetworkDesignAutomation.CustomControl.CcCheckBox();
             this.BtnLogDevice = new NetworkDesignAutomation.CustomControl.ButtonCustom();
             this.RoutingDGV = new NetworkDesignAutomation.UI.SpRoutingDGV();
+            this.ItemsRoutingBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.GroupConsole = new NetworkDesignAutomation.CustomControl.CcGroupBox();
             this.label20 = new System.Windows.Forms.Label();
             this.ComboConsoleRate = new System.Windows.Forms.ComboBox();
@@ -462,6 +470,7 @@ namespace NetworkDesignAutomation.UI
             this.updateDataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.flagDataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.filterDataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.BS_ConsoleLogin = new System.Windows.Forms.BindingSource(this.components);
             this.BtnConnectTest = new NetworkDesignAutomation.CustomControl.ButtonCustom();
             this.TextLogoutJudge = new NetworkDesignAutomation.CustomControl.TextBoxCustom();
             this.label21 = new System.Windows.Forms.Label();
@@ -483,11 +492,6 @@ namespace NetworkDesignAutomation.UI
             this.VlanDGV_Update = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.VlanDGV_Flag = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.VlanDGV_Filter = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.VlanDGV_U1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.VlanDGV_U2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.uVlanDGV_U3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.VlanDGV_U4 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.VlanDGV_U5 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.BtnSiRoute = new NetworkDesignAutomation.CustomControl.ButtonCustom();
             this.SiRouteDGV = new NetworkDesignAutomation.UI.SpRoutingDGV();
             this.groupBox6 = new System.Windows.Forms.GroupBox();
@@ -536,11 +540,6 @@ namespace NetworkDesignAutomation.UI
             this.IPDGV_Flag = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.IPDGV_Update = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.IPDGV_Filter = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.IPDGV_U1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.IPDGV_U2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.IPDGV_U3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.IPDGV_U4 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.IPDGV_U5 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.HostVR = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.IPDL_ID = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Group_SegDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -557,11 +556,6 @@ namespace NetworkDesignAutomation.UI
             this.SegDGV_Update = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.SegDGV_Flag = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.SegDGV_Filter = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.SegDGV_U1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.SegDGV_U2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.SegDGV_U3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.SegDGV_U4 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.SegDGV_U5 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.MenuSegDGV_CheckVisible = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.LogSegDGV_NetAddress = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.LogSegDGV_Len = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -609,11 +603,6 @@ namespace NetworkDesignAutomation.UI
             this.PortDL_Filter = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.PortDL_Update = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.PortDL_Flag = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.PortDL_U1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.PortDL_U2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.PortDL_U3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.PortDL_U4 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.PortDL_U5 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ID_PortDGV = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.PortName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.DevicePortDGV_LineType1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -655,11 +644,6 @@ namespace NetworkDesignAutomation.UI
             this.HostDGV_Update = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.HostDGV_Filter = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.HostDGV_Flag = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.HostDGV_U1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.HostDGV_U2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.HostDGV_U3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.HostDGV_U4 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.HostDGV_U5 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.hostdgv_UsedEnvironment = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.hostdgv_UsedVrfEnvironment = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.MenuVrfDGV_CheckVisible = new System.Windows.Forms.DataGridViewCheckBoxColumn();
@@ -682,6 +666,16 @@ namespace NetworkDesignAutomation.UI
             this.PhyNewMakeTool = new System.Windows.Forms.ToolStripButton();
             this.LogNewMakeTool = new System.Windows.Forms.ToolStripButton();
             this.ToolWhole = new System.Windows.Forms.ToolStripButton();
+            this.itemsHostDLBindingSource1 = new System.Windows.Forms.BindingSource(this.components);
+            this.itemsHostDLBindingSource2 = new System.Windows.Forms.BindingSource(this.components);
+            this.itemsHostDLBindingSource3 = new System.Windows.Forms.BindingSource(this.components);
+            this.itemsVRFBindingSource1 = new System.Windows.Forms.BindingSource(this.components);
+            this.itemsSegDLBindingSource1 = new System.Windows.Forms.BindingSource(this.components);
+            this.itemsSegDLBindingSource2 = new System.Windows.Forms.BindingSource(this.components);
+            this.itemsDeviceBindingSource1 = new System.Windows.Forms.BindingSource(this.components);
+            this.itemsDeviceBindingSource2 = new System.Windows.Forms.BindingSource(this.components);
+            this.itemsDeviceBindingSource3 = new System.Windows.Forms.BindingSource(this.components);
+            this.ItemsRoutingBindingSource1 = new System.Windows.Forms.BindingSource(this.components);
             this.menuStrip.SuspendLayout();
             this.toolStripMenu.SuspendLayout();
             this.tabControl.SuspendLayout();
@@ -707,6 +701,7 @@ namespace NetworkDesignAutomation.UI
             this.PanelSelection.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.LiDGV)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.SiDGV)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsLIBindingSource)).BeginInit();
             this.VlanTab.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.SplitVlan)).BeginInit();
             this.SplitVlan.Panel1.SuspendLayout();
@@ -717,15 +712,23 @@ namespace NetworkDesignAutomation.UI
             this.SplitVlanCanvas.Panel2.SuspendLayout();
             this.SplitVlanCanvas.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.VlanDGV)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsVlanBindingSource)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsHostDLBindingSource)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsPortDLBindingSource)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsSIBindingSource)).BeginInit();
             this.SIPhyTab.SuspendLayout();
             this.SILogTab.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsIPDLBindingSource)).BeginInit();
             this.SegTab.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.SegDGV)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsSegDLBindingSource)).BeginInit();
             this.panel5.SuspendLayout();
             this.toolStripOperation.SuspendLayout();
             this.DeviceTab.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.DeviceDGV)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.DevicePortDGV)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsPortInfoBindingSource)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsDeviceBindingSource)).BeginInit();
             this.SettingTab.SuspendLayout();
             this.SettingPanel.SuspendLayout();
             this.groupBoxCustom2.SuspendLayout();
@@ -734,17 +737,22 @@ namespace NetworkDesignAutomation.UI
             this.groupBox2.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.ObjDGV)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.CableDGV)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsObjectDLBindingSource)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsCableDLBindingSource)).BeginInit();
             this.RemoteParamTab.SuspendLayout();
             this.remotePanel.SuspendLayout();
             this.groupBox3.SuspendLayout();
             this.groupBox4.SuspendLayout();
             this.groupBox5.SuspendLayout();
             this.GrpLoginDGV.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.BS_LoginDGV)).BeginInit();
             this.GrpConfDGV.SuspendLayout();
             this.GrpSaveDGV.SuspendLayout();
             this.groupBox13.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.WriteDGV)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.BS_WriteDGV)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ConfDGV)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.BS_ConfDGV)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.LoginDGV)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.SplitPhy)).BeginInit();
             this.SplitPhy.Panel1.SuspendLayout();
@@ -781,6 +789,7 @@ namespace NetworkDesignAutomation.UI
             this.tabControlSiLog.SuspendLayout();
             this.tabPage3.SuspendLayout();
             this.tabPage4.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsVRFBindingSource)).BeginInit();
             this.SettingGroup8.SuspendLayout();
             this.SettingGroup7.SuspendLayout();
             this.SettingGroup6.SuspendLayout();
@@ -816,12 +825,16 @@ namespace NetworkDesignAutomation.UI
             ((System.ComponentModel.ISupportInitialize)(this.RackHostDGV)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.RackDGV)).BeginInit();
             this.PanelRack.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsRackBindingSource)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsPortDicBindingSource)).BeginInit();
             this.SettingGroup9.SuspendLayout();
             this.SettingGroup10.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.RoutingDGV)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ItemsRoutingBindingSource)).BeginInit();
             this.GroupConsole.SuspendLayout();
             this.GrpConsoleLogin.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.ConsoleLoginDGV)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.BS_ConsoleLogin)).BeginInit();
             this.GrpBastion.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.SiRouteDGV)).BeginInit();
             this.groupBox6.SuspendLayout();
@@ -835,6 +848,16 @@ namespace NetworkDesignAutomation.UI
             ((System.ComponentModel.ISupportInitialize)(this.PictWholeMenu)).BeginInit();
             this.SettingGroup11.SuspendLayout();
             this.groupBox7.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsHostDLBindingSource1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsHostDLBindingSource2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsHostDLBindingSource3)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsVRFBindingSource1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsSegDLBindingSource1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsSegDLBindingSource2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsDeviceBindingSource1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsDeviceBindingSource2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsDeviceBindingSource3)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ItemsRoutingBindingSource1)).BeginInit();
             this.SuspendLayout();
             // 
             // FileMenu
@@ -1392,7 +1415,7 @@ namespace NetworkDesignAutomation.UI
             this.ToolExportItem.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.ToolExportItem.Name = "ToolExportItem";
             this.ToolExportItem.Size = new System.Drawing.Size(60, 22);
-            this.ToolExportItem.Text = "Export Data";
+            this.ToolExportItem.Text = "Export";
             this.ToolExportItem.Click += new System.EventHandler(this.DataExportItem_Click);
             // 
             // toolStripSeparator11
@@ -1405,7 +1428,7 @@ namespace NetworkDesignAutomation.UI
             this.ToolCollect.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.ToolCollect.Name = "ToolCollect";
             this.ToolCollect.Size = new System.Drawing.Size(60, 22);
-            this.ToolCollect.Text = global::NetworkDesignAutomation.Properties.Resources.Str_Collect;
+            this.ToolCollect.Text = "Collect";
             this.ToolCollect.Click += new System.EventHandler(this.CollectInfoItem_Click);
             // 
             // ManualTool
@@ -1413,7 +1436,7 @@ namespace NetworkDesignAutomation.UI
             this.ManualTool.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.ManualTool.Name = "ManualTool";
             this.ManualTool.Size = new System.Drawing.Size(60, 22);
-            this.ManualTool.Text = global::NetworkDesignAutomation.Properties.Resources.Str_Manual;
+            this.ManualTool.Text = "Manual";
             this.ManualTool.Click += new System.EventHandler(this.ManualItem_Click);
             // 
             // LoginParamTool
@@ -1421,7 +1444,7 @@ namespace NetworkDesignAutomation.UI
             this.LoginParamTool.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.LoginParamTool.Name = "LoginParamTool";
             this.LoginParamTool.Size = new System.Drawing.Size(60, 22);
-            this.LoginParamTool.Text = "Login Settings";
+            this.LoginParamTool.Text = "Login";
             this.LoginParamTool.Click += new System.EventHandler(this.LoginParamItem_Click);
             // 
             // toolStripSeparator10
@@ -1434,7 +1457,7 @@ namespace NetworkDesignAutomation.UI
             this.ToolDevice.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.ToolDevice.Name = "ToolDevice";
             this.ToolDevice.Size = new System.Drawing.Size(60, 22);
-            this.ToolDevice.Text = "Device Format";
+            this.ToolDevice.Text = "Device";
             this.ToolDevice.Click += new System.EventHandler(this.DeviceFormatItem_Click);
             // 
             // AddrCalcTool
@@ -1442,7 +1465,7 @@ namespace NetworkDesignAutomation.UI
             this.AddrCalcTool.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.AddrCalcTool.Name = "AddrCalcTool";
             this.AddrCalcTool.Size = new System.Drawing.Size(60, 22);
-            this.AddrCalcTool.Text = "IP Calculator";
+            this.AddrCalcTool.Text = "IP Calc";
             this.AddrCalcTool.Click += new System.EventHandler(this.IPcalcItem_Click);
             // 
             // ToolRack
@@ -1458,7 +1481,7 @@ namespace NetworkDesignAutomation.UI
             this.ToolConfig.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.ToolConfig.Name = "ToolConfig";
             this.ToolConfig.Size = new System.Drawing.Size(60, 22);
-            this.ToolConfig.Text = "Make Config";
+            this.ToolConfig.Text = "Config";
             this.ToolConfig.Click += new System.EventHandler(this.MakeConfigItem_Click);
             // 
             // toolStripSeparator9
@@ -1471,7 +1494,7 @@ namespace NetworkDesignAutomation.UI
             this.PhyNewMakeTool.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.PhyNewMakeTool.Name = "PhyNewMakeTool";
             this.PhyNewMakeTool.Size = new System.Drawing.Size(60, 22);
-            this.PhyNewMakeTool.Text = "Rebuild Physical Detail";
+            this.PhyNewMakeTool.Text = "Rebuild Phy";
             this.PhyNewMakeTool.Click += new System.EventHandler(this.PhyNewMakeTool_Click);
             // 
             // LogNewMakeTool
@@ -1479,7 +1502,7 @@ namespace NetworkDesignAutomation.UI
             this.LogNewMakeTool.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.LogNewMakeTool.Name = "LogNewMakeTool";
             this.LogNewMakeTool.Size = new System.Drawing.Size(60, 22);
-            this.LogNewMakeTool.Text = "Rebuild Logical Detail";
+            this.LogNewMakeTool.Text = "Rebuild Log";
             this.LogNewMakeTool.Click += new System.EventHandler(this.LogNewMakeTool_Click);
             // 
             // ToolWhole
@@ -1487,7 +1510,7 @@ namespace NetworkDesignAutomation.UI
             this.ToolWhole.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.ToolWhole.Name = "ToolWhole";
             this.ToolWhole.Size = new System.Drawing.Size(60, 22);
-            this.ToolWhole.Text = "Whole Topology";
+            this.ToolWhole.Text = "Whole";
             this.ToolWhole.Click += new System.EventHandler(this.ToolWhole_Click);
             // 
             // toolStripSeparator16
@@ -1517,7 +1540,7 @@ namespace NetworkDesignAutomation.UI
             // TextSearch
             // 
             this.TextSearch.Name = "TextSearch";
-            this.TextSearch.Size = new System.Drawing.Size(200, 25);
+            this.TextSearch.Size = new System.Drawing.Size(150, 25);
             // 
             // toolStripOperation
             // 
@@ -1877,41 +1900,6 @@ namespace NetworkDesignAutomation.UI
             this.HostDGV_Flag.Name = "HostDGV_Flag";
             this.HostDGV_Flag.Visible = false;
             // 
-            // HostDGV_U1
-            // 
-            this.HostDGV_U1.DataPropertyName = "U1";
-            this.HostDGV_U1.HeaderText = "User1";
-            this.HostDGV_U1.Name = "HostDGV_U1";
-            this.HostDGV_U1.Visible = false;
-            // 
-            // HostDGV_U2
-            // 
-            this.HostDGV_U2.DataPropertyName = "U2";
-            this.HostDGV_U2.HeaderText = "User2";
-            this.HostDGV_U2.Name = "HostDGV_U2";
-            this.HostDGV_U2.Visible = false;
-            // 
-            // HostDGV_U3
-            // 
-            this.HostDGV_U3.DataPropertyName = "U3";
-            this.HostDGV_U3.HeaderText = "User3";
-            this.HostDGV_U3.Name = "HostDGV_U3";
-            this.HostDGV_U3.Visible = false;
-            // 
-            // HostDGV_U4
-            // 
-            this.HostDGV_U4.DataPropertyName = "U4";
-            this.HostDGV_U4.HeaderText = "User4";
-            this.HostDGV_U4.Name = "HostDGV_U4";
-            this.HostDGV_U4.Visible = false;
-            // 
-            // HostDGV_U5
-            // 
-            this.HostDGV_U5.DataPropertyName = "U5";
-            this.HostDGV_U5.HeaderText = "User5";
-            this.HostDGV_U5.Name = "HostDGV_U5";
-            this.HostDGV_U5.Visible = false;
-            // 
             // HostDGV
             // 
             this.HostDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
@@ -1933,12 +1921,8 @@ namespace NetworkDesignAutomation.UI
                         this.HostDGV_Note,
                         this.HostDGV_Update,
                         this.HostDGV_Filter,
-                        this.HostDGV_Flag,
-                        this.HostDGV_U1,
-                        this.HostDGV_U2,
-                        this.HostDGV_U3,
-                        this.HostDGV_U4,
-                        this.HostDGV_U5});
+                        this.HostDGV_Flag});
+            this.HostDGV.DataSource = this.itemsHostDLBindingSource;
             this.HostDGV.Dock = System.Windows.Forms.DockStyle.Fill;
             this.HostDGV.Name = "HostDGV";
             this.HostDGV.Size = new System.Drawing.Size(400, 300);
@@ -2072,41 +2056,6 @@ namespace NetworkDesignAutomation.UI
             this.PortDL_Flag.Name = "PortDL_Flag";
             this.PortDL_Flag.Visible = false;
             // 
-            // PortDL_U1
-            // 
-            this.PortDL_U1.DataPropertyName = "U1";
-            this.PortDL_U1.HeaderText = "User1";
-            this.PortDL_U1.Name = "PortDL_U1";
-            this.PortDL_U1.Visible = false;
-            // 
-            // PortDL_U2
-            // 
-            this.PortDL_U2.DataPropertyName = "U2";
-            this.PortDL_U2.HeaderText = "User2";
-            this.PortDL_U2.Name = "PortDL_U2";
-            this.PortDL_U2.Visible = false;
-            // 
-            // PortDL_U3
-            // 
-            this.PortDL_U3.DataPropertyName = "U3";
-            this.PortDL_U3.HeaderText = "User3";
-            this.PortDL_U3.Name = "PortDL_U3";
-            this.PortDL_U3.Visible = false;
-            // 
-            // PortDL_U4
-            // 
-            this.PortDL_U4.DataPropertyName = "U4";
-            this.PortDL_U4.HeaderText = "User4";
-            this.PortDL_U4.Name = "PortDL_U4";
-            this.PortDL_U4.Visible = false;
-            // 
-            // PortDL_U5
-            // 
-            this.PortDL_U5.DataPropertyName = "U5";
-            this.PortDL_U5.HeaderText = "User5";
-            this.PortDL_U5.Name = "PortDL_U5";
-            this.PortDL_U5.Visible = false;
-            // 
             // ID_PortDGV
             // 
             this.ID_PortDGV.DataPropertyName = "ID";
@@ -2138,12 +2087,8 @@ namespace NetworkDesignAutomation.UI
                         this.PortDL_Filter,
                         this.PortDL_Update,
                         this.PortDL_Flag,
-                        this.PortDL_U1,
-                        this.PortDL_U2,
-                        this.PortDL_U3,
-                        this.PortDL_U4,
-                        this.PortDL_U5,
                         this.ID_PortDGV});
+            this.PortDGV.DataSource = this.itemsPortDLBindingSource;
             this.PortDGV.Dock = System.Windows.Forms.DockStyle.Fill;
             this.PortDGV.Name = "PortDGV";
             this.PortDGV.Size = new System.Drawing.Size(400, 300);
@@ -2265,41 +2210,6 @@ namespace NetworkDesignAutomation.UI
             this.IPDGV_Filter.Name = "IPDGV_Filter";
             this.IPDGV_Filter.Visible = false;
             // 
-            // IPDGV_U1
-            // 
-            this.IPDGV_U1.DataPropertyName = "U1";
-            this.IPDGV_U1.HeaderText = "User1";
-            this.IPDGV_U1.Name = "IPDGV_U1";
-            this.IPDGV_U1.Visible = false;
-            // 
-            // IPDGV_U2
-            // 
-            this.IPDGV_U2.DataPropertyName = "U2";
-            this.IPDGV_U2.HeaderText = "User2";
-            this.IPDGV_U2.Name = "IPDGV_U2";
-            this.IPDGV_U2.Visible = false;
-            // 
-            // IPDGV_U3
-            // 
-            this.IPDGV_U3.DataPropertyName = "U3";
-            this.IPDGV_U3.HeaderText = "User3";
-            this.IPDGV_U3.Name = "IPDGV_U3";
-            this.IPDGV_U3.Visible = false;
-            // 
-            // IPDGV_U4
-            // 
-            this.IPDGV_U4.DataPropertyName = "U4";
-            this.IPDGV_U4.HeaderText = "User4";
-            this.IPDGV_U4.Name = "IPDGV_U4";
-            this.IPDGV_U4.Visible = false;
-            // 
-            // IPDGV_U5
-            // 
-            this.IPDGV_U5.DataPropertyName = "U5";
-            this.IPDGV_U5.HeaderText = "User5";
-            this.IPDGV_U5.Name = "IPDGV_U5";
-            this.IPDGV_U5.Visible = false;
-            // 
             // HostVR
             // 
             this.HostVR.DataPropertyName = "HostVR";
@@ -2335,13 +2245,9 @@ namespace NetworkDesignAutomation.UI
                         this.IPDGV_Flag,
                         this.IPDGV_Update,
                         this.IPDGV_Filter,
-                        this.IPDGV_U1,
-                        this.IPDGV_U2,
-                        this.IPDGV_U3,
-                        this.IPDGV_U4,
-                        this.IPDGV_U5,
                         this.HostVR,
                         this.IPDL_ID});
+            this.IPDGV.DataSource = this.itemsIPDLBindingSource;
             this.IPDGV.Dock = System.Windows.Forms.DockStyle.Fill;
             this.IPDGV.Name = "IPDGV";
             this.IPDGV.Size = new System.Drawing.Size(400, 300);
@@ -2434,41 +2340,6 @@ namespace NetworkDesignAutomation.UI
             this.SegDGV_Filter.Name = "SegDGV_Filter";
             this.SegDGV_Filter.Visible = false;
             // 
-            // SegDGV_U1
-            // 
-            this.SegDGV_U1.DataPropertyName = "U1";
-            this.SegDGV_U1.HeaderText = "User1";
-            this.SegDGV_U1.Name = "SegDGV_U1";
-            this.SegDGV_U1.Visible = false;
-            // 
-            // SegDGV_U2
-            // 
-            this.SegDGV_U2.DataPropertyName = "U2";
-            this.SegDGV_U2.HeaderText = "User2";
-            this.SegDGV_U2.Name = "SegDGV_U2";
-            this.SegDGV_U2.Visible = false;
-            // 
-            // SegDGV_U3
-            // 
-            this.SegDGV_U3.DataPropertyName = "U3";
-            this.SegDGV_U3.HeaderText = "User3";
-            this.SegDGV_U3.Name = "SegDGV_U3";
-            this.SegDGV_U3.Visible = false;
-            // 
-            // SegDGV_U4
-            // 
-            this.SegDGV_U4.DataPropertyName = "U4";
-            this.SegDGV_U4.HeaderText = "User4";
-            this.SegDGV_U4.Name = "SegDGV_U4";
-            this.SegDGV_U4.Visible = false;
-            // 
-            // SegDGV_U5
-            // 
-            this.SegDGV_U5.DataPropertyName = "U5";
-            this.SegDGV_U5.HeaderText = "User5";
-            this.SegDGV_U5.Name = "SegDGV_U5";
-            this.SegDGV_U5.Visible = false;
-            // 
             // SegDGV
             // 
             this.SegDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
@@ -2485,12 +2356,8 @@ namespace NetworkDesignAutomation.UI
                         this.ID,
                         this.SegDGV_Update,
                         this.SegDGV_Flag,
-                        this.SegDGV_Filter,
-                        this.SegDGV_U1,
-                        this.SegDGV_U2,
-                        this.SegDGV_U3,
-                        this.SegDGV_U4,
-                        this.SegDGV_U5});
+                        this.SegDGV_Filter});
+            this.SegDGV.DataSource = this.itemsSegDLBindingSource;
             this.SegDGV.Dock = System.Windows.Forms.DockStyle.Fill;
             this.SegDGV.Name = "SegDGV";
             this.SegDGV.Size = new System.Drawing.Size(400, 300);
@@ -2553,43 +2420,9 @@ namespace NetworkDesignAutomation.UI
             this.VlanDGV_Filter.Name = "VlanDGV_Filter";
             this.VlanDGV_Filter.Visible = false;
             // 
-            // VlanDGV_U1
-            // 
-            this.VlanDGV_U1.DataPropertyName = "U1";
-            this.VlanDGV_U1.HeaderText = "User1";
-            this.VlanDGV_U1.Name = "VlanDGV_U1";
-            this.VlanDGV_U1.Visible = false;
-            // 
-            // VlanDGV_U2
-            // 
-            this.VlanDGV_U2.DataPropertyName = "U2";
-            this.VlanDGV_U2.HeaderText = "User2";
-            this.VlanDGV_U2.Name = "VlanDGV_U2";
-            this.VlanDGV_U2.Visible = false;
-            // 
-            // uVlanDGV_U3
-            // 
-            this.uVlanDGV_U3.DataPropertyName = "U3";
-            this.uVlanDGV_U3.HeaderText = "User3";
-            this.uVlanDGV_U3.Name = "uVlanDGV_U3";
-            this.uVlanDGV_U3.Visible = false;
-            // 
-            // VlanDGV_U4
-            // 
-            this.VlanDGV_U4.DataPropertyName = "U4";
-            this.VlanDGV_U4.HeaderText = "User4";
-            this.VlanDGV_U4.Name = "VlanDGV_U4";
-            this.VlanDGV_U4.Visible = false;
-            // 
-            // VlanDGV_U5
-            // 
-            this.VlanDGV_U5.DataPropertyName = "U5";
-            this.VlanDGV_U5.HeaderText = "User5";
-            this.VlanDGV_U5.Name = "VlanDGV_U5";
-            this.VlanDGV_U5.Visible = false;
-            // 
             // VlanDGV
             // 
+            this.VlanDGV.AllowUserToAddRows = false;
             this.VlanDGV.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.VlanDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                         this.Group_VlanDGV,
@@ -2600,12 +2433,8 @@ namespace NetworkDesignAutomation.UI
                         this.VlanDGV_Note,
                         this.VlanDGV_Update,
                         this.VlanDGV_Flag,
-                        this.VlanDGV_Filter,
-                        this.VlanDGV_U1,
-                        this.VlanDGV_U2,
-                        this.uVlanDGV_U3,
-                        this.VlanDGV_U4,
-                        this.VlanDGV_U5});
+                        this.VlanDGV_Filter});
+            this.VlanDGV.DataSource = this.itemsVlanBindingSource;
             this.VlanDGV.Location = new System.Drawing.Point(0, 30);
             this.VlanDGV.Name = "VlanDGV";
             this.VlanDGV.Size = new System.Drawing.Size(441, 600);
@@ -2646,10 +2475,10 @@ namespace NetworkDesignAutomation.UI
                         this.LiDGV_Update,
                         this.LiDGV_Flag,
                         this.LiDGV_Filter});
+            this.LiDGV.DataSource = this.itemsLIBindingSource;
             this.LiDGV.Dock = System.Windows.Forms.DockStyle.Fill;
             this.LiDGV.Name = "LiDGV";
             this.LiDGV.Size = new System.Drawing.Size(400, 300);
-            this.LiDGV.SelectionChanged += new System.EventHandler(this.LiDGV_SelectionChanged);
             this.LiDGV.MouseLeave += new System.EventHandler(this.SelectionDGV_MouseLeave);
             // 
             // SmallItem
@@ -2694,6 +2523,7 @@ namespace NetworkDesignAutomation.UI
                         this.SiDGV_Update,
                         this.SiDGV_Flag,
                         this.SiDGV_Filter});
+            this.SiDGV.DataSource = this.itemsSIBindingSource;
             this.SiDGV.Dock = System.Windows.Forms.DockStyle.Fill;
             this.SiDGV.Name = "SiDGV";
             this.SiDGV.Size = new System.Drawing.Size(400, 300);
@@ -2760,6 +2590,7 @@ namespace NetworkDesignAutomation.UI
             // 
             // PhyHostDGV
             // 
+            this.PhyHostDGV.AllowUserToAddRows = false;
             this.PhyHostDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                         this.PhyHostDGV_CheckVisible,
                         this.PhyHostDGV_HostName,
@@ -2770,6 +2601,7 @@ namespace NetworkDesignAutomation.UI
                         this.PhyHostDGV_Update,
                         this.PhyHostDGV_Flag,
                         this.PhyHostDGV_Filter});
+            this.PhyHostDGV.DataSource = this.itemsHostDLBindingSource1;
             this.PhyHostDGV.Dock = System.Windows.Forms.DockStyle.Fill;
             this.PhyHostDGV.Name = "PhyHostDGV";
             this.PhyHostDGV.Size = new System.Drawing.Size(400, 300);
@@ -2805,11 +2637,13 @@ namespace NetworkDesignAutomation.UI
             // 
             // PhyDeviceDGV
             // 
+            this.PhyDeviceDGV.AllowUserToAddRows = false;
             this.PhyDeviceDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                         this.DeviceName_PhyDeviceDGV,
                         this.PhyDeviceDGV_Update,
                         this.PhyDeviceDGV_Flag,
                         this.PhyDeviceDGV_Filter});
+            this.PhyDeviceDGV.DataSource = this.itemsDeviceBindingSource1;
             this.PhyDeviceDGV.Dock = System.Windows.Forms.DockStyle.Fill;
             this.PhyDeviceDGV.Name = "PhyDeviceDGV";
             this.PhyDeviceDGV.Size = new System.Drawing.Size(400, 300);
@@ -2882,6 +2716,7 @@ namespace NetworkDesignAutomation.UI
             // 
             // LogHostDGV
             // 
+            this.LogHostDGV.AllowUserToAddRows = false;
             this.LogHostDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                         this.MenuVrfDGV_CheckVisible,
                         this.LogHostDGV_HostName,
@@ -2893,6 +2728,7 @@ namespace NetworkDesignAutomation.UI
                         this.LogHostDGV_Update,
                         this.LogHostDGV_Flag,
                         this.LogHostDGV_Filter});
+            this.LogHostDGV.DataSource = this.itemsVRFBindingSource;
             this.LogHostDGV.Dock = System.Windows.Forms.DockStyle.Fill;
             this.LogHostDGV.Name = "LogHostDGV";
             this.LogHostDGV.Size = new System.Drawing.Size(400, 300);
@@ -2928,11 +2764,13 @@ namespace NetworkDesignAutomation.UI
             // 
             // LogDeviceDGV
             // 
+            this.LogDeviceDGV.AllowUserToAddRows = false;
             this.LogDeviceDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                         this.LogDeviceDGV_DeviceName,
                         this.LogDeviceDGV_Update,
                         this.LogDeviceDGV_Flag,
                         this.LogDeviceDGV_Filter});
+            this.LogDeviceDGV.DataSource = this.itemsDeviceBindingSource2;
             this.LogDeviceDGV.Dock = System.Windows.Forms.DockStyle.Fill;
             this.LogDeviceDGV.Name = "LogDeviceDGV";
             this.LogDeviceDGV.Size = new System.Drawing.Size(400, 300);
@@ -2999,6 +2837,7 @@ namespace NetworkDesignAutomation.UI
             // 
             // LogSegDGV
             // 
+            this.LogSegDGV.AllowUserToAddRows = false;
             this.LogSegDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                         this.MenuSegDGV_CheckVisible,
                         this.LogSegDGV_NetAddress,
@@ -3009,6 +2848,7 @@ namespace NetworkDesignAutomation.UI
                         this.LogSegDGV_Update,
                         this.LogSegDGV_Flag,
                         this.LogSegDGV_Filter});
+            this.LogSegDGV.DataSource = this.itemsSegDLBindingSource1;
             this.LogSegDGV.Dock = System.Windows.Forms.DockStyle.Fill;
             this.LogSegDGV.Name = "LogSegDGV";
             this.LogSegDGV.Size = new System.Drawing.Size(400, 300);
@@ -3075,6 +2915,7 @@ namespace NetworkDesignAutomation.UI
             // 
             // RoutingDGV
             // 
+            this.RoutingDGV.AllowUserToAddRows = false;
             this.RoutingDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                         this.display_RoutingDGV,
                         this.protocol_RoutingDGV,
@@ -3085,6 +2926,7 @@ namespace NetworkDesignAutomation.UI
                         this.update_RoutingDGV,
                         this.flag_RoutingDGV,
                         this.filter_RoutingDGV});
+            this.RoutingDGV.DataSource = this.ItemsRoutingBindingSource;
             this.RoutingDGV.Dock = System.Windows.Forms.DockStyle.Fill;
             this.RoutingDGV.Name = "RoutingDGV";
             this.RoutingDGV.Size = new System.Drawing.Size(400, 300);
@@ -3131,6 +2973,7 @@ namespace NetworkDesignAutomation.UI
             // 
             // SiPhyHostDGV
             // 
+            this.SiPhyHostDGV.AllowUserToAddRows = false;
             this.SiPhyHostDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                         this.SiPhyHostDGV_Check,
                         this.SiPhyHostDGV_HostName,
@@ -3138,6 +2981,7 @@ namespace NetworkDesignAutomation.UI
                         this.SiPhyHostDGV_Update,
                         this.SiPhyHostDGV_Flag,
                         this.SiPhyHostDGV_Filter});
+            this.SiPhyHostDGV.DataSource = this.itemsHostDLBindingSource2;
             this.SiPhyHostDGV.Dock = System.Windows.Forms.DockStyle.Fill;
             this.SiPhyHostDGV.Name = "SiPhyHostDGV";
             this.SiPhyHostDGV.Size = new System.Drawing.Size(400, 300);
@@ -3190,6 +3034,7 @@ namespace NetworkDesignAutomation.UI
             // 
             // SiLogHostDGV
             // 
+            this.SiLogHostDGV.AllowUserToAddRows = false;
             this.SiLogHostDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                         this.SiLogDGV_CheckVisible,
                         this.SiLogHostDGV_HostName,
@@ -3198,6 +3043,7 @@ namespace NetworkDesignAutomation.UI
                         this.SiLogHostDGV_Update,
                         this.SiLogHostDGV_Flag,
                         this.SiLogHostDGV_Filter});
+            this.SiLogHostDGV.DataSource = this.itemsVRFBindingSource1;
             this.SiLogHostDGV.Dock = System.Windows.Forms.DockStyle.Fill;
             this.SiLogHostDGV.Name = "SiLogHostDGV";
             this.SiLogHostDGV.Size = new System.Drawing.Size(400, 300);
@@ -3263,6 +3109,7 @@ namespace NetworkDesignAutomation.UI
             // 
             // SiSegDGV
             // 
+            this.SiSegDGV.AllowUserToAddRows = false;
             this.SiSegDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                         this.SiSegDGV_CheckSiVisible,
                         this.SiSegDGV_NetAddress,
@@ -3273,6 +3120,7 @@ namespace NetworkDesignAutomation.UI
                         this.SiSegDGV_Update,
                         this.SiSegDGV_Flag,
                         this.SiSegDGV_Filter});
+            this.SiSegDGV.DataSource = this.itemsSegDLBindingSource2;
             this.SiSegDGV.Dock = System.Windows.Forms.DockStyle.Fill;
             this.SiSegDGV.Name = "SiSegDGV";
             this.SiSegDGV.Size = new System.Drawing.Size(400, 300);
@@ -3339,6 +3187,7 @@ namespace NetworkDesignAutomation.UI
             // 
             // SiRouteDGV
             // 
+            this.SiRouteDGV.AllowUserToAddRows = false;
             this.SiRouteDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                         this.Display_SiRouteDGV,
                         this.protocol_SiRouteDGV,
@@ -3349,6 +3198,7 @@ namespace NetworkDesignAutomation.UI
                         this.update_SiRouteDGV,
                         this.flag_SiRouteDGV,
                         this.filter_SiRouteDGV});
+            this.SiRouteDGV.DataSource = this.ItemsRoutingBindingSource1;
             this.SiRouteDGV.Dock = System.Windows.Forms.DockStyle.Fill;
             this.SiRouteDGV.Name = "SiRouteDGV";
             this.SiRouteDGV.Size = new System.Drawing.Size(400, 300);
@@ -3383,11 +3233,13 @@ namespace NetworkDesignAutomation.UI
             // 
             // DeviceDGV
             // 
+            this.DeviceDGV.AllowUserToAddRows = false;
             this.DeviceDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                         this.DeviceName,
                         this.DeviceDGV_Update,
                         this.DeviceDGV_Flag,
                         this.DeviceDGV_Filter});
+            this.DeviceDGV.DataSource = this.itemsDeviceBindingSource;
             this.DeviceDGV.Dock = System.Windows.Forms.DockStyle.Left;
             this.DeviceDGV.Name = "DeviceDGV";
             this.DeviceDGV.Size = new System.Drawing.Size(400, 300);
@@ -3453,6 +3305,7 @@ namespace NetworkDesignAutomation.UI
             // 
             // DevicePortDGV
             // 
+            this.DevicePortDGV.AllowUserToAddRows = false;
             this.DevicePortDGV.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.DevicePortDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                         this.PortName,
@@ -3464,6 +3317,7 @@ namespace NetworkDesignAutomation.UI
                         this.DevicePortDGV_Update,
                         this.DevicePortDGV_Flag,
                         this.DevicePortDGV_Filter});
+            this.DevicePortDGV.DataSource = this.itemsPortInfoBindingSource;
             this.DevicePortDGV.Location = new System.Drawing.Point(310, 110);
             this.DevicePortDGV.Name = "DevicePortDGV";
             this.DevicePortDGV.Size = new System.Drawing.Size(935, 520);
@@ -3511,6 +3365,7 @@ namespace NetworkDesignAutomation.UI
             // 
             // ConfDeviceDGV
             // 
+            this.ConfDeviceDGV.AllowUserToAddRows = false;
             this.ConfDeviceDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                         this.deviceName_ConfDeviceDGV,
                         this.note_ConfDeviceDGV,
@@ -3518,6 +3373,7 @@ namespace NetworkDesignAutomation.UI
                         this.update_ConfDeviceDGV,
                         this.flag_ConfDeviceDGV,
                         this.filter_ConfDeviceDGV});
+            this.ConfDeviceDGV.DataSource = this.itemsDeviceBindingSource3;
             this.ConfDeviceDGV.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ConfDeviceDGV.Name = "ConfDeviceDGV";
             this.ConfDeviceDGV.Size = new System.Drawing.Size(400, 300);
@@ -3563,6 +3419,7 @@ namespace NetworkDesignAutomation.UI
             // 
             // PortDicDGV
             // 
+            this.PortDicDGV.AllowUserToAddRows = false;
             this.PortDicDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                         this.shortName_PortDicDGV,
                         this.fullName_PortDicDGV,
@@ -3570,6 +3427,7 @@ namespace NetworkDesignAutomation.UI
                         this.update_PortDicDGV,
                         this.flag_PortDicDGV,
                         this.filter_PortDicDGV});
+            this.PortDicDGV.DataSource = this.itemsPortDicBindingSource;
             this.PortDicDGV.Dock = System.Windows.Forms.DockStyle.Fill;
             this.PortDicDGV.Name = "PortDicDGV";
             this.PortDicDGV.Size = new System.Drawing.Size(400, 300);
@@ -3637,43 +3495,9 @@ namespace NetworkDesignAutomation.UI
             this.filter_RackDGV.Name = "filter_RackDGV";
             this.filter_RackDGV.Visible = false;
             // 
-            // u1_RackDGV
-            // 
-            this.u1_RackDGV.DataPropertyName = "U1";
-            this.u1_RackDGV.HeaderText = "User1";
-            this.u1_RackDGV.Name = "u1_RackDGV";
-            this.u1_RackDGV.Visible = false;
-            // 
-            // u2_RackDGV
-            // 
-            this.u2_RackDGV.DataPropertyName = "U2";
-            this.u2_RackDGV.HeaderText = "User2";
-            this.u2_RackDGV.Name = "u2_RackDGV";
-            this.u2_RackDGV.Visible = false;
-            // 
-            // u3_RackDGV
-            // 
-            this.u3_RackDGV.DataPropertyName = "U3";
-            this.u3_RackDGV.HeaderText = "User3";
-            this.u3_RackDGV.Name = "u3_RackDGV";
-            this.u3_RackDGV.Visible = false;
-            // 
-            // u4_RackDGV
-            // 
-            this.u4_RackDGV.DataPropertyName = "U4";
-            this.u4_RackDGV.HeaderText = "User4";
-            this.u4_RackDGV.Name = "u4_RackDGV";
-            this.u4_RackDGV.Visible = false;
-            // 
-            // u5_RackDGV
-            // 
-            this.u5_RackDGV.DataPropertyName = "U5";
-            this.u5_RackDGV.HeaderText = "User5";
-            this.u5_RackDGV.Name = "u5_RackDGV";
-            this.u5_RackDGV.Visible = false;
-            // 
             // RackDGV
             // 
+            this.RackDGV.AllowUserToAddRows = false;
             this.RackDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                         this.rackName_RackDGV,
                         this.zipCode_RackDGV,
@@ -3684,12 +3508,8 @@ namespace NetworkDesignAutomation.UI
                         this.note_RackDGV,
                         this.update_RackDGV,
                         this.flag_RackDGV,
-                        this.filter_RackDGV,
-                        this.u1_RackDGV,
-                        this.u2_RackDGV,
-                        this.u3_RackDGV,
-                        this.u4_RackDGV,
-                        this.u5_RackDGV});
+                        this.filter_RackDGV});
+            this.RackDGV.DataSource = this.itemsRackBindingSource;
             this.RackDGV.Dock = System.Windows.Forms.DockStyle.Fill;
             this.RackDGV.Name = "RackDGV";
             this.RackDGV.Size = new System.Drawing.Size(400, 300);
@@ -3764,43 +3584,9 @@ namespace NetworkDesignAutomation.UI
             this.filter_RackHostDGV.Name = "filter_RackHostDGV";
             this.filter_RackHostDGV.Visible = false;
             // 
-            // u1_RackHostDGV
-            // 
-            this.u1_RackHostDGV.DataPropertyName = "U1";
-            this.u1_RackHostDGV.HeaderText = "User1";
-            this.u1_RackHostDGV.Name = "u1_RackHostDGV";
-            this.u1_RackHostDGV.Visible = false;
-            // 
-            // u2_RackHostDGV
-            // 
-            this.u2_RackHostDGV.DataPropertyName = "U2";
-            this.u2_RackHostDGV.HeaderText = "User2";
-            this.u2_RackHostDGV.Name = "u2_RackHostDGV";
-            this.u2_RackHostDGV.Visible = false;
-            // 
-            // u3_RackHostDGV
-            // 
-            this.u3_RackHostDGV.DataPropertyName = "U3";
-            this.u3_RackHostDGV.HeaderText = "User3";
-            this.u3_RackHostDGV.Name = "u3_RackHostDGV";
-            this.u3_RackHostDGV.Visible = false;
-            // 
-            // u4_RackHostDGV
-            // 
-            this.u4_RackHostDGV.DataPropertyName = "U4";
-            this.u4_RackHostDGV.HeaderText = "User4";
-            this.u4_RackHostDGV.Name = "u4_RackHostDGV";
-            this.u4_RackHostDGV.Visible = false;
-            // 
-            // u5_RackHostDGV
-            // 
-            this.u5_RackHostDGV.DataPropertyName = "U5";
-            this.u5_RackHostDGV.HeaderText = "User5";
-            this.u5_RackHostDGV.Name = "u5_RackHostDGV";
-            this.u5_RackHostDGV.Visible = false;
-            // 
             // RackHostDGV
             // 
+            this.RackHostDGV.AllowUserToAddRows = false;
             this.RackHostDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                         this.CheckIsDisplayRack_RakHostDGV,
                         this.hostName_RackHostDGV,
@@ -3812,12 +3598,8 @@ namespace NetworkDesignAutomation.UI
                         this.iD_RackHostDGV,
                         this.update_RackHostDGV,
                         this.flag_RackHostDGV,
-                        this.filter_RackHostDGV,
-                        this.u1_RackHostDGV,
-                        this.u2_RackHostDGV,
-                        this.u3_RackHostDGV,
-                        this.u4_RackHostDGV,
-                        this.u5_RackHostDGV});
+                        this.filter_RackHostDGV});
+            this.RackHostDGV.DataSource = this.itemsHostDLBindingSource3;
             this.RackHostDGV.Dock = System.Windows.Forms.DockStyle.Fill;
             this.RackHostDGV.Name = "RackHostDGV";
             this.RackHostDGV.Size = new System.Drawing.Size(400, 300);
@@ -3901,6 +3683,7 @@ namespace NetworkDesignAutomation.UI
                         this.ObjDGV_Update,
                         this.ObjDGV_Flag,
                         this.ObjDGV_Filter});
+            this.ObjDGV.DataSource = this.itemsObjectDLBindingSource;
             this.ObjDGV.Location = new System.Drawing.Point(6, 36);
             this.ObjDGV.Name = "ObjDGV";
             this.ObjDGV.Size = new System.Drawing.Size(1000, 215);
@@ -3991,6 +3774,7 @@ namespace NetworkDesignAutomation.UI
                         this.LineDGV_Update,
                         this.LineDGV_Flag,
                         this.LineDGV_Filter});
+            this.CableDGV.DataSource = this.itemsCableDLBindingSource;
             this.CableDGV.Location = new System.Drawing.Point(6, 36);
             this.CableDGV.Name = "CableDGV";
             this.CableDGV.Size = new System.Drawing.Size(1000, 215);
@@ -4038,6 +3822,8 @@ namespace NetworkDesignAutomation.UI
             // 
             // LoginDGV
             // 
+            this.LoginDGV.AllowUserToAddRows = false;
+            this.LoginDGV.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.LoginDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                         this.LoginDGV_WaitProm,
                         this.LoginDGV_Type,
@@ -4045,9 +3831,11 @@ namespace NetworkDesignAutomation.UI
                         this.LoginDGV_Update,
                         this.LoginDGV_Flag,
                         this.LoginDGV_Filter});
-            this.LoginDGV.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.LoginDGV.DataSource = this.BS_LoginDGV;
+            this.LoginDGV.Location = new System.Drawing.Point(6, 18);
             this.LoginDGV.Name = "LoginDGV";
-            this.LoginDGV.Size = new System.Drawing.Size(400, 300);
+            this.LoginDGV.Size = new System.Drawing.Size(1221, 120);
+            this.LoginDGV.TabIndex = 0;
             // 
             // ConfDGV_WaitProm
             // 
@@ -4090,6 +3878,8 @@ namespace NetworkDesignAutomation.UI
             // 
             // ConfDGV
             // 
+            this.ConfDGV.AllowUserToAddRows = false;
+            this.ConfDGV.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.ConfDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                         this.ConfDGV_WaitProm,
                         this.ConfDGV_Type,
@@ -4097,9 +3887,11 @@ namespace NetworkDesignAutomation.UI
                         this.ConfDGV_Update,
                         this.ConfDGV_Flag,
                         this.ConfDGV_Filter});
-            this.ConfDGV.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ConfDGV.DataSource = this.BS_ConfDGV;
+            this.ConfDGV.Location = new System.Drawing.Point(6, 18);
             this.ConfDGV.Name = "ConfDGV";
-            this.ConfDGV.Size = new System.Drawing.Size(400, 300);
+            this.ConfDGV.Size = new System.Drawing.Size(1221, 120);
+            this.ConfDGV.TabIndex = 0;
             // 
             // WriteDGV_WaitProm
             // 
@@ -4142,6 +3934,8 @@ namespace NetworkDesignAutomation.UI
             // 
             // WriteDGV
             // 
+            this.WriteDGV.AllowUserToAddRows = false;
+            this.WriteDGV.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.WriteDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                         this.WriteDGV_WaitProm,
                         this.WriteDGV_Type,
@@ -4149,9 +3943,11 @@ namespace NetworkDesignAutomation.UI
                         this.WriteDGV_Update,
                         this.WriteDGV_Flag,
                         this.WriteDGV_Filter});
-            this.WriteDGV.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.WriteDGV.DataSource = this.BS_WriteDGV;
+            this.WriteDGV.Location = new System.Drawing.Point(6, 18);
             this.WriteDGV.Name = "WriteDGV";
-            this.WriteDGV.Size = new System.Drawing.Size(400, 300);
+            this.WriteDGV.Size = new System.Drawing.Size(1221, 120);
+            this.WriteDGV.TabIndex = 0;
             // 
             // waitProm_ConsoleDGV
             // 
@@ -4194,6 +3990,8 @@ namespace NetworkDesignAutomation.UI
             // 
             // ConsoleLoginDGV
             // 
+            this.ConsoleLoginDGV.AllowUserToAddRows = false;
+            this.ConsoleLoginDGV.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.ConsoleLoginDGV.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                         this.waitProm_ConsoleDGV,
                         this.type_ConsoleDGV,
@@ -4201,17 +3999,135 @@ namespace NetworkDesignAutomation.UI
                         this.updateDataGridViewTextBoxColumn1,
                         this.flagDataGridViewTextBoxColumn1,
                         this.filterDataGridViewTextBoxColumn1});
-            this.ConsoleLoginDGV.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ConsoleLoginDGV.DataSource = this.BS_ConsoleLogin;
+            this.ConsoleLoginDGV.Location = new System.Drawing.Point(6, 18);
             this.ConsoleLoginDGV.Name = "ConsoleLoginDGV";
-            this.ConsoleLoginDGV.Size = new System.Drawing.Size(400, 300);
+            this.ConsoleLoginDGV.Size = new System.Drawing.Size(1221, 120);
+            this.ConsoleLoginDGV.TabIndex = 0;
+            // 
+            // itemsHostDLBindingSource
+            // 
+            this.itemsHostDLBindingSource.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsHostDL);
+            // 
+            // itemsPortDLBindingSource
+            // 
+            this.itemsPortDLBindingSource.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsPortDL);
+            // 
+            // itemsIPDLBindingSource
+            // 
+            this.itemsIPDLBindingSource.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsIPDL);
+            // 
+            // itemsSegDLBindingSource
+            // 
+            this.itemsSegDLBindingSource.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsSegDL);
+            // 
+            // itemsVlanBindingSource
+            // 
+            this.itemsVlanBindingSource.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsVlan);
+            // 
+            // itemsLIBindingSource
+            // 
+            this.itemsLIBindingSource.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsLI);
+            // 
+            // itemsSIBindingSource
+            // 
+            this.itemsSIBindingSource.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsSI);
+            // 
+            // itemsDeviceBindingSource
+            // 
+            this.itemsDeviceBindingSource.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsDevice);
+            // 
+            // itemsPortInfoBindingSource
+            // 
+            this.itemsPortInfoBindingSource.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsPortInfo);
+            // 
+            // itemsObjectDLBindingSource
+            // 
+            this.itemsObjectDLBindingSource.DataSource = typeof(NetworkDesignAutomation.Property.ItemsObjectDL);
+            // 
+            // itemsCableDLBindingSource
+            // 
+            this.itemsCableDLBindingSource.DataSource = typeof(NetworkDesignAutomation.Property.ItemsCableDL);
+            // 
+            // BS_LoginDGV
+            // 
+            this.BS_LoginDGV.DataSource = typeof(NetworkDesignAutomation.RemoteLogin.ItemsLoginComDL);
+            // 
+            // BS_WriteDGV
+            // 
+            this.BS_WriteDGV.DataSource = typeof(NetworkDesignAutomation.RemoteLogin.ItemsLoginComDL);
+            // 
+            // BS_ConfDGV
+            // 
+            this.BS_ConfDGV.DataSource = typeof(NetworkDesignAutomation.RemoteLogin.ItemsLoginComDL);
+            // 
+            // BS_ConsoleLogin
+            // 
+            this.BS_ConsoleLogin.DataSource = typeof(NetworkDesignAutomation.RemoteLogin.ItemsLoginComDL);
+            // 
+            // itemsVRFBindingSource
+            // 
+            this.itemsVRFBindingSource.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsVRF);
+            // 
+            // itemsRackBindingSource
+            // 
+            this.itemsRackBindingSource.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsRack);
+            // 
+            // itemsPortDicBindingSource
+            // 
+            this.itemsPortDicBindingSource.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsPortDic);
+            // 
+            // ItemsRoutingBindingSource
+            // 
+            this.ItemsRoutingBindingSource.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsRouting);
+            // 
+            // itemsHostDLBindingSource1
+            // 
+            this.itemsHostDLBindingSource1.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsHostDL);
+            // 
+            // itemsHostDLBindingSource2
+            // 
+            this.itemsHostDLBindingSource2.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsHostDL);
+            // 
+            // itemsHostDLBindingSource3
+            // 
+            this.itemsHostDLBindingSource3.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsHostDL);
+            // 
+            // itemsVRFBindingSource1
+            // 
+            this.itemsVRFBindingSource1.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsVRF);
+            // 
+            // itemsSegDLBindingSource1
+            // 
+            this.itemsSegDLBindingSource1.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsSegDL);
+            // 
+            // itemsSegDLBindingSource2
+            // 
+            this.itemsSegDLBindingSource2.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsSegDL);
+            // 
+            // itemsDeviceBindingSource1
+            // 
+            this.itemsDeviceBindingSource1.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsDevice);
+            // 
+            // itemsDeviceBindingSource2
+            // 
+            this.itemsDeviceBindingSource2.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsDevice);
+            // 
+            // itemsDeviceBindingSource3
+            // 
+            this.itemsDeviceBindingSource3.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsDevice);
+            // 
+            // ItemsRoutingBindingSource1
+            // 
+            this.ItemsRoutingBindingSource1.DataSource = typeof(NetworkDesignAutomation.DataBase.ItemsRouting);
             // 
             // SplitMain
             // 
             this.SplitMain.Panel1.Controls.Add(this.PanelSelection);
-            this.SplitMain.Panel2.Controls.Add(this.BtnLI);
-            this.SplitMain.Panel2.Controls.Add(this.BtnSI);
-            this.SplitMain.Panel2.Controls.Add(this.BtnDebug);
             this.SplitMain.Panel2.Controls.Add(this.tabControl);
+            this.SplitMain.Panel2.Controls.Add(this.BtnDebug);
+            this.SplitMain.Panel2.Controls.Add(this.BtnSI);
+            this.SplitMain.Panel2.Controls.Add(this.BtnLI);
             this.SplitMain.Dock = System.Windows.Forms.DockStyle.Fill;
             this.SplitMain.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
             this.SplitMain.IsSplitterFixed = true;
@@ -4234,10 +4150,10 @@ namespace NetworkDesignAutomation.UI
             // 
             // BtnLI
             // 
-            this.BtnLI.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.BtnLI.Location = new System.Drawing.Point(1130, 0);
+            this.BtnLI.Dock = System.Windows.Forms.DockStyle.Left;
+            this.BtnLI.Location = new System.Drawing.Point(0, 0);
             this.BtnLI.Name = "BtnLI";
-            this.BtnLI.Size = new System.Drawing.Size(40, 20);
+            this.BtnLI.Size = new System.Drawing.Size(22, 662);
             this.BtnLI.TabIndex = 1;
             this.BtnLI.Text = global::NetworkDesignAutomation.Properties.Resources.Btn_LI;
             this.BtnLI.UseVisualStyleBackColor = true;
@@ -4245,10 +4161,10 @@ namespace NetworkDesignAutomation.UI
             // 
             // BtnSI
             // 
-            this.BtnSI.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.BtnSI.Location = new System.Drawing.Point(1172, 0);
+            this.BtnSI.Dock = System.Windows.Forms.DockStyle.Left;
+            this.BtnSI.Location = new System.Drawing.Point(0, 0);
             this.BtnSI.Name = "BtnSI";
-            this.BtnSI.Size = new System.Drawing.Size(40, 20);
+            this.BtnSI.Size = new System.Drawing.Size(22, 662);
             this.BtnSI.TabIndex = 2;
             this.BtnSI.Text = global::NetworkDesignAutomation.Properties.Resources.Btn_SI;
             this.BtnSI.UseVisualStyleBackColor = true;
@@ -4256,10 +4172,10 @@ namespace NetworkDesignAutomation.UI
             // 
             // BtnDebug
             // 
-            this.BtnDebug.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.BtnDebug.Location = new System.Drawing.Point(1214, 0);
+            this.BtnDebug.Dock = System.Windows.Forms.DockStyle.Left;
+            this.BtnDebug.Location = new System.Drawing.Point(0, 0);
             this.BtnDebug.Name = "BtnDebug";
-            this.BtnDebug.Size = new System.Drawing.Size(40, 20);
+            this.BtnDebug.Size = new System.Drawing.Size(22, 662);
             this.BtnDebug.TabIndex = 3;
             this.BtnDebug.Text = global::NetworkDesignAutomation.Properties.Resources.Btn_Debug;
             this.BtnDebug.UseVisualStyleBackColor = true;
@@ -4526,6 +4442,7 @@ namespace NetworkDesignAutomation.UI
             this.PanelPhyMenu.Controls.Add(this.MenuPhyvScrollBar);
             this.PanelPhyMenu.Controls.Add(this.PhyHostDGV);
             this.PanelPhyMenu.Controls.Add(this.PhyDeviceDGV);
+            this.PanelPhyMenu.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.PanelPhyMenu.Location = new System.Drawing.Point(0, 0);
             this.PanelPhyMenu.Name = "PanelPhyMenu";
             this.PanelPhyMenu.Size = new System.Drawing.Size(141, 630);
@@ -4642,6 +4559,7 @@ namespace NetworkDesignAutomation.UI
             this.PanelLogMenu.Controls.Add(this.LogDeviceDGV);
             this.PanelLogMenu.Controls.Add(this.LogSegDGV);
             this.PanelLogMenu.Controls.Add(this.RoutingDGV);
+            this.PanelLogMenu.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.PanelLogMenu.Location = new System.Drawing.Point(0, 0);
             this.PanelLogMenu.Name = "PanelLogMenu";
             this.PanelLogMenu.Size = new System.Drawing.Size(141, 630);
@@ -4766,6 +4684,7 @@ namespace NetworkDesignAutomation.UI
             // 
             this.PanelSiPhyMenu.Controls.Add(this.PictSiPhyMenu);
             this.PanelSiPhyMenu.Controls.Add(this.SiPhyHostDGV);
+            this.PanelSiPhyMenu.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.PanelSiPhyMenu.Location = new System.Drawing.Point(0, 0);
             this.PanelSiPhyMenu.Name = "PanelSiPhyMenu";
             this.PanelSiPhyMenu.Size = new System.Drawing.Size(141, 630);
@@ -4855,6 +4774,7 @@ namespace NetworkDesignAutomation.UI
             this.PanelSiLogMenu.Controls.Add(this.SiLogHostDGV);
             this.PanelSiLogMenu.Controls.Add(this.SiSegDGV);
             this.PanelSiLogMenu.Controls.Add(this.SiRouteDGV);
+            this.PanelSiLogMenu.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.PanelSiLogMenu.Location = new System.Drawing.Point(0, 0);
             this.PanelSiLogMenu.Name = "PanelSiLogMenu";
             this.PanelSiLogMenu.Size = new System.Drawing.Size(141, 630);
@@ -5423,10 +5343,9 @@ namespace NetworkDesignAutomation.UI
             // 
             // ExcelRbtn
             // 
-            this.ExcelRbtn.AutoSize = true;
             this.ExcelRbtn.Location = new System.Drawing.Point(10, 20);
             this.ExcelRbtn.Name = "ExcelRbtn";
-            this.ExcelRbtn.Size = new System.Drawing.Size(120, 19);
+            this.ExcelRbtn.Size = new System.Drawing.Size(170, 19);
             this.ExcelRbtn.TabIndex = 0;
             this.ExcelRbtn.Text = "Excel";
             this.ExcelRbtn.UseVisualStyleBackColor = true;
@@ -5434,10 +5353,9 @@ namespace NetworkDesignAutomation.UI
             // 
             // VisioRbtn
             // 
-            this.VisioRbtn.AutoSize = true;
             this.VisioRbtn.Location = new System.Drawing.Point(10, 45);
             this.VisioRbtn.Name = "VisioRbtn";
-            this.VisioRbtn.Size = new System.Drawing.Size(120, 19);
+            this.VisioRbtn.Size = new System.Drawing.Size(170, 19);
             this.VisioRbtn.TabIndex = 1;
             this.VisioRbtn.Text = "Visio";
             this.VisioRbtn.UseVisualStyleBackColor = true;
@@ -5445,10 +5363,9 @@ namespace NetworkDesignAutomation.UI
             // 
             // RadioPPT
             // 
-            this.RadioPPT.AutoSize = true;
             this.RadioPPT.Location = new System.Drawing.Point(10, 70);
             this.RadioPPT.Name = "RadioPPT";
-            this.RadioPPT.Size = new System.Drawing.Size(120, 19);
+            this.RadioPPT.Size = new System.Drawing.Size(170, 19);
             this.RadioPPT.TabIndex = 2;
             this.RadioPPT.Text = "PowerPoint";
             this.RadioPPT.UseVisualStyleBackColor = true;
@@ -5466,20 +5383,18 @@ namespace NetworkDesignAutomation.UI
             // 
             // ChannelCheck
             // 
-            this.ChannelCheck.AutoSize = true;
             this.ChannelCheck.Location = new System.Drawing.Point(10, 20);
             this.ChannelCheck.Name = "ChannelCheck";
-            this.ChannelCheck.Size = new System.Drawing.Size(150, 19);
+            this.ChannelCheck.Size = new System.Drawing.Size(180, 19);
             this.ChannelCheck.TabIndex = 0;
             this.ChannelCheck.Text = "Channel";
             this.ChannelCheck.UseVisualStyleBackColor = true;
             // 
             // VlanCheck
             // 
-            this.VlanCheck.AutoSize = true;
             this.VlanCheck.Location = new System.Drawing.Point(10, 45);
             this.VlanCheck.Name = "VlanCheck";
-            this.VlanCheck.Size = new System.Drawing.Size(150, 19);
+            this.VlanCheck.Size = new System.Drawing.Size(180, 19);
             this.VlanCheck.TabIndex = 1;
             this.VlanCheck.Text = "VLAN";
             this.VlanCheck.UseVisualStyleBackColor = true;
@@ -5528,20 +5443,18 @@ namespace NetworkDesignAutomation.UI
             // 
             // CheckOneClick
             // 
-            this.CheckOneClick.AutoSize = true;
             this.CheckOneClick.Location = new System.Drawing.Point(10, 20);
             this.CheckOneClick.Name = "CheckOneClick";
-            this.CheckOneClick.Size = new System.Drawing.Size(150, 19);
+            this.CheckOneClick.Size = new System.Drawing.Size(180, 19);
             this.CheckOneClick.TabIndex = 0;
             this.CheckOneClick.Text = "Add with one click";
             this.CheckOneClick.UseVisualStyleBackColor = true;
             // 
             // CheckRowColor
             // 
-            this.CheckRowColor.AutoSize = true;
             this.CheckRowColor.Location = new System.Drawing.Point(425, 50);
             this.CheckRowColor.Name = "CheckRowColor";
-            this.CheckRowColor.Size = new System.Drawing.Size(150, 19);
+            this.CheckRowColor.Size = new System.Drawing.Size(180, 19);
             this.CheckRowColor.TabIndex = 5;
             this.CheckRowColor.Text = "Colour every other row";
             this.CheckRowColor.UseVisualStyleBackColor = true;
@@ -5620,30 +5533,27 @@ namespace NetworkDesignAutomation.UI
             // 
             // AllStopRadio
             // 
-            this.AllStopRadio.AutoSize = true;
             this.AllStopRadio.Location = new System.Drawing.Point(10, 20);
             this.AllStopRadio.Name = "AllStopRadio";
-            this.AllStopRadio.Size = new System.Drawing.Size(120, 19);
+            this.AllStopRadio.Size = new System.Drawing.Size(170, 19);
             this.AllStopRadio.TabIndex = 0;
             this.AllStopRadio.Text = "Stop all";
             this.AllStopRadio.UseVisualStyleBackColor = true;
             // 
             // PromptChangeStopRadio
             // 
-            this.PromptChangeStopRadio.AutoSize = true;
             this.PromptChangeStopRadio.Location = new System.Drawing.Point(10, 45);
             this.PromptChangeStopRadio.Name = "PromptChangeStopRadio";
-            this.PromptChangeStopRadio.Size = new System.Drawing.Size(120, 19);
+            this.PromptChangeStopRadio.Size = new System.Drawing.Size(170, 19);
             this.PromptChangeStopRadio.TabIndex = 1;
             this.PromptChangeStopRadio.Text = "Stop on prompt change";
             this.PromptChangeStopRadio.UseVisualStyleBackColor = true;
             // 
             // NonStopRadio
             // 
-            this.NonStopRadio.AutoSize = true;
             this.NonStopRadio.Location = new System.Drawing.Point(10, 70);
             this.NonStopRadio.Name = "NonStopRadio";
-            this.NonStopRadio.Size = new System.Drawing.Size(120, 19);
+            this.NonStopRadio.Size = new System.Drawing.Size(170, 19);
             this.NonStopRadio.TabIndex = 2;
             this.NonStopRadio.Text = "Do not stop";
             this.NonStopRadio.UseVisualStyleBackColor = true;
@@ -5661,30 +5571,27 @@ namespace NetworkDesignAutomation.UI
             // 
             // NoStopWithManualRadio
             // 
-            this.NoStopWithManualRadio.AutoSize = true;
             this.NoStopWithManualRadio.Location = new System.Drawing.Point(10, 20);
             this.NoStopWithManualRadio.Name = "NoStopWithManualRadio";
-            this.NoStopWithManualRadio.Size = new System.Drawing.Size(120, 19);
+            this.NoStopWithManualRadio.Size = new System.Drawing.Size(170, 19);
             this.NoStopWithManualRadio.TabIndex = 0;
             this.NoStopWithManualRadio.Text = "Stop with manual";
             this.NoStopWithManualRadio.UseVisualStyleBackColor = true;
             // 
             // NoStopWithOutlineRadio
             // 
-            this.NoStopWithOutlineRadio.AutoSize = true;
             this.NoStopWithOutlineRadio.Location = new System.Drawing.Point(10, 45);
             this.NoStopWithOutlineRadio.Name = "NoStopWithOutlineRadio";
-            this.NoStopWithOutlineRadio.Size = new System.Drawing.Size(120, 19);
+            this.NoStopWithOutlineRadio.Size = new System.Drawing.Size(170, 19);
             this.NoStopWithOutlineRadio.TabIndex = 1;
             this.NoStopWithOutlineRadio.Text = "Stop with outline";
             this.NoStopWithOutlineRadio.UseVisualStyleBackColor = true;
             // 
             // NoNonStopRadio
             // 
-            this.NoNonStopRadio.AutoSize = true;
             this.NoNonStopRadio.Location = new System.Drawing.Point(10, 70);
             this.NoNonStopRadio.Name = "NoNonStopRadio";
-            this.NoNonStopRadio.Size = new System.Drawing.Size(120, 19);
+            this.NoNonStopRadio.Size = new System.Drawing.Size(170, 19);
             this.NoNonStopRadio.TabIndex = 2;
             this.NoNonStopRadio.Text = "Never stop";
             this.NoNonStopRadio.UseVisualStyleBackColor = true;
@@ -5801,10 +5708,9 @@ namespace NetworkDesignAutomation.UI
             // 
             // DebugCheck
             // 
-            this.DebugCheck.AutoSize = true;
             this.DebugCheck.Location = new System.Drawing.Point(110, 104);
             this.DebugCheck.Name = "DebugCheck";
-            this.DebugCheck.Size = new System.Drawing.Size(150, 19);
+            this.DebugCheck.Size = new System.Drawing.Size(180, 19);
             this.DebugCheck.TabIndex = 7;
             this.DebugCheck.Text = "Debug mode";
             this.DebugCheck.UseVisualStyleBackColor = true;
@@ -5821,10 +5727,9 @@ namespace NetworkDesignAutomation.UI
             // 
             // CheckNewVersion
             // 
-            this.CheckNewVersion.AutoSize = true;
             this.CheckNewVersion.Location = new System.Drawing.Point(6, 20);
             this.CheckNewVersion.Name = "CheckNewVersion";
-            this.CheckNewVersion.Size = new System.Drawing.Size(150, 19);
+            this.CheckNewVersion.Size = new System.Drawing.Size(250, 19);
             this.CheckNewVersion.TabIndex = 0;
             this.CheckNewVersion.Text = "Check for a new version at start";
             this.CheckNewVersion.UseVisualStyleBackColor = true;
@@ -5852,10 +5757,9 @@ namespace NetworkDesignAutomation.UI
             // 
             // ChkUseEnv
             // 
-            this.ChkUseEnv.AutoSize = true;
             this.ChkUseEnv.Location = new System.Drawing.Point(6, 20);
             this.ChkUseEnv.Name = "ChkUseEnv";
-            this.ChkUseEnv.Size = new System.Drawing.Size(150, 19);
+            this.ChkUseEnv.Size = new System.Drawing.Size(180, 19);
             this.ChkUseEnv.TabIndex = 0;
             this.ChkUseEnv.Text = "Use environments";
             this.ChkUseEnv.UseVisualStyleBackColor = true;
@@ -5909,10 +5813,9 @@ namespace NetworkDesignAutomation.UI
             // 
             // RadioJapan
             // 
-            this.RadioJapan.AutoSize = true;
             this.RadioJapan.Location = new System.Drawing.Point(6, 20);
             this.RadioJapan.Name = "RadioJapan";
-            this.RadioJapan.Size = new System.Drawing.Size(120, 19);
+            this.RadioJapan.Size = new System.Drawing.Size(170, 19);
             this.RadioJapan.TabIndex = 0;
             this.RadioJapan.Text = "Japanese";
             this.RadioJapan.UseVisualStyleBackColor = true;
@@ -5920,10 +5823,9 @@ namespace NetworkDesignAutomation.UI
             // 
             // RadioEnglish
             // 
-            this.RadioEnglish.AutoSize = true;
-            this.RadioEnglish.Location = new System.Drawing.Point(130, 20);
+            this.RadioEnglish.Location = new System.Drawing.Point(190, 20);
             this.RadioEnglish.Name = "RadioEnglish";
-            this.RadioEnglish.Size = new System.Drawing.Size(120, 19);
+            this.RadioEnglish.Size = new System.Drawing.Size(170, 19);
             this.RadioEnglish.TabIndex = 1;
             this.RadioEnglish.Text = "English";
             this.RadioEnglish.UseVisualStyleBackColor = true;
@@ -5974,10 +5876,9 @@ namespace NetworkDesignAutomation.UI
             // 
             // CheckUseDB
             // 
-            this.CheckUseDB.AutoSize = true;
             this.CheckUseDB.Location = new System.Drawing.Point(6, 20);
             this.CheckUseDB.Name = "CheckUseDB";
-            this.CheckUseDB.Size = new System.Drawing.Size(150, 19);
+            this.CheckUseDB.Size = new System.Drawing.Size(180, 19);
             this.CheckUseDB.TabIndex = 0;
             this.CheckUseDB.Text = "Use database";
             this.CheckUseDB.UseVisualStyleBackColor = true;
@@ -6054,17 +5955,16 @@ namespace NetworkDesignAutomation.UI
             this.remotePanel.Controls.Add(this.groupBox5);
             this.remotePanel.Controls.Add(this.groupBox4);
             this.remotePanel.Controls.Add(this.groupBox13);
-            this.remotePanel.Controls.Add(this.GrpBastion);
-            this.remotePanel.Controls.Add(this.cmdText);
             this.remotePanel.Controls.Add(this.GrpLoginDGV);
             this.remotePanel.Controls.Add(this.GrpConfDGV);
             this.remotePanel.Controls.Add(this.GrpSaveDGV);
+            this.remotePanel.Controls.Add(this.cmdText);
             this.remotePanel.Controls.Add(this.ChkUseConsole);
             this.remotePanel.Controls.Add(this.GrpConsoleLogin);
             this.remotePanel.Controls.Add(this.GroupConsole);
             this.remotePanel.Location = new System.Drawing.Point(3, 3);
             this.remotePanel.Name = "remotePanel";
-            this.remotePanel.Size = new System.Drawing.Size(1239, 1250);
+            this.remotePanel.Size = new System.Drawing.Size(1239, 1400);
             this.remotePanel.TabIndex = 0;
             // 
             // groupBox3
@@ -6073,9 +5973,10 @@ namespace NetworkDesignAutomation.UI
             this.groupBox3.Controls.Add(this.TypeCombo);
             this.groupBox3.Controls.Add(this.WizardBtn);
             this.groupBox3.Controls.Add(this.BtnConnectTest);
+            this.groupBox3.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.groupBox3.Location = new System.Drawing.Point(3, 3);
             this.groupBox3.Name = "groupBox3";
-            this.groupBox3.Size = new System.Drawing.Size(600, 50);
+            this.groupBox3.Size = new System.Drawing.Size(1233, 50);
             this.groupBox3.TabIndex = 0;
             this.groupBox3.Text = "Login type";
             // 
@@ -6089,7 +5990,7 @@ namespace NetworkDesignAutomation.UI
             // TypeCombo
             // 
             this.TypeCombo.FormattingEnabled = true;
-            this.TypeCombo.Location = new System.Drawing.Point(110, 18);
+            this.TypeCombo.Location = new System.Drawing.Point(130, 18);
             this.TypeCombo.Name = "TypeCombo";
             this.TypeCombo.Size = new System.Drawing.Size(200, 20);
             this.TypeCombo.TabIndex = 0;
@@ -6098,7 +5999,7 @@ namespace NetworkDesignAutomation.UI
             // 
             // WizardBtn
             // 
-            this.WizardBtn.Location = new System.Drawing.Point(320, 16);
+            this.WizardBtn.Location = new System.Drawing.Point(340, 16);
             this.WizardBtn.Name = "WizardBtn";
             this.WizardBtn.Size = new System.Drawing.Size(110, 25);
             this.WizardBtn.TabIndex = 1;
@@ -6108,7 +6009,7 @@ namespace NetworkDesignAutomation.UI
             // 
             // BtnConnectTest
             // 
-            this.BtnConnectTest.Location = new System.Drawing.Point(440, 16);
+            this.BtnConnectTest.Location = new System.Drawing.Point(460, 16);
             this.BtnConnectTest.Name = "BtnConnectTest";
             this.BtnConnectTest.Size = new System.Drawing.Size(140, 25);
             this.BtnConnectTest.TabIndex = 2;
@@ -6122,28 +6023,27 @@ namespace NetworkDesignAutomation.UI
             this.groupBox5.Controls.Add(this.TelnetRadio);
             this.groupBox5.Controls.Add(this.label16);
             this.groupBox5.Controls.Add(this.TextPort);
-            this.groupBox5.Location = new System.Drawing.Point(3, 58);
+            this.groupBox5.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            this.groupBox5.Location = new System.Drawing.Point(3, 59);
             this.groupBox5.Name = "groupBox5";
-            this.groupBox5.Size = new System.Drawing.Size(600, 50);
+            this.groupBox5.Size = new System.Drawing.Size(1233, 50);
             this.groupBox5.TabIndex = 1;
             this.groupBox5.Text = "Protocol";
             // 
             // sshRadio
             // 
-            this.sshRadio.AutoSize = true;
             this.sshRadio.Location = new System.Drawing.Point(10, 20);
             this.sshRadio.Name = "sshRadio";
-            this.sshRadio.Size = new System.Drawing.Size(120, 19);
+            this.sshRadio.Size = new System.Drawing.Size(70, 19);
             this.sshRadio.TabIndex = 0;
             this.sshRadio.Text = "SSH";
             this.sshRadio.UseVisualStyleBackColor = true;
             // 
             // TelnetRadio
             // 
-            this.TelnetRadio.AutoSize = true;
             this.TelnetRadio.Location = new System.Drawing.Point(90, 20);
             this.TelnetRadio.Name = "TelnetRadio";
-            this.TelnetRadio.Size = new System.Drawing.Size(120, 19);
+            this.TelnetRadio.Size = new System.Drawing.Size(80, 19);
             this.TelnetRadio.TabIndex = 1;
             this.TelnetRadio.Text = "Telnet";
             this.TelnetRadio.UseVisualStyleBackColor = true;
@@ -6151,13 +6051,13 @@ namespace NetworkDesignAutomation.UI
             // label16
             // 
             this.label16.AutoSize = true;
-            this.label16.Location = new System.Drawing.Point(200, 22);
+            this.label16.Location = new System.Drawing.Point(190, 22);
             this.label16.Name = "label16";
             this.label16.Text = "Port";
             // 
             // TextPort
             // 
-            this.TextPort.Location = new System.Drawing.Point(250, 18);
+            this.TextPort.Location = new System.Drawing.Point(240, 18);
             this.TextPort.Name = "TextPort";
             this.TextPort.Size = new System.Drawing.Size(80, 19);
             this.TextPort.TabIndex = 2;
@@ -6177,9 +6077,10 @@ namespace NetworkDesignAutomation.UI
             this.groupBox4.Controls.Add(this.label21);
             this.groupBox4.Controls.Add(this.TextLogoutJudge);
             this.groupBox4.Controls.Add(this.CheckUseLoginInfoEachHost);
-            this.groupBox4.Location = new System.Drawing.Point(3, 113);
+            this.groupBox4.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            this.groupBox4.Location = new System.Drawing.Point(3, 115);
             this.groupBox4.Name = "groupBox4";
-            this.groupBox4.Size = new System.Drawing.Size(600, 215);
+            this.groupBox4.Size = new System.Drawing.Size(1233, 215);
             this.groupBox4.TabIndex = 2;
             this.groupBox4.Text = "Login information";
             // 
@@ -6269,10 +6170,9 @@ namespace NetworkDesignAutomation.UI
             // 
             // CheckUseLoginInfoEachHost
             // 
-            this.CheckUseLoginInfoEachHost.AutoSize = true;
             this.CheckUseLoginInfoEachHost.Location = new System.Drawing.Point(6, 188);
             this.CheckUseLoginInfoEachHost.Name = "CheckUseLoginInfoEachHost";
-            this.CheckUseLoginInfoEachHost.Size = new System.Drawing.Size(150, 19);
+            this.CheckUseLoginInfoEachHost.Size = new System.Drawing.Size(300, 19);
             this.CheckUseLoginInfoEachHost.TabIndex = 6;
             this.CheckUseLoginInfoEachHost.Text = "Use the login information of each host";
             this.CheckUseLoginInfoEachHost.UseVisualStyleBackColor = true;
@@ -6284,18 +6184,18 @@ namespace NetworkDesignAutomation.UI
             this.groupBox13.Controls.Add(this.TextExceptWait);
             this.groupBox13.Controls.Add(this.Exceptlabel2);
             this.groupBox13.Controls.Add(this.TextExceptSend);
-            this.groupBox13.Location = new System.Drawing.Point(3, 333);
+            this.groupBox13.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            this.groupBox13.Location = new System.Drawing.Point(3, 336);
             this.groupBox13.Name = "groupBox13";
-            this.groupBox13.Size = new System.Drawing.Size(600, 80);
+            this.groupBox13.Size = new System.Drawing.Size(1233, 75);
             this.groupBox13.TabIndex = 3;
             this.groupBox13.Text = "Special prompt";
             // 
             // ExceptFlag
             // 
-            this.ExceptFlag.AutoSize = true;
             this.ExceptFlag.Location = new System.Drawing.Point(6, 20);
             this.ExceptFlag.Name = "ExceptFlag";
-            this.ExceptFlag.Size = new System.Drawing.Size(150, 19);
+            this.ExceptFlag.Size = new System.Drawing.Size(250, 19);
             this.ExceptFlag.TabIndex = 0;
             this.ExceptFlag.Text = "Answer a special prompt";
             this.ExceptFlag.UseVisualStyleBackColor = true;
@@ -6304,13 +6204,13 @@ namespace NetworkDesignAutomation.UI
             // Exceptlabel1
             // 
             this.Exceptlabel1.AutoSize = true;
-            this.Exceptlabel1.Location = new System.Drawing.Point(6, 50);
+            this.Exceptlabel1.Location = new System.Drawing.Point(6, 48);
             this.Exceptlabel1.Name = "Exceptlabel1";
             this.Exceptlabel1.Text = "Wait for";
             // 
             // TextExceptWait
             // 
-            this.TextExceptWait.Location = new System.Drawing.Point(70, 46);
+            this.TextExceptWait.Location = new System.Drawing.Point(130, 44);
             this.TextExceptWait.Name = "TextExceptWait";
             this.TextExceptWait.Size = new System.Drawing.Size(200, 19);
             this.TextExceptWait.TabIndex = 1;
@@ -6318,16 +6218,57 @@ namespace NetworkDesignAutomation.UI
             // Exceptlabel2
             // 
             this.Exceptlabel2.AutoSize = true;
-            this.Exceptlabel2.Location = new System.Drawing.Point(290, 50);
+            this.Exceptlabel2.Location = new System.Drawing.Point(350, 48);
             this.Exceptlabel2.Name = "Exceptlabel2";
             this.Exceptlabel2.Text = "Send";
             // 
             // TextExceptSend
             // 
-            this.TextExceptSend.Location = new System.Drawing.Point(340, 46);
+            this.TextExceptSend.Location = new System.Drawing.Point(400, 44);
             this.TextExceptSend.Name = "TextExceptSend";
             this.TextExceptSend.Size = new System.Drawing.Size(200, 19);
             this.TextExceptSend.TabIndex = 2;
+            // 
+            // GrpLoginDGV
+            // 
+            this.GrpLoginDGV.Controls.Add(this.LoginDGV);
+            this.GrpLoginDGV.Controls.Add(this.GrpBastion);
+            this.GrpLoginDGV.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            this.GrpLoginDGV.Location = new System.Drawing.Point(3, 417);
+            this.GrpLoginDGV.Name = "GrpLoginDGV";
+            this.GrpLoginDGV.Size = new System.Drawing.Size(1233, 235);
+            this.GrpLoginDGV.TabIndex = 4;
+            this.GrpLoginDGV.Text = "Login sequence";
+            // 
+            // GrpConfDGV
+            // 
+            this.GrpConfDGV.Controls.Add(this.ConfDGV);
+            this.GrpConfDGV.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            this.GrpConfDGV.Location = new System.Drawing.Point(3, 658);
+            this.GrpConfDGV.Name = "GrpConfDGV";
+            this.GrpConfDGV.Size = new System.Drawing.Size(1233, 150);
+            this.GrpConfDGV.TabIndex = 5;
+            this.GrpConfDGV.Text = "Configuration mode";
+            // 
+            // GrpSaveDGV
+            // 
+            this.GrpSaveDGV.Controls.Add(this.WriteDGV);
+            this.GrpSaveDGV.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            this.GrpSaveDGV.Location = new System.Drawing.Point(3, 814);
+            this.GrpSaveDGV.Name = "GrpSaveDGV";
+            this.GrpSaveDGV.Size = new System.Drawing.Size(1233, 150);
+            this.GrpSaveDGV.TabIndex = 6;
+            this.GrpSaveDGV.Text = "Save configuration";
+            // 
+            // GrpConsoleLogin
+            // 
+            this.GrpConsoleLogin.Controls.Add(this.ConsoleLoginDGV);
+            this.GrpConsoleLogin.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            this.GrpConsoleLogin.Location = new System.Drawing.Point(3, 1151);
+            this.GrpConsoleLogin.Name = "GrpConsoleLogin";
+            this.GrpConsoleLogin.Size = new System.Drawing.Size(1233, 150);
+            this.GrpConsoleLogin.TabIndex = 9;
+            this.GrpConsoleLogin.Text = "Console login sequence";
             // 
             // GrpBastion
             // 
@@ -6335,18 +6276,18 @@ namespace NetworkDesignAutomation.UI
             this.GrpBastion.Controls.Add(this.ComboBastion);
             this.GrpBastion.Controls.Add(this.labelCustom26);
             this.GrpBastion.Controls.Add(this.TextLoginString);
-            this.GrpBastion.Location = new System.Drawing.Point(3, 418);
+            this.GrpBastion.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            this.GrpBastion.Location = new System.Drawing.Point(6, 144);
             this.GrpBastion.Name = "GrpBastion";
-            this.GrpBastion.Size = new System.Drawing.Size(600, 80);
-            this.GrpBastion.TabIndex = 4;
+            this.GrpBastion.Size = new System.Drawing.Size(1221, 80);
+            this.GrpBastion.TabIndex = 1;
             this.GrpBastion.Text = "Bastion server";
             // 
             // CheckBastion
             // 
-            this.CheckBastion.AutoSize = true;
             this.CheckBastion.Location = new System.Drawing.Point(6, 20);
             this.CheckBastion.Name = "CheckBastion";
-            this.CheckBastion.Size = new System.Drawing.Size(150, 19);
+            this.CheckBastion.Size = new System.Drawing.Size(230, 19);
             this.CheckBastion.TabIndex = 0;
             this.CheckBastion.Text = "Log in through a bastion host";
             this.CheckBastion.UseVisualStyleBackColor = true;
@@ -6375,71 +6316,30 @@ namespace NetworkDesignAutomation.UI
             // 
             // cmdText
             // 
-            this.cmdText.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            this.cmdText.Location = new System.Drawing.Point(612, 8);
+            this.cmdText.Location = new System.Drawing.Point(3, 970);
             this.cmdText.Name = "cmdText";
-            this.cmdText.Size = new System.Drawing.Size(619, 490);
-            this.cmdText.TabIndex = 5;
+            this.cmdText.Size = new System.Drawing.Size(616, 150);
+            this.cmdText.TabIndex = 7;
             this.cmdText.Text = "";
-            // 
-            // GrpLoginDGV
-            // 
-            this.GrpLoginDGV.Controls.Add(this.LoginDGV);
-            this.GrpLoginDGV.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            this.GrpLoginDGV.Location = new System.Drawing.Point(3, 503);
-            this.GrpLoginDGV.Name = "GrpLoginDGV";
-            this.GrpLoginDGV.Size = new System.Drawing.Size(1228, 180);
-            this.GrpLoginDGV.TabIndex = 6;
-            this.GrpLoginDGV.Text = "Login sequence";
-            // 
-            // GrpConfDGV
-            // 
-            this.GrpConfDGV.Controls.Add(this.ConfDGV);
-            this.GrpConfDGV.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            this.GrpConfDGV.Location = new System.Drawing.Point(3, 688);
-            this.GrpConfDGV.Name = "GrpConfDGV";
-            this.GrpConfDGV.Size = new System.Drawing.Size(1228, 180);
-            this.GrpConfDGV.TabIndex = 7;
-            this.GrpConfDGV.Text = "Configuration mode";
-            // 
-            // GrpSaveDGV
-            // 
-            this.GrpSaveDGV.Controls.Add(this.WriteDGV);
-            this.GrpSaveDGV.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            this.GrpSaveDGV.Location = new System.Drawing.Point(3, 873);
-            this.GrpSaveDGV.Name = "GrpSaveDGV";
-            this.GrpSaveDGV.Size = new System.Drawing.Size(1228, 180);
-            this.GrpSaveDGV.TabIndex = 8;
-            this.GrpSaveDGV.Text = "Save configuration";
             // 
             // ChkUseConsole
             // 
-            this.ChkUseConsole.AutoSize = true;
-            this.ChkUseConsole.Location = new System.Drawing.Point(6, 1063);
+            this.ChkUseConsole.Location = new System.Drawing.Point(6, 1126);
             this.ChkUseConsole.Name = "ChkUseConsole";
-            this.ChkUseConsole.Size = new System.Drawing.Size(150, 19);
-            this.ChkUseConsole.TabIndex = 9;
+            this.ChkUseConsole.Size = new System.Drawing.Size(250, 19);
+            this.ChkUseConsole.TabIndex = 8;
             this.ChkUseConsole.Text = "Use the console (serial) line";
             this.ChkUseConsole.UseVisualStyleBackColor = true;
-            // 
-            // GrpConsoleLogin
-            // 
-            this.GrpConsoleLogin.Controls.Add(this.ConsoleLoginDGV);
-            this.GrpConsoleLogin.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            this.GrpConsoleLogin.Location = new System.Drawing.Point(3, 1088);
-            this.GrpConsoleLogin.Name = "GrpConsoleLogin";
-            this.GrpConsoleLogin.Size = new System.Drawing.Size(1228, 100);
-            this.GrpConsoleLogin.TabIndex = 10;
-            this.GrpConsoleLogin.Text = "Console login sequence";
             // 
             // GroupConsole
             // 
             this.GroupConsole.Controls.Add(this.label20);
             this.GroupConsole.Controls.Add(this.ComboConsoleRate);
-            this.GroupConsole.Location = new System.Drawing.Point(3, 1193);
+            this.GroupConsole.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            this.GroupConsole.Location = new System.Drawing.Point(3, 1307);
             this.GroupConsole.Name = "GroupConsole";
-            this.GroupConsole.Size = new System.Drawing.Size(600, 50);
-            this.GroupConsole.TabIndex = 11;
+            this.GroupConsole.Size = new System.Drawing.Size(1233, 50);
+            this.GroupConsole.TabIndex = 10;
             this.GroupConsole.Text = "Console settings";
             // 
             // label20
@@ -6458,7 +6358,7 @@ namespace NetworkDesignAutomation.UI
                         "38400",
                         "57600",
                         "115200"});
-            this.ComboConsoleRate.Location = new System.Drawing.Point(110, 18);
+            this.ComboConsoleRate.Location = new System.Drawing.Point(130, 18);
             this.ComboConsoleRate.Name = "ComboConsoleRate";
             this.ComboConsoleRate.Size = new System.Drawing.Size(120, 20);
             this.ComboConsoleRate.TabIndex = 0;
@@ -6466,14 +6366,15 @@ namespace NetworkDesignAutomation.UI
             // FmMainUI
             // 
             this.AllowDrop = true;
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.ClientSize = new System.Drawing.Size(1264, 761);
             this.Controls.Add(this.SplitMain);
             this.Controls.Add(this.toolStripOperation);
             this.Controls.Add(this.toolStripMenu);
             this.Controls.Add(this.statusBar);
             this.Controls.Add(this.menuStrip);
+            this.BindingContext = new System.Windows.Forms.BindingContext();
             this.MainMenuStrip = this.menuStrip;
             this.Name = "FmMainUI";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
@@ -6486,6 +6387,7 @@ namespace NetworkDesignAutomation.UI
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.FormMainUI_Paint);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form_KeyDown);
             this.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.FmMainUI_PreviewKeyDown);
+            this.LiDGV.SelectionChanged += new System.EventHandler(this.LiDGV_SelectionChanged);
             this.menuStrip.ResumeLayout(false);
             this.menuStrip.PerformLayout();
             this.toolStripMenu.ResumeLayout(false);
@@ -6516,6 +6418,7 @@ namespace NetworkDesignAutomation.UI
             this.PanelSelection.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.LiDGV)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.SiDGV)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsLIBindingSource)).EndInit();
             this.VlanTab.ResumeLayout(false);
             this.SplitVlan.Panel1.ResumeLayout(false);
             this.SplitVlan.Panel2.ResumeLayout(false);
@@ -6526,10 +6429,16 @@ namespace NetworkDesignAutomation.UI
             ((System.ComponentModel.ISupportInitialize)(this.SplitVlanCanvas)).EndInit();
             this.SplitVlanCanvas.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.VlanDGV)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsVlanBindingSource)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsHostDLBindingSource)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsPortDLBindingSource)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsSIBindingSource)).EndInit();
             this.SIPhyTab.ResumeLayout(false);
             this.SILogTab.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.itemsIPDLBindingSource)).EndInit();
             this.SegTab.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.SegDGV)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsSegDLBindingSource)).EndInit();
             this.panel5.ResumeLayout(false);
             this.panel5.PerformLayout();
             this.toolStripOperation.ResumeLayout(false);
@@ -6538,6 +6447,8 @@ namespace NetworkDesignAutomation.UI
             this.DeviceTab.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.DeviceDGV)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.DevicePortDGV)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsPortInfoBindingSource)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsDeviceBindingSource)).EndInit();
             this.SettingTab.ResumeLayout(false);
             this.SettingPanel.ResumeLayout(false);
             this.groupBoxCustom2.ResumeLayout(false);
@@ -6550,6 +6461,8 @@ namespace NetworkDesignAutomation.UI
             this.groupBox2.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.ObjDGV)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.CableDGV)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsObjectDLBindingSource)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsCableDLBindingSource)).EndInit();
             this.RemoteParamTab.ResumeLayout(false);
             this.remotePanel.ResumeLayout(false);
             this.remotePanel.PerformLayout();
@@ -6560,12 +6473,15 @@ namespace NetworkDesignAutomation.UI
             this.groupBox5.ResumeLayout(false);
             this.groupBox5.PerformLayout();
             this.GrpLoginDGV.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.BS_LoginDGV)).EndInit();
             this.GrpConfDGV.ResumeLayout(false);
             this.GrpSaveDGV.ResumeLayout(false);
             this.groupBox13.ResumeLayout(false);
             this.groupBox13.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.WriteDGV)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.BS_WriteDGV)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.ConfDGV)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.BS_ConfDGV)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.LoginDGV)).EndInit();
             this.SplitPhy.Panel1.ResumeLayout(false);
             this.SplitPhy.Panel2.ResumeLayout(false);
@@ -6604,6 +6520,7 @@ namespace NetworkDesignAutomation.UI
             this.tabControlSiLog.ResumeLayout(false);
             this.tabPage3.ResumeLayout(false);
             this.tabPage4.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.itemsVRFBindingSource)).EndInit();
             this.SettingGroup8.ResumeLayout(false);
             this.SettingGroup8.PerformLayout();
             this.SettingGroup7.ResumeLayout(false);
@@ -6651,15 +6568,19 @@ namespace NetworkDesignAutomation.UI
             ((System.ComponentModel.ISupportInitialize)(this.RackHostDGV)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.RackDGV)).EndInit();
             this.PanelRack.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.itemsRackBindingSource)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsPortDicBindingSource)).EndInit();
             this.SettingGroup9.ResumeLayout(false);
             this.SettingGroup9.PerformLayout();
             this.SettingGroup10.ResumeLayout(false);
             this.SettingGroup10.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.RoutingDGV)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ItemsRoutingBindingSource)).EndInit();
             this.GroupConsole.ResumeLayout(false);
             this.GroupConsole.PerformLayout();
             this.GrpConsoleLogin.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.ConsoleLoginDGV)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.BS_ConsoleLogin)).EndInit();
             this.GrpBastion.ResumeLayout(false);
             this.GrpBastion.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.SiRouteDGV)).EndInit();
@@ -6677,6 +6598,16 @@ namespace NetworkDesignAutomation.UI
             this.SettingGroup11.PerformLayout();
             this.groupBox7.ResumeLayout(false);
             this.groupBox7.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsHostDLBindingSource1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsHostDLBindingSource2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsHostDLBindingSource3)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsVRFBindingSource1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsSegDLBindingSource1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsSegDLBindingSource2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsDeviceBindingSource1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsDeviceBindingSource2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.itemsDeviceBindingSource3)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ItemsRoutingBindingSource1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -6691,5 +6622,15 @@ namespace NetworkDesignAutomation.UI
         private System.Windows.Forms.ToolStripButton PhyNewMakeTool;
         private System.Windows.Forms.ToolStripButton LogNewMakeTool;
         private System.Windows.Forms.ToolStripButton ToolWhole;
+        private System.Windows.Forms.BindingSource itemsHostDLBindingSource1;
+        private System.Windows.Forms.BindingSource itemsHostDLBindingSource2;
+        private System.Windows.Forms.BindingSource itemsHostDLBindingSource3;
+        private System.Windows.Forms.BindingSource itemsVRFBindingSource1;
+        private System.Windows.Forms.BindingSource itemsSegDLBindingSource1;
+        private System.Windows.Forms.BindingSource itemsSegDLBindingSource2;
+        private System.Windows.Forms.BindingSource itemsDeviceBindingSource1;
+        private System.Windows.Forms.BindingSource itemsDeviceBindingSource2;
+        private System.Windows.Forms.BindingSource itemsDeviceBindingSource3;
+        private System.Windows.Forms.BindingSource ItemsRoutingBindingSource1;
     }
 }

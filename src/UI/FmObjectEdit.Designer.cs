@@ -187,7 +187,6 @@ namespace NetworkDesignAutomation.UI
             resources.ApplyResources(this.PortDGV, "PortDGV");
             this.PortDGV.AllowUserToDeleteRows = false;
             this.PortDGV.AutoGenerateColumns = false;
-            this.PortDGV.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
             this.PortDGV.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
             this.PortDGV.CanAddRow = false;
             this.PortDGV.ClipboardCopyMode = System.Windows.Forms.DataGridViewClipboardCopyMode.EnableAlwaysIncludeHeaderText;
@@ -211,6 +210,8 @@ namespace NetworkDesignAutomation.UI
             this.PortDGV_Filter,
             this.PortDGV_Note,
             this.ID});
+            // Set after the columns: Mono sizes the new-row cells before they exist otherwise.
+            this.PortDGV.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
             this.PortDGV.DataSource = this.itemsPortsBindingSource;
             this.PortDGV.Name = "PortDGV";
             this.PortDGV.RowsDefaultCellStyle = dataGridViewCellStyle2;
@@ -259,7 +260,6 @@ namespace NetworkDesignAutomation.UI
             resources.ApplyResources(this.VrfDGV, "VrfDGV");
             this.VrfDGV.AllowUserToDeleteRows = false;
             this.VrfDGV.AutoGenerateColumns = false;
-            this.VrfDGV.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
             this.VrfDGV.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
             this.VrfDGV.CanAddRow = false;
             this.VrfDGV.ClipboardCopyMode = System.Windows.Forms.DataGridViewClipboardCopyMode.EnableAlwaysIncludeHeaderText;
@@ -271,6 +271,8 @@ namespace NetworkDesignAutomation.UI
             this.VrfDGV_Flag,
             this.VrfDGV_Filter,
             this.VrfDGV_Note});
+            // Set after the columns: Mono sizes the new-row cells before they exist otherwise.
+            this.VrfDGV.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
             this.VrfDGV.DataSource = this.itemsVRFBindingSource;
             this.VrfDGV.Name = "VrfDGV";
             this.VrfDGV.RowsDefaultCellStyle = dataGridViewCellStyle2;

@@ -381,6 +381,9 @@ namespace NetworkDesignAutomation.UI
             }
             else if (tabControl.SelectedTab == PortTab)
             {
+                // No new-row line while the grid is filled: Mono's grid takes the first item added
+                // to an empty list for a user-added row and fails.
+                this.PortDGV.AllowUserToAddRows = false;
                 this.PortDGV.Initialize(this.targetObj);
                 this.ChkFixPort.Checked = this.targetObj.IsFixPort;
 

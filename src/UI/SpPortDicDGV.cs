@@ -21,6 +21,8 @@ namespace NetworkDesignAutomation.UI
         public SpPortDicDGV() : base(true)
         {
             MAX_VACANT_CNT = 10; CheckInputDataIndividual = ActionCheckInputDataIndividual; CheckDataIsValid = ActionCheckDataIsValid;
+            // The vacant rows take new entries, so no new-row line (Mono's grid loops adding one when rows are added).
+            AllowUserToAddRows = false;
         }
         public override void ActionTrim() => ActionTrim(false);
         public override bool CheckIsNotChangedData(DBnetData currentDB)

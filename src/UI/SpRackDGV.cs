@@ -22,6 +22,8 @@ namespace NetworkDesignAutomation.UI
         public SpRackDGV() : base(true)
         {
             MAX_VACANT_CNT = 10;
+            // The vacant rows take new entries, so no new-row line (Mono's grid loops adding one when rows are added).
+            AllowUserToAddRows = false;
             CheckDataIsValid = ActionCheckDataIsValid;
             CheckInputDataIndividual = ActionCheckInputDataIndividual;
             this.CurrentCellChanged += SpRackDGV_CurrentCellChanged;

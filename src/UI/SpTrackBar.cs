@@ -157,6 +157,8 @@ namespace NetworkDesignAutomation.UI
         {
             // Number of blank rows kept at the end of the table for new entries.
             this.MAX_VACANT_CNT = 10;
+            // The vacant rows take new entries, so no new-row line (Mono's grid loops adding one when rows are added).
+            this.AllowUserToAddRows = false;
             this.CheckDataIsValid = new Func<DataGridViewCellValidatingEventArgs, int>(this.ActionCheckDataIsValid);
             this.CheckInputDataIndividual = new Func<int>(this.ActionCheckInputDataIndividual);
 

@@ -336,7 +336,7 @@ namespace Microsoft.Office.Interop.Visio
 
 		internal void SetIn(string cell, double inches) => get_Cells(cell).Formula = StubText.Num(inches * 25.4) + "mm";
 
-		internal bool IsOneD => cells.ContainsKey("BeginX");
+		internal bool IsOneD => Kind == "line" || Kind.StartsWith("connector:");
 		internal double Left => IsOneD ? Math.Min(In("BeginX"), In("EndX")) : In("PinX") - In("Width") / 2;
 		internal double Right => IsOneD ? Math.Max(In("BeginX"), In("EndX")) : In("PinX") + In("Width") / 2;
 		internal double Bottom => IsOneD ? Math.Min(In("BeginY"), In("EndY")) : In("PinY") - In("Height") / 2;

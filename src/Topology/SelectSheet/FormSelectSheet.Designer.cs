@@ -108,6 +108,7 @@ namespace NetworkDesignAutomation.Topology.SelectSheet
             // 
             // smallItem_SheetDGV
             // 
+            this.smallItem_SheetDGV.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             this.smallItem_SheetDGV.DataPropertyName = "SmallItem";
             this.smallItem_SheetDGV.HeaderText = "Sheet";
             this.smallItem_SheetDGV.Name = "smallItem_SheetDGV";

@@ -1,0 +1,229 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ClosedXML.Excel;
+using NetworkDesignAutomation.Common;
+using NetworkDesignAutomation.Common.Search;
+using NetworkDesignAutomation.DataBase;
+using NetworkDesignAutomation.Property;
+using NetworkDesignAutomation.UI;
+using Xunit;
+
+namespace NetworkDesignAutomation.Tests
+{
+    public class DataSettingsTests
+    {
+        static object F(object o, string name)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return f.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        static void Click(object o, string name)
+        {
+            var c = F(o, name);
+            if (c is ToolStripItem ti) ti.PerformClick(); else ((Button)c).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>Runs act on the first shown form that matches, from a timer (modal dialogs block the test).</summary>
+        static void OnDialog(Func<Form, bool> match, Action<Form> act)
+        {
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                var f = Application.OpenForms.Cast<Form>().FirstOrDefault(c => c.Visible && match(c));
+                if (f == null) return;
+                t.Stop(); t.Dispose(); act(f);
+            };
+            t.Start();
+        }
+
+        /// <summary>Answers the next file or folder dialog (Mono's own dialog form) with path.</summary>
+        static void AnswerFileDialog(string path) => OnDialog(f => f.GetType().FullName.Contains("CommonDialog"), f =>
+        {
+            var all = f.Controls.Cast<Control>().ToList();
+            Console.WriteLine(string.Join(" | ", all.Select(c => c.GetType().Name + ":" + c.Text)));
+            var box = all.Where(c => c.GetType() == typeof(ComboBox) || c.GetType() == typeof(TextBox)).LastOrDefault();
+            if (box != null) box.Text = path;
+            ((Button)all.First(c => c is Button b && (b.Text == "Save" || b.Text == "Open" || b.Text == "OK"))).PerformClick();
+        });
+
+        static ItemsHostDL Host(string name, string device = null)
+        {
+            var h = new ItemsHostDL { HostName = name, IsVisible = true, Device = device };
+            MDB.DB.HostDL.Add(h);
+            return h;
+        }
+
+        static string TabText(FmMainUI form, string tab) => ((TabPage)F(form, tab)).Text;
+
+        [Fact]
+        public void SearchFindsNextAndBackAndFilterBoxFilters()
+        {
+            using (var form = TestApp.Open())
+            {
+                foreach (var n in new[] { "core-sw01", "edge-rt02", "core-sw03" }) Host(n);
+                var tabs = (TabControl)F(form, "tabControl");
+                tabs.SelectedTab = (TabPage)F(form, "HostTab");
+                Application.DoEvents();
+                var dgv = (DataGridView)F(form, "HostDGV");
+                OnDialog(f => f is FormSearch, f =>
+                {
+                    ((TextBox)F(f, "SearchText")).Text = "core";
+                    Click(f, "SearchBtn");
+                    if (f.Visible) Click(f, "ChancelBtn");
+                });
+                Click(form, "SearchItem");
+                Assert.Equal("core-sw01", dgv.CurrentCell.Value);
+                Click(form, "SearchDownItem");
+                Assert.Equal("core-sw03", dgv.CurrentCell.Value);
+                Click(form, "SearchUPItem");
+                Assert.Equal("core-sw01", dgv.CurrentCell.Value);
+                // text that is nowhere: its own message code and the cell stays
+                OnDialog(f => f is FormSearch, f => { ((TextBox)F(f, "SearchText")).Text = "zzz"; Click(f, "ChancelBtn"); });
+                Click(form, "SearchItem");
+                var fs = F(form, "FS");
+                Assert.Equal(CEM.CannotFindSearchStr, fs.GetType().GetMethod("SearchNext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fs, null));
+                Assert.Equal("core-sw01", dgv.CurrentCell.Value);
+
+                // the tool bar's filter box hides the rows that do not match (after its 0.5 s pause)
+                ((ToolStripTextBox)F(form, "TextSearch")).Text = "rt0";
+                for (var i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
+                Assert.Equal(new[] { "edge-rt02" }, MDB.DB.HostDL.Where(c => !c.IsVacant && c.Filter == 0).Select(c => c.HostName));
+            }
+        }
+
+        [Fact]
+        public void ExportDataWritesOneSheetPerTableTabAndPerSegment()
+        {
+            using (var form = TestApp.Open())
+            {
+                Host("sw01"); Host("sw02");
+                MDB.DB.SegDL.Add(new ItemsSegDL { NetAddress = "10.1.0.0", Len = "24" });
+                var file = Path.Combine(TestApp.TempDir(), "data.xlsx");
+                OnDialog(f => f is FmExportData, f =>
+                {
+                    ((TextBox)F(f, "textFile")).Text = file;
+                    ((CheckBox)F(f, "CheckWithIP")).Checked = true;
+                    Click(f, "BtnOK");
+                });
+                Click(form, "DataExportItem");
+                using (var wb = new XLWorkbook(file))
+                {
+                    var sheets = new[] { "HostTab", "PortTab", "IPTab", "VlanTab", "SegTab", "RackTab" }.Select(t => TabText(form, t)).ToList();
+                    sheets.Add("10.1.0.0");
+                    Assert.Equal(sheets, wb.Worksheets.Select(w => w.Name));
+                    var hosts = wb.Worksheet(TabText(form, "HostTab")).CellsUsed().Select(c => c.GetString()).ToList();
+                    Assert.Contains("sw01", hosts);
+                    Assert.Contains("sw02", hosts);
+                }
+            }
+        }
+
+        [Fact]
+        public void ImportTemplateFilledInReplacesDiffAddsAndLaysOutHosts()
+        {
+            using (var form = TestApp.Open())
+            {
+                var dir = TestApp.TempDir();
+                var tmpl = Path.Combine(dir, "template.xlsx");
+                AnswerFileDialog(tmpl);
+                Click(form, "ExportNullDataItem");
+                var hostSheet = TabText(form, "HostTab");
+                var header = ((DataGridViewColumn)F(form, "HostName")).HeaderText;
+                // COM.GetOpenFile answers this fixed file in unattended runs
+                var importFile = COM.GetOpenFile();
+                Action<string, string[]> fill = (name, hosts) =>
+                {
+                    using (var wb = new XLWorkbook(tmpl))
+                    {
+                        var ws = wb.Worksheet(hostSheet);
+                        var col = ws.Row(1).CellsUsed().First(c => c.GetString() == header).Address.ColumnNumber;
+                        for (var i = 0; i < hosts.Length; i++) ws.Cell(i + 2, col).Value = hosts[i];
+                        wb.SaveAs(Path.Combine(dir, name));
+                    }
+                    File.Copy(Path.Combine(dir, name), importFile, true);
+                };
+                try
+                {
+                    Host("old01");
+                    fill("full.xlsx", new[] { "imp01", "imp02" });
+                    Click(form, "DataImportItem");
+                    var hosts = MDB.DB.HostDL.Where(c => !c.IsVacant).ToList();
+                    Assert.Equal(new[] { "imp01", "imp02" }, hosts.Select(c => c.HostName));
+                    // laid out on the physical canvas, each at its own place
+                    Assert.All(hosts, h => Assert.True(h.IsVisible));
+                    Assert.Equal(2, hosts.Select(h => h.GridDic.First(g => g.IsVisible)).Select(g => (g.X, g.Y)).Distinct().Count());
+
+                    fill("diff.xlsx", new[] { "imp03" });
+                    Click(form, "ImportDiffDataItem");
+                    Assert.Equal(new[] { "imp01", "imp02", "imp03" }, MDB.DB.HostDL.Where(c => !c.IsVacant).Select(c => c.HostName));
+
+                    // a file that is no workbook: its own message, data kept
+                    File.WriteAllText(importFile, "no workbook");
+                    Assert.Equal(CEM.CannotOpenFile, ((FcMainUITable)F(form, "FT")).DataImport(true));
+                    Assert.Equal(3, MDB.DB.HostDL.Count(c => !c.IsVacant));
+                }
+                finally { File.Delete(importFile); }
+            }
+        }
+
+        [Fact]
+        public void RackTabMountsHostAndDrawsIt()
+        {
+            using (var form = TestApp.Open())
+            {
+                var srv = Host("srv01");
+                MDB.DB.RackDL.Add(new ItemsRack { RackName = "R1", Building = "B1", UnitCntForDGV = "42" });
+                Console.WriteLine("DBG a");
+                Click(form, "RackItem");
+                Console.WriteLine("DBG b " + MDB.DB.RackDL.Count);
+                var rackDgv = (DataGridView)F(form, "RackDGV");
+                rackDgv.CurrentCell = rackDgv[rackDgv.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "RackName").Index, 0];
+                Assert.Equal("R1", SVM.SelectedRack);
+                var pict = (PictureBox)F(form, "PictRack");
+                Console.WriteLine("DBG c");
+                pict.ContextMenuStrip.Show(pict, 50, 100);
+                var add = (ToolStripMenuItem)pict.ContextMenuStrip.Items[1];
+                add.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "srv01").PerformClick();
+                pict.ContextMenuStrip.Close();
+                Console.WriteLine("DBG d");
+                Assert.Equal("R1", srv.Rack);
+                Assert.InRange(srv.MP, 1, 42);
+                ((FcMainUIRack)F(form, "FRM")).Draw(true);
+                var bmp = (System.Drawing.Bitmap)pict.Image;
+                Assert.NotEqual(System.Drawing.Color.White.ToArgb(), bmp.GetPixel((int)srv.rLeft + 3, (int)srv.rTop + 3).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void MakeConfigWritesOneFilePerTickedHost()
+        {
+            using (var form = TestApp.Open())
+            {
+                MDB.DB.DeviceDL.Add(new ItemsDevice { DeviceName = "C9300" });
+                var a = Host("sw01", "C9300"); Host("sw02", "C9300"); var c = Host("sw03", "C9300");
+                Click(form, "MakeTemplateItem");
+                Click(form, "BtnLoadExample1");
+                var dir = TestApp.TempDir();
+                OnDialog(f => f is FmHostSelect, f =>
+                {
+                    a.Check = 1; c.Check = 1;
+                    AnswerFileDialog(dir);
+                    try { Click(f, "BtnOK"); } catch (Exception e) { Console.WriteLine(e); }
+                    if (f.Visible) f.Close();
+                });
+                Click(form, "MakeConfigItem");
+                Assert.Equal(new[] { "sw01.txt", "sw03.txt" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(x => x));
+                Assert.Contains("hostname sw01\r\n", File.ReadAllText(Path.Combine(dir, "sw01.txt")));
+            }
+        }
+    }
+}

@@ -1,0 +1,172 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using NetworkDesignAutomation.Common;
+using NetworkDesignAutomation.DataBase;
+using NetworkDesignAutomation.Property;
+using NetworkDesignAutomation.UI;
+using Xunit;
+
+namespace NetworkDesignAutomation.Tests
+{
+    /// <summary>New-version check, Help -> Contents / Version, the IP calculator, the input box and the pick list.</summary>
+    public class HelpVersionDialogTests
+    {
+        const BindingFlags BF = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        static object Get(object o, string name)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, BF); if (f != null) return f.GetValue(o);
+                var p = t.GetProperty(name, BF); if (p != null) return p.GetValue(o);
+            }
+            throw new MissingMemberException(name);
+        }
+        static T Get<T>(object o, string name) => (T)Get(o, name);
+        static void Click(object o, string name)
+        {
+            var c = Get(o, name);
+            if (c is ToolStripItem i) i.PerformClick(); else ((Button)c).PerformClick();
+            Application.DoEvents();
+        }
+        static void Tab(FmMainUI f, string tab)
+        {
+            Get<TabControl>(f, "tabControl").SelectedTab = Get<TabPage>(f, tab);
+            Application.DoEvents();
+        }
+        /// <summary>Runs act on the first visible form of type T from a timer (modal dialogs block the test).</summary>
+        static void OnDialog<T>(Action<T> act) where T : Form
+        {
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                var f = Application.OpenForms.OfType<T>().FirstOrDefault(c => c.Visible);
+                if (f == null) return;
+                t.Stop(); t.Dispose(); act(f);
+            };
+            t.Start();
+        }
+        static void WaitFor(Func<bool> done)
+        {
+            for (var end = DateTime.Now.AddSeconds(15); !done() && DateTime.Now < end; System.Threading.Thread.Sleep(50)) Application.DoEvents();
+        }
+
+        /// <summary>Serves page on a free 127.0.0.1 port and points GLN.VerCheckURL at it.</summary>
+        static HttpListener Serve(string page)
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0); l.Start();
+            var url = "http://127.0.0.1:" + ((IPEndPoint)l.LocalEndpoint).Port + "/";
+            l.Stop();
+            var h = new HttpListener(); h.Prefixes.Add(url); h.Start();
+            GLN.VerCheckURL = url + "ver.html";
+            AsyncCallback serve = null;
+            serve = ar =>
+            {
+                try
+                {
+                    var c = h.EndGetContext(ar); h.BeginGetContext(serve, null);
+                    var b = Encoding.ASCII.GetBytes(page);
+                    c.Response.OutputStream.Write(b, 0, b.Length); c.Response.Close();
+                }
+                catch (Exception) { }
+            };
+            h.BeginGetContext(serve, null);
+            return h;
+        }
+
+        [Fact]
+        public void NewVersionCheckShowsNewerAndReportsSameOrUnreachable()
+        {
+            using (Serve("<a href=\"NetEngineer_99.1.0.0_Inst.zip\">download</a>"))
+            {
+                TestApp.Open().Dispose();
+                cfg.data.CheckNewVer = true;
+                // At start: the check runs in the background and shows the dialog with both versions.
+                using (var form = TestApp.Open())
+                {
+                    WaitFor(() => Application.OpenForms.OfType<FormGetNewVersion>().Any());
+                    var dlg = Application.OpenForms.OfType<FormGetNewVersion>().Single();
+                    Assert.Contains("99.1.0.0", Get<Control>(dlg, "LabelNewVer").Text);
+                    Assert.Contains(MDB.Version, Get<Control>(dlg, "LabelOldVer").Text);
+                    dlg.Close();
+                }
+            }
+            using (Serve("NetEngineer_" + MDB.Version + "_I"))
+                Assert.Equal(CEM.LattestVersion, new FormGetNewVersion().CheckNewVersionNow());
+            Assert.Equal(CEM.CannotAccessWeb, new FormGetNewVersion().CheckNewVersionNow());
+            Assert.NotEmpty(CEM.Msg(CEM.LattestVersion));
+        }
+
+        [Fact]
+        public void HelpContentsOpensTheHelpFileAtTheTabsPage()
+        {
+            var log = Path.Combine(TestApp.TempDir(), "hh.log");
+            Environment.SetEnvironmentVariable("HH_LOG", log);
+            using (var form = TestApp.Open())
+            {
+                Tab(form, "SettingTab");
+                Click(form, "ContentsItem");
+                WaitFor(() => File.Exists(log));
+                Assert.Equal(GLN.HelpF + "NetworkDesignAutomation.chm\tmain/setting.html", File.ReadAllText(log).Trim());
+            }
+        }
+
+        [Fact]
+        public void VersionShowsProductAndVersion()
+        {
+            using (var form = TestApp.Open())
+            {
+                string product = null, version = null;
+                OnDialog<FormVersion>(f => { product = Get<Label>(f, "LabelProduct").Text; version = Get<Label>(f, "LabelVersion").Text; Click(f, "BtnOK"); });
+                Click(form, "VersionItem");
+                Assert.Equal("NetworkDesignAutomation", product);
+                Assert.Contains(MDB.Version, version);
+            }
+        }
+
+        [Fact]
+        public void IpCalculatorAddsSegmentsAndRejectsABadNetwork()
+        {
+            using (var form = TestApp.Open())
+            {
+                Click(form, "IPcalcItem");
+                var calc = Get<IpCalc.FmIPcalc>(Get(form, "DC"), "CsIpCalc");
+                Get<TextBox>(calc, "TextNetwork").Text = "10.1.0.0";
+                Get<TextBox>(calc, "TextPrefix").Text = "16";
+                Get<TextBox>(calc, "TextNewPrefix").Text = "18";
+                Click(calc, "BtnCalc");
+                Get<CheckBox>(calc, "CheckAll").Checked = true;
+                Click(calc, "BtnAdd");
+                Tab(form, "SegTab");
+                var g = Get<DataGridView>(form, "SegDGV");
+                var shown = g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["NetAddress"].Value + "/" + r.Cells["Len"].Value);
+                Assert.Equal(new[] { "10.1.0.0/18", "10.1.64.0/18", "10.1.128.0/18", "10.1.192.0/18" }, shown.Where(s => s != "/").ToArray());
+                // A wrong network: a message (silent in test mode), no exception, nothing listed.
+                Get<TextBox>(calc, "TextNetwork").Text = "10.1.0.300";
+                Click(calc, "BtnCalc");
+                Assert.Empty(Get<CheckedListBox>(calc, "ListSeg").Items);
+                Assert.False(Get<Button>(calc, "BtnAdd").Enabled);
+                calc.Close();
+            }
+        }
+
+        [Fact]
+        public void InputBoxNamesANewDetailSheet()
+        {
+            using (var form = TestApp.Open())
+            {
+                Tab(form, "SIPhyTab");
+                OnDialog<Common.InputBox.FormInputBox>(f => { Get<TextBox>(f, "TextInput").Text = "Floor-3"; Click(f, "BtnOK"); });
+                Click(Get(form, "tabControl"), "addToolItem");
+                Assert.Contains(MDB.DB.SIDL, c => c.SmallItem == "Floor-3");
+                Assert.Contains(Get<TabControl>(form, "tabControlSiPhy").TabPages.Cast<TabPage>(), t => t.Text == "Floor-3");
+            }
+        }
+    }
+}

@@ -1,0 +1,144 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using NetworkDesignAutomation.Common;
+using NetworkDesignAutomation.DataBase;
+using NetworkDesignAutomation.Property;
+using NetworkDesignAutomation.RemoteLogin;
+using NetworkDesignAutomation.UI;
+using Xunit;
+
+namespace NetworkDesignAutomation.Tests
+{
+    /// <summary>Device jobs (login types, connect test, collect, operation manual, device catalogue) against
+    /// the fake devices of tests/devices.sh: SSH 127.0.0.1:2222, Telnet 127.0.0.1:2323, serial /dev/ttyUSB90.</summary>
+    public class RemoteTests
+    {
+        const BindingFlags BF = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        static object Get(object o, string name)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, BF); if (f != null) return f.GetValue(o);
+                var p = t.GetProperty(name, BF); if (p != null) return p.GetValue(o);
+            }
+            throw new MissingMemberException(name);
+        }
+        static T Get<T>(object o, string name) => (T)Get(o, name);
+        static object Call(object o, string name, params object[] args)
+        {
+            for (var t = o.GetType(); ; t = t.BaseType)
+            {
+                var m = t.GetMethods(BF).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
+                if (m != null) return m.Invoke(o, args);
+            }
+        }
+        static void Click(object o, string name)
+        {
+            var c = Get(o, name);
+            if (c is ToolStripItem i) i.PerformClick(); else ((Button)c).PerformClick();
+        }
+
+        /// <summary>Runs the action while a timer answers each dialog in turn (matched by type name); a dialog
+        /// still open after 60 s is closed, so the test fails instead of hanging.</summary>
+        static void WithDialogs(Action action, params (string form, Action<Form> act)[] steps)
+        {
+            var queue = new System.Collections.Generic.Queue<(string form, Action<Form> act)>(steps);
+            var end = DateTime.Now.AddSeconds(60);
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                if (DateTime.Now > end) Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.Close());
+                if (queue.Count == 0) return;
+                var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == queue.Peek().form && f.Visible);
+                if (form != null) queue.Dequeue().act(form);
+            };
+            timer.Start();
+            try { action(); } finally { timer.Dispose(); }
+            Assert.Empty(queue);
+        }
+
+        /// <summary>Answers Mono's file or folder dialog with path.</summary>
+        static (string, Action<Form>) Answer(string path) => ("DialogForm", f =>
+        {
+            var d = f.GetType().GetFields(BF).Select(x => x.GetValue(f)).OfType<CommonDialog>().First();
+            if (d is FolderBrowserDialog fb) { fb.SelectedPath = path; f.DialogResult = DialogResult.OK; return; }
+            ((ComboBox)Get(d, "fileNameComboBox")).Text = path;
+            Call(d, "OnClickOpenSaveButton", null, EventArgs.Empty);
+        });
+
+        /// <summary>Adds a host row to the open plan.</summary>
+        static ItemsHostDL Host(string name, string type, string device = "")
+        {
+            var h = new ItemsHostDL { HostName = name, MgmtIP = "127.0.0.1", LoginType = type, Check = 1 };
+            MDB.DB.HostDL.Add(h);
+            return h;
+        }
+
+        /// <summary>Defines a login type on the main window's login-parameter tab, as a user fills it in.</summary>
+        static DtMainUIRemote DefineType(FmMainUI f, string type, bool ssh, int port, string user = "admin", string pass = "admin")
+        {
+            var rdc = Get<DtMainUIRemote>(f, "RDC");
+            Click(f, "LoginParamItem");
+            rdc.TypeCombo.Text = type;
+            Call(Get(f, "FR"), "ChangeComboBox");
+            rdc.LoginBOX.Text = user; rdc.LoginPass.Text = pass; rdc.EnablePass.Text = "enable";
+            (ssh ? rdc.sshRadio : rdc.TelnetRadio).Checked = true;
+            rdc.TCPPort.Text = port.ToString();
+            rdc.TerminalText.Text = "terminal length 0";
+            rdc.ExitSend.Text = "exit";
+            rdc.cmdText.Text = "show version\nshow clock";
+            Click(rdc.LoginDGV, "BtnHint"); Click(rdc.ConfDGV, "BtnHint"); Click(rdc.WriteDGV, "BtnHint");
+            var login = rdc.DB.LoginDL;
+            if (ssh) login.RemoveAt(0);   // SSH has authenticated already: the device shows its prompt at once
+            else login.Insert(0, new ItemsLoginComDL { WaitProm = "Username:", Type = COM.SendStrID });
+            Call(Get(f, "FR"), "DataSave");
+            return rdc;
+        }
+
+        [Fact]
+        public void LoginTypeIsDefinedSavedAndFoundAgain()
+        {
+            var file = Path.Combine(TestApp.TempDir(), "plan.ndb");
+            using (var f = TestApp.Open())
+            {
+                Host("R1", "SSH-A");
+                var rdc = DefineType(f, "SSH-A", true, 2222, "ndadev");
+                WithDialogs(() => Call(Get(f, "FF"), "ActionSaveWithName"), Answer(file));
+                MDB.RDB.Clear();
+                Call(Get(f, "FF"), "ActionOpenFileWithFileName", file);
+                Click(f, "LoginParamItem");
+                Assert.Equal("SSH-A", rdc.TypeCombo.Text);
+                Assert.Equal("ndadev", rdc.LoginBOX.Text);
+                Assert.Equal("admin", rdc.LoginPass.Text);
+                Assert.Equal("2222", rdc.TCPPort.Text);
+                Assert.Equal(new[] { ">", "Password:", "#" }, MDB.RDB["SSH-A"].LoginDL.Select(c => c.WaitProm));
+                Assert.Equal("configure terminal", MDB.RDB["SSH-A"].ConfDL[0].SendProm);
+                Assert.Equal("write memory", MDB.RDB["SSH-A"].WriteDL[0].SendProm);
+            }
+        }
+
+        [Fact]
+        public void ConnectTestLogsInOverSsh()
+        {
+            using (var f = TestApp.Open())
+            {
+                Host("R1", "SSH-B");
+                DefineType(f, "SSH-B", true, 2222, "ndadev");
+                string text = null; System.Drawing.Color? color = null;
+                WithDialogs(() => Click(f, "BtnConnectTest"), ("FmConnectTest", t =>
+                {
+                    Click(t, "BtnLogin");
+                    text = Get<RichTextBox>(t, "RichConsole").Text;
+                    color = Get<Label>(t, "LabelLogin").ForeColor;
+                    t.Close();
+                }));
+                Console.WriteLine(text);
+                Assert.Equal(System.Drawing.Color.Green, color);
+            }
+        }
+    }
+}
