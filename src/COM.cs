@@ -1115,7 +1115,7 @@ namespace NetworkDesignAutomation
         {
             if (fileFullPath.NotNull())
             {
-                var buf = fileFullPath.Split('\\');
+                var buf = fileFullPath.Split('\\', '/');
                 if (buf.Length != 0)
                 {
                     return buf.Last();

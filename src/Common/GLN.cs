@@ -27,9 +27,10 @@ namespace NetworkDesignAutomation.Common
         public static readonly string STACK = "STACK";
         public static readonly string DefaultPort = "22";
         /// <summary>
-        /// Name of the BaseItems filter property and of the grid column bound to it.
+        /// As a regular expression this matches "IOS " followed by "show", "ip route vrf" or "ios",
+        /// anywhere in the text, because it has no anchors.
         /// </summary>
-        public static readonly string Filter = "Filter";
+        public static readonly string Filter = "IOS (show|ip route vrf|ios)";         //|その他コマンド
         public static string Square_en = "SQUARE";
         public static string Round_en = "ROUND";
         public static string Small_en = "SMALL";

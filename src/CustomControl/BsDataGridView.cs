@@ -49,7 +49,7 @@ namespace NetworkDesignAutomation.CustomControl
         public int ILupdate => this.GetIndex(GLN.U);
 
         //専用タブであるかを判定するための添え字
-        public int ILfilter => this.GetIndex(GLN.Filter);
+        public int ILfilter => this.GetIndex(ScH.Filter);
 
         //設定すべきIL値を指定する
         protected abstract void SetIL();

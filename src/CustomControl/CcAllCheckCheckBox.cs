@@ -59,11 +59,11 @@ namespace NetworkDesignAutomation.CustomControl
             if (this.Checked == true)
             {
                 // ToList forces the deferred Select to run. Without it no row would be changed.
-                Items.Where(c => c.GetValueWithProperty(GLN.Filter).CompInt(0)).Select(c => c.SetValueWithProperty(ScH.Check, 1)).ToList();
+                Items.Where(c => c.GetValueWithProperty(ScH.Filter).CompInt(0)).Select(c => c.SetValueWithProperty(ScH.Check, 1)).ToList();
             }
             else
             {
-                Items.Where(c => c.GetValueWithProperty(GLN.Filter).CompInt(0)).Select(c => c.SetValueWithProperty(ScH.Check, 0)).ToList();
+                Items.Where(c => c.GetValueWithProperty(ScH.Filter).CompInt(0)).Select(c => c.SetValueWithProperty(ScH.Check, 0)).ToList();
             }
             // Repaints so the new check values show.
             dgv.Refresh();

@@ -401,7 +401,7 @@ namespace NetworkDesignAutomation.CustomControl
         }
         private void DGV_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
         {
-            if (this[this.GetName(GLN.Filter), e.RowIndex].Value.CompInt(1))
+            if (this[this.GetName(ScH.Filter), e.RowIndex].Value.CompInt(1))
             {
                 // Suspending binding lets the row be hidden even when it is the binding's current
                 // position, which a bound grid otherwise refuses. This runs on every paint, so a

@@ -722,6 +722,8 @@ namespace NetworkDesignAutomation.UI
 		private void InitializeTabControl()
 		{
 			//タブを消しただけなので、構造とplusはInitializeする
+			// Leaves a closable tab first: Mono's TabControl keeps the index of a removed selected tab.
+			DC.tabControl.SelectedTab = DC.PhyTab;
 			foreach (TabPage tb in DC.tabControl.TabPages)
 			{
 				if (DC.tabControl.CanDeleteTab.Contains(tb.Name))

@@ -253,11 +253,7 @@ namespace NetworkDesignAutomation.UI
             this.SiLogHostDGV = new NetworkDesignAutomation.UI.SpSiVrfDGV();
             this.PictSiLogMenu = new System.Windows.Forms.PictureBox();
             this.tabControlSiPhy = new NetworkDesignAutomation.UI.SpDetailTabControl();
-            this.tabPage1 = new System.Windows.Forms.TabPage();
-            this.tabPage2 = new System.Windows.Forms.TabPage();
             this.tabControlSiLog = new NetworkDesignAutomation.UI.SpDetailTabControl();
-            this.tabPage3 = new System.Windows.Forms.TabPage();
-            this.tabPage4 = new System.Windows.Forms.TabPage();
             this.itemsVRFBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.SettingGroup8 = new System.Windows.Forms.GroupBox();
             this.SettingGroup7 = new System.Windows.Forms.GroupBox();
@@ -666,6 +662,8 @@ namespace NetworkDesignAutomation.UI
             this.PhyNewMakeTool = new System.Windows.Forms.ToolStripButton();
             this.LogNewMakeTool = new System.Windows.Forms.ToolStripButton();
             this.ToolWhole = new System.Windows.Forms.ToolStripButton();
+            this.PhyHostDGV_UsedEnvironment = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.PhyHostDGV_UsedVrfEnvironment = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.itemsHostDLBindingSource1 = new System.Windows.Forms.BindingSource(this.components);
             this.itemsHostDLBindingSource2 = new System.Windows.Forms.BindingSource(this.components);
             this.itemsHostDLBindingSource3 = new System.Windows.Forms.BindingSource(this.components);
@@ -784,11 +782,7 @@ namespace NetworkDesignAutomation.UI
             ((System.ComponentModel.ISupportInitialize)(this.SiLogHostDGV)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.PictSiLogMenu)).BeginInit();
             this.tabControlSiPhy.SuspendLayout();
-            this.tabPage1.SuspendLayout();
-            this.tabPage2.SuspendLayout();
             this.tabControlSiLog.SuspendLayout();
-            this.tabPage3.SuspendLayout();
-            this.tabPage4.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.itemsVRFBindingSource)).BeginInit();
             this.SettingGroup8.SuspendLayout();
             this.SettingGroup7.SuspendLayout();
@@ -2554,6 +2548,18 @@ namespace NetworkDesignAutomation.UI
             this.PhyHostDGV_Device.HeaderText = "Device";
             this.PhyHostDGV_Device.Name = "PhyHostDGV_Device";
             // 
+            // PhyHostDGV_UsedEnvironment
+            // 
+            this.PhyHostDGV_UsedEnvironment.DataPropertyName = "UsedEnvironment";
+            this.PhyHostDGV_UsedEnvironment.HeaderText = "Used Environment";
+            this.PhyHostDGV_UsedEnvironment.Name = "PhyHostDGV_UsedEnvironment";
+            // 
+            // PhyHostDGV_UsedVrfEnvironment
+            // 
+            this.PhyHostDGV_UsedVrfEnvironment.DataPropertyName = "UsedVrfEnvironment";
+            this.PhyHostDGV_UsedVrfEnvironment.HeaderText = "Used Vrf Environment";
+            this.PhyHostDGV_UsedVrfEnvironment.Name = "PhyHostDGV_UsedVrfEnvironment";
+            // 
             // Note_phyhostdgv
             // 
             this.Note_phyhostdgv.DataPropertyName = "Note";
@@ -2596,6 +2602,8 @@ namespace NetworkDesignAutomation.UI
                         this.PhyHostDGV_HostName,
                         this.PhyHostDGV_FreeName,
                         this.PhyHostDGV_Device,
+                        this.PhyHostDGV_UsedEnvironment,
+                        this.PhyHostDGV_UsedVrfEnvironment,
                         this.Note_phyhostdgv,
                         this.PhyHostDGV_ID,
                         this.PhyHostDGV_Update,
@@ -4649,36 +4657,11 @@ namespace NetworkDesignAutomation.UI
             // 
             // tabControlSiPhy
             // 
-            this.tabControlSiPhy.Controls.Add(this.tabPage1);
-            this.tabControlSiPhy.Controls.Add(this.tabPage2);
             this.tabControlSiPhy.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControlSiPhy.Location = new System.Drawing.Point(0, 0);
             this.tabControlSiPhy.Name = "tabControlSiPhy";
-            this.tabControlSiPhy.SelectedIndex = 0;
             this.tabControlSiPhy.Size = new System.Drawing.Size(1076, 630);
             this.tabControlSiPhy.TabIndex = 0;
-            // 
-            // tabPage1
-            // 
-            this.tabPage1.ContextMenuStrip = this.SiContextMenu;
-            this.tabPage1.Location = new System.Drawing.Point(4, 22);
-            this.tabPage1.Name = "tabPage1";
-            this.tabPage1.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage1.Size = new System.Drawing.Size(1068, 604);
-            this.tabPage1.TabIndex = 0;
-            this.tabPage1.Text = "Sheet1";
-            this.tabPage1.UseVisualStyleBackColor = true;
-            // 
-            // tabPage2
-            // 
-            this.tabPage2.ContextMenuStrip = this.SiContextMenu;
-            this.tabPage2.Location = new System.Drawing.Point(4, 22);
-            this.tabPage2.Name = "tabPage2";
-            this.tabPage2.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage2.Size = new System.Drawing.Size(1068, 604);
-            this.tabPage2.TabIndex = 1;
-            this.tabPage2.Text = "Sheet2";
-            this.tabPage2.UseVisualStyleBackColor = true;
             // 
             // PanelSiPhyMenu
             // 
@@ -4737,36 +4720,11 @@ namespace NetworkDesignAutomation.UI
             // 
             // tabControlSiLog
             // 
-            this.tabControlSiLog.Controls.Add(this.tabPage3);
-            this.tabControlSiLog.Controls.Add(this.tabPage4);
             this.tabControlSiLog.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControlSiLog.Location = new System.Drawing.Point(0, 0);
             this.tabControlSiLog.Name = "tabControlSiLog";
-            this.tabControlSiLog.SelectedIndex = 0;
             this.tabControlSiLog.Size = new System.Drawing.Size(1076, 630);
             this.tabControlSiLog.TabIndex = 0;
-            // 
-            // tabPage3
-            // 
-            this.tabPage3.ContextMenuStrip = this.SiContextMenu;
-            this.tabPage3.Location = new System.Drawing.Point(4, 22);
-            this.tabPage3.Name = "tabPage3";
-            this.tabPage3.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage3.Size = new System.Drawing.Size(1068, 604);
-            this.tabPage3.TabIndex = 0;
-            this.tabPage3.Text = "Sheet1";
-            this.tabPage3.UseVisualStyleBackColor = true;
-            // 
-            // tabPage4
-            // 
-            this.tabPage4.ContextMenuStrip = this.SiContextMenu;
-            this.tabPage4.Location = new System.Drawing.Point(4, 22);
-            this.tabPage4.Name = "tabPage4";
-            this.tabPage4.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage4.Size = new System.Drawing.Size(1068, 604);
-            this.tabPage4.TabIndex = 1;
-            this.tabPage4.Text = "Sheet2";
-            this.tabPage4.UseVisualStyleBackColor = true;
             // 
             // PanelSiLogMenu
             // 
@@ -6374,6 +6332,9 @@ namespace NetworkDesignAutomation.UI
             this.Controls.Add(this.toolStripMenu);
             this.Controls.Add(this.statusBar);
             this.Controls.Add(this.menuStrip);
+            // The BindingContext is made here, before LiDGV.SelectionChanged is hooked: under Mono the first
+            // BindingContext lookup (a combo box column filling its Items) rebinds every grid and selects a cell,
+            // which would run LiDGV_SelectionChanged from the constructor before FC exists.
             this.BindingContext = new System.Windows.Forms.BindingContext();
             this.MainMenuStrip = this.menuStrip;
             this.Name = "FmMainUI";
@@ -6515,11 +6476,7 @@ namespace NetworkDesignAutomation.UI
             ((System.ComponentModel.ISupportInitialize)(this.SiLogHostDGV)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.PictSiLogMenu)).EndInit();
             this.tabControlSiPhy.ResumeLayout(false);
-            this.tabPage1.ResumeLayout(false);
-            this.tabPage2.ResumeLayout(false);
             this.tabControlSiLog.ResumeLayout(false);
-            this.tabPage3.ResumeLayout(false);
-            this.tabPage4.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.itemsVRFBindingSource)).EndInit();
             this.SettingGroup8.ResumeLayout(false);
             this.SettingGroup8.PerformLayout();
@@ -6622,6 +6579,8 @@ namespace NetworkDesignAutomation.UI
         private System.Windows.Forms.ToolStripButton PhyNewMakeTool;
         private System.Windows.Forms.ToolStripButton LogNewMakeTool;
         private System.Windows.Forms.ToolStripButton ToolWhole;
+        private System.Windows.Forms.DataGridViewTextBoxColumn PhyHostDGV_UsedEnvironment;
+        private System.Windows.Forms.DataGridViewTextBoxColumn PhyHostDGV_UsedVrfEnvironment;
         private System.Windows.Forms.BindingSource itemsHostDLBindingSource1;
         private System.Windows.Forms.BindingSource itemsHostDLBindingSource2;
         private System.Windows.Forms.BindingSource itemsHostDLBindingSource3;

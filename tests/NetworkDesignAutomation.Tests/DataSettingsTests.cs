@@ -183,6 +183,8 @@ namespace NetworkDesignAutomation.Tests
                 var srv = Host("srv01");
                 MDB.DB.RackDL.Add(new ItemsRack { RackName = "R1", Building = "B1", UnitCntForDGV = "42" });
                 Console.WriteLine("DBG a");
+                { var rg = (DataGridView)F(form, "RackDGV"); int fm = 0; rg.CellFormatting += (s1, e1) => fm++; int pn = 0; rg.Paint += (s2, e2) => pn++; var tm = new Timer { Interval = 1000 }; int k = 0;
+                  tm.Tick += (s3, e3) => { Console.WriteLine($"DBG fm={fm} pn={pn} rows={rg.RowCount} v0={rg[0, 0].Value} flags={string.Join(",", MDB.DB.RackDL.Select(r => r.Flag + ":" + r.RackName + ":" + r.Building))} cur={rg.CurrentCell?.RowIndex} sz={rg.Size} rh={string.Join(",", rg.Rows.Cast<DataGridViewRow>().Select(r => r.Height))} cw={string.Join(",", rg.Columns.Cast<DataGridViewColumn>().Select(c => c.Width))}"); if (++k > 4) { tm.Stop(); throw new Exception("DBG stop"); } }; tm.Start(); }
                 Click(form, "RackItem");
                 Console.WriteLine("DBG b " + MDB.DB.RackDL.Count);
                 var rackDgv = (DataGridView)F(form, "RackDGV");

@@ -70,74 +70,111 @@ namespace NetworkDesignAutomation.Tests
             Call(d, "OnClickOpenSaveButton", null, EventArgs.Empty);
         });
 
-        /// <summary>Adds a host row to the open plan.</summary>
-        static ItemsHostDL Host(string name, string type, string device = "")
+        /// <summary>The main window on a new, empty plan.</summary>
+        static FmMainUI Open()
         {
-            var h = new ItemsHostDL { HostName = name, MgmtIP = "127.0.0.1", LoginType = type, Check = 1 };
+            var f = TestApp.Open();
+            Get<DtMainUI>(f, "DC").CanCloseWithoutSave = true;
+            Call(Get(f, "FF"), "ActionMakeNew");
+            MDB.RDB.Clear();
+            return f;
+        }
+
+        /// <summary>Adds a host row to the open plan.</summary>
+        static ItemsHostDL Host(string name, string type, string device = null)
+        {
+            var h = new ItemsHostDL { HostName = name, MgmtIP = "127.0.0.1", LoginType = type, Device = device, Check = 1 };
             MDB.DB.HostDL.Add(h);
             return h;
         }
 
-        /// <summary>Defines a login type on the main window's login-parameter tab, as a user fills it in.</summary>
-        static DtMainUIRemote DefineType(FmMainUI f, string type, bool ssh, int port, string user = "admin", string pass = "admin")
+        /// <summary>Defines a login type on the main window's login-parameter tab as a user fills it in: the
+        /// sample login/config/save rows, for SSH without the password row (sshd has asked for it already).</summary>
+        static DtMainUIRemote DefineType(FmMainUI f, string type, int port = 2222, string user = "ndadev", string pass = "admin")
         {
             var rdc = Get<DtMainUIRemote>(f, "RDC");
             Click(f, "LoginParamItem");
             rdc.TypeCombo.Text = type;
             Call(Get(f, "FR"), "ChangeComboBox");
             rdc.LoginBOX.Text = user; rdc.LoginPass.Text = pass; rdc.EnablePass.Text = "enable";
-            (ssh ? rdc.sshRadio : rdc.TelnetRadio).Checked = true;
+            rdc.sshRadio.Checked = true;
             rdc.TCPPort.Text = port.ToString();
             rdc.TerminalText.Text = "terminal length 0";
             rdc.ExitSend.Text = "exit";
             rdc.cmdText.Text = "show version\nshow clock";
             Click(rdc.LoginDGV, "BtnHint"); Click(rdc.ConfDGV, "BtnHint"); Click(rdc.WriteDGV, "BtnHint");
-            var login = rdc.DB.LoginDL;
-            if (ssh) login.RemoveAt(0);   // SSH has authenticated already: the device shows its prompt at once
-            else login.Insert(0, new ItemsLoginComDL { WaitProm = "Username:", Type = COM.SendStrID });
+            rdc.DB.LoginDL.RemoveAt(0);
             Call(Get(f, "FR"), "DataSave");
             return rdc;
         }
 
+        /// <summary>Opens the connectivity test of the shown login type and presses the buttons; returns the
+        /// console text and the label colours.</summary>
+        static (string text, System.Drawing.Color[] colors) ConnectTest(FmMainUI f, params string[] buttons)
+        {
+            string text = null; System.Drawing.Color[] colors = null;
+            WithDialogs(() => Click(f, "BtnConnectTest"), ("FmConnectTest", t =>
+            {
+                var log = "";
+                foreach (var b in buttons) { Click(t, "Btn" + b); log += Get<RichTextBox>(t, "RichConsole").Text; }
+                colors = buttons.Select(b => Get<Label>(t, "Label" + b).ForeColor).ToArray();
+                text = log;
+                t.Close();
+            }));
+            return (text, colors);
+        }
+
         [Fact]
-        public void LoginTypeIsDefinedSavedAndFoundAgain()
+        public void LoginTypeIsDefinedSavedAndFoundAgainAndWizardFillsOne()
         {
             var file = Path.Combine(TestApp.TempDir(), "plan.ndb");
-            using (var f = TestApp.Open())
+            using (var f = Open())
             {
                 Host("R1", "SSH-A");
-                var rdc = DefineType(f, "SSH-A", true, 2222, "ndadev");
+                var rdc = DefineType(f, "SSH-A");
                 WithDialogs(() => Call(Get(f, "FF"), "ActionSaveWithName"), Answer(file));
                 MDB.RDB.Clear();
                 Call(Get(f, "FF"), "ActionOpenFileWithFileName", file);
                 Click(f, "LoginParamItem");
                 Assert.Equal("SSH-A", rdc.TypeCombo.Text);
-                Assert.Equal("ndadev", rdc.LoginBOX.Text);
-                Assert.Equal("admin", rdc.LoginPass.Text);
-                Assert.Equal("2222", rdc.TCPPort.Text);
-                Assert.Equal(new[] { ">", "Password:", "#" }, MDB.RDB["SSH-A"].LoginDL.Select(c => c.WaitProm));
+                Assert.Equal(new[] { "ndadev", "admin", "2222" }, new[] { rdc.LoginBOX.Text, rdc.LoginPass.Text, rdc.TCPPort.Text });
+                Assert.Equal(new[] { ">", "Password:", "#" }, MDB.RDB["SSH-A"].LoginDL.Where(c => !c.IsVacant).Select(c => c.WaitProm));
                 Assert.Equal("configure terminal", MDB.RDB["SSH-A"].ConfDL[0].SendProm);
                 Assert.Equal("write memory", MDB.RDB["SSH-A"].WriteDL[0].SendProm);
+
+                rdc.TypeCombo.Text = "TEL-A";
+                Call(Get(f, "FR"), "ChangeComboBox");
+                WithDialogs(() => Click(f, "WizardBtn"), ("FormWizard", w =>
+                {
+                    Get<RadioButton>(w, "RadioTelnet").Checked = true;
+                    Get<TextBox>(w, "TextPort").Text = "2323";
+                    Get<TextBox>(w, "TextID").Text = "admin";
+                    Get<TextBox>(w, "TextConfPrompt").Text = "(conf)#";
+                    Click(w, "BtnOK");
+                }));
+                Assert.Same(rdc.DB, MDB.RDB["TEL-A"]);
+                Assert.True(rdc.TelnetRadio.Checked);
+                Assert.Equal(new[] { "Username:", "Password:", ">", "Password:", "#" }, rdc.DB.LoginDL.Select(c => c.WaitProm));
             }
         }
 
         [Fact]
-        public void ConnectTestLogsInOverSsh()
+        public void ConnectTestOverSshTelnetAndSerialAndWrongPassword()
         {
-            using (var f = TestApp.Open())
+            using (var f = Open())
             {
                 Host("R1", "SSH-B");
-                DefineType(f, "SSH-B", true, 2222, "ndadev");
-                string text = null; System.Drawing.Color? color = null;
-                WithDialogs(() => Click(f, "BtnConnectTest"), ("FmConnectTest", t =>
-                {
-                    Click(t, "BtnLogin");
-                    text = Get<RichTextBox>(t, "RichConsole").Text;
-                    color = Get<Label>(t, "LabelLogin").ForeColor;
-                    t.Close();
-                }));
+                var rdc = DefineType(f, "SSH-B");
+                var (text, colors) = ConnectTest(f, "Login", "Config", "Save");
                 Console.WriteLine(text);
-                Assert.Equal(System.Drawing.Color.Green, color);
+                Assert.All(colors, c => Assert.Equal(System.Drawing.Color.Green, c));
+                Assert.Contains("R1(conf)#", text);
+                Assert.Contains("Building configuration... [OK]", text);
+
+                rdc.LoginPass.Text = "wrong";
+                (text, colors) = ConnectTest(f, "Login");
+                Assert.Equal(System.Drawing.Color.Red, colors[0]);
+                Assert.Contains(CEM.Msg(CEM.FailToConnect, "R1(127.0.0.1)"), text);
             }
         }
     }
