@@ -101,6 +101,9 @@ namespace NetworkDesignAutomation.CustomControl
             Check.Null(list);
             SetIL();
             this.hasMenu = hasMenu;
+            // Mono sizes rows without the cell padding and draws no text in a row too low for a line
+            // plus the padding; on Windows rows are sized to their text, so this changes nothing there.
+            this.RowTemplate.Height = Math.Max(this.RowTemplate.Height, this.Font.Height + SVM.myCellStype.Padding.Vertical + 6);
             this.SuspendLayout();
 
             int colIndex = 0, rowIndex = 0;
@@ -130,6 +133,17 @@ namespace NetworkDesignAutomation.CustomControl
             this.ResumeLayout();
             if (CanFocus) this.Focus();
             IsLoading = false;
+        }
+
+        /// <summary>
+        /// Mono raises this when an item added to the list moves the current cell onto the new-row
+        /// line before the grid shows that item; adding a further item there fails. Only a new-row
+        /// line past every listed item is a row the user added.
+        /// </summary>
+        protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+        {
+            if (myBS != null && myBS.Count >= RowCount) return;
+            base.OnUserAddedRow(e);
         }
 
         #region public

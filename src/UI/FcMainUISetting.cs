@@ -118,13 +118,13 @@ namespace NetworkDesignAutomation.UI
 
 		public void ActionTextTest()
 		{
-			string program = AppDomain.CurrentDomain.BaseDirectory + @"\readme.txt";
+			string program = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "readme.txt");
 			COM.ExecuteApplication(cfg.data.notepad, 0, program, true);
 		}
 
 		public void ActionDiffTest()
 		{
-			string text = AppDomain.CurrentDomain.BaseDirectory + @"\readme.txt";
+			string text = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "readme.txt");
 			// Both placeholders get the same quoted readme path, so the diff tool opens one file
 			// against itself. The quotes keep a path with spaces as one argument.
 			string arguments = cfg.data.DiffOption.Replace("<Text1>", "\"" + text + "\"");

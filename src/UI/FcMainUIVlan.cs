@@ -34,6 +34,8 @@ namespace NetworkDesignAutomation.UI
             this.LFC = new FcMainUILogVlan(DC, VDC);
             this.SiPFC = new FcMainUIPhySiVlan(DC,VDC);
             this.SiLFC = new FcMainUILogSiVlan(DC,VDC);
+            // Hooked once here; Initialize runs on every visit of the tab.
+            DC.BtnAddVlanGroup.Click += BtnAddVlanGroup_Click;
 
             // Only the selection action does work; it rebinds the picture and scroll bars to the
             // whole-topology tab.
@@ -71,7 +73,6 @@ namespace NetworkDesignAutomation.UI
             // VLAN group
             DC.ChkVlanGroup.Initialize(ActionVlanUseGroup);
             DC.ChkVlanGroup.Checked = cfg.data.UsingVlanGroup;
-            DC.BtnAddVlanGroup.Click += BtnAddVlanGroup_Click;
 
             // 最初に表示しているタブを選択していない場合があるので、再度選択したタイミングのイベントを起動
             if (VDC.VlanPhyTabControl.SelectedIndex == 0) SelectingWholePhyTab();

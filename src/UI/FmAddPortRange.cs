@@ -38,6 +38,8 @@ namespace NetworkDesignAutomation.UI
             // The handlers are attached by this() first, so this assignment already runs
             // TextStartPort_TextChanged and copies the prefix into the end port.
             TextStartPort.Text = startPort;
+            CmbLinetype.Text = portType;
+            CmbSpeed.Text = speed;
         }
 
         private void FmAddPortRange_Load(object sender, EventArgs e)

@@ -1556,11 +1556,13 @@ namespace NetworkDesignAutomation.UI
             this.LabelLI.Name = "LabelLI";
             this.LabelLI.Size = new System.Drawing.Size(80, 22);
             this.LabelLI.Text = "Environment";
+            this.LabelLI.Visible = false;
             // 
             // ComboLI
             // 
             this.ComboLI.Name = "ComboLI";
             this.ComboLI.Size = new System.Drawing.Size(160, 25);
+            this.ComboLI.Visible = false;
             // 
             // toolStripSeparator15
             // 
@@ -1780,96 +1782,112 @@ namespace NetworkDesignAutomation.UI
             // Place_HostDGV
             // 
             this.Place_HostDGV.DataPropertyName = "Place";
+            this.Place_HostDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.Place_HostDGV.HeaderText = "Place";
             this.Place_HostDGV.Name = "Place_HostDGV";
             // 
             // Rack_HostDGV
             // 
             this.Rack_HostDGV.DataPropertyName = "Rack";
+            this.Rack_HostDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.Rack_HostDGV.HeaderText = "Rack";
             this.Rack_HostDGV.Name = "Rack_HostDGV";
             // 
             // MountPosition_HostDGV
             // 
             this.MountPosition_HostDGV.DataPropertyName = "MountPosition";
+            this.MountPosition_HostDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.MountPosition_HostDGV.HeaderText = "Mount Position";
             this.MountPosition_HostDGV.Name = "MountPosition_HostDGV";
             // 
             // HostName
             // 
             this.HostName.DataPropertyName = "HostName";
+            this.HostName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.HostName.HeaderText = "Host Name";
             this.HostName.Name = "HostName";
             // 
             // Device
             // 
             this.Device.DataPropertyName = "Device";
+            this.Device.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.Device.HeaderText = "Device";
             this.Device.Name = "Device";
             // 
             // ObjType
             // 
             this.ObjType.DataPropertyName = "ObjType";
+            this.ObjType.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.ObjType.HeaderText = "Obj Type";
             this.ObjType.Name = "ObjType";
             // 
             // FreeName
             // 
             this.FreeName.DataPropertyName = "FreeName";
+            this.FreeName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.FreeName.HeaderText = "Free Name";
             this.FreeName.Name = "FreeName";
             // 
             // SummaryID_hostdgv
             // 
             this.SummaryID_hostdgv.DataPropertyName = "SummarizeID";
+            this.SummaryID_hostdgv.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.SummaryID_hostdgv.HeaderText = "Summarize ID";
             this.SummaryID_hostdgv.Name = "SummaryID_hostdgv";
             // 
             // MgmtIP
             // 
             this.MgmtIP.DataPropertyName = "MgmtIP";
+            this.MgmtIP.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.MgmtIP.HeaderText = "Mgmt IP";
             this.MgmtIP.Name = "MgmtIP";
             // 
             // LoginType
             // 
             this.LoginType.DataPropertyName = "LoginType";
+            this.LoginType.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.LoginType.HeaderText = "Login Type";
             this.LoginType.Name = "LoginType";
             // 
             // LoginID_HostDGV
             // 
             this.LoginID_HostDGV.DataPropertyName = "LoginID";
+            this.LoginID_HostDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.LoginID_HostDGV.HeaderText = "Login ID";
             this.LoginID_HostDGV.Name = "LoginID_HostDGV";
             // 
             // LoginPass_HostDGV
             // 
             this.LoginPass_HostDGV.DataPropertyName = "LoginPass";
+            this.LoginPass_HostDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.LoginPass_HostDGV.HeaderText = "Login Pass";
             this.LoginPass_HostDGV.Name = "LoginPass_HostDGV";
             // 
             // EnPass_HostDGV
             // 
             this.EnPass_HostDGV.DataPropertyName = "EnPass";
+            this.EnPass_HostDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.EnPass_HostDGV.HeaderText = "En Pass";
             this.EnPass_HostDGV.Name = "EnPass_HostDGV";
             // 
             // hostdgv_UsedEnvironment
             // 
             this.hostdgv_UsedEnvironment.DataPropertyName = "UsedEnvironment";
+            this.hostdgv_UsedEnvironment.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.hostdgv_UsedEnvironment.HeaderText = "Used Environment";
             this.hostdgv_UsedEnvironment.Name = "hostdgv_UsedEnvironment";
             // 
             // hostdgv_UsedVrfEnvironment
             // 
             this.hostdgv_UsedVrfEnvironment.DataPropertyName = "UsedVrfEnvironment";
+            this.hostdgv_UsedVrfEnvironment.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.hostdgv_UsedVrfEnvironment.HeaderText = "Used Vrf Environment";
             this.hostdgv_UsedVrfEnvironment.Name = "hostdgv_UsedVrfEnvironment";
             // 
             // HostDGV_Note
             // 
             this.HostDGV_Note.DataPropertyName = "Note";
+            this.HostDGV_Note.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.HostDGV_Note.HeaderText = "Note";
             this.HostDGV_Note.Name = "HostDGV_Note";
             // 
@@ -1924,108 +1942,126 @@ namespace NetworkDesignAutomation.UI
             // PortDL_LI
             // 
             this.PortDL_LI.DataPropertyName = "LI";
+            this.PortDL_LI.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.PortDL_LI.HeaderText = "LI";
             this.PortDL_LI.Name = "PortDL_LI";
             // 
             // SrcRackPlace_portDGV
             // 
             this.SrcRackPlace_portDGV.DataPropertyName = "SrcRackPlace";
+            this.SrcRackPlace_portDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.SrcRackPlace_portDGV.HeaderText = "Src Rack Place";
             this.SrcRackPlace_portDGV.Name = "SrcRackPlace_portDGV";
             // 
             // SrcRack_portDGV
             // 
             this.SrcRack_portDGV.DataPropertyName = "SrcRack";
+            this.SrcRack_portDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.SrcRack_portDGV.HeaderText = "Src Rack";
             this.SrcRack_portDGV.Name = "SrcRack_portDGV";
             // 
             // SrcHostName
             // 
             this.SrcHostName.DataPropertyName = "SrcHostName";
+            this.SrcHostName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.SrcHostName.HeaderText = "Src Host Name";
             this.SrcHostName.Name = "SrcHostName";
             // 
             // SrcFreeName
             // 
             this.SrcFreeName.DataPropertyName = "SrcFreeName";
+            this.SrcFreeName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.SrcFreeName.HeaderText = "Src Free Name";
             this.SrcFreeName.Name = "SrcFreeName";
             // 
             // SrcPortName
             // 
             this.SrcPortName.DataPropertyName = "SrcPortName";
+            this.SrcPortName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.SrcPortName.HeaderText = "Src Port Name";
             this.SrcPortName.Name = "SrcPortName";
             // 
             // DstRackPlace_portDGV
             // 
             this.DstRackPlace_portDGV.DataPropertyName = "DstRackPlace";
+            this.DstRackPlace_portDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.DstRackPlace_portDGV.HeaderText = "Dst Rack Place";
             this.DstRackPlace_portDGV.Name = "DstRackPlace_portDGV";
             // 
             // DstRack_portDGV
             // 
             this.DstRack_portDGV.DataPropertyName = "DstRack";
+            this.DstRack_portDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.DstRack_portDGV.HeaderText = "Dst Rack";
             this.DstRack_portDGV.Name = "DstRack_portDGV";
             // 
             // DstHostName
             // 
             this.DstHostName.DataPropertyName = "DstHostName";
+            this.DstHostName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.DstHostName.HeaderText = "Dst Host Name";
             this.DstHostName.Name = "DstHostName";
             // 
             // DstFreeName
             // 
             this.DstFreeName.DataPropertyName = "DstFreeName";
+            this.DstFreeName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.DstFreeName.HeaderText = "Dst Free Name";
             this.DstFreeName.Name = "DstFreeName";
             // 
             // DstPortName
             // 
             this.DstPortName.DataPropertyName = "DstPortName";
+            this.DstPortName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.DstPortName.HeaderText = "Dst Port Name";
             this.DstPortName.Name = "DstPortName";
             // 
             // LineType1
             // 
             this.LineType1.DataPropertyName = "LineType1";
+            this.LineType1.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.LineType1.HeaderText = "Line Type1";
             this.LineType1.Name = "LineType1";
             // 
             // LineType2
             // 
             this.LineType2.DataPropertyName = "LineType2";
+            this.LineType2.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.LineType2.HeaderText = "Line Type2";
             this.LineType2.Name = "LineType2";
             // 
             // Speed
             // 
             this.Speed.DataPropertyName = "Speed";
+            this.Speed.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.Speed.HeaderText = "Speed";
             this.Speed.Name = "Speed";
             // 
             // AVlan
             // 
             this.AVlan.DataPropertyName = "AVlan";
+            this.AVlan.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.AVlan.HeaderText = "AVlan";
             this.AVlan.Name = "AVlan";
             // 
             // TVlan
             // 
             this.TVlan.DataPropertyName = "TVlan";
+            this.TVlan.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.TVlan.HeaderText = "TVlan";
             this.TVlan.Name = "TVlan";
             // 
             // Channel
             // 
             this.Channel.DataPropertyName = "Channel";
+            this.Channel.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.Channel.HeaderText = "Channel";
             this.Channel.Name = "Channel";
             // 
             // PortDGV_Note
             // 
             this.PortDGV_Note.DataPropertyName = "Note";
+            this.PortDGV_Note.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.PortDGV_Note.HeaderText = "Note";
             this.PortDGV_Note.Name = "PortDGV_Note";
             // 
@@ -2090,96 +2126,112 @@ namespace NetworkDesignAutomation.UI
             // IPDGV_LI
             // 
             this.IPDGV_LI.DataPropertyName = "LI";
+            this.IPDGV_LI.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.IPDGV_LI.HeaderText = "LI";
             this.IPDGV_LI.Name = "IPDGV_LI";
             // 
             // IPDGV_HostName
             // 
             this.IPDGV_HostName.DataPropertyName = "HostName";
+            this.IPDGV_HostName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.IPDGV_HostName.HeaderText = "Host Name";
             this.IPDGV_HostName.Name = "IPDGV_HostName";
             // 
             // IPDGV_FreeName
             // 
             this.IPDGV_FreeName.DataPropertyName = "FreeName";
+            this.IPDGV_FreeName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.IPDGV_FreeName.HeaderText = "Free Name";
             this.IPDGV_FreeName.Name = "IPDGV_FreeName";
             // 
             // VRFname
             // 
             this.VRFname.DataPropertyName = "VRFname";
+            this.VRFname.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.VRFname.HeaderText = "VRFname";
             this.VRFname.Name = "VRFname";
             // 
             // VrfFree
             // 
             this.VrfFree.DataPropertyName = "VrfFree";
+            this.VrfFree.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.VrfFree.HeaderText = "Vrf Free";
             this.VrfFree.Name = "VrfFree";
             // 
             // SVI
             // 
             this.SVI.DataPropertyName = "SVI";
+            this.SVI.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.SVI.HeaderText = "SVI";
             this.SVI.Name = "SVI";
             // 
             // IPAddress
             // 
             this.IPAddress.DataPropertyName = "IPAddress";
+            this.IPAddress.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.IPAddress.HeaderText = "IPAddress";
             this.IPAddress.Name = "IPAddress";
             // 
             // Prefix
             // 
             this.Prefix.DataPropertyName = "Prefix";
+            this.Prefix.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.Prefix.HeaderText = "Prefix";
             this.Prefix.Name = "Prefix";
             // 
             // Subnet
             // 
             this.Subnet.DataPropertyName = "Subnet";
+            this.Subnet.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.Subnet.HeaderText = "Subnet";
             this.Subnet.Name = "Subnet";
             // 
             // VIP
             // 
             this.VIP.DataPropertyName = "VIP";
+            this.VIP.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.VIP.HeaderText = "VIP";
             this.VIP.Name = "VIP";
             // 
             // v6IPAddress_ipdgv
             // 
             this.v6IPAddress_ipdgv.DataPropertyName = "v6IPAddress";
+            this.v6IPAddress_ipdgv.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.v6IPAddress_ipdgv.HeaderText = "v6IPAddress";
             this.v6IPAddress_ipdgv.Name = "v6IPAddress_ipdgv";
             // 
             // v6Prefix_ipdgv
             // 
             this.v6Prefix_ipdgv.DataPropertyName = "v6Prefix";
+            this.v6Prefix_ipdgv.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.v6Prefix_ipdgv.HeaderText = "v6Prefix";
             this.v6Prefix_ipdgv.Name = "v6Prefix_ipdgv";
             // 
             // v6VIP_ipdgv
             // 
             this.v6VIP_ipdgv.DataPropertyName = "v6VIP";
+            this.v6VIP_ipdgv.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.v6VIP_ipdgv.HeaderText = "v6VIP";
             this.v6VIP_ipdgv.Name = "v6VIP_ipdgv";
             // 
             // IsNotDisplayDiagram
             // 
             this.IsNotDisplayDiagram.DataPropertyName = "IsNotDisplayDiagram";
+            this.IsNotDisplayDiagram.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.IsNotDisplayDiagram.HeaderText = "Is Not Display Diagram";
             this.IsNotDisplayDiagram.Name = "IsNotDisplayDiagram";
             // 
             // RoutingStr_IPDGV
             // 
             this.RoutingStr_IPDGV.DataPropertyName = "RoutingStr";
+            this.RoutingStr_IPDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.RoutingStr_IPDGV.HeaderText = "Routing Str";
             this.RoutingStr_IPDGV.Name = "RoutingStr_IPDGV";
             // 
             // IpDGV_Note
             // 
             this.IpDGV_Note.DataPropertyName = "Note";
+            this.IpDGV_Note.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.IpDGV_Note.HeaderText = "Note";
             this.IpDGV_Note.Name = "IpDGV_Note";
             // 
@@ -2207,6 +2259,7 @@ namespace NetworkDesignAutomation.UI
             // HostVR
             // 
             this.HostVR.DataPropertyName = "HostVR";
+            this.HostVR.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.HostVR.HeaderText = "Host VR";
             this.HostVR.Name = "HostVR";
             // 
@@ -2249,60 +2302,70 @@ namespace NetworkDesignAutomation.UI
             // Group_SegDGV
             // 
             this.Group_SegDGV.DataPropertyName = "Group";
+            this.Group_SegDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.Group_SegDGV.HeaderText = "Group";
             this.Group_SegDGV.Name = "Group_SegDGV";
             // 
             // NetAddress
             // 
             this.NetAddress.DataPropertyName = "NetAddress";
+            this.NetAddress.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.NetAddress.HeaderText = "Net Address";
             this.NetAddress.Name = "NetAddress";
             // 
             // Len
             // 
             this.Len.DataPropertyName = "Len";
+            this.Len.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.Len.HeaderText = "Len";
             this.Len.Name = "Len";
             // 
             // SegDGV_Subnet
             // 
             this.SegDGV_Subnet.DataPropertyName = "Subnet";
+            this.SegDGV_Subnet.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.SegDGV_Subnet.HeaderText = "Subnet";
             this.SegDGV_Subnet.Name = "SegDGV_Subnet";
             // 
             // v6NetAddress_segdgv
             // 
             this.v6NetAddress_segdgv.DataPropertyName = "v6NetAddress";
+            this.v6NetAddress_segdgv.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.v6NetAddress_segdgv.HeaderText = "v6Net Address";
             this.v6NetAddress_segdgv.Name = "v6NetAddress_segdgv";
             // 
             // v6Len_segdgv
             // 
             this.v6Len_segdgv.DataPropertyName = "v6Len";
+            this.v6Len_segdgv.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.v6Len_segdgv.HeaderText = "v6Len";
             this.v6Len_segdgv.Name = "v6Len_segdgv";
             // 
             // Description
             // 
             this.Description.DataPropertyName = "Description";
+            this.Description.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.Description.HeaderText = "Description";
             this.Description.Name = "Description";
             // 
             // Vlan
             // 
             this.Vlan.DataPropertyName = "Vlan";
+            this.Vlan.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.Vlan.HeaderText = "Vlan";
             this.Vlan.Name = "Vlan";
             // 
             // SegDGV_VlanName
             // 
             this.SegDGV_VlanName.DataPropertyName = "VlanName";
+            this.SegDGV_VlanName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.SegDGV_VlanName.HeaderText = "Vlan Name";
             this.SegDGV_VlanName.Name = "SegDGV_VlanName";
             // 
             // SegDGV_Note
             // 
             this.SegDGV_Note.DataPropertyName = "Note";
+            this.SegDGV_Note.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.SegDGV_Note.HeaderText = "Note";
             this.SegDGV_Note.Name = "SegDGV_Note";
             // 
@@ -2360,36 +2423,42 @@ namespace NetworkDesignAutomation.UI
             // Group_VlanDGV
             // 
             this.Group_VlanDGV.DataPropertyName = "Group";
+            this.Group_VlanDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.Group_VlanDGV.HeaderText = "Group";
             this.Group_VlanDGV.Name = "Group_VlanDGV";
             // 
             // VlanNo
             // 
             this.VlanNo.DataPropertyName = "VlanNo";
+            this.VlanNo.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.VlanNo.HeaderText = "Vlan No";
             this.VlanNo.Name = "VlanNo";
             // 
             // VlanName
             // 
             this.VlanName.DataPropertyName = "VlanName";
+            this.VlanName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.VlanName.HeaderText = "Vlan Name";
             this.VlanName.Name = "VlanName";
             // 
             // Network
             // 
             this.Network.DataPropertyName = "Network";
+            this.Network.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.Network.HeaderText = "Network";
             this.Network.Name = "Network";
             // 
             // HasVlanPortCnt
             // 
             this.HasVlanPortCnt.DataPropertyName = "HasVlanPortCnt";
+            this.HasVlanPortCnt.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.HasVlanPortCnt.HeaderText = "Has Vlan Port Cnt";
             this.HasVlanPortCnt.Name = "HasVlanPortCnt";
             // 
             // VlanDGV_Note
             // 
             this.VlanDGV_Note.DataPropertyName = "Note";
+            this.VlanDGV_Note.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.VlanDGV_Note.HeaderText = "Note";
             this.VlanDGV_Note.Name = "VlanDGV_Note";
             // 
@@ -4165,6 +4234,7 @@ namespace NetworkDesignAutomation.UI
             this.BtnLI.TabIndex = 1;
             this.BtnLI.Text = global::NetworkDesignAutomation.Properties.Resources.Btn_LI;
             this.BtnLI.UseVisualStyleBackColor = true;
+            this.BtnLI.Visible = false;
             this.BtnLI.Click += new System.EventHandler(this.BtnLI_Click);
             // 
             // BtnSI
@@ -4697,7 +4767,7 @@ namespace NetworkDesignAutomation.UI
             this.BtnWholePhy.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             this.BtnWholePhy.Location = new System.Drawing.Point(0, 80);
             this.BtnWholePhy.Name = "BtnWholePhy";
-            this.BtnWholePhy.Size = new System.Drawing.Size(24, 80);
+            this.BtnWholePhy.Size = new System.Drawing.Size(24, 110);
             this.BtnWholePhy.TabIndex = 2;
             this.BtnWholePhy.UseVisualStyleBackColor = true;
             this.BtnWholePhy.Click += new System.EventHandler(this.BtnWholePhy_Click);
@@ -4782,7 +4852,7 @@ namespace NetworkDesignAutomation.UI
             this.BtnWholeLog.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             this.BtnWholeLog.Location = new System.Drawing.Point(0, 240);
             this.BtnWholeLog.Name = "BtnWholeLog";
-            this.BtnWholeLog.Size = new System.Drawing.Size(24, 80);
+            this.BtnWholeLog.Size = new System.Drawing.Size(24, 110);
             this.BtnWholeLog.TabIndex = 4;
             this.BtnWholeLog.UseVisualStyleBackColor = true;
             this.BtnWholeLog.Click += new System.EventHandler(this.BtnWholeLog_Click);
@@ -5178,7 +5248,7 @@ namespace NetworkDesignAutomation.UI
             this.BtnRackExport.Name = "BtnRackExport";
             this.BtnRackExport.Size = new System.Drawing.Size(24, 80);
             this.BtnRackExport.TabIndex = 3;
-            this.BtnRackExport.Text = "Export";
+            this.BtnRackExport.DisplayRotate("Export", 2);
             this.BtnRackExport.UseVisualStyleBackColor = true;
             this.BtnRackExport.Click += new System.EventHandler(this.BtnRackExport_Click);
             // 

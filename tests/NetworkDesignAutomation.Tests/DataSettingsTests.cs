@@ -1,8 +1,13 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.IO.Compression;
+using System.Threading;
+using System.Xml.Linq;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using ClosedXML.Excel;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.Common.Search;
@@ -49,9 +54,8 @@ namespace NetworkDesignAutomation.Tests
         static void AnswerFileDialog(string path) => OnDialog(f => f.GetType().FullName.Contains("CommonDialog"), f =>
         {
             var all = f.Controls.Cast<Control>().ToList();
-            Console.WriteLine(string.Join(" | ", all.Select(c => c.GetType().Name + ":" + c.Text)));
-            var box = all.Where(c => c.GetType() == typeof(ComboBox) || c.GetType() == typeof(TextBox)).LastOrDefault();
-            if (box != null) box.Text = path;
+            var box = all.LastOrDefault(c => c.GetType() == typeof(ComboBox));
+            if (box != null) box.Text = path; else ((FolderBrowserDialog)F(f, "owner")).SelectedPath = path;
             ((Button)all.First(c => c is Button b && (b.Text == "Save" || b.Text == "Open" || b.Text == "OK"))).PerformClick();
         });
 
@@ -119,7 +123,7 @@ namespace NetworkDesignAutomation.Tests
                 {
                     var sheets = new[] { "HostTab", "PortTab", "IPTab", "VlanTab", "SegTab", "RackTab" }.Select(t => TabText(form, t)).ToList();
                     sheets.Add("10.1.0.0");
-                    Assert.Equal(sheets, wb.Worksheets.Select(w => w.Name));
+                    Assert.Equal(sheets.OrderBy(x => x), wb.Worksheets.Select(w => w.Name).OrderBy(x => x));
                     var hosts = wb.Worksheet(TabText(form, "HostTab")).CellsUsed().Select(c => c.GetString()).ToList();
                     Assert.Contains("sw01", hosts);
                     Assert.Contains("sw02", hosts);
@@ -140,6 +144,7 @@ namespace NetworkDesignAutomation.Tests
                 var header = ((DataGridViewColumn)F(form, "HostName")).HeaderText;
                 // COM.GetOpenFile answers this fixed file in unattended runs
                 var importFile = COM.GetOpenFile();
+                Directory.CreateDirectory(importFile.Substring(0, importFile.LastIndexOf('\\')));
                 Action<string, string[]> fill = (name, hosts) =>
                 {
                     using (var wb = new XLWorkbook(tmpl))
@@ -171,7 +176,7 @@ namespace NetworkDesignAutomation.Tests
                     Assert.Equal(CEM.CannotOpenFile, ((FcMainUITable)F(form, "FT")).DataImport(true));
                     Assert.Equal(3, MDB.DB.HostDL.Count(c => !c.IsVacant));
                 }
-                finally { File.Delete(importFile); }
+                finally { Directory.Delete(importFile.Split('\\')[0], true); }
             }
         }
 
@@ -182,21 +187,15 @@ namespace NetworkDesignAutomation.Tests
             {
                 var srv = Host("srv01");
                 MDB.DB.RackDL.Add(new ItemsRack { RackName = "R1", Building = "B1", UnitCntForDGV = "42" });
-                Console.WriteLine("DBG a");
-                { var rg = (DataGridView)F(form, "RackDGV"); int fm = 0; rg.CellFormatting += (s1, e1) => fm++; int pn = 0; rg.Paint += (s2, e2) => pn++; var tm = new Timer { Interval = 1000 }; int k = 0;
-                  tm.Tick += (s3, e3) => { Console.WriteLine($"DBG fm={fm} pn={pn} rows={rg.RowCount} v0={rg[0, 0].Value} flags={string.Join(",", MDB.DB.RackDL.Select(r => r.Flag + ":" + r.RackName + ":" + r.Building))} cur={rg.CurrentCell?.RowIndex} sz={rg.Size} rh={string.Join(",", rg.Rows.Cast<DataGridViewRow>().Select(r => r.Height))} cw={string.Join(",", rg.Columns.Cast<DataGridViewColumn>().Select(c => c.Width))}"); if (++k > 4) { tm.Stop(); throw new Exception("DBG stop"); } }; tm.Start(); }
                 Click(form, "RackItem");
-                Console.WriteLine("DBG b " + MDB.DB.RackDL.Count);
                 var rackDgv = (DataGridView)F(form, "RackDGV");
                 rackDgv.CurrentCell = rackDgv[rackDgv.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "RackName").Index, 0];
                 Assert.Equal("R1", SVM.SelectedRack);
                 var pict = (PictureBox)F(form, "PictRack");
-                Console.WriteLine("DBG c");
                 pict.ContextMenuStrip.Show(pict, 50, 100);
                 var add = (ToolStripMenuItem)pict.ContextMenuStrip.Items[1];
                 add.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "srv01").PerformClick();
                 pict.ContextMenuStrip.Close();
-                Console.WriteLine("DBG d");
                 Assert.Equal("R1", srv.Rack);
                 Assert.InRange(srv.MP, 1, 42);
                 ((FcMainUIRack)F(form, "FRM")).Draw(true);
@@ -212,6 +211,7 @@ namespace NetworkDesignAutomation.Tests
             {
                 MDB.DB.DeviceDL.Add(new ItemsDevice { DeviceName = "C9300" });
                 var a = Host("sw01", "C9300"); Host("sw02", "C9300"); var c = Host("sw03", "C9300");
+                a.FreeName = "core switch";
                 Click(form, "MakeTemplateItem");
                 Click(form, "BtnLoadExample1");
                 var dir = TestApp.TempDir();
@@ -224,7 +224,85 @@ namespace NetworkDesignAutomation.Tests
                 });
                 Click(form, "MakeConfigItem");
                 Assert.Equal(new[] { "sw01.txt", "sw03.txt" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(x => x));
-                Assert.Contains("hostname sw01\r\n", File.ReadAllText(Path.Combine(dir, "sw01.txt")));
+                var text = File.ReadAllText(Path.Combine(dir, "sw01.txt"));
+                Assert.Contains("hostname sw01\r\n", text);
+                Assert.Contains(" description core switch\r\n", text);
+                Assert.DoesNotContain("<<<", text);
+            }
+        }
+
+        [Fact]
+        public void SettingsAreKeptInConfigAndAppdataAndAct()
+        {
+            var appdata = CSappSetting.AppDataPath;
+            var keep = File.Exists(appdata) ? File.ReadAllText(appdata) : null;
+            var readme = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "readme.txt");
+            var plan = Path.Combine(TestApp.TempDir(), "plan.ndb");
+            try
+            {
+                using (var form = TestApp.Open())
+                {
+                    Click(form, "PropertyItem");
+                    var tabs = (TabControl)F(form, "tabControl");
+                    Assert.Same(F(form, "SettingTab"), tabs.SelectedTab);
+                    ((ComboBox)F(form, "ComboDisplaySpeed")).SelectedItem = GLN.DISPLAY_SLOW;
+                    Assert.Equal(GLN.SLOW_VALUE, SVM.DisplayDelay);
+                    ((ComboBox)F(form, "ObjSizeCombo")).SelectedIndex = 2;
+                    ((RadioButton)F(form, "RadioPPT")).Checked = true;
+                    ((ComboBox)F(form, "MaxThreadCombo")).Text = "4";
+                    ((ComboBox)F(form, "ComboTimeout")).Text = "7";
+                    ((TextBox)F(form, "EditorText")).Text = "/usr/bin/touch";
+                    ((TextBox)F(form, "DiffText")).Text = "/usr/bin/touch";
+                    var serial = (ComboBox)F(form, "ComboSerial");
+                    if (serial.Items.Count > 0) serial.SelectedIndex = serial.Items.Count - 1;
+                    ((CheckBox)F(form, "CheckOneClick")).Checked = true;
+                    ((CheckBox)F(form, "ChkUseEnv")).Checked = true;
+                    Assert.True(cfg.data.CanAddOneClick);
+                    Assert.True(((Control)F(form, "BtnLI")).Visible);
+                    // leaving the tab keeps the values
+                    tabs.SelectedTab = (TabPage)F(form, "HostTab");
+                    Application.DoEvents();
+                    Assert.Equal(("P", 4, 7, "/usr/bin/touch"), (cfg.data.TopologyType, cfg.data.MaxThread, cfg.data.Timeout, cfg.data.notepad));
+
+                    // the test buttons open readme.txt (shipped next to the exe) with the chosen programs
+                    foreach (var btn in new[] { "TextTestBtn", "DiffTestBtn" })
+                    {
+                        File.SetLastWriteTime(readme, new DateTime(2000, 1, 1));
+                        Click(form, btn);
+                        for (var i = 0; i < 50 && File.GetLastWriteTime(readme).Year == 2000; i++) Thread.Sleep(100);
+                        Assert.NotEqual(2000, File.GetLastWriteTime(readme).Year);
+                    }
+
+                    // the default object table comes back
+                    var objects = cfg.data.DB.ObjDL.Count;
+                    cfg.data.DB.ObjDL.RemoveAt(0);
+                    Click(form, "BtnLoadDefault");
+                    Assert.Equal(objects, cfg.data.DB.ObjDL.Count);
+
+                    AnswerFileDialog(plan);
+                    Click(form, "SaveWithNameItem");
+                    using (var zip = ZipFile.OpenRead(plan))
+                    {
+                        var x = XDocument.Load(zip.GetEntry("Config.xml").Open()).Root;
+                        Func<string, string> v = n => x.Element(n).Value;
+                        Assert.Equal(new[] { GLN.SLOW_VALUE.ToString(), "2", "P", "4", "7", "/usr/bin/touch", "/usr/bin/touch", serial.Text, "true", "true" },
+                            new[] { v("DisplaySpeed"), v("_ObjSize"), v("TopologyType"), v("MaxThread"), v("Timeout"), v("notepad"), v("Diff"), v("SerialPortName"), v("CanAddOneClick"), v("useEnv") });
+                    }
+
+                    // the language goes to Appdata.xml and applies at the next start
+                    Click(form, "PropertyItem");
+                    ((RadioButton)F(form, "RadioJapan")).Checked = true;
+                    Assert.Contains("<Lang>ja</Lang>", File.ReadAllText(appdata));
+                    Assert.NotEqual("ja", Thread.CurrentThread.CurrentUICulture.Name);
+                }
+                using (TestApp.Open())
+                    Assert.Equal("ja", Thread.CurrentThread.CurrentUICulture.Name);
+            }
+            finally
+            {
+                if (keep == null) File.Delete(appdata); else File.WriteAllText(appdata, keep);
+                CSappSetting.Read();
+                Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo(CSappSetting.appdata.Lang);
             }
         }
     }

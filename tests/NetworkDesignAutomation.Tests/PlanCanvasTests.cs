@@ -1,21 +1,32 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using NetworkDesignAutomation.Common;
+using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.Property;
 using NetworkDesignAutomation.UI;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace NetworkDesignAutomation.Tests
 {
-    public class PlanCanvasTests
+    /// <summary>Plan file and canvas jobs of the main window, driven through its own handlers and mouse events.</summary>
+    public class PlanCanvasTests : IDisposable
     {
+        /// <summary>Later tests start without this class's plans.</summary>
+        public void Dispose()
+        {
+            GLN.DefinedFile = null;
+            CSappSetting.appdata.OldDataPath = "";
+            CSappSetting.Save();
+        }
+
         const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-        class L { public void WriteLine(string s) { File.AppendAllText("/tmp/pc/explore.txt", s + "\n"); } }
-        readonly L log = new L();
 
         static T Get<T>(object o, string name)
         {
@@ -29,9 +40,11 @@ namespace NetworkDesignAutomation.Tests
             throw new MissingMemberException(name);
         }
 
-        static void Mouse(Control c, string ev, int x, int y)
+        static void Click(Form form, string item) { Get<ToolStripItem>(form, item).PerformClick(); Pump(50); }
+
+        static void Raise(Control c, string ev, int x, int y, int clicks = 1)
         {
-            typeof(Control).GetMethod("On" + ev, All).Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+            typeof(Control).GetMethod("On" + ev, All).Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, clicks, x, y, 0) });
             Pump(80);
         }
 
@@ -41,6 +54,7 @@ namespace NetworkDesignAutomation.Tests
             do { Application.DoEvents(); Thread.Sleep(5); } while (DateTime.Now < end);
         }
 
+        /// <summary>Acts on the next dialog of type T once its modal loop runs.</summary>
         static void OnDialog<T>(Action<T> act) where T : Form
         {
             var t = new System.Windows.Forms.Timer { Interval = 100 };
@@ -53,64 +67,238 @@ namespace NetworkDesignAutomation.Tests
             t.Start();
         }
 
-        static void AddFromPalette(DtMainUI DC, Control menu, Control main, int index, int x, int y, string device)
+        /// <summary>Types a path into the next file dialog (Mono's own form) and presses its Save button.</summary>
+        static void SaveDialogAnswers(string path) => OnDialog<Form>(f =>
         {
-            var item = DC.MenuObjects[index];
-            Mouse(menu, "MouseMove", item.Left + 5, item.Top + 5);
-            Mouse(menu, "MouseDown", item.Left + 5, item.Top + 5);
-            Cursor.Position = main.PointToScreen(new System.Drawing.Point(x, y));
+            var all = Controls(f).ToList();
+            all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            all.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+        });
+
+        static IEnumerable<Control> Controls(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controls(x)));
+
+        static DtMainUI DC(Form f) => Get<DtMainUI>(f, "DC");
+
+        static Point At(DtMainUI dc, BsItemsObject h)
+            => new Point((int)h.Left + 10 - dc.HscrollMain.Value, (int)h.Top + 10 - dc.VscrollMain.Value);
+
+        /// <summary>Drags palette item <paramref name="index"/> onto the canvas and names its model in FmSelectDevice.</summary>
+        static ItemsHostDL AddFromPalette(Form form, int index, int x, int y, string device)
+        {
+            var dc = DC(form); var menu = dc.PictMenu;
+            var item = dc.MenuObjects[index];
+            Raise(menu, "MouseMove", item.Left + 5, item.Top + 5);
+            Raise(menu, "MouseDown", item.Left + 5, item.Top + 5);
+            Cursor.Position = dc.PictMain.PointToScreen(new Point(x, y));
             OnDialog<FmSelectDevice>(f => { Get<ComboBox>(f, "CmbDevice").Text = device; Get<Button>(f, "BtnOK").PerformClick(); });
-            Mouse(menu, "MouseUp", -10, y);
-            if (DC.FmObjectEditBox != null && !DC.FmObjectEditBox.IsDisposed) { DC.FmObjectEditBox.Close(); Pump(100); }
+            Raise(menu, "MouseUp", -10, y);
+            // A model without ports opens FmObjectEdit on its port tab; it is closed as the user would.
+            if (dc.FmObjectEditBox != null && !dc.FmObjectEditBox.IsDisposed) { dc.FmObjectEditBox.Close(); Pump(50); }
+            return MDB.DB.HostDL.Last();
         }
 
-        static System.Drawing.Point At(DtMainUI DC, NetworkDesignAutomation.DataBase.BsItemsObject h)
-            => new System.Drawing.Point((int)h.Left + 10 - DC.HscrollMain.Value, (int)h.Top + 10 - DC.VscrollMain.Value);
-
-        static void Drag(DtMainUI DC, Control main, NetworkDesignAutomation.DataBase.BsItemsObject a, NetworkDesignAutomation.DataBase.BsItemsObject b)
+        static void ClickOn(DtMainUI dc, BsItemsObject h)
         {
-            var p = At(DC, a); var q = At(DC, b);
-            Mouse(main, "MouseMove", p.X, p.Y);
-            Mouse(main, "MouseDown", p.X, p.Y);
-            Mouse(main, "MouseMove", (p.X + q.X) / 2, (p.Y + q.Y) / 2);
-            Mouse(main, "MouseMove", q.X, q.Y);
-            Mouse(main, "MouseUp", q.X, q.Y);
+            var p = At(dc, h);
+            Raise(dc.PictMain, "MouseMove", p.X, p.Y);
+            Raise(dc.PictMain, "MouseDown", p.X, p.Y);
+            Raise(dc.PictMain, "MouseUp", p.X, p.Y);
         }
+
+        /// <summary>Picks a cable type in the palette, then clicks host a and host b.</summary>
+        static void Connect(Form form, BsItemsObject a, BsItemsObject b, int cable = 0)
+        {
+            var dc = DC(form);
+            var ln = dc.MenuLines[cable];
+            Raise(dc.PictMenu, "MouseMove", ln.Left + 5, ln.Top + 5);
+            Raise(dc.PictMenu, "MouseClick", ln.Left + 5, ln.Top + 5);
+            ClickOn(dc, a);
+            ClickOn(dc, b);
+        }
+
+        static string NewPlanPath() => Path.Combine(TestApp.TempDir(), "plan.ndb");
+
+        /// <summary>Two hosts joined by one cable, saved with File -> Save as.</summary>
+        static string MakeSavedPlan(Form form)
+        {
+            var a = AddFromPalette(form, 0, 200, 150, "RT-1000");
+            var b = AddFromPalette(form, 1, 500, 150, "SW-2000");
+            Connect(form, a, b);
+            var path = NewPlanPath();
+            SaveDialogAnswers(path);
+            Click(form, "SaveWithNameItem");
+            return path;
+        }
+
+        static string Summary() => string.Join(";", MDB.DB.HostDL.Where(h => h.IsVisible).OrderBy(h => h.HostName).Select(h => h.HostName + "@" + h.X + "," + h.Y))
+            + "|" + string.Join(";", MDB.DB.PortDL.Select(p => p.SrcHostName + ":" + p.SrcPortName + "-" + p.DstHostName + ":" + p.DstPortName + " " + p.LineType1).OrderBy(s => s))
+            + "|" + string.Join(";", MDB.DB.IPDL.Select(i => i.HostName + " " + i.IPAddress).OrderBy(s => s))
+            + "|" + string.Join(";", MDB.DB.SegDL.Select(s => s.NetAddress + "/" + s.Len + " v" + s.Vlan).OrderBy(s => s));
 
         [Fact]
-        public void Explore()
+        public void NewPlanOffersToSaveThenStartsEmptyWithBaselinePalette()
         {
             using (var form = TestApp.Open())
             {
-                var DC = Get<DtMainUI>(form, "DC");
-                var menu = Get<Control>(form, "PictPhyMenu");
-                var main = Get<Control>(form, "PictPhyMain");
-                log.WriteLine("menu objs " + string.Join(",", DC.MenuObjects.Select(m => m.GetType().Name + ":" + m.OutText + "@" + m.Left + "," + m.Top)));
-                log.WriteLine("menu lines " + string.Join(",", DC.MenuLines.Select(m => m.OutText + "@" + m.Left + "," + m.Top)));
-                log.WriteLine("objdl " + string.Join(",", cfg.data.DB.ObjDL.Select(o => "[" + o.ObjType + "]")));
-                var item = DC.MenuObjects[0];
-                Mouse(menu, "MouseMove", item.Left + 5, item.Top + 5);
-                Mouse(menu, "MouseDown", item.Left + 5, item.Top + 5);
-                Cursor.Position = main.PointToScreen(new System.Drawing.Point(300, 200));
-                OnDialog<FmSelectDevice>(f => { Get<ComboBox>(f, "CmbDevice").Text = "C9300"; Get<Button>(f, "BtnOK").PerformClick(); });
-                Mouse(menu, "MouseUp", -10, 200);
-                log.WriteLine("hosts " + string.Join(",", MDB.DB.HostDL.Select(h => h.HostName + "/" + h.Device + "/" + h.X + "," + h.Y + "/ports " + h.NotNullPorts.Count)));
-                log.WriteLine("editbox " + DC.FmObjectEditBox);
-                var pg = Get<DataGridView>(DC.FmObjectEditBox, "PortDGV");
-                log.WriteLine("pg " + pg.Rows.Count);
-                log.WriteLine("portdgv rows " + pg.Rows.Count + " cols " + pg.Columns.Count + " cells " + string.Join(",", pg.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Count + (r.IsNewRow ? "n" : ""))) + " filter " + Get<int>(pg, "ILfilter"));
-                DC.FmObjectEditBox.Close(); Pump(100);
-                log.WriteLine("editbox disposed " + DC.FmObjectEditBox.IsDisposed + " visible " + DC.FmObjectEditBox.Visible);
-                AddFromPalette(DC, menu, main, 1, 600, 200, "C3850");
-                var ln = DC.MenuLines[0];
-                Mouse(menu, "MouseMove", ln.Left + 5, ln.Top + 5);
-                Mouse(menu, "MouseClick", ln.Left + 5, ln.Top + 5);
-                log.WriteLine("line selected " + ln.Selected + " " + ln.OutText);
-                var a = MDB.DB.HostDL[0]; var b = MDB.DB.HostDL[1];
-                Drag(DC, main, a, b);
-                log.WriteLine("ports " + string.Join(",", MDB.DB.PortDL.Select(l => l.SrcHostName + ":" + l.SrcPortName + "-" + l.DstHostName + ":" + l.DstPortName + " " + l.LineType1 + " pair " + l.PairID)));
-                log.WriteLine("hosts " + string.Join(",", MDB.DB.HostDL.Select(h => h.HostName + "/" + h.Device + "/" + h.X + "," + h.Y + "/ports " + h.NotNullPorts.Count)));
-                log.WriteLine("devices " + MDB.DB.DeviceDL.Count + " menu size " + menu.Size + " main " + main.Size + " visible " + main.Visible);
+                Click(form, "MakeNewItem");
+                AddFromPalette(form, 2, 300, 200, "L2-1");
+                var path = NewPlanPath();
+                SaveDialogAnswers(path);
+                Click(form, "MakeNewItem");
+
+                Assert.True(File.Exists(path));
+                Assert.Empty(MDB.DB.HostDL);
+                Assert.Equal("", DC(form).SaveFile);
+                Assert.Equal(new[] { "RT", "L3SW", "L2SW", "FW", "SV", "PC" }, cfg.data.DB.ObjDL.Select(o => o.ObjType));
+                Assert.Equal(3, cfg.data.DB.CableDL.Count);
+            }
+        }
+
+        [Fact]
+        public void SaveAsWritesZipAndRemembersPathLockFollowsTheOpenPlan()
+        {
+            using (var form = TestApp.Open())
+            {
+                Click(form, "MakeNewItem");
+                var path = MakeSavedPlan(form);
+
+                using (var zip = ZipFile.OpenRead(path))
+                {
+                    var names = zip.Entries.Select(e => e.FullName).ToList();
+                    Assert.Contains("DBnet.xml", names);
+                    Assert.Contains("Config.xml", names);
+                    Assert.Contains(names, n => n.StartsWith("loginInfo/"));
+                    var head = new byte[4];
+                    using (var s = zip.GetEntry("DBnet.xml").Open()) s.Read(head, 0, 4);
+                    Assert.Equal(GLN.solt, head);
+                }
+                Assert.Contains(path, File.ReadAllText(CSappSetting.AppDataPath));
+                Assert.Single(Directory.GetFiles(Path.GetDirectoryName(path), "~plan.ndb_*"));
+                form.Close();
+                Assert.Empty(Directory.GetFiles(Path.GetDirectoryName(path), "~plan.ndb_*"));
+            }
+        }
+
+        [Fact]
+        public void OpenBringsBackThePlanFromMenuDropArgumentAndLastPlan()
+        {
+            string path, saved;
+            using (var form = TestApp.Open())
+            {
+                Click(form, "MakeNewItem");
+                path = MakeSavedPlan(form);
+                saved = Summary();
+                Assert.Equal(2, MDB.DB.PortDL.Count);
+                Click(form, "MakeNewItem");
+                Assert.Empty(MDB.DB.HostDL);
+
+                // Drag and drop of the file onto the window.
+                var data = new DataObject(DataFormats.FileDrop, new[] { path });
+                form.GetType().GetMethod("FmMainUI_DragDrop", All).Invoke(form, new object[] { form, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+                Assert.Equal(saved, Summary());
+                Assert.Single(Directory.GetFiles(Path.GetDirectoryName(path), "~plan.ndb_*"));
+
+                // File -> Open: under test COM.GetOpenFile answers its fixed test path.
+                var hook = COM.GetOpenFile();
+                Directory.CreateDirectory(Path.GetDirectoryName(hook.Replace('\\', '/')));
+                File.Copy(path, hook.Replace('\\', '/'), true);
+                Click(form, "MakeNewItem");
+                Click(form, "OpenItem");
+                Assert.Equal(saved, Summary());
+            }
+            // The last plan at start (Appdata.xml), and the command-line argument.
+            CSappSetting.appdata.OldDataPath = path; CSappSetting.Save();
+            using (var form = TestApp.Open()) Assert.Equal(saved, Summary());
+            GLN.DefinedFile = path;
+            using (var form = TestApp.Open()) Assert.Equal(saved, Summary());
+        }
+
+        [Fact]
+        public void CloseSavesOnlyWhenThePlanChanged()
+        {
+            string path;
+            using (var form = TestApp.Open())
+            {
+                Click(form, "MakeNewItem");
+                path = MakeSavedPlan(form);
+                var time = File.GetLastWriteTimeUtc(path);
+                Thread.Sleep(1100);
+                form.Close();
+                Assert.Equal(time, File.GetLastWriteTimeUtc(path));
+            }
+            GLN.DefinedFile = path;
+            using (var form = TestApp.Open())
+            {
+                AddFromPalette(form, 4, 300, 400, "SV-1");
+                form.Close();
+            }
+            using (var form = TestApp.Open()) Assert.Equal(3, MDB.DB.HostDL.Count);
+        }
+
+        [Fact]
+        public void DropOfAFileThatIsNoPlanIsRefused()
+        {
+            using (var form = TestApp.Open())
+            {
+                var e = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { "/tmp/x.txt" }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+                form.GetType().GetMethod("FmMainUI_DragEnter", All).Invoke(form, new object[] { form, e });
+                Assert.Equal(DragDropEffects.None, e.Effect);
+            }
+        }
+
+        [Fact]
+        public void MergeAddsTheOtherPlansEnvironmentAndHosts()
+        {
+            using (var form = TestApp.Open())
+            {
+                Click(form, "MakeNewItem");
+                var path = MakeSavedPlan(form);
+                var hook = COM.GetOpenFile().Replace('\\', '/');
+                Directory.CreateDirectory(Path.GetDirectoryName(hook));
+                File.Copy(path, hook, true);
+                Click(form, "MakeNewItem");
+                AddFromPalette(form, 5, 300, 300, "PC-1");
+                int lis = MDB.DB.LIDL.Count;
+
+                OnDialog<FmFileMerge>(f => { Get<Button>(f, "BtnFileSelect").PerformClick(); Get<Button>(f, "BtnOK").PerformClick(); });
+                Click(form, "FileMergeItem");
+
+                Assert.True(cfg.data.useEnv);
+                Assert.Equal(lis + 1, MDB.DB.LIDL.Count);
+                Assert.Equal(3, MDB.DB.HostDL.Count);
+                Assert.Equal(2, MDB.DB.PortDL.Count);
+                Assert.All(MDB.DB.PortDL, p => Assert.Equal(MDB.DB.LIDL.Last().ID, p.LiID));
+            }
+        }
+
+        [Fact]
+        public void HostsComeFromPaletteAndDeviceListAndACableAddsAPortPair()
+        {
+            using (var form = TestApp.Open())
+            {
+                Click(form, "MakeNewItem");
+                var dc = DC(form);
+                var a = AddFromPalette(form, 1, 200, 150, "SW-3000");
+                Assert.Equal("L3SW", a.ObjType);
+                Assert.Equal("SW-3000", a.Device);
+
+                // Device list: the model row is dragged from the grid onto the canvas.
+                Get<Button>(form, "BtnPhyDevice").PerformClick(); Pump(50);
+                Assert.Equal(1, dc.StateMenu);
+                var grid = Get<DataGridView>(form, "PhyDeviceDGV");
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => "SW-3000".Equals(c.Value))).Cells.Cast<DataGridViewCell>().First(c => "SW-3000".Equals(c.Value));
+                Cursor.Position = dc.PictMain.PointToScreen(new Point(500, 150));
+                Raise(grid, "MouseUp", -10, 10);
+                var b = MDB.DB.HostDL.Last();
+                Assert.Equal(2, MDB.DB.HostDL.Count);
+                Assert.Equal("SW-3000", b.Device);
+
+                Get<Button>(form, "BtnPhyMenu").PerformClick(); Pump(50);
+                Connect(form, a, b, 1);
+                Assert.Equal(2, MDB.DB.PortDL.Count);
+                Assert.Single(MDB.DB.PortDL.Select(p => p.PairID).Distinct());
+                Assert.All(MDB.DB.PortDL, p => Assert.Equal("SMF", p.LineType1));
+                Assert.Equal(1, a.NotNullPorts.Count(p => p.IsConnected));
             }
         }
     }

@@ -90,20 +90,29 @@ namespace NetworkDesignAutomation.Tests
 
         /// <summary>Defines a login type on the main window's login-parameter tab as a user fills it in: the
         /// sample login/config/save rows, for SSH without the password row (sshd has asked for it already).</summary>
-        static DtMainUIRemote DefineType(FmMainUI f, string type, int port = 2222, string user = "ndadev", string pass = "admin")
+        static DtMainUIRemote DefineType(FmMainUI f, string type, bool telnet = false, string pass = "admin")
         {
             var rdc = Get<DtMainUIRemote>(f, "RDC");
             Click(f, "LoginParamItem");
             rdc.TypeCombo.Text = type;
             Call(Get(f, "FR"), "ChangeComboBox");
-            rdc.LoginBOX.Text = user; rdc.LoginPass.Text = pass; rdc.EnablePass.Text = "enable";
-            rdc.sshRadio.Checked = true;
-            rdc.TCPPort.Text = port.ToString();
+            rdc.LoginBOX.Text = telnet ? "admin" : "ndadev"; rdc.LoginPass.Text = pass; rdc.EnablePass.Text = "enable";
+            (telnet ? rdc.TelnetRadio : rdc.sshRadio).Checked = true;
+            rdc.TCPPort.Text = telnet ? "2323" : "2222";
             rdc.TerminalText.Text = "terminal length 0";
             rdc.ExitSend.Text = "exit";
             rdc.cmdText.Text = "show version\nshow clock";
             Click(rdc.LoginDGV, "BtnHint"); Click(rdc.ConfDGV, "BtnHint"); Click(rdc.WriteDGV, "BtnHint");
-            rdc.DB.LoginDL.RemoveAt(0);
+            if (telnet)
+            {
+                // Telnet and the serial console ask for the user name too; the console needs the logout text.
+                rdc.ChkUseConsole.Checked = true;
+                rdc.TextLogoutJudge.Text = "Logged out";
+                Click(rdc.ConsoleLoginDGV, "BtnHint");
+                rdc.DB.ConsoleLoginDL.Insert(0, new ItemsLoginComDL { WaitProm = "Username:", Type = COM.SendStrID });
+                rdc.DB.LoginDL.Insert(0, new ItemsLoginComDL { WaitProm = "Username:", Type = COM.SendStrID });
+            }
+            else rdc.DB.LoginDL.RemoveAt(0);
             Call(Get(f, "FR"), "DataSave");
             return rdc;
         }
@@ -113,14 +122,19 @@ namespace NetworkDesignAutomation.Tests
         static (string text, System.Drawing.Color[] colors) ConnectTest(FmMainUI f, params string[] buttons)
         {
             string text = null; System.Drawing.Color[] colors = null;
-            WithDialogs(() => Click(f, "BtnConnectTest"), ("FmConnectTest", t =>
+            (string, Action<Form>) test = ("FmConnectTest", t =>
             {
                 var log = "";
                 foreach (var b in buttons) { Click(t, "Btn" + b); log += Get<RichTextBox>(t, "RichConsole").Text; }
                 colors = buttons.Select(b => Get<Label>(t, "Label" + b).ForeColor).ToArray();
                 text = log;
                 t.Close();
-            }));
+            }), serial = ("FmSerialConnect", d =>
+            {
+                Get<ComboBox>(d, "ComboSerialPort").Text = "/dev/ttyUSB90";
+                Click(d, "BtnOK");
+            });
+            WithDialogs(() => Click(f, "BtnConnectTest"), buttons.Contains("Serial") ? new[] { test, serial } : new[] { test });
             return (text, colors);
         }
 
@@ -154,7 +168,7 @@ namespace NetworkDesignAutomation.Tests
                 }));
                 Assert.Same(rdc.DB, MDB.RDB["TEL-A"]);
                 Assert.True(rdc.TelnetRadio.Checked);
-                Assert.Equal(new[] { "Username:", "Password:", ">", "Password:", "#" }, rdc.DB.LoginDL.Select(c => c.WaitProm));
+                Assert.Equal(new[] { "Username:", "Password:", ">", "Password:", "#" }, rdc.DB.LoginDL.Where(c => !c.IsVacant).Select(c => c.WaitProm));
             }
         }
 
@@ -163,10 +177,9 @@ namespace NetworkDesignAutomation.Tests
         {
             using (var f = Open())
             {
-                Host("R1", "SSH-B");
+                Host("R1", "SSH-B"); Host("R2", "TEL-B");
                 var rdc = DefineType(f, "SSH-B");
                 var (text, colors) = ConnectTest(f, "Login", "Config", "Save");
-                Console.WriteLine(text);
                 Assert.All(colors, c => Assert.Equal(System.Drawing.Color.Green, c));
                 Assert.Contains("R1(conf)#", text);
                 Assert.Contains("Building configuration... [OK]", text);
@@ -175,6 +188,13 @@ namespace NetworkDesignAutomation.Tests
                 (text, colors) = ConnectTest(f, "Login");
                 Assert.Equal(System.Drawing.Color.Red, colors[0]);
                 Assert.Contains(CEM.Msg(CEM.FailToConnect, "R1(127.0.0.1)"), text);
+
+                DefineType(f, "TEL-B", true);
+                (text, colors) = ConnectTest(f, "Login", "Serial");
+                Console.WriteLine(text);
+                Assert.All(colors, c => Assert.Equal(System.Drawing.Color.Green, c));
+                Assert.Equal(2, text.Split(new[] { "Connection success" }, StringSplitOptions.None).Length - 1);
+                Assert.Equal("/dev/ttyUSB90", cfg.data.SerialPortName);
             }
         }
     }

@@ -44,6 +44,24 @@ namespace NetworkDesignAutomation.Tests
             g.CurrentCell = null;
         }
 
+        // Plays the user's part in each dialog of type D shown while the timer runs (ShowDialog blocks).
+        static System.Collections.Generic.List<D> On<D>(Action<D> act, out Timer t) where D : Form
+        {
+            var seen = new System.Collections.Generic.List<D>();
+            var tm = t = new Timer { Interval = 100 };
+            tm.Tick += (s, e) =>
+            {
+                var d = Application.OpenForms.OfType<D>().FirstOrDefault(x => x.Visible && !seen.Contains(x));
+                if (d == null) return;
+                seen.Add(d);
+                act(d);
+            };
+            tm.Start();
+            return seen;
+        }
+        static void Set(Control c, string name, string text) => Get<Control>(c, name).Text = text;
+        static void Ok(Form d, string btn = "BtnOK") => Get<Button>(d, btn).PerformClick();
+
         [Fact]
         public void HostTableEditSortPasteAndBadIp()
         {
@@ -64,6 +82,67 @@ namespace NetworkDesignAutomation.Tests
                 Assert.Null(MDB.DB.HostDL[2].MgmtIP);
                 Assert.Equal(CEM.ErrFormatIP, CFV.CheckIsValidMgmtIP("999.1.1"));
                 Assert.NotEmpty(CEM.Msg(CEM.ErrFormatIP));
+            }
+        }
+            [Fact]
+        public void SegmentGroupAndPerSegmentIpTab()
+        {
+            using (var f = TestApp.Open())
+            {
+                Tab(f, "SegTab");
+                Get<CheckBox>(f, "ChkUseGroupSeg").Checked = true;
+                On<FmAddSegGroup>(d => { Set(d, "TextGroup", "G1"); Set(d, "TextStartSeg", "10.1.0.0"); Set(d, "TextEndSeg", "10.1.2.0"); Set(d, "TextLength", "24"); Ok(d); }, out var t);
+                Get<Button>(f, "BtnAddSegGroup").PerformClick();
+                t.Dispose();
+                Assert.Equal(new[] { "10.1.0.0", "10.1.1.0", "10.1.2.0" }, MDB.DB.SegDL.Select(c => c.NetAddress).ToArray());
+                Assert.All(MDB.DB.SegDL, c => Assert.Equal("G1", c.Group));
+                var g = Get<SpSegDGV>(f, "SegDGV");
+                Call(f, "SegDGV_CellMouseDoubleClick", g, new DataGridViewCellMouseEventArgs(g.Columns["NetAddress"].Index, 1, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
+                var tab = Get<TabControl>(f, "tabControl").SelectedTab;
+                Assert.Equal(MDB.DB.SegDL[1].SegTabName, tab.Name);
+                var ips = tab.Controls.OfType<SpIpaddrDGV>().Single();
+                Assert.Equal("10.1.1.1", ips[ips.Columns["IP"].Index, 1].Value);
+            }
+        }
+
+        [Fact]
+        public void HostEditAddsPortRange()
+        {
+            using (var f = TestApp.Open())
+            {
+                Hosts("R1");
+                Tab(f, "HostTab");
+                var g = Get<SpHostDGV>(f, "HostDGV");
+                On<FmObjectEdit>(d =>
+                {
+                    On<FmAddPortRange>(r => { Set(r, "TextStartPort", "Gi0/1"); Set(r, "TextEndPort", "Gi0/4"); Ok(r); }, out var t2);
+                    Get<TabControl>(d, "tabControl").SelectedTab = Get<TabPage>(d, "PortTab");
+                    var pg = Get<SpPortsDGV>(d, "PortDGV");
+                    pg.CurrentCell = pg[pg.Columns["PortName"].Index, 0];
+                    Call(pg, "AddPortConItem_Click", d, EventArgs.Empty);
+                    t2.Dispose();
+                    d.Close();
+                }, out var t);
+                Call(g, "SpHostDGV_CellDoubleClick", g, new DataGridViewCellEventArgs(g.Columns["HostName"].Index, 0));
+                t.Dispose();
+                Assert.Equal(new[] { "Gi0/1", "Gi0/2", "Gi0/3", "Gi0/4" }, MDB.DB.HostDL[0].Ports.Select(c => c.PortName).Where(c => c != null).ToArray());
+            }
+        }
+
+        [Fact]
+        public void VlanGroupDialogOncePerClick()
+        {
+            using (var f = TestApp.Open())
+            {
+                Tab(f, "VlanTab");
+                Tab(f, "HostTab");
+                Tab(f, "VlanTab");
+                Get<CheckBox>(f, "ChkVlanGroup").Checked = true;
+                var seen = On<FmAddVlanGroup>(d => { Set(d, "TextGroup", "V0"); Set(d, "TextStartVlan", "10"); Set(d, "TextEndVlan", "12"); Ok(d); }, out var t);
+                Get<Button>(f, "BtnAddVlanGroup").PerformClick();
+                t.Dispose();
+                Assert.Single(seen);
+                Assert.Equal(new[] { "10", "11", "12" }, MDB.DB.VlanDL.Where(c => c.Group == "V0").Select(c => c.VlanNo).ToArray());
             }
         }
     }
