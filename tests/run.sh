@@ -20,7 +20,7 @@ Xvfb :$n -screen 0 1600x1000x24 >/dev/null 2>&1 & xvfb=$!
 for i in $(seq 50); do [ -e /tmp/.X11-unix/X$n ] && break; sleep 0.2; done
 [ -n "${NDA_DEVICES_RUNNING:-}" ] || bash tests/devices.sh start
 out=tests/NetworkDesignAutomation.Tests/bin/Release/net48
-xml=/tmp/nda-tests.xml; rm -f $xml
+xml=$out/test-results.xml; rm -f $xml
 timeout 1500 mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net452/xunit.console.exe \
   $out/NetworkDesignAutomation.Tests.dll -xml $xml -parallel none -noshadow "$@"
 [ -n "${NDA_DEVICES_RUNNING:-}" ] || bash tests/devices.sh stop; kill $xvfb 2>/dev/null
