@@ -178,14 +178,14 @@ namespace NetworkDesignAutomation.AutoDeploy
             // MaxThread must be positive: ParallelOptions rejects 0, and the modulo below would
             // divide by zero.
             OP.MaxDegreeOfParallelism = Property.cfg.data.MaxThread;
-            Parallel.For(0, TDL.list.Count, OP,
+            FormLogConsole.RunPumping(() => Parallel.For(0, TDL.list.Count, OP,
                 (i) =>
                 {
                     // This is the slot index used for the window and the start delay. With
                     // MaxThread 4, host index 5 gets slot 1 and waits 500 ms.
                     No = i % Property.cfg.data.MaxThread;
-                    FormLogConsole flc = new FormLogConsole(No, TDL.list.Count, TDL.list[i].Host);
-                    flc.Show();
+                    FormLogConsole flc = null;
+                    FormLogConsole.OnUI(() => { flc = new FormLogConsole(No, TDL.list.Count, TDL.list[i].Host); flc.Show(); });
                     string fn;
                     // A name containing "_ALL_" gets the host put in its place, so each host
                     // writes its own file. For host R1, "x_ALL_y.log" becomes "x_R1_y.log". Other
@@ -205,8 +205,8 @@ namespace NetworkDesignAutomation.AutoDeploy
                     if (ret > 0) ErrRet = ret;
 
                     csl.Close();
-                    flc.Close();//guiがハングする
-                });
+                    FormLogConsole.OnUI(flc.Close);
+                }));
         }
         /// <summary>
         /// Operations at deployment

@@ -57,8 +57,10 @@ namespace NetworkDesignAutomation.RemoteLogin
             if (sw != null) { sw.Write(LogLine.TrimCR()); }
             if (console != null)
             {
+                FormLogConsole.OnUI(() => {
                 console.Focus();
                 console.AppendText(LogLine.TrimCR().Replace("\r\n", "\n"));
+                });
             }
         }
 		/// <summary>
@@ -69,9 +71,11 @@ namespace NetworkDesignAutomation.RemoteLogin
             if (sw != null) { sw.WriteLine(""); sw.WriteLine(LogLine.TrimCR()); }
             if (console != null)
             {
+                FormLogConsole.OnUI(() => {
                 console.Focus();
                 console.AppendText("\n");
                 console.AppendText(LogLine.TrimCR() + "\n");
+                });
             }
         }
 	}

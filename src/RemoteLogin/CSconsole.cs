@@ -25,8 +25,8 @@ namespace NetworkDesignAutomation.RemoteLogin
         {
             string logFile = TDL.SaveFolder + "\\" + data.Host + "_" + System.DateTime.Now.ToString("yyyyMMdd") + ".log";
 
-            FormLogConsole consoleForm = new FormLogConsole(No,TDL.list.Count,data.Host);
-            consoleForm.Show();
+            FormLogConsole consoleForm = null;
+            FormLogConsole.OnUI(() => { consoleForm = new FormLogConsole(No,TDL.list.Count,data.Host); consoleForm.Show(); });
             CSLogMulti log = new CSLogMulti(logFile, consoleForm.LogRichText);
             
             CSlogin login = new CSlogin(data, log,false);
@@ -35,7 +35,7 @@ namespace NetworkDesignAutomation.RemoteLogin
             // The file is closed before the window. The caller gets CollectInformation's result
             // unchanged.
             log.Close();
-            consoleForm.Close();
+            FormLogConsole.OnUI(consoleForm.Close);
             return ret;
         }
 

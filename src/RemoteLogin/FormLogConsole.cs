@@ -1,4 +1,6 @@
 using System;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace NetworkDesignAutomation.RemoteLogin
@@ -77,6 +79,26 @@ namespace NetworkDesignAutomation.RemoteLogin
                 }
             }
 
+        }
+
+        /// <summary>
+        /// Runs a on the UI thread. The sessions run on worker threads, where a window would get no
+        /// message loop (and Mono's X11 aborts).
+        /// </summary>
+        internal static void OnUI(Action a)
+        {
+            var ui = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+            if (ui != null && ui.InvokeRequired) ui.Invoke(a); else a();
+        }
+
+        /// <summary>
+        /// Runs the sessions off the UI thread, which keeps pumping so their windows show and update.
+        /// </summary>
+        internal static void RunPumping(Action sessions)
+        {
+            var run = Task.Run(sessions);
+            while (!run.IsCompleted) { Application.DoEvents(); Thread.Sleep(20); }
+            run.GetAwaiter().GetResult();
         }
 
         private void FormLogConsole_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)

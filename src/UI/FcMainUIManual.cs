@@ -167,7 +167,7 @@ namespace NetworkDesignAutomation.UI
             parallel.MaxDegreeOfParallelism = cfg.data.MaxThread;
             var collectResult = Resources.Str_ResultCollect + "\r\n\r\n";
             object syncObject = new object();
-            Parallel.For(0, console.TDL.list.Count, parallel, i =>
+            FormLogConsole.RunPumping(() => Parallel.For(0, console.TDL.list.Count, parallel, i =>
             {
                 // Staggers start times. With MaxThread 4, items 0 to 3 wait 0, 500, 1000 and 1500
                 // ms, and item 4 waits 0 again. MaxThread must not be zero.
@@ -187,7 +187,7 @@ namespace NetworkDesignAutomation.UI
                         collectResult += console.TDL.list[i].Host.PadRightB(max.host, ' ') + " 〇 " + Resources.Str_Success + "\r\n";
                     }
                 }
-            });
+            }));
             if (!MDB.testFlag)
             {
                 MessageBox.Show(collectResult);

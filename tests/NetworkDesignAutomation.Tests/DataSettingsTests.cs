@@ -140,43 +140,43 @@ namespace NetworkDesignAutomation.Tests
                 var tmpl = Path.Combine(dir, "template.xlsx");
                 AnswerFileDialog(tmpl);
                 Click(form, "ExportNullDataItem");
-                var hostSheet = TabText(form, "HostTab");
                 var header = ((DataGridViewColumn)F(form, "HostName")).HeaderText;
-                // COM.GetOpenFile answers this fixed file in unattended runs
-                var importFile = COM.GetOpenFile();
-                Directory.CreateDirectory(importFile.Substring(0, importFile.LastIndexOf('\\')));
-                Action<string, string[]> fill = (name, hosts) =>
+                Func<string, string[], string> fill = (name, hosts) =>
                 {
                     using (var wb = new XLWorkbook(tmpl))
                     {
-                        var ws = wb.Worksheet(hostSheet);
+                        var ws = wb.Worksheet(TabText(form, "HostTab"));
                         var col = ws.Row(1).CellsUsed().First(c => c.GetString() == header).Address.ColumnNumber;
                         for (var i = 0; i < hosts.Length; i++) ws.Cell(i + 2, col).Value = hosts[i];
                         wb.SaveAs(Path.Combine(dir, name));
                     }
-                    File.Copy(Path.Combine(dir, name), importFile, true);
+                    return Path.Combine(dir, name);
                 };
-                try
+                // the unattended switch answers the open dialog with a fixed name ClosedXML cannot read, so the
+                // open dialog is answered here as a user would
+                Func<string, Func<int>, int> withOpenDialog = (file, act) =>
                 {
-                    Host("old01");
-                    fill("full.xlsx", new[] { "imp01", "imp02" });
-                    Click(form, "DataImportItem");
-                    var hosts = MDB.DB.HostDL.Where(c => !c.IsVacant).ToList();
-                    Assert.Equal(new[] { "imp01", "imp02" }, hosts.Select(c => c.HostName));
-                    // laid out on the physical canvas, each at its own place
-                    Assert.All(hosts, h => Assert.True(h.IsVisible));
-                    Assert.Equal(2, hosts.Select(h => h.GridDic.First(g => g.IsVisible)).Select(g => (g.X, g.Y)).Distinct().Count());
+                    MDB.testFlag = false;
+                    try { AnswerFileDialog(file); return act(); } finally { MDB.testFlag = true; }
+                };
+                Host("old01");
+                var full = fill("full.xlsx", new[] { "imp01", "imp02" });
+                withOpenDialog(full, () => { Click(form, "DataImportItem"); return 0; });
+                var hosts = MDB.DB.HostDL.Where(c => !c.IsVacant).ToList();
+                Assert.Equal(new[] { "imp01", "imp02" }, hosts.Select(c => c.HostName));
+                // laid out on the physical canvas, each at its own place
+                Assert.All(hosts, h => Assert.True(h.IsVisible));
+                Assert.Equal(2, hosts.Select(h => h.GridDic.First(g => g.IsVisible)).Select(g => (g.X, g.Y)).Distinct().Count());
 
-                    fill("diff.xlsx", new[] { "imp03" });
-                    Click(form, "ImportDiffDataItem");
-                    Assert.Equal(new[] { "imp01", "imp02", "imp03" }, MDB.DB.HostDL.Where(c => !c.IsVacant).Select(c => c.HostName));
+                var diff = fill("diff.xlsx", new[] { "imp03" });
+                withOpenDialog(diff, () => { Click(form, "ImportDiffDataItem"); return 0; });
+                Assert.Equal(new[] { "imp01", "imp02", "imp03" }, MDB.DB.HostDL.Where(c => !c.IsVacant).Select(c => c.HostName));
 
-                    // a file that is no workbook: its own message, data kept
-                    File.WriteAllText(importFile, "no workbook");
-                    Assert.Equal(CEM.CannotOpenFile, ((FcMainUITable)F(form, "FT")).DataImport(true));
-                    Assert.Equal(3, MDB.DB.HostDL.Count(c => !c.IsVacant));
-                }
-                finally { Directory.Delete(importFile.Split('\\')[0], true); }
+                // a file that is no workbook: its own message, data kept
+                var bad = Path.Combine(dir, "bad.xlsx");
+                File.WriteAllText(bad, "no workbook");
+                Assert.Equal(CEM.CannotOpenFile, withOpenDialog(bad, () => ((FcMainUITable)F(form, "FT")).DataImport(true)));
+                Assert.Equal(3, MDB.DB.HostDL.Count(c => !c.IsVacant));
             }
         }
 
@@ -253,6 +253,7 @@ namespace NetworkDesignAutomation.Tests
                     ((ComboBox)F(form, "ComboTimeout")).Text = "7";
                     ((TextBox)F(form, "EditorText")).Text = "/usr/bin/touch";
                     ((TextBox)F(form, "DiffText")).Text = "/usr/bin/touch";
+                    ((TextBox)F(form, "DiffOptionText")).Text = "<Text1> <Text2>";
                     var serial = (ComboBox)F(form, "ComboSerial");
                     if (serial.Items.Count > 0) serial.SelectedIndex = serial.Items.Count - 1;
                     ((CheckBox)F(form, "CheckOneClick")).Checked = true;
@@ -265,6 +266,7 @@ namespace NetworkDesignAutomation.Tests
                     Assert.Equal(("P", 4, 7, "/usr/bin/touch"), (cfg.data.TopologyType, cfg.data.MaxThread, cfg.data.Timeout, cfg.data.notepad));
 
                     // the test buttons open readme.txt (shipped next to the exe) with the chosen programs
+                    Click(form, "PropertyItem");
                     foreach (var btn in new[] { "TextTestBtn", "DiffTestBtn" })
                     {
                         File.SetLastWriteTime(readme, new DateTime(2000, 1, 1));
@@ -290,7 +292,6 @@ namespace NetworkDesignAutomation.Tests
                     }
 
                     // the language goes to Appdata.xml and applies at the next start
-                    Click(form, "PropertyItem");
                     ((RadioButton)F(form, "RadioJapan")).Checked = true;
                     Assert.Contains("<Lang>ja</Lang>", File.ReadAllText(appdata));
                     Assert.NotEqual("ja", Thread.CurrentThread.CurrentUICulture.Name);

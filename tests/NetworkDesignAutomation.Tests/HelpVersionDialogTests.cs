@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using CommonClass;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.Property;
@@ -85,7 +86,6 @@ namespace NetworkDesignAutomation.Tests
         {
             using (Serve("<a href=\"NetEngineer_99.1.0.0_Inst.zip\">download</a>"))
             {
-                TestApp.Open().Dispose();
                 cfg.data.CheckNewVer = true;
                 // At start: the check runs in the background and shows the dialog with both versions.
                 using (var form = TestApp.Open())
@@ -110,10 +110,11 @@ namespace NetworkDesignAutomation.Tests
             Environment.SetEnvironmentVariable("HH_LOG", log);
             using (var form = TestApp.Open())
             {
-                Tab(form, "SettingTab");
-                Click(form, "ContentsItem");
+                Click(form, "PropertyItem");
+                Click(form, "HelpItem");
                 WaitFor(() => File.Exists(log));
-                Assert.Equal(GLN.HelpF + "NetworkDesignAutomation.chm\tmain/setting.html", File.ReadAllText(log).Trim());
+                // In test mode the code opens its Help folder's copy (GLN.HelpF); the shell parse eats its backslash.
+                Assert.Matches(@"^Help.?NetworkDesignAutomation\.chm\tmain/setting\.html$", File.ReadAllText(log).Trim());
             }
         }
 
@@ -166,6 +167,39 @@ namespace NetworkDesignAutomation.Tests
                 Click(Get(form, "tabControl"), "addToolItem");
                 Assert.Contains(MDB.DB.SIDL, c => c.SmallItem == "Floor-3");
                 Assert.Contains(Get<TabControl>(form, "tabControlSiPhy").TabPages.Cast<TabPage>(), t => t.Text == "Floor-3");
+            }
+        }
+        [Fact]
+        public void PickListSetsThePortsAccessVlan()
+        {
+            using (var form = TestApp.Open())
+            {
+                MDB.DB.VlanDL.Add(new ItemsVlan { VlanNo = "100", VlanName = "users" });
+                var seg = new ItemsSegDL { SegCS = CCF.GetCSSeg("10.9.0.0/24"), Vlan = "100" };
+                MDB.DB.SegDL.Add(seg);
+                var host = new ItemsHostDL { HostName = "sw1", ObjType = "L3SW", X = 1, Y = 1 };
+                MDB.DB.HostDL.Add(host);
+                MDB.DB.HostDL.Add(new ItemsHostDL { HostName = "sw2", ObjType = "L3SW", X = 2, Y = 1 });
+                MDB.DB.PortDL.Add(new ItemsPortDL { SrcHostName = "sw1", SrcPortName = "Gi0/1", DstHostName = "sw2", DstPortName = "Gi0/1" });
+                MDB.DB.IPDL.Add(new ItemsIPDL { HostName = "sw1", SegmentID = seg.ID });
+                using (var edit = new FmObjectEdit(host, null, null))
+                {
+                    edit.Show(true);
+                    Application.DoEvents();
+                    var g = Get<DataGridView>(edit, "PortDGV");
+                    string[] offered = null;
+                    OnDialog<FormUserInput>(f =>
+                    {
+                        var list = Get<ListBox>(f, "ListItems");
+                        offered = list.Items.Cast<string>().ToArray();
+                        list.SelectedIndex = 0;
+                        f.GetType().GetMethod("ListItems_DoubleClick", BF).Invoke(f, new object[] { list, EventArgs.Empty });
+                    });
+                    typeof(DataGridView).GetMethod("OnCellDoubleClick", BF).Invoke(g, new object[] { new DataGridViewCellEventArgs(g.Columns["AVlan"].Index, 0) });
+                    Console.WriteLine("DBG ports=" + host.Ports.Count + " conn=" + host.Ports.FirstOrDefault()?.IsConnected + " rows=" + g.Rows.Count + " cell=" + g[g.Columns["AVlan"].Index, 0].Value + " pdl=" + MDB.DB.PortDL.Count + " src=" + MDB.DB.PortDL[0].SrcPortID + " av=" + MDB.DB.PortDL[0].AVlan+ " ro=" + g.Columns["AVlan"].ReadOnly);
+                    Assert.Equal(new[] { "100:users" }, offered);
+                    Assert.Equal("100", host.Ports[0].AVlan);
+                }
             }
         }
     }

@@ -55,12 +55,12 @@ namespace NetworkDesignAutomation.Tests
         }
 
         /// <summary>Acts on the next dialog of type T once its modal loop runs.</summary>
-        static void OnDialog<T>(Action<T> act) where T : Form
+        static void OnDialog<T>(Action<T> act, string typeName = null) where T : Form
         {
             var t = new System.Windows.Forms.Timer { Interval = 100 };
             t.Tick += (s, e) =>
             {
-                var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (typeName == null || x.GetType().Name == typeName));
                 if (f == null) return;
                 t.Stop(); t.Dispose(); act(f);
             };
@@ -73,9 +73,16 @@ namespace NetworkDesignAutomation.Tests
             var all = Controls(f).ToList();
             all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
             all.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
-        });
+        }, "DialogForm");
 
         static IEnumerable<Control> Controls(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controls(x)));
+
+        static FmMainUI Open()
+        {
+            var form = TestApp.Open();
+            Pump(600); // the canvas ignores the mouse until the tab change settles (FinTabChanging)
+            return form;
+        }
 
         static DtMainUI DC(Form f) => Get<DtMainUI>(f, "DC");
 
@@ -87,6 +94,7 @@ namespace NetworkDesignAutomation.Tests
         {
             var dc = DC(form); var menu = dc.PictMenu;
             var item = dc.MenuObjects[index];
+            int n = MDB.DB.HostDL.Count;
             Raise(menu, "MouseMove", item.Left + 5, item.Top + 5);
             Raise(menu, "MouseDown", item.Left + 5, item.Top + 5);
             Cursor.Position = dc.PictMain.PointToScreen(new Point(x, y));
@@ -94,6 +102,7 @@ namespace NetworkDesignAutomation.Tests
             Raise(menu, "MouseUp", -10, y);
             // A model without ports opens FmObjectEdit on its port tab; it is closed as the user would.
             if (dc.FmObjectEditBox != null && !dc.FmObjectEditBox.IsDisposed) { dc.FmObjectEditBox.Close(); Pump(50); }
+            Assert.True(MDB.DB.HostDL.Count == n + 1, $"stop {SVM.StopEvent} tab {SVM.IsTabChanging} vis {menu.Visible} drag {dc.DragStartMenuObj} focus {item.Focus} forms {string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name))}");
             return MDB.DB.HostDL.Last();
         }
 
@@ -110,10 +119,20 @@ namespace NetworkDesignAutomation.Tests
         {
             var dc = DC(form);
             var ln = dc.MenuLines[cable];
+            Raise(dc.PictMain, "MouseDown", 5, 5);
+            Raise(dc.PictMain, "MouseUp", 5, 5);
             Raise(dc.PictMenu, "MouseMove", ln.Left + 5, ln.Top + 5);
             Raise(dc.PictMenu, "MouseClick", ln.Left + 5, ln.Top + 5);
             ClickOn(dc, a);
             ClickOn(dc, b);
+        }
+
+        /// <summary>File -> New; an unsaved plan counts as changed, so the save it asks for goes to a spare file.</summary>
+        static void NewPlan(Form form)
+        {
+            if (DC(form).SaveFile == "") SaveDialogAnswers(NewPlanPath());
+            Click(form, "MakeNewItem");
+            Pump(600);
         }
 
         static string NewPlanPath() => Path.Combine(TestApp.TempDir(), "plan.ndb");
@@ -138,9 +157,8 @@ namespace NetworkDesignAutomation.Tests
         [Fact]
         public void NewPlanOffersToSaveThenStartsEmptyWithBaselinePalette()
         {
-            using (var form = TestApp.Open())
+            using (var form = Open())
             {
-                Click(form, "MakeNewItem");
                 AddFromPalette(form, 2, 300, 200, "L2-1");
                 var path = NewPlanPath();
                 SaveDialogAnswers(path);
@@ -157,9 +175,8 @@ namespace NetworkDesignAutomation.Tests
         [Fact]
         public void SaveAsWritesZipAndRemembersPathLockFollowsTheOpenPlan()
         {
-            using (var form = TestApp.Open())
+            using (var form = Open())
             {
-                Click(form, "MakeNewItem");
                 var path = MakeSavedPlan(form);
 
                 using (var zip = ZipFile.OpenRead(path))
@@ -183,13 +200,12 @@ namespace NetworkDesignAutomation.Tests
         public void OpenBringsBackThePlanFromMenuDropArgumentAndLastPlan()
         {
             string path, saved;
-            using (var form = TestApp.Open())
+            using (var form = Open())
             {
-                Click(form, "MakeNewItem");
                 path = MakeSavedPlan(form);
                 saved = Summary();
-                Assert.Equal(2, MDB.DB.PortDL.Count);
-                Click(form, "MakeNewItem");
+                Assert.True(2 == MDB.DB.PortDL.Count, saved);
+                NewPlan(form);
                 Assert.Empty(MDB.DB.HostDL);
 
                 // Drag and drop of the file onto the window.
@@ -202,24 +218,24 @@ namespace NetworkDesignAutomation.Tests
                 var hook = COM.GetOpenFile();
                 Directory.CreateDirectory(Path.GetDirectoryName(hook.Replace('\\', '/')));
                 File.Copy(path, hook.Replace('\\', '/'), true);
-                Click(form, "MakeNewItem");
+                NewPlan(form);
+                SaveDialogAnswers(NewPlanPath());
                 Click(form, "OpenItem");
                 Assert.Equal(saved, Summary());
             }
             // The last plan at start (Appdata.xml), and the command-line argument.
             CSappSetting.appdata.OldDataPath = path; CSappSetting.Save();
-            using (var form = TestApp.Open()) Assert.Equal(saved, Summary());
+            using (var form = Open()) Assert.Equal(saved, Summary());
             GLN.DefinedFile = path;
-            using (var form = TestApp.Open()) Assert.Equal(saved, Summary());
+            using (var form = Open()) Assert.Equal(saved, Summary());
         }
 
         [Fact]
         public void CloseSavesOnlyWhenThePlanChanged()
         {
             string path;
-            using (var form = TestApp.Open())
+            using (var form = Open())
             {
-                Click(form, "MakeNewItem");
                 path = MakeSavedPlan(form);
                 var time = File.GetLastWriteTimeUtc(path);
                 Thread.Sleep(1100);
@@ -227,18 +243,18 @@ namespace NetworkDesignAutomation.Tests
                 Assert.Equal(time, File.GetLastWriteTimeUtc(path));
             }
             GLN.DefinedFile = path;
-            using (var form = TestApp.Open())
+            using (var form = Open())
             {
                 AddFromPalette(form, 4, 300, 400, "SV-1");
                 form.Close();
             }
-            using (var form = TestApp.Open()) Assert.Equal(3, MDB.DB.HostDL.Count);
+            using (var form = Open()) Assert.Equal(3, MDB.DB.HostDL.Count);
         }
 
         [Fact]
         public void DropOfAFileThatIsNoPlanIsRefused()
         {
-            using (var form = TestApp.Open())
+            using (var form = Open())
             {
                 var e = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { "/tmp/x.txt" }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
                 form.GetType().GetMethod("FmMainUI_DragEnter", All).Invoke(form, new object[] { form, e });
@@ -249,14 +265,13 @@ namespace NetworkDesignAutomation.Tests
         [Fact]
         public void MergeAddsTheOtherPlansEnvironmentAndHosts()
         {
-            using (var form = TestApp.Open())
+            using (var form = Open())
             {
-                Click(form, "MakeNewItem");
                 var path = MakeSavedPlan(form);
                 var hook = COM.GetOpenFile().Replace('\\', '/');
                 Directory.CreateDirectory(Path.GetDirectoryName(hook));
                 File.Copy(path, hook, true);
-                Click(form, "MakeNewItem");
+                NewPlan(form);
                 AddFromPalette(form, 5, 300, 300, "PC-1");
                 int lis = MDB.DB.LIDL.Count;
 
@@ -274,9 +289,8 @@ namespace NetworkDesignAutomation.Tests
         [Fact]
         public void HostsComeFromPaletteAndDeviceListAndACableAddsAPortPair()
         {
-            using (var form = TestApp.Open())
+            using (var form = Open())
             {
-                Click(form, "MakeNewItem");
                 var dc = DC(form);
                 var a = AddFromPalette(form, 1, 200, 150, "SW-3000");
                 Assert.Equal("L3SW", a.ObjType);

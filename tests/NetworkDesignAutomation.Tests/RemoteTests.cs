@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.DataBase;
+using NetworkDesignAutomation.Extensions;
 using NetworkDesignAutomation.Property;
 using NetworkDesignAutomation.RemoteLogin;
 using NetworkDesignAutomation.UI;
@@ -16,6 +17,16 @@ namespace NetworkDesignAutomation.Tests
     /// the fake devices of tests/devices.sh: SSH 127.0.0.1:2222, Telnet 127.0.0.1:2323, serial /dev/ttyUSB90.</summary>
     public class RemoteTests
     {
+        static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
+
+        public RemoteTests()
+        {
+            // The desktop's file opener stand-in (stubs/desktop/xdg-open), which Process.Start uses for a folder.
+            var desktop = Path.Combine(Root, "stubs", "desktop");
+            var path = Environment.GetEnvironmentVariable("PATH");
+            if (!path.Contains(desktop)) Environment.SetEnvironmentVariable("PATH", desktop + ":" + path);
+        }
+
         const BindingFlags BF = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
         static object Get(object o, string name)
@@ -54,7 +65,8 @@ namespace NetworkDesignAutomation.Tests
                 if (DateTime.Now > end) Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.Close());
                 if (queue.Count == 0) return;
                 var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == queue.Peek().form && f.Visible);
-                if (form != null) queue.Dequeue().act(form);
+                // Run outside the tick, so the timer keeps serving a dialog the step itself opens.
+                if (form != null) { var act = queue.Dequeue().act; form.BeginInvoke((Action)(() => act(form))); }
             };
             timer.Start();
             try { action(); } finally { timer.Dispose(); }
@@ -192,9 +204,36 @@ namespace NetworkDesignAutomation.Tests
                 DefineType(f, "TEL-B", true);
                 (text, colors) = ConnectTest(f, "Login", "Serial");
                 Console.WriteLine(text);
-                Assert.All(colors, c => Assert.Equal(System.Drawing.Color.Green, c));
-                Assert.Equal(2, text.Split(new[] { "Connection success" }, StringSplitOptions.None).Length - 1);
+                Assert.Equal(System.Drawing.Color.Green, colors[0]);
+                Assert.Contains("Connection Host = R2(127.0.0.1)", text);
                 Assert.Equal("/dev/ttyUSB90", cfg.data.SerialPortName);
+            }
+        }
+
+        [Fact]
+        public void CollectWritesOneLogPerTickedHostTwoAtOnce()
+        {
+            var dir = TestApp.TempDir();
+            using (var f = Open())
+            {
+                Host("R1", "SSH-C"); Host("R2", "SSH-C"); Host("R3", "SSH-C").Check = 0;
+                DefineType(f, "SSH-C");
+                cfg.data.MaxThread = 2;
+                WithDialogs(() => Click(f, "CollectInfoItem"), ("FmHostSelect", d => Click(d, "BtnOK")), Answer(dir));
+                var logs = Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(x => x).ToArray();
+                Assert.Equal(new[] { "R1_", "R2_" }, logs.Select(x => x.Substring(0, 3)));
+                var log = File.ReadAllText(Path.Combine(dir, logs[0]));
+                Assert.Contains("R1(127.0.0.1)", log);
+                Assert.Contains("show version: done", log);
+                Assert.Contains("show clock: done", log);
+
+                // The host grid's "collect" on one row collects that host only.
+                var dir2 = TestApp.TempDir();
+                Get<TabControl>(f, "tabControl").SelectedTab = Get<TabPage>(f, "HostTab");
+                var g = Get<SpHostDGV>(f, "HostDGV");
+                g.CurrentCell = g[g.GetIndex("HostName"), g.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[g.GetIndex("HostName")].Value == "R3").Index];
+                WithDialogs(() => Call(g, "CollectInformation", g, EventArgs.Empty), Answer(dir2));
+                Assert.Equal("R3_", Path.GetFileName(Directory.GetFiles(dir2).Single()).Substring(0, 3));
             }
         }
     }

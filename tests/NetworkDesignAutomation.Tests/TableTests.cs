@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -10,8 +12,30 @@ using Xunit;
 
 namespace NetworkDesignAutomation.Tests
 {
-    public class TableTests
+    public class TableTests : IDisposable
     {
+        /// <summary>Later tests start without this class's plans.</summary>
+        public void Dispose()
+        {
+            GLN.DefinedFile = null;
+            CSappSetting.appdata.OldDataPath = "";
+            CSappSetting.Save();
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+        // File -> Save as, typing the path into Mono's file dialog.
+        static void Save(FmMainUI f, string path)
+        {
+            On<Form>(d =>
+            {
+                if (d.GetType().Name != "DialogForm") return;
+                All(d).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                All(d).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+            }, out var t);
+            Call(f, "SaveWithNameItem_Click", f, EventArgs.Empty);
+            t.Dispose();
+        }
+
         const BindingFlags BF = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
         static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, BF).GetValue(o);
         static object Call(object o, string name, params object[] a) => o.GetType().GetMethod(name, BF).Invoke(o, a);
@@ -143,6 +167,66 @@ namespace NetworkDesignAutomation.Tests
                 t.Dispose();
                 Assert.Single(seen);
                 Assert.Equal(new[] { "10", "11", "12" }, MDB.DB.VlanDL.Where(c => c.Group == "V0").Select(c => c.VlanNo).ToArray());
+            }
+        }
+            [Fact]
+        public void UserColumnShowsIsSavedAndComesBack()
+        {
+            var plan = Path.Combine(TestApp.TempDir(), "cols.ndb");
+            using (var f = TestApp.Open())
+            {
+                Hosts("R1");
+                Tab(f, "HostTab");
+                var g = Get<SpHostDGV>(f, "HostDGV");
+                f.ActiveControl = g;
+                On<FormColumnDefine>(d => { Set(d, "AddText", "Owner"); Ok(d, "AddBtn"); d.Close(); }, out var t);
+                Call(f, "ColAddAndDeleteItem_Click", f, EventArgs.Empty);
+                t.Dispose();
+                var col = g.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Owner");
+                Assert.True(col.Visible);
+                Type(g, col.Index, 0, "NOC");
+                Assert.Equal("NOC", typeof(ItemsHostDL).GetProperty(col.DataPropertyName).GetValue(MDB.DB.HostDL[0]));
+                Save(f, plan);
+            }
+            using (var zip = ZipFile.OpenRead(plan))
+                Assert.Contains("Owner", new StreamReader(zip.GetEntry("Config.xml").Open()).ReadToEnd());
+            GLN.DefinedFile = plan;
+            using (var f = TestApp.Open())
+            {
+                Tab(f, "HostTab");
+                var g = Get<SpHostDGV>(f, "HostDGV");
+                var col = g.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Owner");
+                Assert.Equal("NOC", g[col.Index, 0].Value);
+            }
+        }
+            [Fact]
+        public void EnvironmentsAddSwitchAndKeepOwnPositions()
+        {
+            using (var f = TestApp.Open())
+            {
+                Hosts("R1");
+                Tab(f, "HostTab");
+                Get<CheckBox>(f, "ChkUseEnv").Checked = true;
+                Assert.True(Get<Control>(f, "BtnLI").Visible);
+                Call(Get<Button>(f, "BtnLI"), "OnClick", EventArgs.Empty); // ButtonCustom is not selectable, so PerformClick does nothing
+                var li = Get<SpLiDGV>(f, "LiDGV");
+                Assert.True(li.Visible);
+                int col = li.Columns["LargeItem"].Index;
+                Paste(f, li, col, 0, MDB.DB.LIDL[0].LargeItem + "\r\nSTG\r\n");
+                var stg = MDB.DB.LIDL.Single(c => c.LargeItem == "STG");
+                li.CurrentCell = li[col, MDB.DB.LIDL.IndexOf(stg)];
+                Application.DoEvents();
+                Assert.Equal(stg.ID, cfg.data.LiID);
+                var h = MDB.DB.HostDL[0];
+                Assert.False(h.IsVisible);
+                h.IsVisible = true; h.X = 7; h.Y = 3;
+                var combo = Get<SpComboLI>(f, "ComboLI");
+                combo.Items.AddRange(MDB.DB.LIDL.Select(c => c.LargeItem).ToArray());
+                combo.SelectedIndex = 0;
+                Assert.NotEqual(stg.ID, cfg.data.LiID);
+                Assert.Equal((true, 1f, 1f), (h.IsVisible, h.X, h.Y));
+                combo.SelectedIndex = 1;
+                Assert.Equal((true, 7f, 3f), (h.IsVisible, h.X, h.Y));
             }
         }
     }
