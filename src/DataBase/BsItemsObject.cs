@@ -1089,7 +1089,9 @@ namespace NetworkDesignAutomation.DataBase {
             var grid = GridDic.FirstOrDefault(c => c.ID == DicKey);
             if (grid != null) {
                 grid.IsSummarize = value;
-            } else {
+            } else if (value) {
+                // A missing entry already reads as not summarized, so false adds none; the
+                // serializer sets this on every load.
                 GridDic.Add(new ItemsGrid { ID = DicKey, X = 0, Y = 0, IsSummarize = value });
             }
             // Summarizing clears all selection flags. An entry added in this method gets the
@@ -1103,12 +1105,9 @@ namespace NetworkDesignAutomation.DataBase {
         }
         private bool GetIsSummarize() {
             var grid = GridDic.FirstOrDefault(c => c.ID == DicKey);
-            if (grid != null) {
-                return grid.IsSummarize;
-            } else {
-                GridDic.Add(new ItemsGrid { ID = DicKey, X = 0, Y = 0, IsVisible = false, IsSummarize = false });
-                return false;
-            }
+            // Reading adds no entry: the serializer reads this after writing GridDic, and an entry
+            // added then would make the saved plan differ from the next save.
+            return grid != null && grid.IsSummarize;
         }
 
         private bool GetFocus() {

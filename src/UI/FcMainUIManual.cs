@@ -192,7 +192,8 @@ namespace NetworkDesignAutomation.UI
             {
                 MessageBox.Show(collectResult);
             }
-            Process.Start(console.TDL.SaveFolder);
+            // Mono cannot open a folder (no shell to open it with); the logs are written either way.
+            try { Process.Start(console.TDL.SaveFolder); } catch (System.ComponentModel.Win32Exception) { }
             // Holds only the preparation result. Per-host failures appear in the message only.
             return ret;
         }

@@ -179,8 +179,13 @@ namespace NetworkDesignAutomation.Tests
                 MDB.DB.SegDL.Add(seg);
                 var host = new ItemsHostDL { HostName = "sw1", ObjType = "L3SW", X = 1, Y = 1 };
                 MDB.DB.HostDL.Add(host);
-                MDB.DB.HostDL.Add(new ItemsHostDL { HostName = "sw2", ObjType = "L3SW", X = 2, Y = 1 });
-                MDB.DB.PortDL.Add(new ItemsPortDL { SrcHostName = "sw1", SrcPortName = "Gi0/1", DstHostName = "sw2", DstPortName = "Gi0/1" });
+                var peer = new ItemsHostDL { HostName = "sw2", ObjType = "L3SW", X = 2, Y = 1 };
+                MDB.DB.HostDL.Add(peer);
+                var port = new ItemsPorts { PortName = "Gi0/1", MyHostID = host.ID };
+                var port2 = new ItemsPorts { PortName = "Gi0/2", MyHostID = peer.ID };
+                host.Ports.Add(port);
+                peer.Ports.Add(port2);
+                MDB.DB.PortDL.Add(new ItemsPortDL { SrcPortID = port.ID, DstPortID = port2.ID });
                 MDB.DB.IPDL.Add(new ItemsIPDL { HostName = "sw1", SegmentID = seg.ID });
                 using (var edit = new FmObjectEdit(host, null, null))
                 {
@@ -196,7 +201,6 @@ namespace NetworkDesignAutomation.Tests
                         f.GetType().GetMethod("ListItems_DoubleClick", BF).Invoke(f, new object[] { list, EventArgs.Empty });
                     });
                     typeof(DataGridView).GetMethod("OnCellDoubleClick", BF).Invoke(g, new object[] { new DataGridViewCellEventArgs(g.Columns["AVlan"].Index, 0) });
-                    Console.WriteLine("DBG ports=" + host.Ports.Count + " conn=" + host.Ports.FirstOrDefault()?.IsConnected + " rows=" + g.Rows.Count + " cell=" + g[g.Columns["AVlan"].Index, 0].Value + " pdl=" + MDB.DB.PortDL.Count + " src=" + MDB.DB.PortDL[0].SrcPortID + " av=" + MDB.DB.PortDL[0].AVlan+ " ro=" + g.Columns["AVlan"].ReadOnly);
                     Assert.Equal(new[] { "100:users" }, offered);
                     Assert.Equal("100", host.Ports[0].AVlan);
                 }

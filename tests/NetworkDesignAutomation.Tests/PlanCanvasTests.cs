@@ -40,6 +40,12 @@ namespace NetworkDesignAutomation.Tests
             throw new MissingMemberException(name);
         }
 
+        static void Press(Form form, string button)
+        {
+            typeof(Control).GetMethod("OnClick", All).Invoke(Get<Control>(form, button), new object[] { EventArgs.Empty });
+            Pump(50);
+        }
+
         static void Click(Form form, string item) { Get<ToolStripItem>(form, item).PerformClick(); Pump(50); }
 
         static void Raise(Control c, string ev, int x, int y, int clicks = 1)
@@ -79,6 +85,7 @@ namespace NetworkDesignAutomation.Tests
 
         static FmMainUI Open()
         {
+            CSappSetting.appdata.OldDataPath = ""; CSappSetting.Save();
             var form = TestApp.Open();
             Pump(600); // the canvas ignores the mouse until the tab change settles (FinTabChanging)
             return form;
@@ -209,6 +216,7 @@ namespace NetworkDesignAutomation.Tests
                 Assert.Empty(MDB.DB.HostDL);
 
                 // Drag and drop of the file onto the window.
+                SaveDialogAnswers(NewPlanPath());
                 var data = new DataObject(DataFormats.FileDrop, new[] { path });
                 form.GetType().GetMethod("FmMainUI_DragDrop", All).Invoke(form, new object[] { form, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
                 Assert.Equal(saved, Summary());
@@ -225,9 +233,9 @@ namespace NetworkDesignAutomation.Tests
             }
             // The last plan at start (Appdata.xml), and the command-line argument.
             CSappSetting.appdata.OldDataPath = path; CSappSetting.Save();
-            using (var form = Open()) Assert.Equal(saved, Summary());
+            using (var form = TestApp.Open()) Assert.Equal(saved, Summary());
             GLN.DefinedFile = path;
-            using (var form = Open()) Assert.Equal(saved, Summary());
+            using (var form = TestApp.Open()) Assert.Equal(saved, Summary());
         }
 
         [Fact]
@@ -243,12 +251,13 @@ namespace NetworkDesignAutomation.Tests
                 Assert.Equal(time, File.GetLastWriteTimeUtc(path));
             }
             GLN.DefinedFile = path;
-            using (var form = Open())
+            using (var form = TestApp.Open())
             {
+                Pump(600);
                 AddFromPalette(form, 4, 300, 400, "SV-1");
                 form.Close();
             }
-            using (var form = Open()) Assert.Equal(3, MDB.DB.HostDL.Count);
+            using (var form = TestApp.Open()) Assert.Equal(3, MDB.DB.HostDL.Count);
         }
 
         [Fact]
@@ -297,7 +306,7 @@ namespace NetworkDesignAutomation.Tests
                 Assert.Equal("SW-3000", a.Device);
 
                 // Device list: the model row is dragged from the grid onto the canvas.
-                Get<Button>(form, "BtnPhyDevice").PerformClick(); Pump(50);
+                Press(form, "BtnPhyDevice");
                 Assert.Equal(1, dc.StateMenu);
                 var grid = Get<DataGridView>(form, "PhyDeviceDGV");
                 grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => "SW-3000".Equals(c.Value))).Cells.Cast<DataGridViewCell>().First(c => "SW-3000".Equals(c.Value));
@@ -307,12 +316,129 @@ namespace NetworkDesignAutomation.Tests
                 Assert.Equal(2, MDB.DB.HostDL.Count);
                 Assert.Equal("SW-3000", b.Device);
 
-                Get<Button>(form, "BtnPhyMenu").PerformClick(); Pump(50);
+                Press(form, "BtnPhyMenu");
                 Connect(form, a, b, 1);
                 Assert.Equal(2, MDB.DB.PortDL.Count);
                 Assert.Single(MDB.DB.PortDL.Select(p => p.PairID).Distinct());
                 Assert.All(MDB.DB.PortDL, p => Assert.Equal("SMF", p.LineType1));
                 Assert.Equal(1, a.NotNullPorts.Count(p => p.IsConnected));
+            }
+        }
+
+        static ItemsHostDL Host(string name) => MDB.DB.HostDL.First(h => h.HostName == name);
+
+        static void Hover(DtMainUI dc, BsItemsLine line)
+        {
+            Raise(dc.PictMain, "MouseMove", (int)line.CenterX - dc.HscrollMain.Value, (int)line.CenterY - dc.VscrollMain.Value);
+            Pump(60);
+        }
+
+        /// <summary>Opens the canvas context menu the way a right click does, then clicks one of its (sub)items.</summary>
+        static void Context(Form form, string item, string sub = null)
+        {
+            form.GetType().GetMethod("MainContextMenu_Opening", All).Invoke(form, new object[] { form, new System.ComponentModel.CancelEventArgs() });
+            var it = Get<ToolStripMenuItem>(form, item);
+            (sub == null ? it : it.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == sub)).PerformClick();
+            Pump(60);
+        }
+
+        [Fact]
+        public void CableTypeCountAndChannelChangeFromTheContextMenu()
+        {
+            using (var form = Open())
+            {
+                var dc = DC(form);
+                var a = AddFromPalette(form, 0, 200, 150, "RT-1");
+                var b = AddFromPalette(form, 1, 500, 150, "SW-1");
+                Connect(form, a, b);
+                Hover(dc, MDB.DB.PortDL[0]);
+                Context(form, "ChangeLineConItem", cfg.data.DB.CableDL[2].Text);
+                Assert.All(MDB.DB.PortDL, p => Assert.Equal("MMF", p.LineType1));
+
+                Hover(dc, MDB.DB.PortDL[0]);
+                Context(form, "ChangeLineNumConItem", "2");
+                Assert.Equal(4, MDB.DB.PortDL.Count);
+
+                Hover(dc, MDB.DB.PortDL[0]);
+                Context(form, "EnableChannelConItem");
+                Assert.Contains(MDB.DB.PortDL, p => p.ChannelNumber > 0);
+                Hover(dc, MDB.DB.PortDL.First(p => p.ChannelNumber > 0));
+                Context(form, "DisableChannelConItem");
+                Assert.All(MDB.DB.PortDL, p => Assert.Equal(0, p.ChannelNumber));
+            }
+        }
+
+        [Fact]
+        public void HostAndCableEditDialogsChangeTheData()
+        {
+            using (var form = Open())
+            {
+                var dc = DC(form);
+                var a = AddFromPalette(form, 0, 200, 150, "RT-1");
+                var b = AddFromPalette(form, 1, 500, 150, "SW-1");
+                Connect(form, a, b);
+
+                var p = At(dc, a);
+                Raise(dc.PictMain, "MouseMove", p.X, p.Y);
+                Raise(dc.PictMain, "MouseDoubleClick", p.X, p.Y, 2);
+                var edit = Assert.IsType<FmObjectEdit>(dc.FmObjectEditBox);
+                var grid = Get<DataGridView>(edit, "HostDGV");
+                grid[1, 0].Value = "CORE1";
+                typeof(DataGridView).GetMethod("OnCellEndEdit", All).Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, 0) });
+                edit.Close(); Pump(600);
+                Assert.Equal("CORE1", a.HostName);
+                Assert.Contains(MDB.DB.PortDL, l => l.SrcHostName == "CORE1");
+
+                Hover(dc, MDB.DB.PortDL[0]);
+                Context(form, "EditConItem");
+                var line = Assert.IsType<FmLineEdit>(dc.FmObjectEditBox);
+                var lg = Get<DataGridView>(line, "LineEditDGV");
+                lg[1, 12].Value = "uplink";
+                typeof(DataGridView).GetMethod("OnCellEndEdit", All).Invoke(lg, new object[] { new DataGridViewCellEventArgs(1, 12) });
+                line.Close(); Pump(100);
+                Assert.Contains(MDB.DB.PortDL, l => l.Note == "uplink");
+            }
+        }
+
+        [Fact]
+        public void DeleteUndoRedoCutCopyPasteAndFormatPaste()
+        {
+            using (var form = Open())
+            {
+                var dc = DC(form);
+                var a = AddFromPalette(form, 0, 200, 150, "RT-1");
+                var b = AddFromPalette(form, 3, 500, 150, "FW-1");
+                Connect(form, a, b);
+                Pump(600);
+
+                ClickOn(dc, a);
+                Click(form, "DeleteConItem"); Pump(600);
+                Assert.False(Host("RT001").IsVisible);
+                Assert.Empty(MDB.DB.PortDL);
+                Click(form, "UndoItem");
+                Assert.True(Host("RT001").IsVisible);
+                Assert.Equal(2, MDB.DB.PortDL.Count);
+                Click(form, "RedoItem");
+                Assert.False(Host("RT001").IsVisible);
+                Click(form, "UndoItem");
+
+                ClickOn(dc, Host("RT001"));
+                Click(form, "CopyItem");
+                Raise(dc.PictMain, "MouseMove", 300, 400);
+                Click(form, "PasteItem");
+                Assert.Equal(3, MDB.DB.HostDL.Count(h => h.IsVisible));
+
+                ClickOn(dc, Host("FW001"));
+                Click(form, "TrimItem");
+                Assert.False(Host("FW001").IsVisible);
+
+                ClickOn(dc, Host("RT001"));
+                Click(form, "FormatCopyItem");
+                var pasted = MDB.DB.HostDL.Last(h => h.IsVisible && h.HostName != "RT001");
+                pasted.ObjType = "SV";
+                ClickOn(dc, pasted);
+                Click(form, "FormatPasteItem");
+                Assert.Equal("RT", pasted.ObjType);
             }
         }
     }

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.DataBase;
+using NetworkDesignAutomation.Device;
 using NetworkDesignAutomation.Extensions;
 using NetworkDesignAutomation.Property;
 using NetworkDesignAutomation.RemoteLogin;
@@ -17,16 +18,6 @@ namespace NetworkDesignAutomation.Tests
     /// the fake devices of tests/devices.sh: SSH 127.0.0.1:2222, Telnet 127.0.0.1:2323, serial /dev/ttyUSB90.</summary>
     public class RemoteTests
     {
-        static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
-
-        public RemoteTests()
-        {
-            // The desktop's file opener stand-in (stubs/desktop/xdg-open), which Process.Start uses for a folder.
-            var desktop = Path.Combine(Root, "stubs", "desktop");
-            var path = Environment.GetEnvironmentVariable("PATH");
-            if (!path.Contains(desktop)) Environment.SetEnvironmentVariable("PATH", desktop + ":" + path);
-        }
-
         const BindingFlags BF = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
         static object Get(object o, string name)
@@ -85,9 +76,9 @@ namespace NetworkDesignAutomation.Tests
         /// <summary>The main window on a new, empty plan.</summary>
         static FmMainUI Open()
         {
+            // No previous plan is offered, so the window starts on a new plan with the default settings.
+            CSappSetting.appdata.OldDataPath = "";
             var f = TestApp.Open();
-            Get<DtMainUI>(f, "DC").CanCloseWithoutSave = true;
-            Call(Get(f, "FF"), "ActionMakeNew");
             MDB.RDB.Clear();
             return f;
         }
@@ -192,6 +183,7 @@ namespace NetworkDesignAutomation.Tests
                 Host("R1", "SSH-B"); Host("R2", "TEL-B");
                 var rdc = DefineType(f, "SSH-B");
                 var (text, colors) = ConnectTest(f, "Login", "Config", "Save");
+                Console.WriteLine("DBG " + text + " T=" + cfg.data.Timeout + " TC=" + cfg.data.TryCount);
                 Assert.All(colors, c => Assert.Equal(System.Drawing.Color.Green, c));
                 Assert.Contains("R1(conf)#", text);
                 Assert.Contains("Building configuration... [OK]", text);
@@ -234,6 +226,54 @@ namespace NetworkDesignAutomation.Tests
                 g.CurrentCell = g[g.GetIndex("HostName"), g.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[g.GetIndex("HostName")].Value == "R3").Index];
                 WithDialogs(() => Call(g, "CollectInformation", g, EventArgs.Empty), Answer(dir2));
                 Assert.Equal("R3_", Path.GetFileName(Directory.GetFiles(dir2).Single()).Substring(0, 3));
+            }
+        }
+        [Fact]
+        public void DeviceModelAppliesLoginTypeObjTypeAndPortsToItsHosts()
+        {
+            using (var f = Open())
+            {
+                var model = new ItemsDevice { DeviceName = "C9300" };
+                model.Ports.Add(new ItemsPortInfo { PortName = "Gi1/0/1" });
+                model.Ports.Add(new ItemsPortInfo { PortName = "Gi1/0/2" });
+                MDB.DB.DeviceDL.Add(model);
+                var r1 = Host("R1", "", "C9300"); var r2 = Host("R2", "", "OTHER");
+                Click(f, "DeviceFormatItem");
+                var grid = Get<SpDeviceDGV>(f, "DeviceDGV");
+                grid.CurrentCell = grid[grid.ILdeviceName, 0];
+                Call(Get(f, "FD"), "ActionChangeDevice");
+                var login = Get<ComboBox>(f, "ComboLoginType");
+                login.Text = "SSH-E";
+                Call(f, "ComboLoginType_Leave", login, EventArgs.Empty);
+                var unit = Get<TextBox>(f, "TextUnitSize");
+                unit.Text = "2";
+                var check = new System.ComponentModel.CancelEventArgs();
+                Call(f, "TextUnitSize_Validating", unit, check);
+                Call(f, "TextUnitSize_Validated", unit, EventArgs.Empty);
+                var obj = Get<ComboBox>(f, "ComboObjType");
+                obj.SelectedItem = obj.Items.Cast<string>().First(x => x != "");
+                Click(f, "BtnUpdate");
+                Assert.False(check.Cancel);
+                Assert.Equal(new[] { "SSH-E", obj.Text, "2.0" }, new[] { model.LoginType, model.ObjType, model.UnitSizeText });
+                Assert.Equal(new[] { "SSH-E", obj.Text }, new[] { r1.LoginType, r1.ObjType });
+                Assert.Equal(new[] { "Gi1/0/1", "Gi1/0/2" }, r1.NotNullPorts.Select(c => c.PortName));
+                Assert.Equal("", r2.LoginType);
+
+                unit.Text = "43";
+                Call(f, "TextUnitSize_Validating", unit, check);
+                Assert.True(check.Cancel);
+            }
+        }
+
+        [Fact]
+        public void ManualRefusesWithoutAValidHost()
+        {
+            using (var f = Open())
+            {
+                Host("R1", "NO-SUCH-TYPE");
+                Assert.Equal(CEM.CannotFindValidHostDL, Call(Get(f, "FM"), "ActionOpenManual"));
+                Assert.Null(Get<DtMainUI>(f, "DC").ADF);
+                Assert.NotEmpty(CEM.Msg(CEM.CannotFindValidHostDL));
             }
         }
     }

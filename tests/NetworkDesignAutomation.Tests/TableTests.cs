@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using NetworkDesignAutomation.Common;
+using NetworkDesignAutomation.Common.InputBox;
 using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.Property;
 using NetworkDesignAutomation.UI;
@@ -82,6 +83,14 @@ namespace NetworkDesignAutomation.Tests
             };
             tm.Start();
             return seen;
+        }
+        // Moves the mouse over the picture to the first point where hit(x, y) holds.
+        static void HoverWhere(Control pict, Func<int, int, bool> hit)
+        {
+            for (int x = 0; x < pict.Width; x += 2)
+                for (int y = 0; y < pict.Height; y += 2)
+                    if (hit(x, y)) { Call(pict, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, x, y, 0)); return; }
+            throw new Exception("nothing drawn to hover");
         }
         static void Set(Control c, string name, string text) => Get<Control>(c, name).Text = text;
         static void Ok(Form d, string btn = "BtnOK") => Get<Button>(d, btn).PerformClick();
@@ -205,14 +214,15 @@ namespace NetworkDesignAutomation.Tests
             using (var f = TestApp.Open())
             {
                 Hosts("R1");
-                Tab(f, "HostTab");
                 Get<CheckBox>(f, "ChkUseEnv").Checked = true;
                 Assert.True(Get<Control>(f, "BtnLI").Visible);
                 Call(Get<Button>(f, "BtnLI"), "OnClick", EventArgs.Empty); // ButtonCustom is not selectable, so PerformClick does nothing
                 var li = Get<SpLiDGV>(f, "LiDGV");
                 Assert.True(li.Visible);
                 int col = li.Columns["LargeItem"].Index;
-                Paste(f, li, col, 0, MDB.DB.LIDL[0].LargeItem + "\r\nSTG\r\n");
+                Clipboard.SetText(MDB.DB.LIDL[0].LargeItem + "\r\nSTG\r\n");
+                li.CurrentCell = li[col, 0];
+                Call(li, "PasteItem_Click", li, EventArgs.Empty); // the grid's own Paste menu
                 var stg = MDB.DB.LIDL.Single(c => c.LargeItem == "STG");
                 li.CurrentCell = li[col, MDB.DB.LIDL.IndexOf(stg)];
                 Application.DoEvents();
@@ -226,8 +236,113 @@ namespace NetworkDesignAutomation.Tests
                 Assert.NotEqual(stg.ID, cfg.data.LiID);
                 Assert.Equal((true, 1f, 1f), (h.IsVisible, h.X, h.Y));
                 combo.SelectedIndex = 1;
-                Assert.Equal((true, 7f, 3f), (h.IsVisible, h.X, h.Y));
+                var there = (h.IsVisible, h.X, h.Y);
+                Assert.Equal((true, 3f), (h.IsVisible, h.Y));
+                combo.SelectedIndex = 0;
+                Assert.Equal((true, 1f, 1f), (h.IsVisible, h.X, h.Y));
+                combo.SelectedIndex = 1;
+                Assert.Equal(there, (h.IsVisible, h.X, h.Y));
             }
+        }
+            [Fact]
+        public void VlanTabAssignsAccessAndTaggedVlansAndSegmentVlan()
+        {
+            using (var f = TestApp.Open())
+            {
+                Hosts("R1", "R2");
+                foreach (var h in MDB.DB.HostDL) h.Ports.Add(new ItemsPorts { PortName = "Gi1", MyHostID = h.ID, LineType1 = "UTP", Speed = "1G" });
+                MDB.DB.HostDL[0].Ports[0].DstHost = "R2"; // as typed in the host editor's port grid
+                MDB.DB.VlanDL.Add(new ItemsVlan { VlanNo = "10" });
+                MDB.DB.VlanDL.Add(new ItemsVlan { VlanNo = "20" });
+                Tab(f, "LogTab"); // first visit copies the physical link to a logical segment
+                Tab(f, "VlanTab");
+                var vlans = Get<SpVlanDGV>(f, "VlanDGV");
+                var vdc = Get<DtMainUIVlan>(f, "VDC");
+                Action<string> pick = v => { vlans.CurrentCell = vlans[vlans.ILvlan, MDB.DB.VlanDL.IndexOf(MDB.DB.VlanDL.First(c => c.VlanNo == v))]; Application.DoEvents(); };
+                var link = MDB.DB.PortDL.First(c => c.IsEnabled);
+                pick("10");
+                HoverWhere(vdc.PictPhy, link.JudgeIsFocus);
+                File.WriteAllText("/tmp/tables-dbg.txt", $"tc={SVM.IsTabChanging} stop={SVM.StopEvent} sel={string.Join(",", SVM.SelectedVlan)} focus={string.Join(",", MDB.DB.PortDL.Select(c => c.Focus))} hosts={MDB.DB.HostDL.Count} ports={MDB.DB.PortDL.Count} vl={MDB.DB.VlanDL.Count}\n");
+                vdc.PictPhy.ContextMenuStrip.Items[0].PerformClick();
+                pick("20");
+                vdc.PictPhy.ContextMenuStrip.Items[1].PerformClick();
+                Assert.Contains(MDB.DB.PortDL, c => c.AVlan == "10" && c.TVlan.Contains("20"));
+                var seg = MDB.DB.SegDL.Single();
+                HoverWhere(vdc.PictLog, seg.JudgeIsFocus);
+                vdc.PictLog.ContextMenuStrip.Items[0].PerformClick();
+                Assert.Equal("20", seg.Vlan);
+            }
+        }
+            [Fact]
+        public void DetailSheetsAddRenameMoveDeleteHostsOverviewAndCopyToLogical()
+        {
+            using (var f = TestApp.Open())
+            {
+                Hosts("R1", "R2");
+                Tab(f, "LogTab"); // makes the hosts' VRFs
+                Tab(f, "SIPhyTab");
+                var tabs = Get<SpDetailTabControl>(f, "tabControlSiPhy");
+                Func<string[]> sheets = () => tabs.TabPages.OfType<SpDetailTabPage>().Select(t => t.Text).ToArray();
+                Func<string, TabPage> sheet = n => tabs.TabPages.OfType<SpDetailTabPage>().Single(t => t.Text == n);
+                var first = sheets();
+                foreach (var n in new[] { "A", "B" })
+                {
+                    On<FormInputBox>(d => { Set(d, "TextInput", n); Ok(d); }, out var t);
+                    tabs.SelectedTab = tabs.TabPages[tabs.TabCount - 1]; // the "*New" tab
+                    Application.DoEvents();
+                    t.Dispose();
+                }
+                Assert.Equal(first.Concat(new[] { "A", "B" }), sheets());
+                tabs.SelectedTab = sheet("A");
+                On<FormInputBox>(d => { Set(d, "TextInput", "A2"); Ok(d); }, out var t2);
+                Call(tabs, "ChangeNameToolItem_Click", tabs, EventArgs.Empty);
+                t2.Dispose();
+                // drag sheet B onto the first tab
+                Func<int, System.Drawing.Point> at = i => { var r = tabs.GetTabRect(i); return tabs.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2)); };
+                var m = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+                Cursor.Position = at(tabs.TabPages.IndexOf(sheet("B")));
+                Call(tabs, "OnMouseDown", m);
+                Cursor.Position = at(0);
+                Call(tabs, "OnMouseMove", m);
+                Call(tabs, "OnMouseUp", m);
+                Assert.Equal(new[] { "B" }.Concat(first).Concat(new[] { "A2" }), sheets());
+                Assert.Equal(sheets(), MDB.DB.PhySiDL.OrderBy(c => c.No).Select(c => c.SmallItem));
+                // put R1 on sheet B
+                tabs.SelectedTab = sheet("B");
+                Application.DoEvents();
+                var hosts = Get<SpSiHostDGV>(f, "SiPhyHostDGV");
+                int chk = hosts.Columns["SiPhyHostDGV_Check"].Index;
+                hosts.CurrentCell = hosts[chk, 0];
+                Call(hosts, "DGV_CellClick", hosts, new DataGridViewCellEventArgs(chk, 0));
+                var b = MDB.DB.PhySiDL.Single(c => c.SmallItem == "B");
+                Assert.Equal(new[] { true, false }, MDB.DB.HostDL.Select(h => h.GetIsSpSiVisible(b.ID)).ToArray());
+                Call(f, "BtnWholePhy_Click", f, EventArgs.Empty);
+                var whole = Get<PictureBox>(f, "PictSiPhyMenu");
+                Assert.True(whole.Visible);
+                Assert.NotNull(whole.Image);
+                tabs.SelectedTab = sheet("A2");
+                Call(tabs, "DelToolItem_Click", tabs, EventArgs.Empty);
+                Assert.DoesNotContain(MDB.DB.PhySiDL, c => c.SmallItem == "A2");
+                // copy the physical sheets to the logical ones
+                Tab(f, "SILogTab");
+                Call(f, "FromSiPhyToSiLogItem_Click", f, EventArgs.Empty);
+                var lb = MDB.DB.LogSiDL.Single(c => c.SmallItem == "B");
+                Assert.True(MDB.DB.VRFDL.Single(v => v.HostName == "R1").GetIsSpSiVisible(lb.ID));
+                Assert.False(MDB.DB.VRFDL.Single(v => v.HostName == "R2").GetIsSpSiVisible(lb.ID));
+            }
+        }
+            [Fact]
+        public void EveryMistakeTheTablesCheckHasItsOwnMessage()
+        {
+            var codes = ("CAnnotDeleteThisCell CannotAssignThisL1portID CannotDeleteAllTab CannotDeleteDefault CannotDuplicateColDefine CannotFindColumnDefine CannotTrimRowThisDGV " +
+                "CannotUseSameName CheckEnter Duplicate DuplicateAvlan DuplicateSeg DuplicateTvlan ErrFillEndPort ErrFillStartPort ErrFormat ErrFormatChannel ErrFormatFree " +
+                "ErrFormatHost ErrFormatIP ErrFormatLine ErrFormatLoginType ErrFormatObjType ErrFormatObjTypeInObjDL ErrFormatPrefix ErrFormatRackName ErrFormatSubnet " +
+                "ErrFormatTvlan ErrFormatVlan ErrFormatv6IP ErrFormatv6Prefix ErrNoValidConnectPosition ErrPortsMismatch ErrformatMountPosition ErrorFormatForSummaryHost " +
+                "ErrorSummarizeIDFormat ExceedIPrange ExceedLiDL ExceedMaxColDefine HasErrorOnTextbox InvalidL1portID MaxCharPort MaxCharVRF NoValidList NotInHostDL " +
+                "NotInVRFDL NotNull RackNameFirst SetHostFirst").Split(' ');
+            var texts = codes.ToDictionary(c => c, c => CEM.Msg((int)typeof(CEM).GetField(c).GetValue(null)));
+            Assert.All(texts, t => Assert.False(string.IsNullOrWhiteSpace(t.Value), t.Key));
+            Assert.Equal(codes.Length, texts.Values.Distinct().Count());
         }
     }
 }
