@@ -386,6 +386,8 @@ namespace NetworkDesignAutomation.AutoDeploy
 
         private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // Mono's TabControl raises this with no tab selected while step tabs are rebuilt.
+            if (tabControl.SelectedTab == null) return;
             // デバッグ用にタブ切替でIDを付け直し
             CFA.ChangeAllLogFileNameFromID();
             this.Refresh();

@@ -423,7 +423,7 @@ namespace NetworkDesignAutomation.AutoDeploy
         public List<DBmanual> RedoStack { get; set; } = new List<DBmanual>();
 
         public CustomControl.CcTabControl tabControl { get; set; }
-        public string SaveFile { get; set; }
+        public string SaveFile { get; set; } = "";
         public string LogSaveFolder { get; set; }
 
         ///従来dgvからクラスに変更するにあたって追加

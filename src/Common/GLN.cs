@@ -128,8 +128,9 @@ namespace NetworkDesignAutomation.Common
             }
 
         }
-        public static readonly string OutlineTabName = "APP_摘要";                      //設定内容のぶろっくID
-        public static readonly string HostTabName = "APP_ﾎｽﾄ";                           //設定内容のぶろっくID
+        // The names FormADmain's designer gives its fixed tabs, which the step-tab rebuild keeps.
+        public static readonly string OutlineTabName = "OutLineTab";                      //設定内容のぶろっくID
+        public static readonly string HostTabName = "HostTab";                           //設定内容のぶろっくID
         public static string SENDMSG_FREE { get { return Resources.GLN_Free; } }        //メッセージ送信欄のデフォルトメッセージ
         public static readonly string OutlineCrown = "OUTLINE";
         public static string ALL_COMBO { get { return Resources.GLN_ALL_COMBO; } }

@@ -412,7 +412,7 @@ namespace NetworkDesignAutomation.CustomControl
                 return;
             }
 
-            if (!Rows[e.RowIndex].Visible) Rows[e.RowIndex].Visible = true;
+            Rows[e.RowIndex].Visible = true;
         }
         protected virtual int ActionCtrlD(bool canAddRow = true)
         {

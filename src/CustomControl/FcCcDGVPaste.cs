@@ -60,9 +60,9 @@ namespace NetworkDesignAutomation.CustomControl
 
                 // A saved cell whose RowIndex is now negative is no longer in the grid, so the
                 // same column on the last row is used instead.
-                if (tmpCurrent != null && (tmpCurrent.RowIndex < 0 || tmpCurrent.DataGridView == null))
+                if (tmpCurrent != null && tmpCurrent.RowIndex < 0)
                 {
-                    dgv.CurrentCell = dgv[startX, dgv.RowCount - 1];
+                    dgv.CurrentCell = dgv[tmpCurrent.ColumnIndex, dgv.RowCount - 1];
                 }
                 else
                 {

@@ -429,8 +429,10 @@ namespace NetworkDesignAutomation.Extensions
             // Nothing changes when GetDataList reports Null.
             if (dgv.GetDataList().Null()) { return; }
 
-            foreach (DataGridViewRow row in dgv.Rows)
+            // By index: Mono's grid rebuilds its row collection on ResumeBinding, which ends a foreach.
+            for (int i = 0; i < dgv.Rows.Count; i++)
             {
+                var row = dgv.Rows[i];
                 // A filter value above 0 hides the row; 0 or a negative value shows it.
                 if (row.Cells[dgv.ILfilter].ValStr().ParseEx(-1) > 0)
                 {

@@ -33,6 +33,9 @@ namespace NetworkDesignAutomation.UI
             // Reset here, then re-initialized at the end of the PHY and LOG branches with that
             // tab's scale (SVM.PhyCB or SVM.LogCB). Other tabs leave it at the default.
             DC.TrackZoomBar.SetDefaultValue();
+            // A table tab has no canvas to redraw when the environment changes; the canvas
+            // branches below point these at their own drawing.
+            LiDGV.DrawAction = ComboLI.DrawAction = (a, b) => { };
 
             // PHYタブ
             if(tabControl.SelectedTab == PhyTab)
@@ -130,6 +133,7 @@ namespace NetworkDesignAutomation.UI
                 // set them.
                 DC.StateMenu = 5;
                 VF.Initialize();
+                LiDGV.DrawAction = ComboLI.DrawAction = VF.DrawCanvas;
             }
 
             // HOSTタブ

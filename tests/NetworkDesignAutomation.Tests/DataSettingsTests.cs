@@ -140,14 +140,18 @@ namespace NetworkDesignAutomation.Tests
                 var tmpl = Path.Combine(dir, "template.xlsx");
                 AnswerFileDialog(tmpl);
                 Click(form, "ExportNullDataItem");
-                var header = ((DataGridViewColumn)F(form, "HostName")).HeaderText;
-                Func<string, string[], string> fill = (name, hosts) =>
+                // cells by tab, column field and rows, written into a copy of the template
+                Func<string, (string tab, string col, string[] rows)[], string> fill = (name, cells) =>
                 {
                     using (var wb = new XLWorkbook(tmpl))
                     {
-                        var ws = wb.Worksheet(TabText(form, "HostTab"));
-                        var col = ws.Row(1).CellsUsed().First(c => c.GetString() == header).Address.ColumnNumber;
-                        for (var i = 0; i < hosts.Length; i++) ws.Cell(i + 2, col).Value = hosts[i];
+                        foreach (var (tab, col, rows) in cells)
+                        {
+                            var ws = wb.Worksheet(TabText(form, tab));
+                            var header = ((DataGridViewColumn)F(form, col)).HeaderText;
+                            var n = ws.Row(1).CellsUsed().First(c => c.GetString() == header).Address.ColumnNumber;
+                            for (var i = 0; i < rows.Length; i++) ws.Cell(i + 2, n).Value = rows[i];
+                        }
                         wb.SaveAs(Path.Combine(dir, name));
                     }
                     return Path.Combine(dir, name);
@@ -160,15 +164,22 @@ namespace NetworkDesignAutomation.Tests
                     try { AnswerFileDialog(file); return act(); } finally { MDB.testFlag = true; }
                 };
                 Host("old01");
-                var full = fill("full.xlsx", new[] { "imp01", "imp02" });
+                var cable = cfg.data.DB.CableDL.First();
+                var full = fill("full.xlsx", new[] { ("HostTab", "HostName", new[] { "imp01", "imp02" }),
+                    ("PortTab", "SrcHostName", new[] { "imp01" }), ("PortTab", "SrcPortName", new[] { "Gi1/0/1" }),
+                    ("PortTab", "DstHostName", new[] { "imp02" }), ("PortTab", "DstPortName", new[] { "Gi1/0/1" }),
+                    ("PortTab", "LineType1", new[] { cable.Category1 }), ("PortTab", "LineType2", new[] { cable.Category2 }), ("PortTab", "Speed", new[] { cable.Speed }) });
+                OnDialog(f => f.GetType().Name == "MessageBoxForm", f => f.Close());
                 withOpenDialog(full, () => { Click(form, "DataImportItem"); return 0; });
                 var hosts = MDB.DB.HostDL.Where(c => !c.IsVacant).ToList();
                 Assert.Equal(new[] { "imp01", "imp02" }, hosts.Select(c => c.HostName));
-                // laid out on the physical canvas, each at its own place
-                Assert.All(hosts, h => Assert.True(h.IsVisible));
-                Assert.Equal(2, hosts.Select(h => h.GridDic.First(g => g.IsVisible)).Select(g => (g.X, g.Y)).Distinct().Count());
+                Assert.Equal(2, MDB.DB.PortDL.Count(c => !c.IsVacant));
+                // the layout gives each cabled host its own place on the physical canvas
+                Assert.All(hosts, h => Assert.True(h.X >= 1 && h.Y >= 1));
+                Assert.Equal(2, hosts.Select(h => (h.X, h.Y)).Distinct().Count());
 
-                var diff = fill("diff.xlsx", new[] { "imp03" });
+                var diff = fill("diff.xlsx", new[] { ("HostTab", "HostName", new[] { "imp03" }) });
+                OnDialog(f => f.GetType().Name == "MessageBoxForm", f => f.Close());
                 withOpenDialog(diff, () => { Click(form, "ImportDiffDataItem"); return 0; });
                 Assert.Equal(new[] { "imp01", "imp02", "imp03" }, MDB.DB.HostDL.Where(c => !c.IsVacant).Select(c => c.HostName));
 

@@ -100,7 +100,7 @@ namespace NetworkDesignAutomation.Tests
             using (Serve("NetEngineer_" + MDB.Version + "_I"))
                 Assert.Equal(CEM.LattestVersion, new FormGetNewVersion().CheckNewVersionNow());
             Assert.Equal(CEM.CannotAccessWeb, new FormGetNewVersion().CheckNewVersionNow());
-            Assert.NotEmpty(CEM.Msg(CEM.LattestVersion));
+            Assert.All(new[] { CEM.LattestVersion, CEM.CannotAccessWeb }, n => Assert.NotEmpty(CEM.Msg(n)));
         }
 
         [Fact]
@@ -169,6 +169,7 @@ namespace NetworkDesignAutomation.Tests
                 Assert.Contains(Get<TabControl>(form, "tabControlSiPhy").TabPages.Cast<TabPage>(), t => t.Text == "Floor-3");
             }
         }
+
         [Fact]
         public void PickListSetsThePortsAccessVlan()
         {

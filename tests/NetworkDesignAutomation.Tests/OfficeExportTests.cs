@@ -36,7 +36,8 @@ namespace NetworkDesignAutomation.Tests
                 if (queue.Count == 0) return;
                 var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == queue.Peek().form && f.Visible);
                 if (form == null) return;
-                queue.Dequeue().act(form);
+                var act = queue.Dequeue().act;
+                form.BeginInvoke((Action)(() => act(form)));
             };
             timer.Start();
             try { click(); } finally { timer.Dispose(); }

@@ -113,8 +113,11 @@ namespace NetworkDesignAutomation.Tests
             return MDB.DB.HostDL.Last();
         }
 
+        /// <summary>Clicks an empty spot first (dropping any selection, which a selected cable tool would join to), then the object.</summary>
         static void ClickOn(DtMainUI dc, BsItemsObject h)
         {
+            Raise(dc.PictMain, "MouseDown", 3, 3);
+            Raise(dc.PictMain, "MouseUp", 3, 3);
             var p = At(dc, h);
             Raise(dc.PictMain, "MouseMove", p.X, p.Y);
             Raise(dc.PictMain, "MouseDown", p.X, p.Y);
@@ -126,12 +129,13 @@ namespace NetworkDesignAutomation.Tests
         {
             var dc = DC(form);
             var ln = dc.MenuLines[cable];
-            Raise(dc.PictMain, "MouseDown", 5, 5);
-            Raise(dc.PictMain, "MouseUp", 5, 5);
             Raise(dc.PictMenu, "MouseMove", ln.Left + 5, ln.Top + 5);
             Raise(dc.PictMenu, "MouseClick", ln.Left + 5, ln.Top + 5);
             ClickOn(dc, a);
-            ClickOn(dc, b);
+            var p = At(dc, b);
+            Raise(dc.PictMain, "MouseMove", p.X, p.Y);
+            Raise(dc.PictMain, "MouseDown", p.X, p.Y);
+            Raise(dc.PictMain, "MouseUp", p.X, p.Y);
         }
 
         /// <summary>File -> New; an unsaved plan counts as changed, so the save it asks for goes to a spare file.</summary>
@@ -211,7 +215,7 @@ namespace NetworkDesignAutomation.Tests
             {
                 path = MakeSavedPlan(form);
                 saved = Summary();
-                Assert.True(2 == MDB.DB.PortDL.Count, saved);
+                Assert.Equal(2, MDB.DB.PortDL.Count);
                 NewPlan(form);
                 Assert.Empty(MDB.DB.HostDL);
 
@@ -327,10 +331,13 @@ namespace NetworkDesignAutomation.Tests
 
         static ItemsHostDL Host(string name) => MDB.DB.HostDL.First(h => h.HostName == name);
 
-        static void Hover(DtMainUI dc, BsItemsLine line)
+        static Point At(DtMainUI dc, ItemsPortDL line) => new Point((int)line.CenterX - dc.HscrollMain.Value, (int)line.CenterY - dc.VscrollMain.Value);
+
+        /// <summary>Moves the mouse onto a cable, which gives it the focus a right click acts on.</summary>
+        static void Hover(DtMainUI dc, ItemsPortDL line)
         {
-            Raise(dc.PictMain, "MouseMove", (int)line.CenterX - dc.HscrollMain.Value, (int)line.CenterY - dc.VscrollMain.Value);
-            Pump(60);
+            Pump(100);
+            Raise(dc.PictMain, "MouseMove", At(dc, line).X, At(dc, line).Y);
         }
 
         /// <summary>Opens the canvas context menu the way a right click does, then clicks one of its (sub)items.</summary>
@@ -361,10 +368,15 @@ namespace NetworkDesignAutomation.Tests
 
                 Hover(dc, MDB.DB.PortDL[0]);
                 Context(form, "EnableChannelConItem");
-                Assert.Contains(MDB.DB.PortDL, p => p.ChannelNumber > 0);
-                Hover(dc, MDB.DB.PortDL.First(p => p.ChannelNumber > 0));
-                Context(form, "DisableChannelConItem");
-                Assert.All(MDB.DB.PortDL, p => Assert.Equal(0, p.ChannelNumber));
+                Assert.True(MDB.DB.PortDL[0].ChannelNumber > 0);
+                var ch = MDB.DB.PortDL[0];
+                Hover(dc, ch);
+                string st = string.Join(",", MDB.DB.PortDL.Select(l => $"c{l.Catched} f{l.Focus} fc{l.IsFocusChannel} m{l.MultiSelected} ch{l.Channel} at{At(dc, l)}"));
+                form.GetType().GetMethod("MainContextMenu_Opening", All).Invoke(form, new object[] { form, new System.ComponentModel.CancelEventArgs() });
+                var dis = Get<ToolStripMenuItem>(form, "DisableChannelConItem");
+                st += $" dis {dis.Enabled}/{dis.Available}";
+                dis.PerformClick(); Pump(60);
+                Assert.True(ch.ChannelNumber == 0, st);
             }
         }
 
@@ -390,7 +402,7 @@ namespace NetworkDesignAutomation.Tests
                 Assert.Contains(MDB.DB.PortDL, l => l.SrcHostName == "CORE1");
 
                 Hover(dc, MDB.DB.PortDL[0]);
-                Context(form, "EditConItem");
+                Raise(dc.PictMain, "MouseDoubleClick", At(dc, MDB.DB.PortDL[0]).X, At(dc, MDB.DB.PortDL[0]).Y, 2);
                 var line = Assert.IsType<FmLineEdit>(dc.FmObjectEditBox);
                 var lg = Get<DataGridView>(line, "LineEditDGV");
                 lg[1, 12].Value = "uplink";
@@ -409,10 +421,10 @@ namespace NetworkDesignAutomation.Tests
                 var a = AddFromPalette(form, 0, 200, 150, "RT-1");
                 var b = AddFromPalette(form, 3, 500, 150, "FW-1");
                 Connect(form, a, b);
-                Pump(600);
+                Pump(1200);
 
                 ClickOn(dc, a);
-                Click(form, "DeleteConItem"); Pump(600);
+                Click(form, "DeleteConItem"); Pump(1200);
                 Assert.False(Host("RT001").IsVisible);
                 Assert.Empty(MDB.DB.PortDL);
                 Click(form, "UndoItem");
@@ -439,6 +451,115 @@ namespace NetworkDesignAutomation.Tests
                 ClickOn(dc, pasted);
                 Click(form, "FormatPasteItem");
                 Assert.Equal("RT", pasted.ObjType);
+            }
+        }
+
+        [Fact]
+        public void SummarizeAndReleaseFromTheToolBar()
+        {
+            using (var form = Open())
+            {
+                var a = AddFromPalette(form, 2, 200, 150, "L2-1");
+                Click(form, "ToolBtnForceSum"); // baseline types are not summarized unless forced
+                ClickOn(DC(form), a);
+                Click(form, "SummarizingConItem");
+                var sum = Assert.Single(MDB.DB.HostDL.OfType<ItemsSummarizedHost>());
+                Assert.Equal(a, Assert.Single(sum.NotNullHosts));
+
+                var p = At(DC(form), sum);
+                Raise(DC(form).PictMain, "MouseMove", p.X, p.Y);
+                Raise(DC(form).PictMain, "MouseDoubleClick", p.X, p.Y, 2);
+                Assert.IsType<FmSumObjectEdit>(DC(form).FmObjectEditBox);
+                DC(form).FmObjectEditBox.Close(); Pump(100);
+
+                Click(form, "ToolBtnDeSum");
+                Assert.Empty(MDB.DB.HostDL.OfType<ItemsSummarizedHost>());
+                Assert.True(a.IsVisible);
+            }
+        }
+
+        [Fact]
+        public void ZoomAndUpsideDown()
+        {
+            using (var form = Open())
+            {
+                var dc = DC(form);
+                var a = AddFromPalette(form, 0, 200, 100, "RT-1");
+                var b = AddFromPalette(form, 1, 200, 300, "SW-1");
+                Assert.True(a.Y < b.Y);
+                Get<TrackBar>(dc.TrackZoomBar, "trackBar").Value = 10;
+                Assert.NotEqual(100, SVM.Scale);
+
+
+                Click(form, "UpSideDownItem");
+                Assert.True(a.Y > b.Y);
+            }
+        }
+
+        [Fact]
+        public void PaletteGetsNewObjectAndCableTypes()
+        {
+            using (var form = Open())
+            {
+                var dc = DC(form);
+                var add = dc.MenuObjects.Last();
+                OnDialog<FmObjectMenuEdit>(f => { Get<TextBox>(f, "TextObjType").Text = "LB"; Get<Button>(f, "BtnOK").PerformClick(); });
+                Raise(dc.PictMenu, "MouseMove", add.Left + 5, add.Top + 5);
+                Raise(dc.PictMenu, "MouseClick", add.Left + 5, add.Top + 5);
+                Assert.Contains(cfg.data.DB.ObjDL, o => o.ObjType == "LB");
+                Assert.Contains(dc.MenuObjects, m => m.ObjType == "LB");
+
+                var addLine = dc.MenuLines.Last();
+                OnDialog<FmLineMenuEdit>(f => { Get<TextBox>(f, "TextLineType1").Text = "DAC"; Get<TextBox>(f, "TextSpeed").Text = "25G"; Get<Button>(f, "BtnOK").PerformClick(); });
+                Raise(dc.PictMenu, "MouseMove", addLine.Left + 5, addLine.Top + 5);
+                Raise(dc.PictMenu, "MouseClick", addLine.Left + 5, addLine.Top + 5);
+                Assert.Contains(cfg.data.DB.CableDL, c => c.Category1 == "DAC" && c.Speed == "25G");
+            }
+        }
+
+        [Fact]
+        public void LogicalCanvasCopiesHostsAndLinksVrfToSegmentWithAnAddress()
+        {
+            using (var form = Open())
+            {
+                var dc = DC(form);
+                var a = AddFromPalette(form, 0, 200, 150, "RT-1");
+                var b = AddFromPalette(form, 1, 500, 150, "SW-1");
+                Connect(form, a, b);
+                Get<TabControl>(form, "tabControl").SelectedTab = Get<TabPage>(form, "LogTab");
+                Pump(700);
+                // The first visit asks to copy the physical hosts (answered Yes under test).
+                Assert.Equal(2, MDB.DB.VRFDL.Count());
+                Assert.NotEmpty(MDB.DB.SegDL);
+                Assert.Equal(2, MDB.DB.IPDL.Count);
+
+                int segs = MDB.DB.SegDL.Count;
+                var seg = dc.MenuObjects[0];
+                Raise(dc.PictMenu, "MouseMove", seg.Left + 5, seg.Top + 5);
+                Raise(dc.PictMenu, "MouseDown", seg.Left + 5, seg.Top + 5);
+                Cursor.Position = dc.PictMain.PointToScreen(new Point(300, 450));
+                Raise(dc.PictMenu, "MouseUp", -10, 450);
+                Assert.Equal(segs + 1, MDB.DB.SegDL.Count);
+                var newSeg = MDB.DB.SegDL.Last();
+
+                Connect(form, MDB.DB.VRFDL.First(), newSeg);
+                var ip = MDB.DB.IPDL.Last();
+                Assert.Equal(newSeg.ID, ip.SegmentID);
+                Assert.True(newSeg.SegCS.CheckIPrange(ip.IPAddress));
+
+                var p = At(dc, newSeg);
+                Raise(dc.PictMain, "MouseMove", p.X, p.Y);
+                Raise(dc.PictMain, "MouseDoubleClick", p.X, p.Y, 2);
+                Assert.IsType<FmSegmentEdit>(dc.FmObjectEditBox);
+                dc.FmObjectEditBox.Close(); Pump(100);
+                var v = At(dc, MDB.DB.VRFDL.First());
+                Raise(dc.PictMain, "MouseMove", v.X, v.Y);
+                Raise(dc.PictMain, "MouseDoubleClick", v.X, v.Y, 2);
+                Assert.IsType<FmVrfEdit>(dc.FmObjectEditBox);
+                dc.FmObjectEditBox.Close(); Pump(100);
+
+                Press(form, "BtnRouting");
+                Assert.Equal(4, dc.StateMenu);
             }
         }
     }

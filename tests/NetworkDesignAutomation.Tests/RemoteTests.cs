@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using NetworkDesignAutomation.AutoDeploy;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.Device;
@@ -73,13 +74,20 @@ namespace NetworkDesignAutomation.Tests
             Call(d, "OnClickOpenSaveButton", null, EventArgs.Empty);
         });
 
+        static System.Collections.Generic.IEnumerable<Control> AllControls(Control c) =>
+            c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(AllControls(x)));
+
         /// <summary>The main window on a new, empty plan.</summary>
         static FmMainUI Open()
         {
             // No previous plan is offered, so the window starts on a new plan with the default settings.
+            CSappSetting.Read();
             CSappSetting.appdata.OldDataPath = "";
+            CSappSetting.Save();
             var f = TestApp.Open();
             MDB.RDB.Clear();
+            // Hosts are added while the host grid is hidden (Mono's grid mixes up rows added under it).
+            Get<TabControl>(f, "tabControl").SelectedTab = Get<TabPage>(f, "PhyTab");
             return f;
         }
 
@@ -183,7 +191,6 @@ namespace NetworkDesignAutomation.Tests
                 Host("R1", "SSH-B"); Host("R2", "TEL-B");
                 var rdc = DefineType(f, "SSH-B");
                 var (text, colors) = ConnectTest(f, "Login", "Config", "Save");
-                Console.WriteLine("DBG " + text + " T=" + cfg.data.Timeout + " TC=" + cfg.data.TryCount);
                 Assert.All(colors, c => Assert.Equal(System.Drawing.Color.Green, c));
                 Assert.Contains("R1(conf)#", text);
                 Assert.Contains("Building configuration... [OK]", text);
@@ -195,7 +202,6 @@ namespace NetworkDesignAutomation.Tests
 
                 DefineType(f, "TEL-B", true);
                 (text, colors) = ConnectTest(f, "Login", "Serial");
-                Console.WriteLine(text);
                 Assert.Equal(System.Drawing.Color.Green, colors[0]);
                 Assert.Contains("Connection Host = R2(127.0.0.1)", text);
                 Assert.Equal("/dev/ttyUSB90", cfg.data.SerialPortName);
@@ -222,7 +228,7 @@ namespace NetworkDesignAutomation.Tests
                 // The host grid's "collect" on one row collects that host only.
                 var dir2 = TestApp.TempDir();
                 Get<TabControl>(f, "tabControl").SelectedTab = Get<TabPage>(f, "HostTab");
-                var g = Get<SpHostDGV>(f, "HostDGV");
+                var g = Get<UI.SpHostDGV>(f, "HostDGV");
                 g.CurrentCell = g[g.GetIndex("HostName"), g.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[g.GetIndex("HostName")].Value == "R3").Index];
                 WithDialogs(() => Call(g, "CollectInformation", g, EventArgs.Empty), Answer(dir2));
                 Assert.Equal("R3_", Path.GetFileName(Directory.GetFiles(dir2).Single()).Substring(0, 3));
@@ -274,6 +280,86 @@ namespace NetworkDesignAutomation.Tests
                 Assert.Equal(CEM.CannotFindValidHostDL, Call(Get(f, "FM"), "ActionOpenManual"));
                 Assert.Null(Get<DtMainUI>(f, "DC").ADF);
                 Assert.NotEmpty(CEM.Msg(CEM.CannotFindValidHostDL));
+            }
+        }
+        [Fact]
+        public void ManualPlanRunsItsStepsOnTheHostsAndIsSavedAndExported()
+        {
+            var logDir = TestApp.TempDir();
+            using (var f = Open())
+            {
+                Host("R1", "SSH-F");
+                DefineType(f, "SSH-F");
+                Click(f, "ManualItem");
+                var ad = Get<DtMainUI>(f, "DC").ADF;
+                var outline = ADB.DB.OutlineDL.Where(c => c.IsVacant).Take(3).ToList();
+                outline[0].OutLine = GLN.COLLECT; outline[1].OutLine = GLN.DEPLOY;
+                outline[2].OutLine = GLN.COLLECT; outline[2].OpType = 1;   // a switch-back step
+                var og = Get<SpOutlineDGV>(ad, "OutLineDGV");
+                Call(og, "ActionCheckInputDataIndividual");
+                var backup = ADB.DB.ManualDLs[outline[0].ID];
+                backup[0].Host = "ALL"; backup[0].OutLine = GLN.COLLECT;
+                ADB.DB.TitleDL[0].Date = DateTime.Today.ToShortDateString();
+                WithDialogs(() => Click(ad, "BtnOperationStart"), Answer(logDir));
+                var logs = Directory.GetFiles(logDir, "*", SearchOption.AllDirectories);
+                Assert.NotEmpty(backup[0].EndTime);
+                Assert.Contains("show version: done", File.ReadAllText(logs.Single(x => x.Contains("R1"))));
+
+                // Restore: the config typed into the row's config tab goes to the device in config mode.
+                var restore = ADB.DB.ManualDLs[outline[1].ID];
+                restore[0].Host = "R1"; restore[0].OutLine = GLN.DEPLOY;
+                var tabs = Get<TabControl>(ad, "tabControl");
+                Call(tabs.TabPages[outline[1].ID].Controls.OfType<SpManualDGV>().First(), "ActionCellEndEdit");
+                var rich = AllControls(tabs.TabPages[restore[0].ConfigID]).OfType<RichTextBox>().First();
+                rich.Text = "interface Gi1/0/1\ndescription uplink\nend";
+                WithDialogs(() => Click(ad, "BtnOperationStart"));
+                var log2 = Directory.GetFiles(Path.Combine(logDir, tabs.TabPages[outline[1].ID].Text)).Single();
+                Assert.Contains("R1(conf)#interface Gi1/0/1", File.ReadAllText(log2));
+
+                // The switch-back step runs when chosen in FormSelectSwitchBack.
+                var back = ADB.DB.ManualDLs[outline[2].ID];
+                back[0].Host = "R1"; back[0].OutLine = GLN.COLLECT;
+                WithDialogs(() => Click(ad, "BtnOperationBack"), ("FormSelectSwitchBack", d =>
+                {
+                    Get<ListBox>(d, "BackNoList").SelectedIndex = 0;
+                    Click(d, "ExecuteBtn");
+                }));
+                Assert.NotEmpty(back[0].EndTime);
+                Assert.Single(Directory.GetFiles(Path.Combine(logDir, tabs.TabPages[outline[2].ID].Text)));
+
+                // Saved under a name, opened again from the open dialog, exported to Excel.
+                WithDialogs(() => Click(ad, "SaveWithNameItem"), ("SCSaveFileDialog", d =>
+                {
+                    Get<TextBox>(d, "SaveFileText").Text = "plan1";
+                    Click(d, "SaveBtn");
+                }));
+                WithDialogs(() => Click(ad, "OpenItem"), ("SPFormOpenDialog", d =>
+                {
+                    var list = Get<ListBox>(d, "OpenList");
+                    list.SelectedIndex = list.Items.IndexOf("plan1.data");
+                    Click(d, "OpenBtn");
+                }));
+                Assert.Equal(new[] { GLN.COLLECT, GLN.DEPLOY, GLN.COLLECT }, ADB.DB.OutlineDL.Where(c => !c.IsVacant).Select(c => c.OutLine));
+                Assert.Equal("interface Gi1/0/1\ndescription uplink\nend", ADB.DB.ConfShDL.Single(c => c.ID == restore[0].ConfigID).ConfText);
+                var xlsx = Path.Combine(logDir, "manual.xlsx");
+                WithDialogs(() => Click(ad, "ExportItem"), Answer(xlsx));
+                using (var book = new ClosedXML.Excel.XLWorkbook(xlsx))
+                    Assert.Contains(book.Worksheets, w => w.Name == tabs.TabPages[outline[1].ID].Text);
+                Click(ad, "CloseItem");
+
+                // Manuals go from this plan into another plan's archive and back (COM.GetOpenFile's test-mode path).
+                var archive = "C:\\Users\\devuser\\Documents\\test\\tmptest";
+                var other = TestApp.TempDir();
+                Directory.CreateDirectory(Path.Combine(other, "manual"));
+                File.WriteAllText(Path.Combine(other, "manual", "other.data"), "x");
+                File.Delete(archive);
+                System.IO.Compression.ZipFile.CreateFromDirectory(other, archive);
+                Click(f, "ExportItem");
+                using (var zip = System.IO.Compression.ZipFile.OpenRead(archive))
+                    Assert.Contains(zip.Entries, e => e.FullName.EndsWith("plan1.data"));
+                Click(f, "ImportItem");
+                Assert.True(File.Exists(Path.Combine(cfg.manualDir, "other.data")));
+                File.Delete(archive);
             }
         }
     }

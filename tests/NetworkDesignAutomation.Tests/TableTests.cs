@@ -9,6 +9,7 @@ using NetworkDesignAutomation.Common.InputBox;
 using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.Property;
 using NetworkDesignAutomation.UI;
+using CommonClass;
 using Xunit;
 
 namespace NetworkDesignAutomation.Tests
@@ -43,7 +44,8 @@ namespace NetworkDesignAutomation.Tests
         static void Tab(FmMainUI f, string tab)
         {
             Get<TabControl>(f, "tabControl").SelectedTab = Get<TabPage>(f, tab);
-            Application.DoEvents();
+            // the program ignores mouse and selection events for 500 ms after a tab change
+            for (var end = DateTime.Now.AddMilliseconds(600); DateTime.Now < end; System.Threading.Thread.Sleep(20)) Application.DoEvents();
         }
         static void Hosts(params string[] names)
         {
@@ -139,26 +141,30 @@ namespace NetworkDesignAutomation.Tests
         }
 
         [Fact]
-        public void HostEditAddsPortRange()
+        public void HostEditAddsPortRangeLikeTheCurrentPort()
         {
             using (var f = TestApp.Open())
             {
                 Hosts("R1");
+                var cable = cfg.data.DB.CableDL.First();
+                var h = MDB.DB.HostDL[0];
+                h.Ports.Add(new ItemsPorts { PortName = "Gi0/1", MyHostID = h.ID, LineType1 = cable.Category1, LineType2 = cable.Category2, Speed = cable.Speed });
                 Tab(f, "HostTab");
                 var g = Get<SpHostDGV>(f, "HostDGV");
                 On<FmObjectEdit>(d =>
                 {
-                    On<FmAddPortRange>(r => { Set(r, "TextStartPort", "Gi0/1"); Set(r, "TextEndPort", "Gi0/4"); Ok(r); }, out var t2);
+                    On<FmAddPortRange>(r => { Set(r, "TextEndPort", "Gi0/3"); Ok(r); }, out var t2);
                     Get<TabControl>(d, "tabControl").SelectedTab = Get<TabPage>(d, "PortTab");
                     var pg = Get<SpPortsDGV>(d, "PortDGV");
-                    pg.CurrentCell = pg[pg.Columns["PortName"].Index, 0];
+                    pg.CurrentCell = pg[pg.Columns["PortName"].Index, 0]; // right-click on port Gi0/1 -> add ports
                     Call(pg, "AddPortConItem_Click", d, EventArgs.Empty);
                     t2.Dispose();
                     d.Close();
                 }, out var t);
                 Call(g, "SpHostDGV_CellDoubleClick", g, new DataGridViewCellEventArgs(g.Columns["HostName"].Index, 0));
                 t.Dispose();
-                Assert.Equal(new[] { "Gi0/1", "Gi0/2", "Gi0/3", "Gi0/4" }, MDB.DB.HostDL[0].Ports.Select(c => c.PortName).Where(c => c != null).ToArray());
+                Assert.Equal(new[] { "Gi0/1", "Gi0/2", "Gi0/3" }, h.Ports.Select(c => c.PortName).Where(c => c.NotNull()).ToArray());
+                Assert.All(h.Ports.Where(c => c.PortName.NotNull()).ToList(), c => Assert.Equal((cable.Category1, cable.Category2, cable.Speed), (c.LineType1, c.LineType2, c.Speed)));
             }
         }
 
@@ -242,6 +248,9 @@ namespace NetworkDesignAutomation.Tests
                 Assert.Equal((true, 1f, 1f), (h.IsVisible, h.X, h.Y));
                 combo.SelectedIndex = 1;
                 Assert.Equal(there, (h.IsVisible, h.X, h.Y));
+                Tab(f, "HostTab"); // the environment box stays on the toolbar of the table tabs
+                combo.SelectedIndex = 0;
+                Assert.Equal(0, cfg.data.LiID);
             }
         }
             [Fact]
@@ -262,7 +271,6 @@ namespace NetworkDesignAutomation.Tests
                 var link = MDB.DB.PortDL.First(c => c.IsEnabled);
                 pick("10");
                 HoverWhere(vdc.PictPhy, link.JudgeIsFocus);
-                File.WriteAllText("/tmp/tables-dbg.txt", $"tc={SVM.IsTabChanging} stop={SVM.StopEvent} sel={string.Join(",", SVM.SelectedVlan)} focus={string.Join(",", MDB.DB.PortDL.Select(c => c.Focus))} hosts={MDB.DB.HostDL.Count} ports={MDB.DB.PortDL.Count} vl={MDB.DB.VlanDL.Count}\n");
                 vdc.PictPhy.ContextMenuStrip.Items[0].PerformClick();
                 pick("20");
                 vdc.PictPhy.ContextMenuStrip.Items[1].PerformClick();
