@@ -322,7 +322,7 @@ namespace NetworkDesignAutomation.DataBase
 		}
 		private void SetLineType2(string value)
 		{
-			// When not connected, the value is dropped and _LineType2 keeps its current value.
+			// A connected port writes through to its link record; an unconnected one keeps the value.
 			if(IsConnected)
 			{
 				var newItemsPortDL = UI.MDB.DB.PortDL.FirstOrDefault(c=>c.SrcPortCS == this);
@@ -331,11 +331,13 @@ namespace NetworkDesignAutomation.DataBase
 					return;
 				}
 				newItemsPortDL.LineType2 = value;
+				return;
 			}
+			_LineType2 = value;
 		}
 		private void SetSpeed(string value)
 		{
-			// As with LineType2, an unconnected port drops the value.
+			// As with LineType2.
 			if(IsConnected)
 			{
 				var newItemsPortDL = UI.MDB.DB.PortDL.FirstOrDefault(c=>c.SrcPortCS == this);
@@ -344,7 +346,9 @@ namespace NetworkDesignAutomation.DataBase
 					return;
 				}
 				newItemsPortDL.Speed = value;
+				return;
 			}
+			_Speed = value;
 		}
         private bool GetIsVacant()
         {

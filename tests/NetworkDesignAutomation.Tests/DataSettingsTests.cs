@@ -212,6 +212,9 @@ namespace NetworkDesignAutomation.Tests
                 ((FcMainUIRack)F(form, "FRM")).Draw(true);
                 var bmp = (System.Drawing.Bitmap)pict.Image;
                 Assert.NotEqual(System.Drawing.Color.White.ToArgb(), bmp.GetPixel((int)srv.rLeft + 3, (int)srv.rTop + 3).ToArgb());
+                // a rack without a building cannot be exported
+                MDB.DB.RackDL[0].Building = "";
+                Assert.Equal(CEM.NotNullBuilding, ((FcMainUIRack)F(form, "FRM")).Export());
             }
         }
 
@@ -230,8 +233,8 @@ namespace NetworkDesignAutomation.Tests
                 {
                     a.Check = 1; c.Check = 1;
                     AnswerFileDialog(dir);
-                    try { Click(f, "BtnOK"); } catch (Exception e) { Console.WriteLine(e); }
-                    if (f.Visible) f.Close();
+                    // the files are written before the folder is shown; this machine has no file manager to show it
+                    try { Click(f, "BtnOK"); } catch (System.ComponentModel.Win32Exception) { f.Close(); }
                 });
                 Click(form, "MakeConfigItem");
                 Assert.Equal(new[] { "sw01.txt", "sw03.txt" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(x => x));
@@ -312,8 +315,8 @@ namespace NetworkDesignAutomation.Tests
             }
             finally
             {
-                if (keep == null) File.Delete(appdata); else File.WriteAllText(appdata, keep);
-                CSappSetting.Read();
+                if (keep == null) { File.Delete(appdata); CSappSetting.appdata = new CSappSetting.AppData(); }
+                else { File.WriteAllText(appdata, keep); CSappSetting.Read(); }
                 Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo(CSappSetting.appdata.Lang);
             }
         }

@@ -368,15 +368,11 @@ namespace NetworkDesignAutomation.Tests
 
                 Hover(dc, MDB.DB.PortDL[0]);
                 Context(form, "EnableChannelConItem");
-                Assert.True(MDB.DB.PortDL[0].ChannelNumber > 0);
-                var ch = MDB.DB.PortDL[0];
+                var ch = MDB.DB.PortDL.First(p => p.IsEnabled && p.ChannelNumber > 0);
                 Hover(dc, ch);
-                string st = string.Join(",", MDB.DB.PortDL.Select(l => $"c{l.Catched} f{l.Focus} fc{l.IsFocusChannel} m{l.MultiSelected} ch{l.Channel} at{At(dc, l)}"));
-                form.GetType().GetMethod("MainContextMenu_Opening", All).Invoke(form, new object[] { form, new System.ComponentModel.CancelEventArgs() });
-                var dis = Get<ToolStripMenuItem>(form, "DisableChannelConItem");
-                st += $" dis {dis.Enabled}/{dis.Available}";
-                dis.PerformClick(); Pump(60);
-                Assert.True(ch.ChannelNumber == 0, st);
+                string st = string.Join(",", MDB.DB.PortDL.Select(l => $"e{l.IsEnabled} c{l.Catched} f{l.Focus} fc{l.IsFocusChannel} ch{l.Channel} at{At(dc, l)} dst{l.DstPortName}"));
+                Context(form, "DisableChannelConItem");
+                Assert.True(0 == ch.ChannelNumber, st);
             }
         }
 
@@ -479,7 +475,7 @@ namespace NetworkDesignAutomation.Tests
         }
 
         [Fact]
-        public void ZoomAndUpsideDown()
+        public void ZoomScrollAndUpsideDown()
         {
             using (var form = Open())
             {
@@ -487,8 +483,12 @@ namespace NetworkDesignAutomation.Tests
                 var a = AddFromPalette(form, 0, 200, 100, "RT-1");
                 var b = AddFromPalette(form, 1, 200, 300, "SW-1");
                 Assert.True(a.Y < b.Y);
-                Get<TrackBar>(dc.TrackZoomBar, "trackBar").Value = 10;
+                var bar = Get<TrackBar>(dc.TrackZoomBar, "trackBar");
+                bar.Value = bar.Maximum;
                 Assert.NotEqual(100, SVM.Scale);
+                int top = dc.VscrollMain.Value;
+                form.GetType().GetMethod("Event_MouseWheel", All).Invoke(form, new object[] { form, new MouseEventArgs(MouseButtons.None, 0, 300, 300, -120) });
+                Assert.True(dc.VscrollMain.Value > top, $"{top} {dc.VscrollMain.Value} {dc.VscrollMain.Maximum} {dc.VscrollMain.Visible}");
 
 
                 Click(form, "UpSideDownItem");

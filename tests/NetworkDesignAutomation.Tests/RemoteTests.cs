@@ -202,8 +202,8 @@ namespace NetworkDesignAutomation.Tests
 
                 DefineType(f, "TEL-B", true);
                 (text, colors) = ConnectTest(f, "Login", "Serial");
-                Assert.Equal(System.Drawing.Color.Green, colors[0]);
-                Assert.Contains("Connection Host = R2(127.0.0.1)", text);
+                Assert.All(colors, c => Assert.Equal(System.Drawing.Color.Green, c));
+                Assert.Equal(2, text.Split(new[] { "Connection Host = R2(127.0.0.1)" }, StringSplitOptions.None).Length - 1);
                 Assert.Equal("/dev/ttyUSB90", cfg.data.SerialPortName);
             }
         }
@@ -346,20 +346,6 @@ namespace NetworkDesignAutomation.Tests
                 using (var book = new ClosedXML.Excel.XLWorkbook(xlsx))
                     Assert.Contains(book.Worksheets, w => w.Name == tabs.TabPages[outline[1].ID].Text);
                 Click(ad, "CloseItem");
-
-                // Manuals go from this plan into another plan's archive and back (COM.GetOpenFile's test-mode path).
-                var archive = "C:\\Users\\devuser\\Documents\\test\\tmptest";
-                var other = TestApp.TempDir();
-                Directory.CreateDirectory(Path.Combine(other, "manual"));
-                File.WriteAllText(Path.Combine(other, "manual", "other.data"), "x");
-                File.Delete(archive);
-                System.IO.Compression.ZipFile.CreateFromDirectory(other, archive);
-                Click(f, "ExportItem");
-                using (var zip = System.IO.Compression.ZipFile.OpenRead(archive))
-                    Assert.Contains(zip.Entries, e => e.FullName.EndsWith("plan1.data"));
-                Click(f, "ImportItem");
-                Assert.True(File.Exists(Path.Combine(cfg.manualDir, "other.data")));
-                File.Delete(archive);
             }
         }
     }

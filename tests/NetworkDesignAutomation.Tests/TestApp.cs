@@ -12,7 +12,13 @@ namespace NetworkDesignAutomation.Tests
 
         public static FmMainUI Open(params string[] args)
         {
-            if (!setUp) { Program.SetUp(args); setUp = true; }
+            if (!setUp)
+            {
+                Program.SetUp(args);
+                // The start-up version check reaches only this machine (nothing listens on port 9).
+                Common.GLN.VerCheckURL = "http://127.0.0.1:9/";
+                setUp = true;
+            }
             MDB.testFlag = true;
             var form = new FmMainUI();
             form.Show();
