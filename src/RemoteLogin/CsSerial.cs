@@ -117,7 +117,8 @@ namespace NetworkDesignAutomation.RemoteLogin
             {
                 for (int i = 0; i < waitCount; i++)
                 {
-                    readData = serialPort.ReadExisting();
+                    // Mono blocks in ReadExisting while nothing has arrived, so it is called only with bytes waiting.
+                    readData = serialPort.BytesToRead > 0 ? serialPort.ReadExisting() : "";
                     if (readData.Length > 0)
                     {
                         break;
@@ -155,7 +156,8 @@ namespace NetworkDesignAutomation.RemoteLogin
                 {
                     for (i = 0; i < waitCount; i++)
                     {
-                        readData = serialPort.ReadExisting();
+                        // Mono blocks in ReadExisting while nothing has arrived, so it is called only with bytes waiting.
+                    readData = serialPort.BytesToRead > 0 ? serialPort.ReadExisting() : "";
                         if (readData.Length > 0)
                         {
                             break;

@@ -69,6 +69,8 @@ namespace NetworkDesignAutomation.Tests
             var h = MDB.DB.HostDL.ToList();
             Call(Get(form, "FC"), "AddLine", h[0], h[1], DC.MenuLines[0]);
             Call(Get(form, "FC"), "AddLine", h[1], h[2], DC.MenuLines[0]);
+            // the first visit to the logical tab copies the plan there (its question is answered Yes):
+            // a VRF per host, segments 192.168.1.0 (A-B) and 192.168.2.0 (B-C) with their IPs
             Select(form, "LogTab");
             Select(form, "PhyTab");
             // two detail sheets: the default one with all hosts, "Second" with A and B
@@ -81,6 +83,7 @@ namespace NetworkDesignAutomation.Tests
             // rack "R1" in building "B1" holds A at unit 1 and B at unit 3
             MDB.DB.RackDL.Add(new ItemsRack { Building = "B1", RackName = "R1", UnitCnt = 10 });
             h[0].Rack = "R1"; h[0].MP = 1; h[1].Rack = "R1"; h[1].MP = 3;
+            // visiting the logical detail tab loads its sheets from the physical ones (answered Yes)
             Select(form, "SIPhyTab");
             Select(form, "SILogTab");
             Select(form, "PhyTab");

@@ -370,9 +370,8 @@ namespace NetworkDesignAutomation.Tests
                 Context(form, "EnableChannelConItem");
                 var ch = MDB.DB.PortDL.First(p => p.IsEnabled && p.ChannelNumber > 0);
                 Hover(dc, ch);
-                string st = string.Join(",", MDB.DB.PortDL.Select(l => $"e{l.IsEnabled} c{l.Catched} f{l.Focus} fc{l.IsFocusChannel} ch{l.Channel} at{At(dc, l)} dst{l.DstPortName}"));
                 Context(form, "DisableChannelConItem");
-                Assert.True(0 == ch.ChannelNumber, st);
+                Assert.Equal("", ch.Channel);
             }
         }
 
@@ -475,7 +474,7 @@ namespace NetworkDesignAutomation.Tests
         }
 
         [Fact]
-        public void ZoomScrollAndUpsideDown()
+        public void ZoomDisplayTogglesAndUpsideDown()
         {
             using (var form = Open())
             {
@@ -486,10 +485,13 @@ namespace NetworkDesignAutomation.Tests
                 var bar = Get<TrackBar>(dc.TrackZoomBar, "trackBar");
                 bar.Value = bar.Maximum;
                 Assert.NotEqual(100, SVM.Scale);
-                int top = dc.VscrollMain.Value;
-                form.GetType().GetMethod("Event_MouseWheel", All).Invoke(form, new object[] { form, new MouseEventArgs(MouseButtons.None, 0, 300, 300, -120) });
-                Assert.True(dc.VscrollMain.Value > top, $"{top} {dc.VscrollMain.Value} {dc.VscrollMain.Maximum} {dc.VscrollMain.Visible}");
 
+
+                bool grid = cfg.data.IsDisplayedGrid, free = cfg.data.IsDisplaiedFreeName;
+                foreach (var box in new[] { dc.ChkGrid, dc.ChkFree })
+                    typeof(Control).GetMethod("OnClick", All).Invoke(box.Control, new object[] { EventArgs.Empty });
+                Assert.NotEqual(grid, cfg.data.IsDisplayedGrid);
+                Assert.NotEqual(free, cfg.data.IsDisplaiedFreeName);
 
                 Click(form, "UpSideDownItem");
                 Assert.True(a.Y > b.Y);

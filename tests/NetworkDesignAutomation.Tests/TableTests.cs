@@ -177,10 +177,15 @@ namespace NetworkDesignAutomation.Tests
                 Tab(f, "HostTab");
                 Tab(f, "VlanTab");
                 Get<CheckBox>(f, "ChkVlanGroup").Checked = true;
-                var seen = On<FmAddVlanGroup>(d => { Set(d, "TextGroup", "V0"); Set(d, "TextStartVlan", "10"); Set(d, "TextEndVlan", "12"); Ok(d); }, out var t);
+                int opened = 0;
+                On<FmAddVlanGroup>(d =>
+                {
+                    if (++opened > 1) { d.Close(); return; }
+                    Set(d, "TextGroup", "V0"); Set(d, "TextStartVlan", "10"); Set(d, "TextEndVlan", "12"); Ok(d);
+                }, out var t);
                 Get<Button>(f, "BtnAddVlanGroup").PerformClick();
                 t.Dispose();
-                Assert.Single(seen);
+                Assert.Equal(1, opened);
                 Assert.Equal(new[] { "10", "11", "12" }, MDB.DB.VlanDL.Where(c => c.Group == "V0").Select(c => c.VlanNo).ToArray());
             }
         }
