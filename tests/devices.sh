@@ -29,7 +29,7 @@ CFG
   /usr/sbin/sshd -f $run/sshd_config
   FAKE_DEVICE_LOGIN=1 setsid socat TCP-LISTEN:2323,bind=127.0.0.1,reuseaddr,fork EXEC:$shell,pty,stderr,setsid,sane </dev/null >/dev/null 2>&1 &
   echo $! > $run/telnet.pid
-  FAKE_DEVICE_LOGIN=1 FAKE_DEVICE_CONSOLE=1 setsid socat PTY,link=/dev/ttyUSB90,raw,echo=0 EXEC:$shell,pty,stderr,setsid,sane </dev/null >/dev/null 2>&1 &
+  FAKE_DEVICE_LOGIN=1 FAKE_DEVICE_CONSOLE=1 setsid socat PTY,link=/dev/ttyUSB90,raw,echo=0 EXEC:$shell,pty,stderr,setsid,sane,icrnl=0 </dev/null >/dev/null 2>&1 &
   echo $! > $run/serial.pid; ln -sfn /dev/ttyUSB90 /tmp/nda-serial0
   # Mono's SerialPort.Open sets DTR/RTS, which a pty refuses: the test process preloads this stand-in.
   gcc -shared -fPIC -O2 -o $run/pty-modem-lines.so "$root/stubs/device/pty-modem-lines.c" -ldl

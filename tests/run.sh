@@ -20,11 +20,17 @@ Xvfb :$n -screen 0 1600x1000x24 >/dev/null 2>&1 & xvfb=$!
 for i in $(seq 50); do [ -e /tmp/.X11-unix/X$n ] && break; sleep 0.2; done
 [ -n "${NDA_DEVICES_RUNNING:-}" ] || bash tests/devices.sh start
 out=tests/NetworkDesignAutomation.Tests/bin/Release/net48
-xml=$out/test-results.xml; rm -f $xml
-timeout 1500 mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net452/xunit.console.exe \
-  $out/NetworkDesignAutomation.Tests.dll -xml $xml -parallel none -noshadow "$@"
+# Each test class runs in a Mono process of its own (the program keeps its state in static classes).
+classes=$(grep -ho 'public class [A-Za-z]*Tests' tests/NetworkDesignAutomation.Tests/*.cs | awk '{print $3}')
+rm -f $out/*.results.xml
+for c in $classes; do
+  case " $* " in *" -class "*) [[ " $* " == *"Tests.$c "* ]] || continue ;; esac
+  timeout 600 mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net452/xunit.console.exe \
+    $out/NetworkDesignAutomation.Tests.dll -class NetworkDesignAutomation.Tests.$c -xml $out/$c.results.xml -parallel none -noshadow
+  [ -f $out/$c.results.xml ] || { echo "$c: no results (stopped or crashed)"; echo '<x result="Fail"/>' > $out/$c.results.xml; }
+done
 [ -n "${NDA_DEVICES_RUNNING:-}" ] || bash tests/devices.sh stop; kill $xvfb 2>/dev/null
-passed=$(grep -o 'result="Pass"' $xml 2>/dev/null | wc -l); failed=$(grep -oE 'result="Fail"' $xml 2>/dev/null | wc -l)
-[ -f $xml ] || failed=1
+passed=$(cat $out/*.results.xml 2>/dev/null | grep -o 'result="Pass"' | wc -l)
+failed=$(cat $out/*.results.xml 2>/dev/null | grep -o 'result="Fail"' | wc -l)
 echo "$passed passed, $failed failed"
 [ "$failed" = 0 ] && [ "$passed" -gt 0 ]

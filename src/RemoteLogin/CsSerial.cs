@@ -157,7 +157,7 @@ namespace NetworkDesignAutomation.RemoteLogin
                     for (i = 0; i < waitCount; i++)
                     {
                         // Mono blocks in ReadExisting while nothing has arrived, so it is called only with bytes waiting.
-                    readData = serialPort.BytesToRead > 0 ? serialPort.ReadExisting() : "";
+                        readData = serialPort.BytesToRead > 0 ? serialPort.ReadExisting() : "";
                         if (readData.Length > 0)
                         {
                             break;

@@ -109,7 +109,7 @@ namespace NetworkDesignAutomation.Tests
             Raise(menu, "MouseUp", -10, y);
             // A model without ports opens FmObjectEdit on its port tab; it is closed as the user would.
             if (dc.FmObjectEditBox != null && !dc.FmObjectEditBox.IsDisposed) { dc.FmObjectEditBox.Close(); Pump(50); }
-            Assert.True(MDB.DB.HostDL.Count == n + 1, $"stop {SVM.StopEvent} tab {SVM.IsTabChanging} vis {menu.Visible} drag {dc.DragStartMenuObj} focus {item.Focus} forms {string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name))}");
+            Assert.Equal(n + 1, MDB.DB.HostDL.Count);
             return MDB.DB.HostDL.Last();
         }
 
@@ -143,6 +143,15 @@ namespace NetworkDesignAutomation.Tests
         {
             if (DC(form).SaveFile == "") SaveDialogAnswers(NewPlanPath());
             Click(form, "MakeNewItem");
+            Pump(600);
+        }
+
+        /// <summary>Drops a file onto the window; an unsaved current plan is first saved to a spare file, as asked.</summary>
+        static void Drop(Form form, string path)
+        {
+            if (DC(form).SaveFile == "") SaveDialogAnswers(NewPlanPath());
+            var data = new DataObject(DataFormats.FileDrop, new[] { path });
+            form.GetType().GetMethod("FmMainUI_DragDrop", All).Invoke(form, new object[] { form, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
             Pump(600);
         }
 
@@ -220,9 +229,7 @@ namespace NetworkDesignAutomation.Tests
                 Assert.Empty(MDB.DB.HostDL);
 
                 // Drag and drop of the file onto the window.
-                SaveDialogAnswers(NewPlanPath());
-                var data = new DataObject(DataFormats.FileDrop, new[] { path });
-                form.GetType().GetMethod("FmMainUI_DragDrop", All).Invoke(form, new object[] { form, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+                Drop(form, path);
                 Assert.Equal(saved, Summary());
                 Assert.Single(Directory.GetFiles(Path.GetDirectoryName(path), "~plan.ndb_*"));
 
@@ -562,6 +569,16 @@ namespace NetworkDesignAutomation.Tests
 
                 Press(form, "BtnRouting");
                 Assert.Equal(4, dc.StateMenu);
+
+                // IPs, segments and VLANs come back from the saved plan.
+                var path = NewPlanPath();
+                SaveDialogAnswers(path);
+                Click(form, "SaveWithNameItem");
+                var saved = Summary();
+                NewPlan(form);
+                Assert.Empty(MDB.DB.IPDL);
+                Drop(form, path);
+                Assert.Equal(saved, Summary());
             }
         }
     }
