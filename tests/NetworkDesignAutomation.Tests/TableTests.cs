@@ -180,7 +180,6 @@ namespace NetworkDesignAutomation.Tests
                 int opened = 0;
                 On<FmAddVlanGroup>(d =>
                 {
-                    File.AppendAllText("/tmp/tables-dbg.txt", $"open {opened} vis={d.Visible} {Environment.StackTrace.Split('\n').Skip(3).Take(30).Select(l => l.Trim().Split('(')[0]).Aggregate((a, b) => a + " / " + b)}\n");
                     if (++opened > 1) { d.Close(); return; }
                     Set(d, "TextGroup", "V0"); Set(d, "TextStartVlan", "10"); Set(d, "TextEndVlan", "12"); Ok(d);
                 }, out var t);
