@@ -24,6 +24,16 @@ namespace NetworkDesignAutomation.Tests
             GLN.DefinedFile = null;
             CSappSetting.appdata.OldDataPath = "";
             CSappSetting.Save();
+            File.Delete(HookPath);
+        }
+
+        /// <summary>The path COM.GetOpenFile answers under test (MDB.testFlag), as a Mono path.</summary>
+        static string HookPath => COM.GetOpenFile().Replace('\\', '/');
+
+        static void PutAtHookPath(string plan)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(HookPath));
+            File.Copy(plan, HookPath, true);
         }
 
         const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
@@ -234,9 +244,7 @@ namespace NetworkDesignAutomation.Tests
                 Assert.Single(Directory.GetFiles(Path.GetDirectoryName(path), "~plan.ndb_*"));
 
                 // File -> Open: under test COM.GetOpenFile answers its fixed test path.
-                var hook = COM.GetOpenFile();
-                Directory.CreateDirectory(Path.GetDirectoryName(hook.Replace('\\', '/')));
-                File.Copy(path, hook.Replace('\\', '/'), true);
+                PutAtHookPath(path);
                 NewPlan(form);
                 SaveDialogAnswers(NewPlanPath());
                 Click(form, "OpenItem");
@@ -288,9 +296,7 @@ namespace NetworkDesignAutomation.Tests
             using (var form = Open())
             {
                 var path = MakeSavedPlan(form);
-                var hook = COM.GetOpenFile().Replace('\\', '/');
-                Directory.CreateDirectory(Path.GetDirectoryName(hook));
-                File.Copy(path, hook, true);
+                PutAtHookPath(path);
                 NewPlan(form);
                 AddFromPalette(form, 5, 300, 300, "PC-1");
                 int lis = MDB.DB.LIDL.Count;
