@@ -4,7 +4,7 @@
 set -u
 root=$(cd "$(dirname "$0")/.." && pwd); cd "$root"
 need=""
-for p in mono-devel libgdiplus xvfb xauth socat openssh-server; do
+for p in mono-devel libgdiplus xvfb xauth socat openssh-server gcc libc6-dev; do
   dpkg -s $p >/dev/null 2>&1 || need="$need $p"
 done
 if [ -n "$need" ]; then
@@ -19,6 +19,7 @@ export PATH="$root/stubs/hh:$PATH"
 Xvfb :$n -screen 0 1600x1000x24 >/dev/null 2>&1 & xvfb=$!
 for i in $(seq 50); do [ -e /tmp/.X11-unix/X$n ] && break; sleep 0.2; done
 [ -n "${NDA_DEVICES_RUNNING:-}" ] || bash tests/devices.sh start
+export LD_PRELOAD=/tmp/nda-devices/pty-modem-lines.so
 out=tests/NetworkDesignAutomation.Tests/bin/Release/net48
 # Each test class runs in a Mono process of its own (the program keeps its state in static classes).
 classes=$(grep -ho 'public class [A-Za-z]*Tests' tests/NetworkDesignAutomation.Tests/*.cs | awk '{print $3}')
