@@ -26,6 +26,7 @@ classes=$(grep -ho 'public class [A-Za-z]*Tests' tests/NetworkDesignAutomation.T
 rm -f $out/*.results.xml
 for c in $classes; do
   case " $* " in *" -class "*) [[ " $* " == *"Tests.$c "* ]] || continue ;; esac
+  rm -rf $out/Appdata.xml $out/Save "$out/C:"   # each class starts from a fresh program state
   timeout 600 mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net452/xunit.console.exe \
     $out/NetworkDesignAutomation.Tests.dll -class NetworkDesignAutomation.Tests.$c -xml $out/$c.results.xml -parallel none -noshadow
   [ -f $out/$c.results.xml ] || { echo "$c: no results (stopped or crashed)"; echo '<x result="Fail"/>' > $out/$c.results.xml; }
