@@ -20,6 +20,9 @@ namespace NetworkDesignAutomation.CustomControl
             AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
 
             RowsDefaultCellStyle = SVM.myCellStype;
+            // Mono draws no text in a row too low for a line plus the cell padding, and sizes rows without the padding;
+            // the designers' row height of 21 is raised to this minimum.
+            RowTemplate.MinimumHeight = Font.Height + SVM.myCellStype.Padding.Vertical + 6;
         }
 
         /// <summary>
