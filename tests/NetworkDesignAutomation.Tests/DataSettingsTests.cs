@@ -15,24 +15,16 @@ using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.Property;
 using NetworkDesignAutomation.UI;
 using Xunit;
+using static NetworkDesignAutomation.Tests.TestApp;
 
 namespace NetworkDesignAutomation.Tests
 {
     public class DataSettingsTests
     {
-        static object F(object o, string name)
-        {
-            for (var t = o.GetType(); t != null; t = t.BaseType)
-            {
-                var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null) return f.GetValue(o);
-            }
-            throw new MissingFieldException(o.GetType().Name, name);
-        }
 
         static void Click(object o, string name)
         {
-            var c = F(o, name);
+            var c = Get(o, name);
             if (c is ToolStripItem ti) ti.PerformClick(); else ((Button)c).PerformClick();
             Application.DoEvents();
         }
@@ -55,7 +47,7 @@ namespace NetworkDesignAutomation.Tests
         {
             var all = f.Controls.Cast<Control>().ToList();
             var box = all.LastOrDefault(c => c.GetType() == typeof(ComboBox));
-            if (box != null) box.Text = path; else ((FolderBrowserDialog)F(f, "owner")).SelectedPath = path;
+            if (box != null) box.Text = path; else ((FolderBrowserDialog)Get(f, "owner")).SelectedPath = path;
             ((Button)all.First(c => c is Button b && (b.Text == "Save" || b.Text == "Open" || b.Text == "OK"))).PerformClick();
         });
 
@@ -66,7 +58,7 @@ namespace NetworkDesignAutomation.Tests
             return h;
         }
 
-        static string TabText(FmMainUI form, string tab) => ((TabPage)F(form, tab)).Text;
+        static string TabText(FmMainUI form, string tab) => ((TabPage)Get(form, tab)).Text;
 
         [Fact]
         public void SearchFindsNextAndBackAndFilterBoxFilters()
@@ -74,13 +66,13 @@ namespace NetworkDesignAutomation.Tests
             using (var form = TestApp.Open())
             {
                 foreach (var n in new[] { "core-sw01", "edge-rt02", "core-sw03" }) Host(n);
-                var tabs = (TabControl)F(form, "tabControl");
-                tabs.SelectedTab = (TabPage)F(form, "HostTab");
+                var tabs = (TabControl)Get(form, "tabControl");
+                tabs.SelectedTab = (TabPage)Get(form, "HostTab");
                 Application.DoEvents();
-                var dgv = (DataGridView)F(form, "HostDGV");
+                var dgv = (DataGridView)Get(form, "HostDGV");
                 OnDialog(f => f is FormSearch, f =>
                 {
-                    ((TextBox)F(f, "SearchText")).Text = "core";
+                    ((TextBox)Get(f, "SearchText")).Text = "core";
                     Click(f, "SearchBtn");
                     if (f.Visible) Click(f, "ChancelBtn");
                 });
@@ -91,14 +83,14 @@ namespace NetworkDesignAutomation.Tests
                 Click(form, "SearchUPItem");
                 Assert.Equal("core-sw01", dgv.CurrentCell.Value);
                 // text that is nowhere: its own message code and the cell stays
-                OnDialog(f => f is FormSearch, f => { ((TextBox)F(f, "SearchText")).Text = "zzz"; Click(f, "ChancelBtn"); });
+                OnDialog(f => f is FormSearch, f => { ((TextBox)Get(f, "SearchText")).Text = "zzz"; Click(f, "ChancelBtn"); });
                 Click(form, "SearchItem");
-                var fs = F(form, "FS");
+                var fs = Get(form, "FS");
                 Assert.Equal(CEM.CannotFindSearchStr, fs.GetType().GetMethod("SearchNext", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fs, null));
                 Assert.Equal("core-sw01", dgv.CurrentCell.Value);
 
                 // the tool bar's filter box hides the rows that do not match (after its 0.5 s pause)
-                ((ToolStripTextBox)F(form, "TextSearch")).Text = "rt0";
+                ((ToolStripTextBox)Get(form, "TextSearch")).Text = "rt0";
                 for (var i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
                 Assert.Equal(new[] { "edge-rt02" }, MDB.DB.HostDL.Where(c => !c.IsVacant && c.Filter == 0).Select(c => c.HostName));
             }
@@ -114,8 +106,8 @@ namespace NetworkDesignAutomation.Tests
                 var file = Path.Combine(TestApp.TempDir(), "data.xlsx");
                 OnDialog(f => f is FmExportData, f =>
                 {
-                    ((TextBox)F(f, "textFile")).Text = file;
-                    ((CheckBox)F(f, "CheckWithIP")).Checked = true;
+                    ((TextBox)Get(f, "textFile")).Text = file;
+                    ((CheckBox)Get(f, "CheckWithIP")).Checked = true;
                     Click(f, "BtnOK");
                 });
                 Click(form, "DataExportItem");
@@ -148,7 +140,7 @@ namespace NetworkDesignAutomation.Tests
                         foreach (var (tab, col, rows) in cells)
                         {
                             var ws = wb.Worksheet(TabText(form, tab));
-                            var header = ((DataGridViewColumn)F(form, col)).HeaderText;
+                            var header = ((DataGridViewColumn)Get(form, col)).HeaderText;
                             var n = ws.Row(1).CellsUsed().First(c => c.GetString() == header).Address.ColumnNumber;
                             for (var i = 0; i < rows.Length; i++) ws.Cell(i + 2, n).Value = rows[i];
                         }
@@ -186,7 +178,7 @@ namespace NetworkDesignAutomation.Tests
                 // a file that is no workbook: its own message, data kept
                 var bad = Path.Combine(dir, "bad.xlsx");
                 File.WriteAllText(bad, "no workbook");
-                Assert.Equal(CEM.CannotOpenFile, withOpenDialog(bad, () => ((FcMainUITable)F(form, "FT")).DataImport(true)));
+                Assert.Equal(CEM.CannotOpenFile, withOpenDialog(bad, () => ((FcMainUITable)Get(form, "FT")).DataImport(true)));
                 Assert.Equal(3, MDB.DB.HostDL.Count(c => !c.IsVacant));
             }
         }
@@ -199,22 +191,22 @@ namespace NetworkDesignAutomation.Tests
                 var srv = Host("srv01");
                 MDB.DB.RackDL.Add(new ItemsRack { RackName = "R1", Building = "B1", UnitCntForDGV = "42" });
                 Click(form, "RackItem");
-                var rackDgv = (DataGridView)F(form, "RackDGV");
+                var rackDgv = (DataGridView)Get(form, "RackDGV");
                 rackDgv.CurrentCell = rackDgv[rackDgv.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "RackName").Index, 0];
                 Assert.Equal("R1", SVM.SelectedRack);
-                var pict = (PictureBox)F(form, "PictRack");
+                var pict = (PictureBox)Get(form, "PictRack");
                 pict.ContextMenuStrip.Show(pict, 50, 100);
                 var add = (ToolStripMenuItem)pict.ContextMenuStrip.Items[1];
                 add.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "srv01").PerformClick();
                 pict.ContextMenuStrip.Close();
                 Assert.Equal("R1", srv.Rack);
                 Assert.InRange(srv.MP, 1, 42);
-                ((FcMainUIRack)F(form, "FRM")).Draw(true);
+                ((FcMainUIRack)Get(form, "FRM")).Draw(true);
                 var bmp = (System.Drawing.Bitmap)pict.Image;
                 Assert.NotEqual(System.Drawing.Color.White.ToArgb(), bmp.GetPixel((int)srv.rLeft + 3, (int)srv.rTop + 3).ToArgb());
                 // a rack without a building cannot be exported
                 MDB.DB.RackDL[0].Building = "";
-                Assert.Equal(CEM.NotNullBuilding, ((FcMainUIRack)F(form, "FRM")).Export());
+                Assert.Equal(CEM.NotNullBuilding, ((FcMainUIRack)Get(form, "FRM")).Export());
             }
         }
 
@@ -257,25 +249,25 @@ namespace NetworkDesignAutomation.Tests
                 using (var form = TestApp.Open())
                 {
                     Click(form, "PropertyItem");
-                    var tabs = (TabControl)F(form, "tabControl");
-                    Assert.Same(F(form, "SettingTab"), tabs.SelectedTab);
-                    ((ComboBox)F(form, "ComboDisplaySpeed")).SelectedItem = GLN.DISPLAY_SLOW;
+                    var tabs = (TabControl)Get(form, "tabControl");
+                    Assert.Same(Get(form, "SettingTab"), tabs.SelectedTab);
+                    ((ComboBox)Get(form, "ComboDisplaySpeed")).SelectedItem = GLN.DISPLAY_SLOW;
                     Assert.Equal(GLN.SLOW_VALUE, SVM.DisplayDelay);
-                    ((ComboBox)F(form, "ObjSizeCombo")).SelectedIndex = 2;
-                    ((RadioButton)F(form, "RadioPPT")).Checked = true;
-                    ((ComboBox)F(form, "MaxThreadCombo")).Text = "4";
-                    ((ComboBox)F(form, "ComboTimeout")).Text = "7";
-                    ((TextBox)F(form, "EditorText")).Text = "/usr/bin/touch";
-                    ((TextBox)F(form, "DiffText")).Text = "/usr/bin/touch";
-                    ((TextBox)F(form, "DiffOptionText")).Text = "<Text1> <Text2>";
-                    var serial = (ComboBox)F(form, "ComboSerial");
+                    ((ComboBox)Get(form, "ObjSizeCombo")).SelectedIndex = 2;
+                    ((RadioButton)Get(form, "RadioPPT")).Checked = true;
+                    ((ComboBox)Get(form, "MaxThreadCombo")).Text = "4";
+                    ((ComboBox)Get(form, "ComboTimeout")).Text = "7";
+                    ((TextBox)Get(form, "EditorText")).Text = "/usr/bin/touch";
+                    ((TextBox)Get(form, "DiffText")).Text = "/usr/bin/touch";
+                    ((TextBox)Get(form, "DiffOptionText")).Text = "<Text1> <Text2>";
+                    var serial = (ComboBox)Get(form, "ComboSerial");
                     if (serial.Items.Count > 0) serial.SelectedIndex = serial.Items.Count - 1;
-                    ((CheckBox)F(form, "CheckOneClick")).Checked = true;
-                    ((CheckBox)F(form, "ChkUseEnv")).Checked = true;
+                    ((CheckBox)Get(form, "CheckOneClick")).Checked = true;
+                    ((CheckBox)Get(form, "ChkUseEnv")).Checked = true;
                     Assert.True(cfg.data.CanAddOneClick);
-                    Assert.True(((Control)F(form, "BtnLI")).Visible);
+                    Assert.True(((Control)Get(form, "BtnLI")).Visible);
                     // leaving the tab keeps the values
-                    tabs.SelectedTab = (TabPage)F(form, "HostTab");
+                    tabs.SelectedTab = (TabPage)Get(form, "HostTab");
                     Application.DoEvents();
                     Assert.Equal(("P", 4, 7, "/usr/bin/touch"), (cfg.data.TopologyType, cfg.data.MaxThread, cfg.data.Timeout, cfg.data.notepad));
 
@@ -306,7 +298,7 @@ namespace NetworkDesignAutomation.Tests
                     }
 
                     // the language goes to Appdata.xml and applies at the next start
-                    ((RadioButton)F(form, "RadioJapan")).Checked = true;
+                    ((RadioButton)Get(form, "RadioJapan")).Checked = true;
                     Assert.Contains("<Lang>ja</Lang>", File.ReadAllText(appdata));
                     Assert.NotEqual("ja", Thread.CurrentThread.CurrentUICulture.Name);
                 }

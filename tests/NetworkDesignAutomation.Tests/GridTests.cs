@@ -6,12 +6,12 @@ using System.Windows.Forms;
 using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.UI;
 using Xunit;
+using static NetworkDesignAutomation.Tests.TestApp;
 
 namespace NetworkDesignAutomation.Tests
 {
     public class GridTests
     {
-        static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 
         [Fact]
         public void HostFilterBoxHidesRowsThatDoNotMatch()

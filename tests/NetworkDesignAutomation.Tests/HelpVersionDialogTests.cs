@@ -12,6 +12,7 @@ using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.Property;
 using NetworkDesignAutomation.UI;
 using Xunit;
+using static NetworkDesignAutomation.Tests.TestApp;
 
 namespace NetworkDesignAutomation.Tests
 {
@@ -20,16 +21,6 @@ namespace NetworkDesignAutomation.Tests
     {
         const BindingFlags BF = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        static object Get(object o, string name)
-        {
-            for (var t = o.GetType(); t != null; t = t.BaseType)
-            {
-                var f = t.GetField(name, BF); if (f != null) return f.GetValue(o);
-                var p = t.GetProperty(name, BF); if (p != null) return p.GetValue(o);
-            }
-            throw new MissingMemberException(name);
-        }
-        static T Get<T>(object o, string name) => (T)Get(o, name);
         static void Click(object o, string name)
         {
             var c = Get(o, name);

@@ -9,6 +9,7 @@ using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.Property;
 using NetworkDesignAutomation.UI;
 using Xunit;
+using static NetworkDesignAutomation.Tests.TestApp;
 
 namespace NetworkDesignAutomation.Tests
 {
@@ -18,10 +19,7 @@ namespace NetworkDesignAutomation.Tests
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         static readonly string[] Types = { "E", "V", "P" };
 
-        static object Get(object o, string name) => o.GetType().GetField(name, Any).GetValue(o);
 
-        static object Call(object o, string name, params object[] args) =>
-            o.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
 
         /// <summary>Runs the click while a timer answers each dialog in turn (matched by type name).</summary>
         static void WithDialogs(Action click, params (string form, Action<Form> act)[] steps)

@@ -12,6 +12,7 @@ using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.Property;
 using NetworkDesignAutomation.UI;
 using Xunit;
+using static NetworkDesignAutomation.Tests.TestApp;
 
 namespace NetworkDesignAutomation.Tests
 {
@@ -38,17 +39,6 @@ namespace NetworkDesignAutomation.Tests
 
         const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
-        static T Get<T>(object o, string name)
-        {
-            for (var t = o.GetType(); t != null; t = t.BaseType)
-            {
-                var f = t.GetField(name, All);
-                if (f != null) return (T)f.GetValue(o);
-                var p = t.GetProperty(name, All);
-                if (p != null) return (T)p.GetValue(o);
-            }
-            throw new MissingMemberException(name);
-        }
 
         static void Press(Form form, string button)
         {

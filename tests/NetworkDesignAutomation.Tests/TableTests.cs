@@ -11,6 +11,7 @@ using NetworkDesignAutomation.Property;
 using NetworkDesignAutomation.UI;
 using CommonClass;
 using Xunit;
+using static NetworkDesignAutomation.Tests.TestApp;
 
 namespace NetworkDesignAutomation.Tests
 {
@@ -39,8 +40,6 @@ namespace NetworkDesignAutomation.Tests
         }
 
         const BindingFlags BF = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-        static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, BF).GetValue(o);
-        static object Call(object o, string name, params object[] a) => o.GetType().GetMethod(name, BF).Invoke(o, a);
         static void Tab(FmMainUI f, string tab)
         {
             Get<TabControl>(f, "tabControl").SelectedTab = Get<TabPage>(f, tab);

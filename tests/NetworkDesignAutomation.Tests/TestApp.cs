@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using NetworkDesignAutomation.UI;
 
@@ -24,6 +26,31 @@ namespace NetworkDesignAutomation.Tests
             form.Show();
             Application.DoEvents();
             return form;
+        }
+
+        const BindingFlags BF = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        /// <summary>A field or property of o or of a base class, public or not (the form's controls are private).</summary>
+        public static object Get(object o, string name)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, BF); if (f != null) return f.GetValue(o);
+                var p = t.GetProperty(name, BF); if (p != null) return p.GetValue(o);
+            }
+            throw new MissingMemberException(name);
+        }
+
+        public static T Get<T>(object o, string name) => (T)Get(o, name);
+
+        /// <summary>Calls a method of o or of a base class, public or not, chosen by name and argument count.</summary>
+        public static object Call(object o, string name, params object[] args)
+        {
+            for (var t = o.GetType(); ; t = t.BaseType)
+            {
+                var m = t.GetMethods(BF).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
+                if (m != null) return m.Invoke(o, args);
+            }
         }
 
         public static string TempDir()
