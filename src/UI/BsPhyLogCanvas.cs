@@ -844,6 +844,9 @@ namespace NetworkDesignAutomation.UI
         /// </summary>
         public void ActionMainPictSizeChange()
         {
+            // A canvas shown from a table tab is resized before the tab switch points SVM at it
+            // (SVM.ComCB has no board for a table), and the switch draws it anyway.
+            if (SVM.DetailTopologyType == GLN.TYPE_TABLE) return;
             // false keeps the current scroll centre instead of the initial layout.
             SetMainCanvas(false);
         }

@@ -28,7 +28,7 @@ namespace NetworkDesignAutomation.UI {
 		/// <summary>전체 선택</summary>
 		public void ACtionAllSelect() { FCSI.ActionAllSelect(); }
 		/// <summary>사이즈 변경될때</summary>
-		public void ActionSizeChange() { if (FCSI != null) FCSI.SetCanvas(false); }
+		public void ActionSizeChange() { if (FCSI != null && SVM.IsSIsheet) FCSI.SetCanvas(false); }
 		/// <summary>탭 페이지를 벗어날때 액션</summary>
 		public void ActionLeaveDetailTabPage() { //여길 탈때는 class가 null이 아니어야함. null 액션 막으려고
 			// Panel1MinSize is lowered to 0 before SplitterDistance is set to 0. WinForms rejects

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using NetworkDesignAutomation.Property;
 using NetworkDesignAutomation.UI;
 using Xunit;
+using static NetworkDesignAutomation.Tests.TestApp;
 
 namespace NetworkDesignAutomation.Tests
 {
@@ -16,6 +17,25 @@ namespace NetworkDesignAutomation.Tests
                 Assert.True(form.Visible);
                 Assert.NotEmpty(cfg.data.DB.ObjDL);
                 Assert.NotEmpty(cfg.data.DB.CableDL);
+            }
+        }
+
+        [Fact]
+        public void CanvasTabsOpenAfterTheEnvironmentButtonNarrowedTheTabs()
+        {
+            using (var f = TestApp.Open())
+            {
+                var tabs = Get<TabControl>(f, "tabControl");
+                Get<ToolStripItem>(f, "PropertyItem").PerformClick();
+                Get<CheckBox>(f, "ChkUseEnv").Checked = true;
+                foreach (var t in new[] { "HostTab", "PhyTab", "SIPhyTab", "IPTab", "SILogTab", "LogTab" })
+                {
+                    tabs.SelectedTab = Get<TabPage>(f, t);
+                    Application.DoEvents();
+                    Get<CheckBox>(f, "ChkUseEnv").Checked ^= true;
+                    Application.DoEvents();
+                }
+                Assert.False(WIN.CanCloseWithError); // no exception reached the program's handler
             }
         }
     }
