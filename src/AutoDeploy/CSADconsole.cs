@@ -76,10 +76,10 @@ namespace NetworkDesignAutomation.AutoDeploy
             OpType = 5;
             MakeHostTableForOperation(host);
             ret = Preperation(saveFolder, isSerial);
+            if (ret > 0) { return ret; }
             TDL.list[0].CmdList = cmdlist;
             // Each log name is placed under the save folder, keeping the same order as cmdlist.
             TDL.list[0].LogList = loglist.Select(c => TDL.SaveFolder + "\\" + c).ToList();
-            if (ret > 0) { return ret; }
             ExeCute();
 
             return ErrRet;
@@ -140,28 +140,28 @@ namespace NetworkDesignAutomation.AutoDeploy
         /// </summary>
         private void ExeCute()
         {
-            int ret;
-            CSlogin login = new CSlogin(null, null, false);
-            var operation = new System.Func<int>(() => { return 0; });
+            // Each host's login is handed to the operation, so hosts running in parallel do not
+            // share one.
+            var operation = new System.Func<CSlogin, int>((login) => { return 0; });
             if (OpType == 1 || OpType == 2)//operation type is collect
             {
-                operation = () => login.CollectInformation();
+                operation = (login) => login.CollectInformation();
             }
             else if (OpType == 3 && TDL.list.Count == 1)//operation type is deploy
             {
-                operation = () => login.DeployConfig();
+                operation = (login) => login.DeployConfig();
             }
             else if (OpType == 3 && TDL.list.Count > 1)//operation type is deploy
             {
-                operation = () => login.DeployConfigMulti();
+                operation = (login) => login.DeployConfigMulti();
             }
             else if (OpType == 4)//operation type is save to device
             {
-                operation = () => login.WriteConfig();
+                operation = (login) => login.WriteConfig();
             }
             else if (OpType == 5)//operation type is Collect with changing LogFile
             {
-                operation = () => login.CollectWithChangingLogFile();
+                operation = (login) => login.CollectWithChangingLogFile();
             }
 
 
@@ -183,7 +183,7 @@ namespace NetworkDesignAutomation.AutoDeploy
                 {
                     // This is the slot index used for the window and the start delay. With
                     // MaxThread 4, host index 5 gets slot 1 and waits 500 ms.
-                    No = i % Property.cfg.data.MaxThread;
+                    int No = i % Property.cfg.data.MaxThread;
                     FormLogConsole flc = null;
                     FormLogConsole.OnUI(() => { flc = new FormLogConsole(No, TDL.list.Count, TDL.list[i].Host); flc.Show(); });
                     string fn;
@@ -197,9 +197,7 @@ namespace NetworkDesignAutomation.AutoDeploy
 
                     CSLogMulti csl = new CSLogMulti(fn, flc.LogRichText);
                     System.Threading.Thread.Sleep(500 * No);//カレントディレクトリをずれないようにするため
-                    login = new CSlogin(TDL.list[i], csl, false);
-
-                    ret = operation();
+                    int ret = operation(new CSlogin(TDL.list[i], csl, false));
                     // Only positive codes count as failures. When several hosts fail, the one that
                     // finishes last decides ErrRet.
                     if (ret > 0) ErrRet = ret;

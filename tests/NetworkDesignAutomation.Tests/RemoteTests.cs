@@ -271,13 +271,15 @@ namespace NetworkDesignAutomation.Tests
             var logDir = TestApp.TempDir();
             using (var f = Open())
             {
-                Host("R1", "SSH-F");
-                DefineType(f, "SSH-F");
+                Host("R1", "SSH-F"); Host("R2", "TEL-F");
+                DefineType(f, "SSH-F"); DefineType(f, "TEL-F", telnet: true);
+                cfg.data.MaxThread = 2;   // both hosts at once, each with its own login
                 Click(f, "ManualItem");
                 var ad = Get<DtMainUI>(f, "DC").ADF;
-                var outline = ADB.DB.OutlineDL.Where(c => c.IsVacant).Take(3).ToList();
+                var outline = ADB.DB.OutlineDL.Where(c => c.IsVacant).Take(4).ToList();
                 outline[0].OutLine = GLN.COLLECT; outline[1].OutLine = GLN.DEPLOY;
                 outline[2].OutLine = GLN.COLLECT; outline[2].OpType = 1;   // a switch-back step
+                outline[3].OutLine = GLN.CHECK;
                 var og = Get<SpOutlineDGV>(ad, "OutLineDGV");
                 Call(og, "ActionCheckInputDataIndividual");
                 var backup = ADB.DB.ManualDLs[outline[0].ID];
@@ -287,6 +289,8 @@ namespace NetworkDesignAutomation.Tests
                 var logs = Directory.GetFiles(logDir, "*", SearchOption.AllDirectories);
                 Assert.NotEmpty(backup[0].EndTime);
                 Assert.Contains("show version: done", File.ReadAllText(logs.Single(x => x.Contains("R1"))));
+                Assert.Contains("Connection Host = R2(", File.ReadAllText(logs.Single(x => x.Contains("R2"))));
+                Assert.DoesNotContain("Username:", File.ReadAllText(logs.Single(x => x.Contains("R1"))));   // R1 is the SSH one
 
                 // Restore: the config typed into the row's config tab goes to the device in config mode.
                 var restore = ADB.DB.ManualDLs[outline[1].ID];
@@ -310,6 +314,18 @@ namespace NetworkDesignAutomation.Tests
                 Assert.NotEmpty(back[0].EndTime);
                 Assert.Single(Directory.GetFiles(Path.Combine(logDir, tabs.TabPages[outline[2].ID].Text)));
 
+                // Two Check rows (a log per command), a Save and a manual operation in one step.
+                var check = ADB.DB.ManualDLs[outline[3].ID];
+                check[0].Host = check[1].Host = check[3].Host = "R1"; check[0].OutLine = check[1].OutLine = GLN.CHECK;
+                check[0].Command = "show interfaces"; check[1].Command = "show ip route";
+                check[2].Host = "R2"; check[2].OutLine = GLN.SAVE; check[3].OutLine = GLN.FREE;
+                Call(tabs.TabPages[outline[3].ID].Controls.OfType<SpManualDGV>().First(), "ActionCellEndEdit");
+                WithDialogs(() => Click(ad, "BtnOperationStart"));
+                var dir4 = Path.Combine(logDir, tabs.TabPages[outline[3].ID].Text);
+                Assert.Contains("show ip route: done", File.ReadAllText(Path.Combine(dir4, check[1].Org)));
+                Assert.Contains("Building configuration... [OK]", File.ReadAllText(Directory.GetFiles(dir4).Single(x => x.Contains("R2"))));
+                Assert.NotEmpty(check[3].EndTime);
+
                 // Saved under a name, opened again from the open dialog, exported to Excel.
                 WithDialogs(() => Click(ad, "SaveWithNameItem"), ("SCSaveFileDialog", d =>
                 {
@@ -322,7 +338,7 @@ namespace NetworkDesignAutomation.Tests
                     list.SelectedIndex = list.Items.IndexOf("plan1.data");
                     Click(d, "OpenBtn");
                 }));
-                Assert.Equal(new[] { GLN.COLLECT, GLN.DEPLOY, GLN.COLLECT }, ADB.DB.OutlineDL.Where(c => !c.IsVacant).Select(c => c.OutLine));
+                Assert.Equal(new[] { GLN.COLLECT, GLN.DEPLOY, GLN.COLLECT, GLN.CHECK }, ADB.DB.OutlineDL.Where(c => !c.IsVacant).Select(c => c.OutLine));
                 Assert.Equal("interface Gi1/0/1\ndescription uplink\nend", ADB.DB.ConfShDL.Single(c => c.ID == restore[0].ConfigID).ConfText);
                 var xlsx = Path.Combine(logDir, "manual.xlsx");
                 WithDialogs(() => Click(ad, "ExportItem"), Answer(xlsx));
