@@ -347,5 +347,28 @@ namespace NetworkDesignAutomation.Tests
                 Click(ad, "CloseItem");
             }
         }
+        [Fact]
+        public void ManualsAreExportedToAnotherPlanAndImportedBack()
+        {
+            var planB = Path.Combine(TestApp.TempDir(), "B.ndb");
+            using (var f = Open())
+            {
+                WithDialogs(() => Click(f, "SaveWithNameItem"), Answer(planB));
+                Click(f, "MakeNewItem");   // plan B is closed (no lock file beside it)
+                Directory.CreateDirectory(cfg.manualDir);
+                var m = Path.Combine(cfg.manualDir, "m1.data");
+                File.WriteAllText(m, "v1");
+                MDB.testFlag = false;   // the unattended switch would answer the file dialogs with a fixed name
+                try
+                {
+                    WithDialogs(() => Click(f, "ExportItem"), Answer(planB), ("MessageBoxForm", d => d.Close()));
+                    File.WriteAllText(m, "v2");
+                    WithDialogs(() => Click(f, "ExportItem"), Answer(planB), ("FmCustomMsgBox", d => Click(d, "BtnSkip")), ("MessageBoxForm", d => d.Close()));
+                    WithDialogs(() => Click(f, "ImportItem"), Answer(planB), ("FmCustomMsgBox", d => Click(d, "BtnOverwriteAll")), ("MessageBoxForm", d => d.Close()));
+                }
+                finally { MDB.testFlag = true; }
+                Assert.Equal("v1", File.ReadAllText(m));   // exported, kept by Skip, brought back by Overwrite all
+            }
+        }
     }
 }
