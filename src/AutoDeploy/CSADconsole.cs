@@ -22,10 +22,6 @@ namespace NetworkDesignAutomation.AutoDeploy
         int  ErrRet;//error number
         string OrgFileName;
         /// <summary>
-        /// 機器の順番
-        /// </summary>
-        int No;//sequence number of device
-        /// <summary>
         /// Values set in this class: 1 Collect, 3 Deploy, 4 Save, 5 CheckWithChangingLogFile.
         /// ExeCute picks the login call from this.
         /// </summary>
