@@ -24,6 +24,11 @@ namespace NetworkDesignAutomation.UI
 
         private Dictionary<int, int> replaceDic = new Dictionary<int, int>();
 
+        // Map the file's port, VRF and segment IDs to the new IDs their copies take in the project.
+        private Dictionary<int, int> portDic = new Dictionary<int, int>();
+        private Dictionary<int, int> vrfDic = new Dictionary<int, int>();
+        private Dictionary<int, int> segDic = new Dictionary<int, int>();
+
         /// <summary>
         /// Initializes a new instance of the <see cref="FmFileMerge"/> class.
         /// </summary>
@@ -85,9 +90,12 @@ namespace NetworkDesignAutomation.UI
                 this.replaceDic.Add(lit.ID, newLIT.ID);
                 MDB.DB.LIDL.Add(newLIT);
             }
-            // Both merges read replaceDic, so they must run after the loop has filled it.
+            // The merges read replaceDic, so they must run after the loop has filled it. Cables
+            // read the port IDs and IPs the VRF and segment IDs that the merges before them give.
             this.MergeHostDL();
             this.MergePortDL();
+            this.MergeSegDL();
+            this.MergeIPDL();
 
             CEM.Msg(CEM.NormalEnd, "", true);
 
@@ -200,15 +208,38 @@ namespace NetworkDesignAutomation.UI
         {
             foreach (var host in this.tmpDB.HostDL)
             {
-                foreach (var item in this.replaceDic)
-                {
-                    // Host grid entries that point at an environment ID from the file are
-                    // re-pointed to the ID of the environment newly added to the project.
-                    host.GridDic.Where(c => c.ID == item.Key).ForEach(c => c.ID = item.Value);
-                }
+                // Host grid entries that point at an environment ID from the file are re-pointed
+                // to the ID of the environment newly added to the project, each entry once, since
+                // a new ID can equal another ID of the file.
+                host.GridDic.Where(c => this.replaceDic.ContainsKey(c.ID)).ForEach(c => c.ID = this.replaceDic[c.ID]);
+                var fileID = host.ID;
                 // The host gets a new ID so it cannot clash with hosts already in the project.
                 host.ID = CDF.GetUniqueHostID();
                 MDB.DB.HostDL.Add(host);
+
+                // The host's ports and VRFs are kept under its ID, so they move to the new one,
+                // and each takes a new ID too, as the file numbers them the way the project does.
+                if (this.tmpDB.HostPortDic.ContainsKey(fileID))
+                {
+                    foreach (var port in this.tmpDB.HostPortDic[fileID])
+                    {
+                        this.portDic.Add(port.ID, CDF.GetUniquePortID());
+                        port.ID = this.portDic[port.ID];
+                        port.MyHostID = host.ID;
+                    }
+                    MDB.DB.HostPortDic[host.ID] = this.tmpDB.HostPortDic[fileID];
+                }
+                if (this.tmpDB.HostVRFDic.ContainsKey(fileID))
+                {
+                    foreach (var vrf in this.tmpDB.HostVRFDic[fileID])
+                    {
+                        vrf.GridDic.Where(c => this.replaceDic.ContainsKey(c.ID)).ForEach(c => c.ID = this.replaceDic[c.ID]);
+                        this.vrfDic.Add(vrf.ID, CDF.GetUniqueVRFID());
+                        vrf.ID = this.vrfDic[vrf.ID];
+                        vrf.MyHostID = host.ID;
+                    }
+                    MDB.DB.HostVRFDic[host.ID] = this.tmpDB.HostVRFDic[fileID];
+                }
             }
         }
 
@@ -220,7 +251,47 @@ namespace NetworkDesignAutomation.UI
                 // throws KeyNotFoundException for any other ID, such as that of a vacant
                 // environment, which is never listed in the grid.
                 port.LiID = this.replaceDic[port.LiID];
+                // Both ends follow their ports to the new IDs (PairID is made from them), and the
+                // cable takes a new ID of its own.
+                port.SrcPortID = this.portDic[port.SrcPortID];
+                port.DstPortID = this.portDic[port.DstPortID];
+                port.ID = CDF.GetUniquePortDLID();
                 MDB.DB.PortDL.Add(port);
+            }
+        }
+
+        private void MergeSegDL()
+        {
+            foreach (var seg in this.tmpDB.SegDL)
+            {
+                seg.LiID = this.replaceDic[seg.LiID];
+                seg.GridDic.Where(c => this.replaceDic.ContainsKey(c.ID)).ForEach(c => c.ID = this.replaceDic[c.ID]);
+                this.segDic.Add(seg.ID, CDF.GetUniqueSegID());
+                // The segment's address lists are kept under its ID, so they move to the new one.
+                if (this.tmpDB.SegIpDic.ContainsKey(seg.ID))
+                {
+                    MDB.DB.SegIpDic[this.segDic[seg.ID]] = this.tmpDB.SegIpDic[seg.ID];
+                }
+                if (this.tmpDB.v6SegIpDic.ContainsKey(seg.ID))
+                {
+                    MDB.DB.v6SegIpDic[this.segDic[seg.ID]] = this.tmpDB.v6SegIpDic[seg.ID];
+                }
+                seg.ID = this.segDic[seg.ID];
+                MDB.DB.SegDL.Add(seg);
+            }
+        }
+
+        private void MergeIPDL()
+        {
+            // An IP joins a VRF to a segment, so it comes along only when both of them did, and
+            // points at their new IDs.
+            foreach (var ip in this.tmpDB.IPDL.Where(c => this.vrfDic.ContainsKey(c.ObjectID) && this.segDic.ContainsKey(c.SegmentID)))
+            {
+                ip.LiID = this.replaceDic[ip.LiID];
+                ip.ObjectID = this.vrfDic[ip.ObjectID];
+                ip.SegmentID = this.segDic[ip.SegmentID];
+                ip.ID = CDF.GetUniqueIPID();
+                MDB.DB.IPDL.Add(ip);
             }
         }
     }

@@ -302,6 +302,59 @@ namespace NetworkDesignAutomation.Tests
             }
         }
 
+        static string Text(Func<string, object> v) => v("SrcHostName") + ":" + v("SrcPortName") + "-" + v("DstHostName") + ":" + v("DstPortName");
+
+        /// <summary>The visible hosts and the cables drawn on the canvas, then the cable rows of the Port tab, in one environment.</summary>
+        static string Shown(FmMainUI form, string env)
+        {
+            var canvas = string.Join(";", MDB.DB.HostDL.Where(h => h.IsVisible).Select(h => h.HostName).OrderBy(s => s))
+                + "|" + string.Join(";", MDB.DB.PortDL.Where(p => p.IsEnabled).Select(p => Text(n => Get(p, n))).OrderBy(s => s));
+            Get<TabControl>(form, "tabControl").SelectedTab = Get<TabPage>(form, "PortTab"); Pump(600);
+            Func<DataGridViewRow, string, object> cell = (r, n) => r.Cells.Cast<DataGridViewCell>().First(c => c.OwningColumn.DataPropertyName == n).Value;
+            var rows = Get<DataGridView>(form, "PortDGV").Rows.Cast<DataGridViewRow>().Where(r => env.Equals(cell(r, "LI")));
+            var shown = canvas + "|" + string.Join(";", rows.Select(r => Text(n => cell(r, n))).OrderBy(s => s));
+            Get<TabControl>(form, "tabControl").SelectedTab = Get<TabPage>(form, "PhyTab"); Pump(600);
+            return shown;
+        }
+
+        /// <summary>Picks an environment in the toolbar box, as from its drop-down.</summary>
+        static void PickEnv(FmMainUI form, string env)
+        {
+            var combo = Get<SpComboLI>(form, "ComboLI");
+            Call(combo, "OnDropDown", EventArgs.Empty);
+            combo.SelectedItem = env; Pump(600);
+        }
+
+        [Fact]
+        public void MergedCableKeepsItsHostsAndPortsAndThePlanSavesAndReopens()
+        {
+            using (var form = Open())
+            {
+                Connect(form, AddFromPalette(form, 3, 200, 150, "FW-1"), AddFromPalette(form, 4, 500, 150, "SV-1"));
+                var plan2 = NewPlanPath();
+                SaveDialogAnswers(plan2);
+                Click(form, "SaveWithNameItem");
+                var shown = Shown(form, "default");
+                Assert.StartsWith("FW001;SV001|", shown);
+                PutAtHookPath(plan2);
+                NewPlan(form);
+                AddFromPalette(form, 0, 300, 300, "RT-1");
+                var plan1 = NewPlanPath();
+                SaveDialogAnswers(plan1);
+                Click(form, "SaveWithNameItem");
+
+                OnDialog<FmFileMerge>(f => { Get<Button>(f, "BtnFileSelect").PerformClick(); Get<Button>(f, "BtnOK").PerformClick(); });
+                Click(form, "FileMergeItem");
+                PickEnv(form, "default1");
+                Assert.Equal(shown, Shown(form, "default1"));
+                Click(form, "OverWriteItem");
+                NewPlan(form);
+                Drop(form, plan1);
+                PickEnv(form, "default1");
+                Assert.Equal(shown, Shown(form, "default1"));
+            }
+        }
+
         [Fact]
         public void HostsComeFromPaletteAndDeviceListAndACableAddsAPortPair()
         {
