@@ -146,7 +146,13 @@ namespace NetworkDesignAutomation.UI
             }
 
             SVM.IsInternalDoing = true;
+            // The file's items look things up in MDB.DB while they are read, so MDB.DB is the
+            // merge's own copy meanwhile. Else reading them changes the open plan: a segment over
+            // the same range is deleted, a cable over the same port IDs takes the file's type.
+            var openDB = MDB.DB;
+            MDB.DB = this.tmpDB;
             this.tmpDB.Load(Path.Combine(folder, "DBnet.xml"));
+            MDB.DB = openDB;
             SVM.IsInternalDoing = false;
 
             // The extracted copy is removed once the data is loaded into tmpDB.

@@ -302,7 +302,7 @@ namespace NetworkDesignAutomation.Tests
             }
         }
 
-        static string Text(Func<string, object> v) => v("SrcHostName") + ":" + v("SrcPortName") + "-" + v("DstHostName") + ":" + v("DstPortName");
+        static string Text(Func<string, object> v) => v("SrcHostName") + ":" + v("SrcPortName") + "-" + v("DstHostName") + ":" + v("DstPortName") + " " + v("LineType1");
 
         /// <summary>The visible hosts and the cables drawn on the canvas, then the cable rows of the Port tab, in one environment.</summary>
         static string Shown(FmMainUI form, string env)
@@ -330,7 +330,7 @@ namespace NetworkDesignAutomation.Tests
         {
             using (var form = Open())
             {
-                Connect(form, AddFromPalette(form, 3, 200, 150, "FW-1"), AddFromPalette(form, 4, 500, 150, "SV-1"));
+                Connect(form, AddFromPalette(form, 3, 200, 150, "FW-1"), AddFromPalette(form, 4, 500, 150, "SV-1"), 2);
                 var plan2 = NewPlanPath();
                 SaveDialogAnswers(plan2);
                 Click(form, "SaveWithNameItem");
@@ -338,20 +338,23 @@ namespace NetworkDesignAutomation.Tests
                 Assert.StartsWith("FW001;SV001|", shown);
                 PutAtHookPath(plan2);
                 NewPlan(form);
-                AddFromPalette(form, 0, 300, 300, "RT-1");
-                var plan1 = NewPlanPath();
-                SaveDialogAnswers(plan1);
-                Click(form, "SaveWithNameItem");
+                var plan1 = MakeSavedPlan(form); // RT001 and L3SW001 joined, their ports numbered as plan2's are
+                var kept = Shown(form, "default");
 
                 OnDialog<FmFileMerge>(f => { Get<Button>(f, "BtnFileSelect").PerformClick(); Get<Button>(f, "BtnOK").PerformClick(); });
                 Click(form, "FileMergeItem");
-                PickEnv(form, "default1");
-                Assert.Equal(shown, Shown(form, "default1"));
+                void AssertMerged()
+                {
+                    PickEnv(form, "default1");
+                    Assert.Equal(shown, Shown(form, "default1"));
+                    PickEnv(form, "default");
+                    Assert.Equal(kept, Shown(form, "default"));
+                }
+                AssertMerged();
                 Click(form, "OverWriteItem");
                 NewPlan(form);
                 Drop(form, plan1);
-                PickEnv(form, "default1");
-                Assert.Equal(shown, Shown(form, "default1"));
+                AssertMerged();
             }
         }
 
