@@ -11,6 +11,7 @@ namespace NetworkDesignAutomation.UI
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FmMainUI));
             this.menuStrip = new System.Windows.Forms.MenuStrip();
             this.FileMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.MakeNewItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -866,14 +867,14 @@ namespace NetworkDesignAutomation.UI
                         this.ExitItem});
             this.FileMenu.Name = "FileMenu";
             this.FileMenu.Size = new System.Drawing.Size(60, 20);
-            this.FileMenu.Text = "&File";
+            resources.ApplyResources(this.FileMenu, "FileMenu");
             // 
             // MakeNewItem
             // 
             this.MakeNewItem.Name = "MakeNewItem";
             this.MakeNewItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N)));
             this.MakeNewItem.Size = new System.Drawing.Size(220, 22);
-            this.MakeNewItem.Text = "&New";
+            resources.ApplyResources(this.MakeNewItem, "MakeNewItem");
             this.MakeNewItem.Click += new System.EventHandler(this.MakeNewItem_Click);
             // 
             // OpenItem
@@ -881,7 +882,7 @@ namespace NetworkDesignAutomation.UI
             this.OpenItem.Name = "OpenItem";
             this.OpenItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O)));
             this.OpenItem.Size = new System.Drawing.Size(220, 22);
-            this.OpenItem.Text = "&Open...";
+            resources.ApplyResources(this.OpenItem, "OpenItem");
             this.OpenItem.Click += new System.EventHandler(this.OpenItem_Click);
             // 
             // toolStripSeparator
@@ -894,7 +895,7 @@ namespace NetworkDesignAutomation.UI
             this.OverWriteItem.Name = "OverWriteItem";
             this.OverWriteItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
             this.OverWriteItem.Size = new System.Drawing.Size(220, 22);
-            this.OverWriteItem.Text = "&Save";
+            resources.ApplyResources(this.OverWriteItem, "OverWriteItem");
             this.OverWriteItem.Click += new System.EventHandler(this.OverWriteItem_Click);
             // 
             // SaveWithNameItem
@@ -902,21 +903,21 @@ namespace NetworkDesignAutomation.UI
             this.SaveWithNameItem.Name = "SaveWithNameItem";
             this.SaveWithNameItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) | System.Windows.Forms.Keys.S)));
             this.SaveWithNameItem.Size = new System.Drawing.Size(220, 22);
-            this.SaveWithNameItem.Text = "Save &As...";
+            resources.ApplyResources(this.SaveWithNameItem, "SaveWithNameItem");
             this.SaveWithNameItem.Click += new System.EventHandler(this.SaveWithNameItem_Click);
             // 
             // FileMergeItem
             // 
             this.FileMergeItem.Name = "FileMergeItem";
             this.FileMergeItem.Size = new System.Drawing.Size(220, 22);
-            this.FileMergeItem.Text = "&Merge environments...";
+            resources.ApplyResources(this.FileMergeItem, "FileMergeItem");
             this.FileMergeItem.Click += new System.EventHandler(this.FileMergeItem_Click);
             // 
             // ExitItem
             // 
             this.ExitItem.Name = "ExitItem";
             this.ExitItem.Size = new System.Drawing.Size(220, 22);
-            this.ExitItem.Text = "E&xit";
+            resources.ApplyResources(this.ExitItem, "ExitItem");
             this.ExitItem.Click += new System.EventHandler(this.ExitItem_Click);
             // 
             // EditMenu
@@ -939,7 +940,7 @@ namespace NetworkDesignAutomation.UI
                         this.SearchUPItem});
             this.EditMenu.Name = "EditMenu";
             this.EditMenu.Size = new System.Drawing.Size(60, 20);
-            this.EditMenu.Text = "&Edit";
+            resources.ApplyResources(this.EditMenu, "EditMenu");
             this.EditMenu.DropDownOpening += new System.EventHandler(this.EditMenu_DropDownOpening);
             this.EditMenu.DropDownClosed += new System.EventHandler(this.EditToolMenu_DropDownClosed);
             // 
@@ -948,7 +949,7 @@ namespace NetworkDesignAutomation.UI
             this.UndoItem.Name = "UndoItem";
             this.UndoItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z)));
             this.UndoItem.Size = new System.Drawing.Size(220, 22);
-            this.UndoItem.Text = "&Undo";
+            resources.ApplyResources(this.UndoItem, "UndoItem");
             this.UndoItem.Click += new System.EventHandler(this.UndoItem_Click);
             // 
             // RedoItem
@@ -956,7 +957,7 @@ namespace NetworkDesignAutomation.UI
             this.RedoItem.Name = "RedoItem";
             this.RedoItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Y)));
             this.RedoItem.Size = new System.Drawing.Size(220, 22);
-            this.RedoItem.Text = "&Redo";
+            resources.ApplyResources(this.RedoItem, "RedoItem");
             this.RedoItem.Click += new System.EventHandler(this.RedoItem_Click);
             // 
             // toolStripSeparator3
@@ -998,28 +999,28 @@ namespace NetworkDesignAutomation.UI
             this.AllSelectItem.Name = "AllSelectItem";
             this.AllSelectItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A)));
             this.AllSelectItem.Size = new System.Drawing.Size(220, 22);
-            this.AllSelectItem.Text = "Select &All";
+            resources.ApplyResources(this.AllSelectItem, "AllSelectItem");
             this.AllSelectItem.Click += new System.EventHandler(this.AllSelectItem_Click);
             // 
             // FormatCopyItem
             // 
             this.FormatCopyItem.Name = "FormatCopyItem";
             this.FormatCopyItem.Size = new System.Drawing.Size(220, 22);
-            this.FormatCopyItem.Text = "Copy &Format";
+            resources.ApplyResources(this.FormatCopyItem, "FormatCopyItem");
             this.FormatCopyItem.Click += new System.EventHandler(this.FormatCopyItem_Click);
             // 
             // FormatPasteItem
             // 
             this.FormatPasteItem.Name = "FormatPasteItem";
             this.FormatPasteItem.Size = new System.Drawing.Size(220, 22);
-            this.FormatPasteItem.Text = "Paste F&ormat";
+            resources.ApplyResources(this.FormatPasteItem, "FormatPasteItem");
             this.FormatPasteItem.Click += new System.EventHandler(this.FormatPasteItem_Click);
             // 
             // UpSideDownItem
             // 
             this.UpSideDownItem.Name = "UpSideDownItem";
             this.UpSideDownItem.Size = new System.Drawing.Size(220, 22);
-            this.UpSideDownItem.Text = "Turn &Upside Down";
+            resources.ApplyResources(this.UpSideDownItem, "UpSideDownItem");
             this.UpSideDownItem.Click += new System.EventHandler(this.UpSideDownItem_Click);
             // 
             // toolStripSeparator6
@@ -1032,7 +1033,7 @@ namespace NetworkDesignAutomation.UI
             this.SearchItem.Name = "SearchItem";
             this.SearchItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F)));
             this.SearchItem.Size = new System.Drawing.Size(220, 22);
-            this.SearchItem.Text = "&Find...";
+            resources.ApplyResources(this.SearchItem, "SearchItem");
             this.SearchItem.Click += new System.EventHandler(this.SearchItem_Click);
             // 
             // SearchDownItem
@@ -1040,7 +1041,7 @@ namespace NetworkDesignAutomation.UI
             this.SearchDownItem.Name = "SearchDownItem";
             this.SearchDownItem.ShortcutKeys = System.Windows.Forms.Keys.F3;
             this.SearchDownItem.Size = new System.Drawing.Size(220, 22);
-            this.SearchDownItem.Text = "Find &Next";
+            resources.ApplyResources(this.SearchDownItem, "SearchDownItem");
             this.SearchDownItem.Click += new System.EventHandler(this.SearchDownItem_Click);
             // 
             // SearchUPItem
@@ -1048,7 +1049,7 @@ namespace NetworkDesignAutomation.UI
             this.SearchUPItem.Name = "SearchUPItem";
             this.SearchUPItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.F3)));
             this.SearchUPItem.Size = new System.Drawing.Size(220, 22);
-            this.SearchUPItem.Text = "Find &Previous";
+            resources.ApplyResources(this.SearchUPItem, "SearchUPItem");
             this.SearchUPItem.Click += new System.EventHandler(this.SearchUPItem_Click);
             // 
             // DataMenu
@@ -1066,35 +1067,35 @@ namespace NetworkDesignAutomation.UI
                         this.CurrentSheetLoadItem});
             this.DataMenu.Name = "DataMenu";
             this.DataMenu.Size = new System.Drawing.Size(60, 20);
-            this.DataMenu.Text = "&Data";
+            resources.ApplyResources(this.DataMenu, "DataMenu");
             this.DataMenu.DropDownOpening += new System.EventHandler(this.DataMenu_DropDownOpening);
             // 
             // DataExportItem
             // 
             this.DataExportItem.Name = "DataExportItem";
             this.DataExportItem.Size = new System.Drawing.Size(220, 22);
-            this.DataExportItem.Text = "&Export Data...";
+            resources.ApplyResources(this.DataExportItem, "DataExportItem");
             this.DataExportItem.Click += new System.EventHandler(this.DataExportItem_Click);
             // 
             // DataImportItem
             // 
             this.DataImportItem.Name = "DataImportItem";
             this.DataImportItem.Size = new System.Drawing.Size(220, 22);
-            this.DataImportItem.Text = "&Import Data...";
+            resources.ApplyResources(this.DataImportItem, "DataImportItem");
             this.DataImportItem.Click += new System.EventHandler(this.DataImportItem_Click);
             // 
             // ImportDiffDataItem
             // 
             this.ImportDiffDataItem.Name = "ImportDiffDataItem";
             this.ImportDiffDataItem.Size = new System.Drawing.Size(220, 22);
-            this.ImportDiffDataItem.Text = "Import &Differences...";
+            resources.ApplyResources(this.ImportDiffDataItem, "ImportDiffDataItem");
             this.ImportDiffDataItem.Click += new System.EventHandler(this.ImportDiffDataItem_Click);
             // 
             // ExportNullDataItem
             // 
             this.ExportNullDataItem.Name = "ExportNullDataItem";
             this.ExportNullDataItem.Size = new System.Drawing.Size(220, 22);
-            this.ExportNullDataItem.Text = "Export Empty &Template...";
+            resources.ApplyResources(this.ExportNullDataItem, "ExportNullDataItem");
             this.ExportNullDataItem.Click += new System.EventHandler(this.ExportNullDataItem_Click);
             // 
             // toolStripSeparator13
@@ -1118,21 +1119,21 @@ namespace NetworkDesignAutomation.UI
             // 
             this.FromPhyToLogItem.Name = "FromPhyToLogItem";
             this.FromPhyToLogItem.Size = new System.Drawing.Size(220, 22);
-            this.FromPhyToLogItem.Text = "Load from &Physical";
+            resources.ApplyResources(this.FromPhyToLogItem, "FromPhyToLogItem");
             this.FromPhyToLogItem.Click += new System.EventHandler(this.FromPhyToLogItem_Click);
             // 
             // FromSiPhyToSiLogItem
             // 
             this.FromSiPhyToSiLogItem.Name = "FromSiPhyToSiLogItem";
             this.FromSiPhyToSiLogItem.Size = new System.Drawing.Size(220, 22);
-            this.FromSiPhyToSiLogItem.Text = "Load from Physical &Detail";
+            resources.ApplyResources(this.FromSiPhyToSiLogItem, "FromSiPhyToSiLogItem");
             this.FromSiPhyToSiLogItem.Click += new System.EventHandler(this.FromSiPhyToSiLogItem_Click);
             // 
             // CurrentSheetLoadItem
             // 
             this.CurrentSheetLoadItem.Name = "CurrentSheetLoadItem";
             this.CurrentSheetLoadItem.Size = new System.Drawing.Size(220, 22);
-            this.CurrentSheetLoadItem.Text = "Load &Current Sheet";
+            resources.ApplyResources(this.CurrentSheetLoadItem, "CurrentSheetLoadItem");
             this.CurrentSheetLoadItem.Click += new System.EventHandler(this.CurrentSheetLoadItem_Click);
             // 
             // TopologyMenu
@@ -1143,7 +1144,7 @@ namespace NetworkDesignAutomation.UI
                         this.OutlineItem});
             this.TopologyMenu.Name = "TopologyMenu";
             this.TopologyMenu.Size = new System.Drawing.Size(60, 20);
-            this.TopologyMenu.Text = "&Topology";
+            resources.ApplyResources(this.TopologyMenu, "TopologyMenu");
             // 
             // PhysicalItems
             // 
@@ -1152,20 +1153,20 @@ namespace NetworkDesignAutomation.UI
                         this.PhyWithCheckItem});
             this.PhysicalItems.Name = "PhysicalItems";
             this.PhysicalItems.Size = new System.Drawing.Size(220, 22);
-            this.PhysicalItems.Text = "&Physical";
+            resources.ApplyResources(this.PhysicalItems, "PhysicalItems");
             // 
             // PhyWithSheetItem
             // 
             this.PhyWithSheetItem.Name = "PhyWithSheetItem";
             this.PhyWithSheetItem.Size = new System.Drawing.Size(220, 22);
-            this.PhyWithSheetItem.Text = "By &Sheet...";
+            resources.ApplyResources(this.PhyWithSheetItem, "PhyWithSheetItem");
             this.PhyWithSheetItem.Click += new System.EventHandler(this.PhyWithSheetItem_Click);
             // 
             // PhyWithCheckItem
             // 
             this.PhyWithCheckItem.Name = "PhyWithCheckItem";
             this.PhyWithCheckItem.Size = new System.Drawing.Size(220, 22);
-            this.PhyWithCheckItem.Text = "By &Selection...";
+            resources.ApplyResources(this.PhyWithCheckItem, "PhyWithCheckItem");
             this.PhyWithCheckItem.Click += new System.EventHandler(this.PhyWithCheckItem_Click);
             // 
             // LogicalItems
@@ -1175,20 +1176,20 @@ namespace NetworkDesignAutomation.UI
                         this.LogWithCheckItem});
             this.LogicalItems.Name = "LogicalItems";
             this.LogicalItems.Size = new System.Drawing.Size(220, 22);
-            this.LogicalItems.Text = "&Logical";
+            resources.ApplyResources(this.LogicalItems, "LogicalItems");
             // 
             // LogWithSheetItem
             // 
             this.LogWithSheetItem.Name = "LogWithSheetItem";
             this.LogWithSheetItem.Size = new System.Drawing.Size(220, 22);
-            this.LogWithSheetItem.Text = "By &Sheet...";
+            resources.ApplyResources(this.LogWithSheetItem, "LogWithSheetItem");
             this.LogWithSheetItem.Click += new System.EventHandler(this.LogWithSheetItem_Click);
             // 
             // LogWithCheckItem
             // 
             this.LogWithCheckItem.Name = "LogWithCheckItem";
             this.LogWithCheckItem.Size = new System.Drawing.Size(220, 22);
-            this.LogWithCheckItem.Text = "By &Selection...";
+            resources.ApplyResources(this.LogWithCheckItem, "LogWithCheckItem");
             this.LogWithCheckItem.Click += new System.EventHandler(this.LogWithCheckItem_Click);
             // 
             // OutlineItem
@@ -1198,20 +1199,20 @@ namespace NetworkDesignAutomation.UI
                         this.LogOutPictureItem});
             this.OutlineItem.Name = "OutlineItem";
             this.OutlineItem.Size = new System.Drawing.Size(220, 22);
-            this.OutlineItem.Text = "&Outline";
+            resources.ApplyResources(this.OutlineItem, "OutlineItem");
             // 
             // PhyOutPictureItem
             // 
             this.PhyOutPictureItem.Name = "PhyOutPictureItem";
             this.PhyOutPictureItem.Size = new System.Drawing.Size(220, 22);
-            this.PhyOutPictureItem.Text = "&Physical Outline...";
+            resources.ApplyResources(this.PhyOutPictureItem, "PhyOutPictureItem");
             this.PhyOutPictureItem.Click += new System.EventHandler(this.PhyOutPictureItem_Click);
             // 
             // LogOutPictureItem
             // 
             this.LogOutPictureItem.Name = "LogOutPictureItem";
             this.LogOutPictureItem.Size = new System.Drawing.Size(220, 22);
-            this.LogOutPictureItem.Text = "&Logical Outline...";
+            resources.ApplyResources(this.LogOutPictureItem, "LogOutPictureItem");
             this.LogOutPictureItem.Click += new System.EventHandler(this.LogOutPictureItem_Click);
             // 
             // OperationMenu
@@ -1224,7 +1225,7 @@ namespace NetworkDesignAutomation.UI
                         this.ImportItem});
             this.OperationMenu.Name = "OperationMenu";
             this.OperationMenu.Size = new System.Drawing.Size(60, 20);
-            this.OperationMenu.Text = "&Operation";
+            resources.ApplyResources(this.OperationMenu, "OperationMenu");
             // 
             // ManualItem
             // 
@@ -1244,21 +1245,21 @@ namespace NetworkDesignAutomation.UI
             // 
             this.LoginParamItem.Name = "LoginParamItem";
             this.LoginParamItem.Size = new System.Drawing.Size(220, 22);
-            this.LoginParamItem.Text = "&Login Settings";
+            resources.ApplyResources(this.LoginParamItem, "LoginParamItem");
             this.LoginParamItem.Click += new System.EventHandler(this.LoginParamItem_Click);
             // 
             // ExportItem
             // 
             this.ExportItem.Name = "ExportItem";
             this.ExportItem.Size = new System.Drawing.Size(220, 22);
-            this.ExportItem.Text = "&Export Manuals...";
+            resources.ApplyResources(this.ExportItem, "ExportItem");
             this.ExportItem.Click += new System.EventHandler(this.ExportItem_Click);
             // 
             // ImportItem
             // 
             this.ImportItem.Name = "ImportItem";
             this.ImportItem.Size = new System.Drawing.Size(220, 22);
-            this.ImportItem.Text = "&Import Manuals...";
+            resources.ApplyResources(this.ImportItem, "ImportItem");
             this.ImportItem.Click += new System.EventHandler(this.ImportItem_Click);
             // 
             // ConfigMenu
@@ -1268,20 +1269,20 @@ namespace NetworkDesignAutomation.UI
                         this.MakeConfigItem});
             this.ConfigMenu.Name = "ConfigMenu";
             this.ConfigMenu.Size = new System.Drawing.Size(60, 20);
-            this.ConfigMenu.Text = "&Config";
+            resources.ApplyResources(this.ConfigMenu, "ConfigMenu");
             // 
             // MakeTemplateItem
             // 
             this.MakeTemplateItem.Name = "MakeTemplateItem";
             this.MakeTemplateItem.Size = new System.Drawing.Size(220, 22);
-            this.MakeTemplateItem.Text = "Config &Template";
+            resources.ApplyResources(this.MakeTemplateItem, "MakeTemplateItem");
             this.MakeTemplateItem.Click += new System.EventHandler(this.MakeTemplateItem_Click);
             // 
             // MakeConfigItem
             // 
             this.MakeConfigItem.Name = "MakeConfigItem";
             this.MakeConfigItem.Size = new System.Drawing.Size(220, 22);
-            this.MakeConfigItem.Text = "&Make Config";
+            resources.ApplyResources(this.MakeConfigItem, "MakeConfigItem");
             this.MakeConfigItem.Click += new System.EventHandler(this.MakeConfigItem_Click);
             // 
             // ToolMenu
@@ -1294,13 +1295,13 @@ namespace NetworkDesignAutomation.UI
                         this.PropertyItem});
             this.ToolMenu.Name = "ToolMenu";
             this.ToolMenu.Size = new System.Drawing.Size(60, 20);
-            this.ToolMenu.Text = "T&ool";
+            resources.ApplyResources(this.ToolMenu, "ToolMenu");
             // 
             // DeviceFormatItem
             // 
             this.DeviceFormatItem.Name = "DeviceFormatItem";
             this.DeviceFormatItem.Size = new System.Drawing.Size(220, 22);
-            this.DeviceFormatItem.Text = "&Device Format";
+            resources.ApplyResources(this.DeviceFormatItem, "DeviceFormatItem");
             this.DeviceFormatItem.Click += new System.EventHandler(this.DeviceFormatItem_Click);
             // 
             // toolStripSeparator7
@@ -1312,21 +1313,21 @@ namespace NetworkDesignAutomation.UI
             // 
             this.IPcalcItem.Name = "IPcalcItem";
             this.IPcalcItem.Size = new System.Drawing.Size(220, 22);
-            this.IPcalcItem.Text = "&IP Calculator";
+            resources.ApplyResources(this.IPcalcItem, "IPcalcItem");
             this.IPcalcItem.Click += new System.EventHandler(this.IPcalcItem_Click);
             // 
             // RackItem
             // 
             this.RackItem.Name = "RackItem";
             this.RackItem.Size = new System.Drawing.Size(220, 22);
-            this.RackItem.Text = "&Rack";
+            resources.ApplyResources(this.RackItem, "RackItem");
             this.RackItem.Click += new System.EventHandler(this.RackItem_Click);
             // 
             // PropertyItem
             // 
             this.PropertyItem.Name = "PropertyItem";
             this.PropertyItem.Size = new System.Drawing.Size(220, 22);
-            this.PropertyItem.Text = "&Settings";
+            resources.ApplyResources(this.PropertyItem, "PropertyItem");
             this.PropertyItem.Click += new System.EventHandler(this.SettingTool_Click);
             // 
             // HelpMenu
@@ -1336,20 +1337,20 @@ namespace NetworkDesignAutomation.UI
                         this.VersionItem});
             this.HelpMenu.Name = "HelpMenu";
             this.HelpMenu.Size = new System.Drawing.Size(60, 20);
-            this.HelpMenu.Text = "&Help";
+            resources.ApplyResources(this.HelpMenu, "HelpMenu");
             // 
             // HelpItem
             // 
             this.HelpItem.Name = "HelpItem";
             this.HelpItem.Size = new System.Drawing.Size(220, 22);
-            this.HelpItem.Text = "&Contents";
+            resources.ApplyResources(this.HelpItem, "HelpItem");
             this.HelpItem.Click += new System.EventHandler(this.ContentsItem_Click);
             // 
             // VersionItem
             // 
             this.VersionItem.Name = "VersionItem";
             this.VersionItem.Size = new System.Drawing.Size(220, 22);
-            this.VersionItem.Text = "&Version";
+            resources.ApplyResources(this.VersionItem, "VersionItem");
             this.VersionItem.Click += new System.EventHandler(this.VersionItem_Click);
             // 
             // menuStrip
@@ -1401,7 +1402,7 @@ namespace NetworkDesignAutomation.UI
             this.ToolTopology.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.ToolTopology.Name = "ToolTopology";
             this.ToolTopology.Size = new System.Drawing.Size(60, 22);
-            this.ToolTopology.Text = "Topology";
+            resources.ApplyResources(this.ToolTopology, "ToolTopology");
             this.ToolTopology.Click += new System.EventHandler(this.ToolTopology_Click);
             // 
             // ToolExportItem
@@ -1409,7 +1410,7 @@ namespace NetworkDesignAutomation.UI
             this.ToolExportItem.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.ToolExportItem.Name = "ToolExportItem";
             this.ToolExportItem.Size = new System.Drawing.Size(60, 22);
-            this.ToolExportItem.Text = "Export";
+            resources.ApplyResources(this.ToolExportItem, "ToolExportItem");
             this.ToolExportItem.Click += new System.EventHandler(this.DataExportItem_Click);
             // 
             // toolStripSeparator11
@@ -1422,7 +1423,7 @@ namespace NetworkDesignAutomation.UI
             this.ToolCollect.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.ToolCollect.Name = "ToolCollect";
             this.ToolCollect.Size = new System.Drawing.Size(60, 22);
-            this.ToolCollect.Text = "Collect";
+            resources.ApplyResources(this.ToolCollect, "ToolCollect");
             this.ToolCollect.Click += new System.EventHandler(this.CollectInfoItem_Click);
             // 
             // ManualTool
@@ -1430,7 +1431,7 @@ namespace NetworkDesignAutomation.UI
             this.ManualTool.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.ManualTool.Name = "ManualTool";
             this.ManualTool.Size = new System.Drawing.Size(60, 22);
-            this.ManualTool.Text = "Manual";
+            resources.ApplyResources(this.ManualTool, "ManualTool");
             this.ManualTool.Click += new System.EventHandler(this.ManualItem_Click);
             // 
             // LoginParamTool
@@ -1438,7 +1439,7 @@ namespace NetworkDesignAutomation.UI
             this.LoginParamTool.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.LoginParamTool.Name = "LoginParamTool";
             this.LoginParamTool.Size = new System.Drawing.Size(60, 22);
-            this.LoginParamTool.Text = "Login";
+            resources.ApplyResources(this.LoginParamTool, "LoginParamTool");
             this.LoginParamTool.Click += new System.EventHandler(this.LoginParamItem_Click);
             // 
             // toolStripSeparator10
@@ -1451,7 +1452,7 @@ namespace NetworkDesignAutomation.UI
             this.ToolDevice.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.ToolDevice.Name = "ToolDevice";
             this.ToolDevice.Size = new System.Drawing.Size(60, 22);
-            this.ToolDevice.Text = "Device";
+            resources.ApplyResources(this.ToolDevice, "ToolDevice");
             this.ToolDevice.Click += new System.EventHandler(this.DeviceFormatItem_Click);
             // 
             // AddrCalcTool
@@ -1459,7 +1460,7 @@ namespace NetworkDesignAutomation.UI
             this.AddrCalcTool.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.AddrCalcTool.Name = "AddrCalcTool";
             this.AddrCalcTool.Size = new System.Drawing.Size(60, 22);
-            this.AddrCalcTool.Text = "IP Calc";
+            resources.ApplyResources(this.AddrCalcTool, "AddrCalcTool");
             this.AddrCalcTool.Click += new System.EventHandler(this.IPcalcItem_Click);
             // 
             // ToolRack
@@ -1467,7 +1468,7 @@ namespace NetworkDesignAutomation.UI
             this.ToolRack.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.ToolRack.Name = "ToolRack";
             this.ToolRack.Size = new System.Drawing.Size(60, 22);
-            this.ToolRack.Text = "Rack";
+            resources.ApplyResources(this.ToolRack, "ToolRack");
             this.ToolRack.Click += new System.EventHandler(this.RackItem_Click);
             // 
             // ToolConfig
@@ -1475,7 +1476,7 @@ namespace NetworkDesignAutomation.UI
             this.ToolConfig.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.ToolConfig.Name = "ToolConfig";
             this.ToolConfig.Size = new System.Drawing.Size(60, 22);
-            this.ToolConfig.Text = "Config";
+            resources.ApplyResources(this.ToolConfig, "ToolConfig");
             this.ToolConfig.Click += new System.EventHandler(this.MakeConfigItem_Click);
             // 
             // toolStripSeparator9
@@ -1488,7 +1489,7 @@ namespace NetworkDesignAutomation.UI
             this.PhyNewMakeTool.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.PhyNewMakeTool.Name = "PhyNewMakeTool";
             this.PhyNewMakeTool.Size = new System.Drawing.Size(60, 22);
-            this.PhyNewMakeTool.Text = "Rebuild Phy";
+            resources.ApplyResources(this.PhyNewMakeTool, "PhyNewMakeTool");
             this.PhyNewMakeTool.Click += new System.EventHandler(this.PhyNewMakeTool_Click);
             // 
             // LogNewMakeTool
@@ -1496,7 +1497,7 @@ namespace NetworkDesignAutomation.UI
             this.LogNewMakeTool.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.LogNewMakeTool.Name = "LogNewMakeTool";
             this.LogNewMakeTool.Size = new System.Drawing.Size(60, 22);
-            this.LogNewMakeTool.Text = "Rebuild Log";
+            resources.ApplyResources(this.LogNewMakeTool, "LogNewMakeTool");
             this.LogNewMakeTool.Click += new System.EventHandler(this.LogNewMakeTool_Click);
             // 
             // ToolWhole
@@ -1504,7 +1505,7 @@ namespace NetworkDesignAutomation.UI
             this.ToolWhole.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.ToolWhole.Name = "ToolWhole";
             this.ToolWhole.Size = new System.Drawing.Size(60, 22);
-            this.ToolWhole.Text = "Whole";
+            resources.ApplyResources(this.ToolWhole, "ToolWhole");
             this.ToolWhole.Click += new System.EventHandler(this.ToolWhole_Click);
             // 
             // toolStripSeparator16
@@ -1517,7 +1518,7 @@ namespace NetworkDesignAutomation.UI
             this.SettingTool.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.SettingTool.Name = "SettingTool";
             this.SettingTool.Size = new System.Drawing.Size(60, 22);
-            this.SettingTool.Text = "Settings";
+            resources.ApplyResources(this.SettingTool, "SettingTool");
             this.SettingTool.Click += new System.EventHandler(this.SettingTool_Click);
             // 
             // toolStripSeparator18
@@ -1529,7 +1530,7 @@ namespace NetworkDesignAutomation.UI
             // 
             this.toolStripLabel1.Name = "toolStripLabel1";
             this.toolStripLabel1.Size = new System.Drawing.Size(33, 22);
-            this.toolStripLabel1.Text = "Filter";
+            resources.ApplyResources(this.toolStripLabel1, "toolStripLabel1");
             // 
             // TextSearch
             // 
@@ -1555,7 +1556,7 @@ namespace NetworkDesignAutomation.UI
             // 
             this.LabelLI.Name = "LabelLI";
             this.LabelLI.Size = new System.Drawing.Size(80, 22);
-            this.LabelLI.Text = "Environment";
+            resources.ApplyResources(this.LabelLI, "LabelLI");
             this.LabelLI.Visible = false;
             // 
             // ComboLI
@@ -1573,19 +1574,19 @@ namespace NetworkDesignAutomation.UI
             // 
             this.ToolBtnSummarize.Name = "ToolBtnSummarize";
             this.ToolBtnSummarize.Size = new System.Drawing.Size(80, 22);
-            this.ToolBtnSummarize.Text = "Summarize";
+            resources.ApplyResources(this.ToolBtnSummarize, "ToolBtnSummarize");
             // 
             // ToolBtnForceSum
             // 
             this.ToolBtnForceSum.Name = "ToolBtnForceSum";
             this.ToolBtnForceSum.Size = new System.Drawing.Size(80, 22);
-            this.ToolBtnForceSum.Text = "Force Summarize";
+            resources.ApplyResources(this.ToolBtnForceSum, "ToolBtnForceSum");
             // 
             // ToolBtnDeSum
             // 
             this.ToolBtnDeSum.Name = "ToolBtnDeSum";
             this.ToolBtnDeSum.Size = new System.Drawing.Size(80, 22);
-            this.ToolBtnDeSum.Text = "Release Summary";
+            resources.ApplyResources(this.ToolBtnDeSum, "ToolBtnDeSum");
             // 
             // BackSeparetorSum
             // 
@@ -1668,7 +1669,7 @@ namespace NetworkDesignAutomation.UI
             // 
             this.EditConItem.Name = "EditConItem";
             this.EditConItem.Size = new System.Drawing.Size(220, 22);
-            this.EditConItem.Text = "Edit...";
+            resources.ApplyResources(this.EditConItem, "EditConItem");
             this.EditConItem.Click += new System.EventHandler(this.EditConItem_Click);
             // 
             // toolStripSeparator8
@@ -1680,25 +1681,25 @@ namespace NetworkDesignAutomation.UI
             // 
             this.ChangeObjConItem.Name = "ChangeObjConItem";
             this.ChangeObjConItem.Size = new System.Drawing.Size(220, 22);
-            this.ChangeObjConItem.Text = "Change Object Type";
+            resources.ApplyResources(this.ChangeObjConItem, "ChangeObjConItem");
             // 
             // ChangeLineConItem
             // 
             this.ChangeLineConItem.Name = "ChangeLineConItem";
             this.ChangeLineConItem.Size = new System.Drawing.Size(220, 22);
-            this.ChangeLineConItem.Text = "Change Cable Type";
+            resources.ApplyResources(this.ChangeLineConItem, "ChangeLineConItem");
             // 
             // ChangeLineNumConItem
             // 
             this.ChangeLineNumConItem.Name = "ChangeLineNumConItem";
             this.ChangeLineNumConItem.Size = new System.Drawing.Size(220, 22);
-            this.ChangeLineNumConItem.Text = "Change Cable Count";
+            resources.ApplyResources(this.ChangeLineNumConItem, "ChangeLineNumConItem");
             // 
             // ChangePhyConnectConItem
             // 
             this.ChangePhyConnectConItem.Name = "ChangePhyConnectConItem";
             this.ChangePhyConnectConItem.Size = new System.Drawing.Size(220, 22);
-            this.ChangePhyConnectConItem.Text = "Change Connection";
+            resources.ApplyResources(this.ChangePhyConnectConItem, "ChangePhyConnectConItem");
             // 
             // toolStripSeparator14
             // 
@@ -1709,21 +1710,21 @@ namespace NetworkDesignAutomation.UI
             // 
             this.EnableChannelConItem.Name = "EnableChannelConItem";
             this.EnableChannelConItem.Size = new System.Drawing.Size(220, 22);
-            this.EnableChannelConItem.Text = "Enable Channel";
+            resources.ApplyResources(this.EnableChannelConItem, "EnableChannelConItem");
             this.EnableChannelConItem.Click += new System.EventHandler(this.EnableChannelConItem_Click);
             // 
             // DisableChannelConItem
             // 
             this.DisableChannelConItem.Name = "DisableChannelConItem";
             this.DisableChannelConItem.Size = new System.Drawing.Size(220, 22);
-            this.DisableChannelConItem.Text = "Disable Channel";
+            resources.ApplyResources(this.DisableChannelConItem, "DisableChannelConItem");
             this.DisableChannelConItem.Click += new System.EventHandler(this.DisableChannelConItem_Click);
             // 
             // SummarizingConItem
             // 
             this.SummarizingConItem.Name = "SummarizingConItem";
             this.SummarizingConItem.Size = new System.Drawing.Size(220, 22);
-            this.SummarizingConItem.Text = "Summarize";
+            resources.ApplyResources(this.SummarizingConItem, "SummarizingConItem");
             this.SummarizingConItem.Click += new System.EventHandler(this.SummarizingConItem_Click);
             // 
             // ContextMenuForMenuBar
@@ -1739,7 +1740,7 @@ namespace NetworkDesignAutomation.UI
             // 
             this.SettingItem.Name = "SettingItem";
             this.SettingItem.Size = new System.Drawing.Size(220, 22);
-            this.SettingItem.Text = "Edit Palette Item...";
+            resources.ApplyResources(this.SettingItem, "SettingItem");
             this.SettingItem.Click += new System.EventHandler(this.SettingItem_Click);
             // 
             // MenuDelComItem
@@ -1770,7 +1771,7 @@ namespace NetworkDesignAutomation.UI
             // 
             this.SiEditConItem.Name = "SiEditConItem";
             this.SiEditConItem.Size = new System.Drawing.Size(220, 22);
-            this.SiEditConItem.Text = "Edit...";
+            resources.ApplyResources(this.SiEditConItem, "SiEditConItem");
             this.SiEditConItem.Click += new System.EventHandler(this.EditConItem_Click);
             // 
             // BWgetApp
@@ -1783,132 +1784,132 @@ namespace NetworkDesignAutomation.UI
             // 
             this.Place_HostDGV.DataPropertyName = "Place";
             this.Place_HostDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.Place_HostDGV.HeaderText = "Place";
+            resources.ApplyResources(this.Place_HostDGV, "Place_HostDGV");
             this.Place_HostDGV.Name = "Place_HostDGV";
             // 
             // Rack_HostDGV
             // 
             this.Rack_HostDGV.DataPropertyName = "Rack";
             this.Rack_HostDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.Rack_HostDGV.HeaderText = "Rack";
+            resources.ApplyResources(this.Rack_HostDGV, "Rack_HostDGV");
             this.Rack_HostDGV.Name = "Rack_HostDGV";
             // 
             // MountPosition_HostDGV
             // 
             this.MountPosition_HostDGV.DataPropertyName = "MountPosition";
             this.MountPosition_HostDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.MountPosition_HostDGV.HeaderText = "Mount Position";
+            resources.ApplyResources(this.MountPosition_HostDGV, "MountPosition_HostDGV");
             this.MountPosition_HostDGV.Name = "MountPosition_HostDGV";
             // 
             // HostName
             // 
             this.HostName.DataPropertyName = "HostName";
             this.HostName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.HostName.HeaderText = "Host Name";
+            resources.ApplyResources(this.HostName, "HostName");
             this.HostName.Name = "HostName";
             // 
             // Device
             // 
             this.Device.DataPropertyName = "Device";
             this.Device.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.Device.HeaderText = "Device";
+            resources.ApplyResources(this.Device, "Device");
             this.Device.Name = "Device";
             // 
             // ObjType
             // 
             this.ObjType.DataPropertyName = "ObjType";
             this.ObjType.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.ObjType.HeaderText = "Obj Type";
+            resources.ApplyResources(this.ObjType, "ObjType");
             this.ObjType.Name = "ObjType";
             // 
             // FreeName
             // 
             this.FreeName.DataPropertyName = "FreeName";
             this.FreeName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.FreeName.HeaderText = "Free Name";
+            resources.ApplyResources(this.FreeName, "FreeName");
             this.FreeName.Name = "FreeName";
             // 
             // SummaryID_hostdgv
             // 
             this.SummaryID_hostdgv.DataPropertyName = "SummarizeID";
             this.SummaryID_hostdgv.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.SummaryID_hostdgv.HeaderText = "Summarize ID";
+            resources.ApplyResources(this.SummaryID_hostdgv, "SummaryID_hostdgv");
             this.SummaryID_hostdgv.Name = "SummaryID_hostdgv";
             // 
             // MgmtIP
             // 
             this.MgmtIP.DataPropertyName = "MgmtIP";
             this.MgmtIP.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.MgmtIP.HeaderText = "Mgmt IP";
+            resources.ApplyResources(this.MgmtIP, "MgmtIP");
             this.MgmtIP.Name = "MgmtIP";
             // 
             // LoginType
             // 
             this.LoginType.DataPropertyName = "LoginType";
             this.LoginType.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.LoginType.HeaderText = "Login Type";
+            resources.ApplyResources(this.LoginType, "LoginType");
             this.LoginType.Name = "LoginType";
             // 
             // LoginID_HostDGV
             // 
             this.LoginID_HostDGV.DataPropertyName = "LoginID";
             this.LoginID_HostDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.LoginID_HostDGV.HeaderText = "Login ID";
+            resources.ApplyResources(this.LoginID_HostDGV, "LoginID_HostDGV");
             this.LoginID_HostDGV.Name = "LoginID_HostDGV";
             // 
             // LoginPass_HostDGV
             // 
             this.LoginPass_HostDGV.DataPropertyName = "LoginPass";
             this.LoginPass_HostDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.LoginPass_HostDGV.HeaderText = "Login Pass";
+            resources.ApplyResources(this.LoginPass_HostDGV, "LoginPass_HostDGV");
             this.LoginPass_HostDGV.Name = "LoginPass_HostDGV";
             // 
             // EnPass_HostDGV
             // 
             this.EnPass_HostDGV.DataPropertyName = "EnPass";
             this.EnPass_HostDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.EnPass_HostDGV.HeaderText = "En Pass";
+            resources.ApplyResources(this.EnPass_HostDGV, "EnPass_HostDGV");
             this.EnPass_HostDGV.Name = "EnPass_HostDGV";
             // 
             // hostdgv_UsedEnvironment
             // 
             this.hostdgv_UsedEnvironment.DataPropertyName = "UsedEnvironment";
             this.hostdgv_UsedEnvironment.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.hostdgv_UsedEnvironment.HeaderText = "Used Environment";
+            resources.ApplyResources(this.hostdgv_UsedEnvironment, "hostdgv_UsedEnvironment");
             this.hostdgv_UsedEnvironment.Name = "hostdgv_UsedEnvironment";
             // 
             // hostdgv_UsedVrfEnvironment
             // 
             this.hostdgv_UsedVrfEnvironment.DataPropertyName = "UsedVrfEnvironment";
             this.hostdgv_UsedVrfEnvironment.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.hostdgv_UsedVrfEnvironment.HeaderText = "Used Vrf Environment";
+            resources.ApplyResources(this.hostdgv_UsedVrfEnvironment, "hostdgv_UsedVrfEnvironment");
             this.hostdgv_UsedVrfEnvironment.Name = "hostdgv_UsedVrfEnvironment";
             // 
             // HostDGV_Note
             // 
             this.HostDGV_Note.DataPropertyName = "Note";
             this.HostDGV_Note.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.HostDGV_Note.HeaderText = "Note";
+            resources.ApplyResources(this.HostDGV_Note, "HostDGV_Note");
             this.HostDGV_Note.Name = "HostDGV_Note";
             // 
             // HostDGV_Update
             // 
             this.HostDGV_Update.DataPropertyName = "Update";
-            this.HostDGV_Update.HeaderText = "Update";
+            resources.ApplyResources(this.HostDGV_Update, "HostDGV_Update");
             this.HostDGV_Update.Name = "HostDGV_Update";
             this.HostDGV_Update.Visible = false;
             // 
             // HostDGV_Filter
             // 
             this.HostDGV_Filter.DataPropertyName = "Filter";
-            this.HostDGV_Filter.HeaderText = "Filter";
+            resources.ApplyResources(this.HostDGV_Filter, "HostDGV_Filter");
             this.HostDGV_Filter.Name = "HostDGV_Filter";
             this.HostDGV_Filter.Visible = false;
             // 
             // HostDGV_Flag
             // 
             this.HostDGV_Flag.DataPropertyName = "Flag";
-            this.HostDGV_Flag.HeaderText = "Flag";
+            resources.ApplyResources(this.HostDGV_Flag, "HostDGV_Flag");
             this.HostDGV_Flag.Name = "HostDGV_Flag";
             this.HostDGV_Flag.Visible = false;
             // 
@@ -1943,153 +1944,153 @@ namespace NetworkDesignAutomation.UI
             // 
             this.PortDL_LI.DataPropertyName = "LI";
             this.PortDL_LI.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.PortDL_LI.HeaderText = "LI";
+            resources.ApplyResources(this.PortDL_LI, "PortDL_LI");
             this.PortDL_LI.Name = "PortDL_LI";
             // 
             // SrcRackPlace_portDGV
             // 
             this.SrcRackPlace_portDGV.DataPropertyName = "SrcRackPlace";
             this.SrcRackPlace_portDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.SrcRackPlace_portDGV.HeaderText = "Src Rack Place";
+            resources.ApplyResources(this.SrcRackPlace_portDGV, "SrcRackPlace_portDGV");
             this.SrcRackPlace_portDGV.Name = "SrcRackPlace_portDGV";
             // 
             // SrcRack_portDGV
             // 
             this.SrcRack_portDGV.DataPropertyName = "SrcRack";
             this.SrcRack_portDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.SrcRack_portDGV.HeaderText = "Src Rack";
+            resources.ApplyResources(this.SrcRack_portDGV, "SrcRack_portDGV");
             this.SrcRack_portDGV.Name = "SrcRack_portDGV";
             // 
             // SrcHostName
             // 
             this.SrcHostName.DataPropertyName = "SrcHostName";
             this.SrcHostName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.SrcHostName.HeaderText = "Src Host Name";
+            resources.ApplyResources(this.SrcHostName, "SrcHostName");
             this.SrcHostName.Name = "SrcHostName";
             // 
             // SrcFreeName
             // 
             this.SrcFreeName.DataPropertyName = "SrcFreeName";
             this.SrcFreeName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.SrcFreeName.HeaderText = "Src Free Name";
+            resources.ApplyResources(this.SrcFreeName, "SrcFreeName");
             this.SrcFreeName.Name = "SrcFreeName";
             // 
             // SrcPortName
             // 
             this.SrcPortName.DataPropertyName = "SrcPortName";
             this.SrcPortName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.SrcPortName.HeaderText = "Src Port Name";
+            resources.ApplyResources(this.SrcPortName, "SrcPortName");
             this.SrcPortName.Name = "SrcPortName";
             // 
             // DstRackPlace_portDGV
             // 
             this.DstRackPlace_portDGV.DataPropertyName = "DstRackPlace";
             this.DstRackPlace_portDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.DstRackPlace_portDGV.HeaderText = "Dst Rack Place";
+            resources.ApplyResources(this.DstRackPlace_portDGV, "DstRackPlace_portDGV");
             this.DstRackPlace_portDGV.Name = "DstRackPlace_portDGV";
             // 
             // DstRack_portDGV
             // 
             this.DstRack_portDGV.DataPropertyName = "DstRack";
             this.DstRack_portDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.DstRack_portDGV.HeaderText = "Dst Rack";
+            resources.ApplyResources(this.DstRack_portDGV, "DstRack_portDGV");
             this.DstRack_portDGV.Name = "DstRack_portDGV";
             // 
             // DstHostName
             // 
             this.DstHostName.DataPropertyName = "DstHostName";
             this.DstHostName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.DstHostName.HeaderText = "Dst Host Name";
+            resources.ApplyResources(this.DstHostName, "DstHostName");
             this.DstHostName.Name = "DstHostName";
             // 
             // DstFreeName
             // 
             this.DstFreeName.DataPropertyName = "DstFreeName";
             this.DstFreeName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.DstFreeName.HeaderText = "Dst Free Name";
+            resources.ApplyResources(this.DstFreeName, "DstFreeName");
             this.DstFreeName.Name = "DstFreeName";
             // 
             // DstPortName
             // 
             this.DstPortName.DataPropertyName = "DstPortName";
             this.DstPortName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.DstPortName.HeaderText = "Dst Port Name";
+            resources.ApplyResources(this.DstPortName, "DstPortName");
             this.DstPortName.Name = "DstPortName";
             // 
             // LineType1
             // 
             this.LineType1.DataPropertyName = "LineType1";
             this.LineType1.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.LineType1.HeaderText = "Line Type1";
+            resources.ApplyResources(this.LineType1, "LineType1");
             this.LineType1.Name = "LineType1";
             // 
             // LineType2
             // 
             this.LineType2.DataPropertyName = "LineType2";
             this.LineType2.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.LineType2.HeaderText = "Line Type2";
+            resources.ApplyResources(this.LineType2, "LineType2");
             this.LineType2.Name = "LineType2";
             // 
             // Speed
             // 
             this.Speed.DataPropertyName = "Speed";
             this.Speed.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.Speed.HeaderText = "Speed";
+            resources.ApplyResources(this.Speed, "Speed");
             this.Speed.Name = "Speed";
             // 
             // AVlan
             // 
             this.AVlan.DataPropertyName = "AVlan";
             this.AVlan.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.AVlan.HeaderText = "AVlan";
+            resources.ApplyResources(this.AVlan, "AVlan");
             this.AVlan.Name = "AVlan";
             // 
             // TVlan
             // 
             this.TVlan.DataPropertyName = "TVlan";
             this.TVlan.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.TVlan.HeaderText = "TVlan";
+            resources.ApplyResources(this.TVlan, "TVlan");
             this.TVlan.Name = "TVlan";
             // 
             // Channel
             // 
             this.Channel.DataPropertyName = "Channel";
             this.Channel.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.Channel.HeaderText = "Channel";
+            resources.ApplyResources(this.Channel, "Channel");
             this.Channel.Name = "Channel";
             // 
             // PortDGV_Note
             // 
             this.PortDGV_Note.DataPropertyName = "Note";
             this.PortDGV_Note.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.PortDGV_Note.HeaderText = "Note";
+            resources.ApplyResources(this.PortDGV_Note, "PortDGV_Note");
             this.PortDGV_Note.Name = "PortDGV_Note";
             // 
             // PortDL_Filter
             // 
             this.PortDL_Filter.DataPropertyName = "Filter";
-            this.PortDL_Filter.HeaderText = "Filter";
+            resources.ApplyResources(this.PortDL_Filter, "PortDL_Filter");
             this.PortDL_Filter.Name = "PortDL_Filter";
             this.PortDL_Filter.Visible = false;
             // 
             // PortDL_Update
             // 
             this.PortDL_Update.DataPropertyName = "Update";
-            this.PortDL_Update.HeaderText = "Update";
+            resources.ApplyResources(this.PortDL_Update, "PortDL_Update");
             this.PortDL_Update.Name = "PortDL_Update";
             this.PortDL_Update.Visible = false;
             // 
             // PortDL_Flag
             // 
             this.PortDL_Flag.DataPropertyName = "Flag";
-            this.PortDL_Flag.HeaderText = "Flag";
+            resources.ApplyResources(this.PortDL_Flag, "PortDL_Flag");
             this.PortDL_Flag.Name = "PortDL_Flag";
             this.PortDL_Flag.Visible = false;
             // 
             // ID_PortDGV
             // 
             this.ID_PortDGV.DataPropertyName = "ID";
-            this.ID_PortDGV.HeaderText = "ID";
+            resources.ApplyResources(this.ID_PortDGV, "ID_PortDGV");
             this.ID_PortDGV.Name = "ID_PortDGV";
             this.ID_PortDGV.Visible = false;
             // 
@@ -2127,132 +2128,132 @@ namespace NetworkDesignAutomation.UI
             // 
             this.IPDGV_LI.DataPropertyName = "LI";
             this.IPDGV_LI.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.IPDGV_LI.HeaderText = "LI";
+            resources.ApplyResources(this.IPDGV_LI, "IPDGV_LI");
             this.IPDGV_LI.Name = "IPDGV_LI";
             // 
             // IPDGV_HostName
             // 
             this.IPDGV_HostName.DataPropertyName = "HostName";
             this.IPDGV_HostName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.IPDGV_HostName.HeaderText = "Host Name";
+            resources.ApplyResources(this.IPDGV_HostName, "IPDGV_HostName");
             this.IPDGV_HostName.Name = "IPDGV_HostName";
             // 
             // IPDGV_FreeName
             // 
             this.IPDGV_FreeName.DataPropertyName = "FreeName";
             this.IPDGV_FreeName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.IPDGV_FreeName.HeaderText = "Free Name";
+            resources.ApplyResources(this.IPDGV_FreeName, "IPDGV_FreeName");
             this.IPDGV_FreeName.Name = "IPDGV_FreeName";
             // 
             // VRFname
             // 
             this.VRFname.DataPropertyName = "VRFname";
             this.VRFname.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.VRFname.HeaderText = "VRFname";
+            resources.ApplyResources(this.VRFname, "VRFname");
             this.VRFname.Name = "VRFname";
             // 
             // VrfFree
             // 
             this.VrfFree.DataPropertyName = "VrfFree";
             this.VrfFree.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.VrfFree.HeaderText = "Vrf Free";
+            resources.ApplyResources(this.VrfFree, "VrfFree");
             this.VrfFree.Name = "VrfFree";
             // 
             // SVI
             // 
             this.SVI.DataPropertyName = "SVI";
             this.SVI.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.SVI.HeaderText = "SVI";
+            resources.ApplyResources(this.SVI, "SVI");
             this.SVI.Name = "SVI";
             // 
             // IPAddress
             // 
             this.IPAddress.DataPropertyName = "IPAddress";
             this.IPAddress.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.IPAddress.HeaderText = "IPAddress";
+            resources.ApplyResources(this.IPAddress, "IPAddress");
             this.IPAddress.Name = "IPAddress";
             // 
             // Prefix
             // 
             this.Prefix.DataPropertyName = "Prefix";
             this.Prefix.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.Prefix.HeaderText = "Prefix";
+            resources.ApplyResources(this.Prefix, "Prefix");
             this.Prefix.Name = "Prefix";
             // 
             // Subnet
             // 
             this.Subnet.DataPropertyName = "Subnet";
             this.Subnet.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.Subnet.HeaderText = "Subnet";
+            resources.ApplyResources(this.Subnet, "Subnet");
             this.Subnet.Name = "Subnet";
             // 
             // VIP
             // 
             this.VIP.DataPropertyName = "VIP";
             this.VIP.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.VIP.HeaderText = "VIP";
+            resources.ApplyResources(this.VIP, "VIP");
             this.VIP.Name = "VIP";
             // 
             // v6IPAddress_ipdgv
             // 
             this.v6IPAddress_ipdgv.DataPropertyName = "v6IPAddress";
             this.v6IPAddress_ipdgv.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.v6IPAddress_ipdgv.HeaderText = "v6IPAddress";
+            resources.ApplyResources(this.v6IPAddress_ipdgv, "v6IPAddress_ipdgv");
             this.v6IPAddress_ipdgv.Name = "v6IPAddress_ipdgv";
             // 
             // v6Prefix_ipdgv
             // 
             this.v6Prefix_ipdgv.DataPropertyName = "v6Prefix";
             this.v6Prefix_ipdgv.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.v6Prefix_ipdgv.HeaderText = "v6Prefix";
+            resources.ApplyResources(this.v6Prefix_ipdgv, "v6Prefix_ipdgv");
             this.v6Prefix_ipdgv.Name = "v6Prefix_ipdgv";
             // 
             // v6VIP_ipdgv
             // 
             this.v6VIP_ipdgv.DataPropertyName = "v6VIP";
             this.v6VIP_ipdgv.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.v6VIP_ipdgv.HeaderText = "v6VIP";
+            resources.ApplyResources(this.v6VIP_ipdgv, "v6VIP_ipdgv");
             this.v6VIP_ipdgv.Name = "v6VIP_ipdgv";
             // 
             // IsNotDisplayDiagram
             // 
             this.IsNotDisplayDiagram.DataPropertyName = "IsNotDisplayDiagram";
             this.IsNotDisplayDiagram.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.IsNotDisplayDiagram.HeaderText = "Is Not Display Diagram";
+            resources.ApplyResources(this.IsNotDisplayDiagram, "IsNotDisplayDiagram");
             this.IsNotDisplayDiagram.Name = "IsNotDisplayDiagram";
             // 
             // RoutingStr_IPDGV
             // 
             this.RoutingStr_IPDGV.DataPropertyName = "RoutingStr";
             this.RoutingStr_IPDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.RoutingStr_IPDGV.HeaderText = "Routing Str";
+            resources.ApplyResources(this.RoutingStr_IPDGV, "RoutingStr_IPDGV");
             this.RoutingStr_IPDGV.Name = "RoutingStr_IPDGV";
             // 
             // IpDGV_Note
             // 
             this.IpDGV_Note.DataPropertyName = "Note";
             this.IpDGV_Note.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.IpDGV_Note.HeaderText = "Note";
+            resources.ApplyResources(this.IpDGV_Note, "IpDGV_Note");
             this.IpDGV_Note.Name = "IpDGV_Note";
             // 
             // IPDGV_Flag
             // 
             this.IPDGV_Flag.DataPropertyName = "Flag";
-            this.IPDGV_Flag.HeaderText = "Flag";
+            resources.ApplyResources(this.IPDGV_Flag, "IPDGV_Flag");
             this.IPDGV_Flag.Name = "IPDGV_Flag";
             this.IPDGV_Flag.Visible = false;
             // 
             // IPDGV_Update
             // 
             this.IPDGV_Update.DataPropertyName = "Update";
-            this.IPDGV_Update.HeaderText = "Update";
+            resources.ApplyResources(this.IPDGV_Update, "IPDGV_Update");
             this.IPDGV_Update.Name = "IPDGV_Update";
             this.IPDGV_Update.Visible = false;
             // 
             // IPDGV_Filter
             // 
             this.IPDGV_Filter.DataPropertyName = "Filter";
-            this.IPDGV_Filter.HeaderText = "Filter";
+            resources.ApplyResources(this.IPDGV_Filter, "IPDGV_Filter");
             this.IPDGV_Filter.Name = "IPDGV_Filter";
             this.IPDGV_Filter.Visible = false;
             // 
@@ -2260,13 +2261,13 @@ namespace NetworkDesignAutomation.UI
             // 
             this.HostVR.DataPropertyName = "HostVR";
             this.HostVR.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.HostVR.HeaderText = "Host VR";
+            resources.ApplyResources(this.HostVR, "HostVR");
             this.HostVR.Name = "HostVR";
             // 
             // IPDL_ID
             // 
             this.IPDL_ID.DataPropertyName = "ID";
-            this.IPDL_ID.HeaderText = "ID";
+            resources.ApplyResources(this.IPDL_ID, "IPDL_ID");
             this.IPDL_ID.Name = "IPDL_ID";
             this.IPDL_ID.Visible = false;
             // 
@@ -2303,97 +2304,97 @@ namespace NetworkDesignAutomation.UI
             // 
             this.Group_SegDGV.DataPropertyName = "Group";
             this.Group_SegDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.Group_SegDGV.HeaderText = "Group";
+            resources.ApplyResources(this.Group_SegDGV, "Group_SegDGV");
             this.Group_SegDGV.Name = "Group_SegDGV";
             // 
             // NetAddress
             // 
             this.NetAddress.DataPropertyName = "NetAddress";
             this.NetAddress.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.NetAddress.HeaderText = "Net Address";
+            resources.ApplyResources(this.NetAddress, "NetAddress");
             this.NetAddress.Name = "NetAddress";
             // 
             // Len
             // 
             this.Len.DataPropertyName = "Len";
             this.Len.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.Len.HeaderText = "Len";
+            resources.ApplyResources(this.Len, "Len");
             this.Len.Name = "Len";
             // 
             // SegDGV_Subnet
             // 
             this.SegDGV_Subnet.DataPropertyName = "Subnet";
             this.SegDGV_Subnet.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.SegDGV_Subnet.HeaderText = "Subnet";
+            resources.ApplyResources(this.SegDGV_Subnet, "SegDGV_Subnet");
             this.SegDGV_Subnet.Name = "SegDGV_Subnet";
             // 
             // v6NetAddress_segdgv
             // 
             this.v6NetAddress_segdgv.DataPropertyName = "v6NetAddress";
             this.v6NetAddress_segdgv.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.v6NetAddress_segdgv.HeaderText = "v6Net Address";
+            resources.ApplyResources(this.v6NetAddress_segdgv, "v6NetAddress_segdgv");
             this.v6NetAddress_segdgv.Name = "v6NetAddress_segdgv";
             // 
             // v6Len_segdgv
             // 
             this.v6Len_segdgv.DataPropertyName = "v6Len";
             this.v6Len_segdgv.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.v6Len_segdgv.HeaderText = "v6Len";
+            resources.ApplyResources(this.v6Len_segdgv, "v6Len_segdgv");
             this.v6Len_segdgv.Name = "v6Len_segdgv";
             // 
             // Description
             // 
             this.Description.DataPropertyName = "Description";
             this.Description.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.Description.HeaderText = "Description";
+            resources.ApplyResources(this.Description, "Description");
             this.Description.Name = "Description";
             // 
             // Vlan
             // 
             this.Vlan.DataPropertyName = "Vlan";
             this.Vlan.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.Vlan.HeaderText = "Vlan";
+            resources.ApplyResources(this.Vlan, "Vlan");
             this.Vlan.Name = "Vlan";
             // 
             // SegDGV_VlanName
             // 
             this.SegDGV_VlanName.DataPropertyName = "VlanName";
             this.SegDGV_VlanName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.SegDGV_VlanName.HeaderText = "Vlan Name";
+            resources.ApplyResources(this.SegDGV_VlanName, "SegDGV_VlanName");
             this.SegDGV_VlanName.Name = "SegDGV_VlanName";
             // 
             // SegDGV_Note
             // 
             this.SegDGV_Note.DataPropertyName = "Note";
             this.SegDGV_Note.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.SegDGV_Note.HeaderText = "Note";
+            resources.ApplyResources(this.SegDGV_Note, "SegDGV_Note");
             this.SegDGV_Note.Name = "SegDGV_Note";
             // 
             // ID
             // 
             this.ID.DataPropertyName = "ID";
-            this.ID.HeaderText = "ID";
+            resources.ApplyResources(this.ID, "ID");
             this.ID.Name = "ID";
             this.ID.Visible = false;
             // 
             // SegDGV_Update
             // 
             this.SegDGV_Update.DataPropertyName = "Update";
-            this.SegDGV_Update.HeaderText = "Update";
+            resources.ApplyResources(this.SegDGV_Update, "SegDGV_Update");
             this.SegDGV_Update.Name = "SegDGV_Update";
             this.SegDGV_Update.Visible = false;
             // 
             // SegDGV_Flag
             // 
             this.SegDGV_Flag.DataPropertyName = "Flag";
-            this.SegDGV_Flag.HeaderText = "Flag";
+            resources.ApplyResources(this.SegDGV_Flag, "SegDGV_Flag");
             this.SegDGV_Flag.Name = "SegDGV_Flag";
             this.SegDGV_Flag.Visible = false;
             // 
             // SegDGV_Filter
             // 
             this.SegDGV_Filter.DataPropertyName = "Filter";
-            this.SegDGV_Filter.HeaderText = "Filter";
+            resources.ApplyResources(this.SegDGV_Filter, "SegDGV_Filter");
             this.SegDGV_Filter.Name = "SegDGV_Filter";
             this.SegDGV_Filter.Visible = false;
             // 
@@ -2424,62 +2425,62 @@ namespace NetworkDesignAutomation.UI
             // 
             this.Group_VlanDGV.DataPropertyName = "Group";
             this.Group_VlanDGV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.Group_VlanDGV.HeaderText = "Group";
+            resources.ApplyResources(this.Group_VlanDGV, "Group_VlanDGV");
             this.Group_VlanDGV.Name = "Group_VlanDGV";
             // 
             // VlanNo
             // 
             this.VlanNo.DataPropertyName = "VlanNo";
             this.VlanNo.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.VlanNo.HeaderText = "Vlan No";
+            resources.ApplyResources(this.VlanNo, "VlanNo");
             this.VlanNo.Name = "VlanNo";
             // 
             // VlanName
             // 
             this.VlanName.DataPropertyName = "VlanName";
             this.VlanName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.VlanName.HeaderText = "Vlan Name";
+            resources.ApplyResources(this.VlanName, "VlanName");
             this.VlanName.Name = "VlanName";
             // 
             // Network
             // 
             this.Network.DataPropertyName = "Network";
             this.Network.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.Network.HeaderText = "Network";
+            resources.ApplyResources(this.Network, "Network");
             this.Network.Name = "Network";
             // 
             // HasVlanPortCnt
             // 
             this.HasVlanPortCnt.DataPropertyName = "HasVlanPortCnt";
             this.HasVlanPortCnt.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.HasVlanPortCnt.HeaderText = "Has Vlan Port Cnt";
+            resources.ApplyResources(this.HasVlanPortCnt, "HasVlanPortCnt");
             this.HasVlanPortCnt.Name = "HasVlanPortCnt";
             // 
             // VlanDGV_Note
             // 
             this.VlanDGV_Note.DataPropertyName = "Note";
             this.VlanDGV_Note.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.VlanDGV_Note.HeaderText = "Note";
+            resources.ApplyResources(this.VlanDGV_Note, "VlanDGV_Note");
             this.VlanDGV_Note.Name = "VlanDGV_Note";
             // 
             // VlanDGV_Update
             // 
             this.VlanDGV_Update.DataPropertyName = "Update";
-            this.VlanDGV_Update.HeaderText = "Update";
+            resources.ApplyResources(this.VlanDGV_Update, "VlanDGV_Update");
             this.VlanDGV_Update.Name = "VlanDGV_Update";
             this.VlanDGV_Update.Visible = false;
             // 
             // VlanDGV_Flag
             // 
             this.VlanDGV_Flag.DataPropertyName = "Flag";
-            this.VlanDGV_Flag.HeaderText = "Flag";
+            resources.ApplyResources(this.VlanDGV_Flag, "VlanDGV_Flag");
             this.VlanDGV_Flag.Name = "VlanDGV_Flag";
             this.VlanDGV_Flag.Visible = false;
             // 
             // VlanDGV_Filter
             // 
             this.VlanDGV_Filter.DataPropertyName = "Filter";
-            this.VlanDGV_Filter.HeaderText = "Filter";
+            resources.ApplyResources(this.VlanDGV_Filter, "VlanDGV_Filter");
             this.VlanDGV_Filter.Name = "VlanDGV_Filter";
             this.VlanDGV_Filter.Visible = false;
             // 
@@ -2507,27 +2508,27 @@ namespace NetworkDesignAutomation.UI
             // LargeItem
             // 
             this.LargeItem.DataPropertyName = "LargeItem";
-            this.LargeItem.HeaderText = "Large Item";
+            resources.ApplyResources(this.LargeItem, "LargeItem");
             this.LargeItem.Name = "LargeItem";
             // 
             // LiDGV_Update
             // 
             this.LiDGV_Update.DataPropertyName = "Update";
-            this.LiDGV_Update.HeaderText = "Update";
+            resources.ApplyResources(this.LiDGV_Update, "LiDGV_Update");
             this.LiDGV_Update.Name = "LiDGV_Update";
             this.LiDGV_Update.Visible = false;
             // 
             // LiDGV_Flag
             // 
             this.LiDGV_Flag.DataPropertyName = "Flag";
-            this.LiDGV_Flag.HeaderText = "Flag";
+            resources.ApplyResources(this.LiDGV_Flag, "LiDGV_Flag");
             this.LiDGV_Flag.Name = "LiDGV_Flag";
             this.LiDGV_Flag.Visible = false;
             // 
             // LiDGV_Filter
             // 
             this.LiDGV_Filter.DataPropertyName = "Filter";
-            this.LiDGV_Filter.HeaderText = "Filter";
+            resources.ApplyResources(this.LiDGV_Filter, "LiDGV_Filter");
             this.LiDGV_Filter.Name = "LiDGV_Filter";
             this.LiDGV_Filter.Visible = false;
             // 
@@ -2547,34 +2548,34 @@ namespace NetworkDesignAutomation.UI
             // SmallItem
             // 
             this.SmallItem.DataPropertyName = "SmallItem";
-            this.SmallItem.HeaderText = "Small Item";
+            resources.ApplyResources(this.SmallItem, "SmallItem");
             this.SmallItem.Name = "SmallItem";
             // 
             // SiDGV_ID
             // 
             this.SiDGV_ID.DataPropertyName = "ID";
-            this.SiDGV_ID.HeaderText = "ID";
+            resources.ApplyResources(this.SiDGV_ID, "SiDGV_ID");
             this.SiDGV_ID.Name = "SiDGV_ID";
             this.SiDGV_ID.Visible = false;
             // 
             // SiDGV_Update
             // 
             this.SiDGV_Update.DataPropertyName = "Update";
-            this.SiDGV_Update.HeaderText = "Update";
+            resources.ApplyResources(this.SiDGV_Update, "SiDGV_Update");
             this.SiDGV_Update.Name = "SiDGV_Update";
             this.SiDGV_Update.Visible = false;
             // 
             // SiDGV_Flag
             // 
             this.SiDGV_Flag.DataPropertyName = "Flag";
-            this.SiDGV_Flag.HeaderText = "Flag";
+            resources.ApplyResources(this.SiDGV_Flag, "SiDGV_Flag");
             this.SiDGV_Flag.Name = "SiDGV_Flag";
             this.SiDGV_Flag.Visible = false;
             // 
             // SiDGV_Filter
             // 
             this.SiDGV_Filter.DataPropertyName = "Filter";
-            this.SiDGV_Filter.HeaderText = "Filter";
+            resources.ApplyResources(this.SiDGV_Filter, "SiDGV_Filter");
             this.SiDGV_Filter.Name = "SiDGV_Filter";
             this.SiDGV_Filter.Visible = false;
             // 
@@ -2596,70 +2597,70 @@ namespace NetworkDesignAutomation.UI
             // PhyHostDGV_CheckVisible
             // 
             this.PhyHostDGV_CheckVisible.DataPropertyName = "CheckVisible";
-            this.PhyHostDGV_CheckVisible.HeaderText = "Check Visible";
+            resources.ApplyResources(this.PhyHostDGV_CheckVisible, "PhyHostDGV_CheckVisible");
             this.PhyHostDGV_CheckVisible.Name = "PhyHostDGV_CheckVisible";
             // 
             // PhyHostDGV_HostName
             // 
             this.PhyHostDGV_HostName.DataPropertyName = "HostName";
-            this.PhyHostDGV_HostName.HeaderText = "Host Name";
+            resources.ApplyResources(this.PhyHostDGV_HostName, "PhyHostDGV_HostName");
             this.PhyHostDGV_HostName.Name = "PhyHostDGV_HostName";
             // 
             // PhyHostDGV_FreeName
             // 
             this.PhyHostDGV_FreeName.DataPropertyName = "FreeName";
-            this.PhyHostDGV_FreeName.HeaderText = "Free Name";
+            resources.ApplyResources(this.PhyHostDGV_FreeName, "PhyHostDGV_FreeName");
             this.PhyHostDGV_FreeName.Name = "PhyHostDGV_FreeName";
             // 
             // PhyHostDGV_Device
             // 
             this.PhyHostDGV_Device.DataPropertyName = "Device";
-            this.PhyHostDGV_Device.HeaderText = "Device";
+            resources.ApplyResources(this.PhyHostDGV_Device, "PhyHostDGV_Device");
             this.PhyHostDGV_Device.Name = "PhyHostDGV_Device";
             // 
             // PhyHostDGV_UsedEnvironment
             // 
             this.PhyHostDGV_UsedEnvironment.DataPropertyName = "UsedEnvironment";
-            this.PhyHostDGV_UsedEnvironment.HeaderText = "Used Environment";
+            resources.ApplyResources(this.PhyHostDGV_UsedEnvironment, "PhyHostDGV_UsedEnvironment");
             this.PhyHostDGV_UsedEnvironment.Name = "PhyHostDGV_UsedEnvironment";
             // 
             // PhyHostDGV_UsedVrfEnvironment
             // 
             this.PhyHostDGV_UsedVrfEnvironment.DataPropertyName = "UsedVrfEnvironment";
-            this.PhyHostDGV_UsedVrfEnvironment.HeaderText = "Used Vrf Environment";
+            resources.ApplyResources(this.PhyHostDGV_UsedVrfEnvironment, "PhyHostDGV_UsedVrfEnvironment");
             this.PhyHostDGV_UsedVrfEnvironment.Name = "PhyHostDGV_UsedVrfEnvironment";
             // 
             // Note_phyhostdgv
             // 
             this.Note_phyhostdgv.DataPropertyName = "Note";
-            this.Note_phyhostdgv.HeaderText = "Note";
+            resources.ApplyResources(this.Note_phyhostdgv, "Note_phyhostdgv");
             this.Note_phyhostdgv.Name = "Note_phyhostdgv";
             // 
             // PhyHostDGV_ID
             // 
             this.PhyHostDGV_ID.DataPropertyName = "ID";
-            this.PhyHostDGV_ID.HeaderText = "ID";
+            resources.ApplyResources(this.PhyHostDGV_ID, "PhyHostDGV_ID");
             this.PhyHostDGV_ID.Name = "PhyHostDGV_ID";
             this.PhyHostDGV_ID.Visible = false;
             // 
             // PhyHostDGV_Update
             // 
             this.PhyHostDGV_Update.DataPropertyName = "Update";
-            this.PhyHostDGV_Update.HeaderText = "Update";
+            resources.ApplyResources(this.PhyHostDGV_Update, "PhyHostDGV_Update");
             this.PhyHostDGV_Update.Name = "PhyHostDGV_Update";
             this.PhyHostDGV_Update.Visible = false;
             // 
             // PhyHostDGV_Flag
             // 
             this.PhyHostDGV_Flag.DataPropertyName = "Flag";
-            this.PhyHostDGV_Flag.HeaderText = "Flag";
+            resources.ApplyResources(this.PhyHostDGV_Flag, "PhyHostDGV_Flag");
             this.PhyHostDGV_Flag.Name = "PhyHostDGV_Flag";
             this.PhyHostDGV_Flag.Visible = false;
             // 
             // PhyHostDGV_Filter
             // 
             this.PhyHostDGV_Filter.DataPropertyName = "Filter";
-            this.PhyHostDGV_Filter.HeaderText = "Filter";
+            resources.ApplyResources(this.PhyHostDGV_Filter, "PhyHostDGV_Filter");
             this.PhyHostDGV_Filter.Name = "PhyHostDGV_Filter";
             this.PhyHostDGV_Filter.Visible = false;
             // 
@@ -2688,27 +2689,27 @@ namespace NetworkDesignAutomation.UI
             // DeviceName_PhyDeviceDGV
             // 
             this.DeviceName_PhyDeviceDGV.DataPropertyName = "DeviceName";
-            this.DeviceName_PhyDeviceDGV.HeaderText = "Device Name";
+            resources.ApplyResources(this.DeviceName_PhyDeviceDGV, "DeviceName_PhyDeviceDGV");
             this.DeviceName_PhyDeviceDGV.Name = "DeviceName_PhyDeviceDGV";
             // 
             // PhyDeviceDGV_Update
             // 
             this.PhyDeviceDGV_Update.DataPropertyName = "Update";
-            this.PhyDeviceDGV_Update.HeaderText = "Update";
+            resources.ApplyResources(this.PhyDeviceDGV_Update, "PhyDeviceDGV_Update");
             this.PhyDeviceDGV_Update.Name = "PhyDeviceDGV_Update";
             this.PhyDeviceDGV_Update.Visible = false;
             // 
             // PhyDeviceDGV_Flag
             // 
             this.PhyDeviceDGV_Flag.DataPropertyName = "Flag";
-            this.PhyDeviceDGV_Flag.HeaderText = "Flag";
+            resources.ApplyResources(this.PhyDeviceDGV_Flag, "PhyDeviceDGV_Flag");
             this.PhyDeviceDGV_Flag.Name = "PhyDeviceDGV_Flag";
             this.PhyDeviceDGV_Flag.Visible = false;
             // 
             // PhyDeviceDGV_Filter
             // 
             this.PhyDeviceDGV_Filter.DataPropertyName = "Filter";
-            this.PhyDeviceDGV_Filter.HeaderText = "Filter";
+            resources.ApplyResources(this.PhyDeviceDGV_Filter, "PhyDeviceDGV_Filter");
             this.PhyDeviceDGV_Filter.Name = "PhyDeviceDGV_Filter";
             this.PhyDeviceDGV_Filter.Visible = false;
             // 
@@ -2730,64 +2731,64 @@ namespace NetworkDesignAutomation.UI
             // MenuVrfDGV_CheckVisible
             // 
             this.MenuVrfDGV_CheckVisible.DataPropertyName = "CheckVisible";
-            this.MenuVrfDGV_CheckVisible.HeaderText = "Check Visible";
+            resources.ApplyResources(this.MenuVrfDGV_CheckVisible, "MenuVrfDGV_CheckVisible");
             this.MenuVrfDGV_CheckVisible.Name = "MenuVrfDGV_CheckVisible";
             // 
             // LogHostDGV_HostName
             // 
             this.LogHostDGV_HostName.DataPropertyName = "HostName";
-            this.LogHostDGV_HostName.HeaderText = "Host Name";
+            resources.ApplyResources(this.LogHostDGV_HostName, "LogHostDGV_HostName");
             this.LogHostDGV_HostName.Name = "LogHostDGV_HostName";
             // 
             // LogHostDGV_FreeName
             // 
             this.LogHostDGV_FreeName.DataPropertyName = "FreeName";
-            this.LogHostDGV_FreeName.HeaderText = "Free Name";
+            resources.ApplyResources(this.LogHostDGV_FreeName, "LogHostDGV_FreeName");
             this.LogHostDGV_FreeName.Name = "LogHostDGV_FreeName";
             // 
             // MenuVrfDGV_VrfName
             // 
             this.MenuVrfDGV_VrfName.DataPropertyName = "VrfName";
-            this.MenuVrfDGV_VrfName.HeaderText = "Vrf Name";
+            resources.ApplyResources(this.MenuVrfDGV_VrfName, "MenuVrfDGV_VrfName");
             this.MenuVrfDGV_VrfName.Name = "MenuVrfDGV_VrfName";
             // 
             // log_menuhostdgv_IsInPhycalTopology
             // 
             this.log_menuhostdgv_IsInPhycalTopology.DataPropertyName = "IsInPhycalTopology";
-            this.log_menuhostdgv_IsInPhycalTopology.HeaderText = "Is In Phycal Topology";
+            resources.ApplyResources(this.log_menuhostdgv_IsInPhycalTopology, "log_menuhostdgv_IsInPhycalTopology");
             this.log_menuhostdgv_IsInPhycalTopology.Name = "log_menuhostdgv_IsInPhycalTopology";
             // 
             // logmenudgv_Note
             // 
             this.logmenudgv_Note.DataPropertyName = "Note";
-            this.logmenudgv_Note.HeaderText = "Note";
+            resources.ApplyResources(this.logmenudgv_Note, "logmenudgv_Note");
             this.logmenudgv_Note.Name = "logmenudgv_Note";
             // 
             // LogHostDGV_ID
             // 
             this.LogHostDGV_ID.DataPropertyName = "ID";
-            this.LogHostDGV_ID.HeaderText = "ID";
+            resources.ApplyResources(this.LogHostDGV_ID, "LogHostDGV_ID");
             this.LogHostDGV_ID.Name = "LogHostDGV_ID";
             this.LogHostDGV_ID.Visible = false;
             // 
             // LogHostDGV_Update
             // 
             this.LogHostDGV_Update.DataPropertyName = "Update";
-            this.LogHostDGV_Update.HeaderText = "Update";
+            resources.ApplyResources(this.LogHostDGV_Update, "LogHostDGV_Update");
             this.LogHostDGV_Update.Name = "LogHostDGV_Update";
             this.LogHostDGV_Update.Visible = false;
             // 
             // LogHostDGV_Flag
             // 
             this.LogHostDGV_Flag.DataPropertyName = "Flag";
-            this.LogHostDGV_Flag.HeaderText = "Flag";
+            resources.ApplyResources(this.LogHostDGV_Flag, "LogHostDGV_Flag");
             this.LogHostDGV_Flag.Name = "LogHostDGV_Flag";
             this.LogHostDGV_Flag.Visible = false;
             // 
             // LogHostDGV_Filter
             // 
             this.LogHostDGV_Filter.DataPropertyName = "Filter";
-            this.LogHostDGV_Filter.HeaderText = "Filter";
+            resources.ApplyResources(this.LogHostDGV_Filter, "LogHostDGV_Filter");
             this.LogHostDGV_Filter.Name = "LogHostDGV_Filter";
             this.LogHostDGV_Filter.Visible = false;
             // 
@@ -2815,27 +2816,27 @@ namespace NetworkDesignAutomation.UI
             // LogDeviceDGV_DeviceName
             // 
             this.LogDeviceDGV_DeviceName.DataPropertyName = "DeviceName";
-            this.LogDeviceDGV_DeviceName.HeaderText = "Device Name";
+            resources.ApplyResources(this.LogDeviceDGV_DeviceName, "LogDeviceDGV_DeviceName");
             this.LogDeviceDGV_DeviceName.Name = "LogDeviceDGV_DeviceName";
             // 
             // LogDeviceDGV_Update
             // 
             this.LogDeviceDGV_Update.DataPropertyName = "Update";
-            this.LogDeviceDGV_Update.HeaderText = "Update";
+            resources.ApplyResources(this.LogDeviceDGV_Update, "LogDeviceDGV_Update");
             this.LogDeviceDGV_Update.Name = "LogDeviceDGV_Update";
             this.LogDeviceDGV_Update.Visible = false;
             // 
             // LogDeviceDGV_Flag
             // 
             this.LogDeviceDGV_Flag.DataPropertyName = "Flag";
-            this.LogDeviceDGV_Flag.HeaderText = "Flag";
+            resources.ApplyResources(this.LogDeviceDGV_Flag, "LogDeviceDGV_Flag");
             this.LogDeviceDGV_Flag.Name = "LogDeviceDGV_Flag";
             this.LogDeviceDGV_Flag.Visible = false;
             // 
             // LogDeviceDGV_Filter
             // 
             this.LogDeviceDGV_Filter.DataPropertyName = "Filter";
-            this.LogDeviceDGV_Filter.HeaderText = "Filter";
+            resources.ApplyResources(this.LogDeviceDGV_Filter, "LogDeviceDGV_Filter");
             this.LogDeviceDGV_Filter.Name = "LogDeviceDGV_Filter";
             this.LogDeviceDGV_Filter.Visible = false;
             // 
@@ -2857,58 +2858,58 @@ namespace NetworkDesignAutomation.UI
             // MenuSegDGV_CheckVisible
             // 
             this.MenuSegDGV_CheckVisible.DataPropertyName = "CheckVisible";
-            this.MenuSegDGV_CheckVisible.HeaderText = "Check Visible";
+            resources.ApplyResources(this.MenuSegDGV_CheckVisible, "MenuSegDGV_CheckVisible");
             this.MenuSegDGV_CheckVisible.Name = "MenuSegDGV_CheckVisible";
             // 
             // LogSegDGV_NetAddress
             // 
             this.LogSegDGV_NetAddress.DataPropertyName = "NetAddress";
-            this.LogSegDGV_NetAddress.HeaderText = "Net Address";
+            resources.ApplyResources(this.LogSegDGV_NetAddress, "LogSegDGV_NetAddress");
             this.LogSegDGV_NetAddress.Name = "LogSegDGV_NetAddress";
             // 
             // LogSegDGV_Len
             // 
             this.LogSegDGV_Len.DataPropertyName = "Len";
-            this.LogSegDGV_Len.HeaderText = "Len";
+            resources.ApplyResources(this.LogSegDGV_Len, "LogSegDGV_Len");
             this.LogSegDGV_Len.Name = "LogSegDGV_Len";
             // 
             // LogSegDGV_v6NetAddress
             // 
             this.LogSegDGV_v6NetAddress.DataPropertyName = "v6NetAddress";
-            this.LogSegDGV_v6NetAddress.HeaderText = "v6Net Address";
+            resources.ApplyResources(this.LogSegDGV_v6NetAddress, "LogSegDGV_v6NetAddress");
             this.LogSegDGV_v6NetAddress.Name = "LogSegDGV_v6NetAddress";
             // 
             // LogSegDGV_v6Len
             // 
             this.LogSegDGV_v6Len.DataPropertyName = "v6Len";
-            this.LogSegDGV_v6Len.HeaderText = "v6Len";
+            resources.ApplyResources(this.LogSegDGV_v6Len, "LogSegDGV_v6Len");
             this.LogSegDGV_v6Len.Name = "LogSegDGV_v6Len";
             // 
             // LogSegDGV_ID
             // 
             this.LogSegDGV_ID.DataPropertyName = "ID";
-            this.LogSegDGV_ID.HeaderText = "ID";
+            resources.ApplyResources(this.LogSegDGV_ID, "LogSegDGV_ID");
             this.LogSegDGV_ID.Name = "LogSegDGV_ID";
             this.LogSegDGV_ID.Visible = false;
             // 
             // LogSegDGV_Update
             // 
             this.LogSegDGV_Update.DataPropertyName = "Update";
-            this.LogSegDGV_Update.HeaderText = "Update";
+            resources.ApplyResources(this.LogSegDGV_Update, "LogSegDGV_Update");
             this.LogSegDGV_Update.Name = "LogSegDGV_Update";
             this.LogSegDGV_Update.Visible = false;
             // 
             // LogSegDGV_Flag
             // 
             this.LogSegDGV_Flag.DataPropertyName = "Flag";
-            this.LogSegDGV_Flag.HeaderText = "Flag";
+            resources.ApplyResources(this.LogSegDGV_Flag, "LogSegDGV_Flag");
             this.LogSegDGV_Flag.Name = "LogSegDGV_Flag";
             this.LogSegDGV_Flag.Visible = false;
             // 
             // LogSegDGV_Filter
             // 
             this.LogSegDGV_Filter.DataPropertyName = "Filter";
-            this.LogSegDGV_Filter.HeaderText = "Filter";
+            resources.ApplyResources(this.LogSegDGV_Filter, "LogSegDGV_Filter");
             this.LogSegDGV_Filter.Name = "LogSegDGV_Filter";
             this.LogSegDGV_Filter.Visible = false;
             // 
@@ -2934,59 +2935,59 @@ namespace NetworkDesignAutomation.UI
             // display_RoutingDGV
             // 
             this.display_RoutingDGV.DataPropertyName = "Display";
-            this.display_RoutingDGV.HeaderText = "Display";
+            resources.ApplyResources(this.display_RoutingDGV, "display_RoutingDGV");
             this.display_RoutingDGV.Name = "display_RoutingDGV";
             // 
             // protocol_RoutingDGV
             // 
             this.protocol_RoutingDGV.DataPropertyName = "Protocol";
-            this.protocol_RoutingDGV.HeaderText = "Protocol";
+            resources.ApplyResources(this.protocol_RoutingDGV, "protocol_RoutingDGV");
             this.protocol_RoutingDGV.Name = "protocol_RoutingDGV";
             // 
             // aD_RoutingDGV
             // 
             this.aD_RoutingDGV.DataPropertyName = "AD";
-            this.aD_RoutingDGV.HeaderText = "AD";
+            resources.ApplyResources(this.aD_RoutingDGV, "aD_RoutingDGV");
             this.aD_RoutingDGV.Name = "aD_RoutingDGV";
             // 
             // Color_RoutingDGV
             // 
             this.Color_RoutingDGV.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.Color_RoutingDGV.HeaderText = "Color";
+            resources.ApplyResources(this.Color_RoutingDGV, "Color_RoutingDGV");
             this.Color_RoutingDGV.Name = "Color_RoutingDGV";
             // 
             // colorInt_RoutingDGV
             // 
             this.colorInt_RoutingDGV.DataPropertyName = "colorInt";
-            this.colorInt_RoutingDGV.HeaderText = "color Int";
+            resources.ApplyResources(this.colorInt_RoutingDGV, "colorInt_RoutingDGV");
             this.colorInt_RoutingDGV.Name = "colorInt_RoutingDGV";
             this.colorInt_RoutingDGV.Visible = false;
             // 
             // ID_RoutingDGV
             // 
             this.ID_RoutingDGV.DataPropertyName = "ID";
-            this.ID_RoutingDGV.HeaderText = "ID";
+            resources.ApplyResources(this.ID_RoutingDGV, "ID_RoutingDGV");
             this.ID_RoutingDGV.Name = "ID_RoutingDGV";
             this.ID_RoutingDGV.Visible = false;
             // 
             // update_RoutingDGV
             // 
             this.update_RoutingDGV.DataPropertyName = "Update";
-            this.update_RoutingDGV.HeaderText = "Update";
+            resources.ApplyResources(this.update_RoutingDGV, "update_RoutingDGV");
             this.update_RoutingDGV.Name = "update_RoutingDGV";
             this.update_RoutingDGV.Visible = false;
             // 
             // flag_RoutingDGV
             // 
             this.flag_RoutingDGV.DataPropertyName = "Flag";
-            this.flag_RoutingDGV.HeaderText = "Flag";
+            resources.ApplyResources(this.flag_RoutingDGV, "flag_RoutingDGV");
             this.flag_RoutingDGV.Name = "flag_RoutingDGV";
             this.flag_RoutingDGV.Visible = false;
             // 
             // filter_RoutingDGV
             // 
             this.filter_RoutingDGV.DataPropertyName = "Filter";
-            this.filter_RoutingDGV.HeaderText = "Filter";
+            resources.ApplyResources(this.filter_RoutingDGV, "filter_RoutingDGV");
             this.filter_RoutingDGV.Name = "filter_RoutingDGV";
             this.filter_RoutingDGV.Visible = false;
             // 
@@ -3012,39 +3013,39 @@ namespace NetworkDesignAutomation.UI
             // SiPhyHostDGV_Check
             // 
             this.SiPhyHostDGV_Check.DataPropertyName = "CheckSiVisible";
-            this.SiPhyHostDGV_Check.HeaderText = "Check Si Visible";
+            resources.ApplyResources(this.SiPhyHostDGV_Check, "SiPhyHostDGV_Check");
             this.SiPhyHostDGV_Check.Name = "SiPhyHostDGV_Check";
             // 
             // SiPhyHostDGV_HostName
             // 
             this.SiPhyHostDGV_HostName.DataPropertyName = "HostName";
-            this.SiPhyHostDGV_HostName.HeaderText = "Host Name";
+            resources.ApplyResources(this.SiPhyHostDGV_HostName, "SiPhyHostDGV_HostName");
             this.SiPhyHostDGV_HostName.Name = "SiPhyHostDGV_HostName";
             // 
             // SiPhyHostDGV_FreeName
             // 
             this.SiPhyHostDGV_FreeName.DataPropertyName = "FreeName";
-            this.SiPhyHostDGV_FreeName.HeaderText = "Free Name";
+            resources.ApplyResources(this.SiPhyHostDGV_FreeName, "SiPhyHostDGV_FreeName");
             this.SiPhyHostDGV_FreeName.Name = "SiPhyHostDGV_FreeName";
             // 
             // SiPhyHostDGV_Update
             // 
             this.SiPhyHostDGV_Update.DataPropertyName = "Update";
-            this.SiPhyHostDGV_Update.HeaderText = "Update";
+            resources.ApplyResources(this.SiPhyHostDGV_Update, "SiPhyHostDGV_Update");
             this.SiPhyHostDGV_Update.Name = "SiPhyHostDGV_Update";
             this.SiPhyHostDGV_Update.Visible = false;
             // 
             // SiPhyHostDGV_Flag
             // 
             this.SiPhyHostDGV_Flag.DataPropertyName = "Flag";
-            this.SiPhyHostDGV_Flag.HeaderText = "Flag";
+            resources.ApplyResources(this.SiPhyHostDGV_Flag, "SiPhyHostDGV_Flag");
             this.SiPhyHostDGV_Flag.Name = "SiPhyHostDGV_Flag";
             this.SiPhyHostDGV_Flag.Visible = false;
             // 
             // SiPhyHostDGV_Filter
             // 
             this.SiPhyHostDGV_Filter.DataPropertyName = "Filter";
-            this.SiPhyHostDGV_Filter.HeaderText = "Filter";
+            resources.ApplyResources(this.SiPhyHostDGV_Filter, "SiPhyHostDGV_Filter");
             this.SiPhyHostDGV_Filter.Name = "SiPhyHostDGV_Filter";
             this.SiPhyHostDGV_Filter.Visible = false;
             // 
@@ -3067,45 +3068,45 @@ namespace NetworkDesignAutomation.UI
             // SiLogDGV_CheckVisible
             // 
             this.SiLogDGV_CheckVisible.DataPropertyName = "CheckSiVisible";
-            this.SiLogDGV_CheckVisible.HeaderText = "Check Si Visible";
+            resources.ApplyResources(this.SiLogDGV_CheckVisible, "SiLogDGV_CheckVisible");
             this.SiLogDGV_CheckVisible.Name = "SiLogDGV_CheckVisible";
             // 
             // SiLogHostDGV_HostName
             // 
             this.SiLogHostDGV_HostName.DataPropertyName = "HostName";
-            this.SiLogHostDGV_HostName.HeaderText = "Host Name";
+            resources.ApplyResources(this.SiLogHostDGV_HostName, "SiLogHostDGV_HostName");
             this.SiLogHostDGV_HostName.Name = "SiLogHostDGV_HostName";
             // 
             // SiLogHostDGV_FreeName
             // 
             this.SiLogHostDGV_FreeName.DataPropertyName = "FreeName";
-            this.SiLogHostDGV_FreeName.HeaderText = "Free Name";
+            resources.ApplyResources(this.SiLogHostDGV_FreeName, "SiLogHostDGV_FreeName");
             this.SiLogHostDGV_FreeName.Name = "SiLogHostDGV_FreeName";
             // 
             // SiLogHostDGV_VrfName
             // 
             this.SiLogHostDGV_VrfName.DataPropertyName = "VrfName";
-            this.SiLogHostDGV_VrfName.HeaderText = "Vrf Name";
+            resources.ApplyResources(this.SiLogHostDGV_VrfName, "SiLogHostDGV_VrfName");
             this.SiLogHostDGV_VrfName.Name = "SiLogHostDGV_VrfName";
             // 
             // SiLogHostDGV_Update
             // 
             this.SiLogHostDGV_Update.DataPropertyName = "Update";
-            this.SiLogHostDGV_Update.HeaderText = "Update";
+            resources.ApplyResources(this.SiLogHostDGV_Update, "SiLogHostDGV_Update");
             this.SiLogHostDGV_Update.Name = "SiLogHostDGV_Update";
             this.SiLogHostDGV_Update.Visible = false;
             // 
             // SiLogHostDGV_Flag
             // 
             this.SiLogHostDGV_Flag.DataPropertyName = "Flag";
-            this.SiLogHostDGV_Flag.HeaderText = "Flag";
+            resources.ApplyResources(this.SiLogHostDGV_Flag, "SiLogHostDGV_Flag");
             this.SiLogHostDGV_Flag.Name = "SiLogHostDGV_Flag";
             this.SiLogHostDGV_Flag.Visible = false;
             // 
             // SiLogHostDGV_Filter
             // 
             this.SiLogHostDGV_Filter.DataPropertyName = "Filter";
-            this.SiLogHostDGV_Filter.HeaderText = "Filter";
+            resources.ApplyResources(this.SiLogHostDGV_Filter, "SiLogHostDGV_Filter");
             this.SiLogHostDGV_Filter.Name = "SiLogHostDGV_Filter";
             this.SiLogHostDGV_Filter.Visible = false;
             // 
@@ -3129,58 +3130,58 @@ namespace NetworkDesignAutomation.UI
             // SiSegDGV_CheckSiVisible
             // 
             this.SiSegDGV_CheckSiVisible.DataPropertyName = "CheckSiVisible";
-            this.SiSegDGV_CheckSiVisible.HeaderText = "Check Si Visible";
+            resources.ApplyResources(this.SiSegDGV_CheckSiVisible, "SiSegDGV_CheckSiVisible");
             this.SiSegDGV_CheckSiVisible.Name = "SiSegDGV_CheckSiVisible";
             // 
             // SiSegDGV_NetAddress
             // 
             this.SiSegDGV_NetAddress.DataPropertyName = "NetAddress";
-            this.SiSegDGV_NetAddress.HeaderText = "Net Address";
+            resources.ApplyResources(this.SiSegDGV_NetAddress, "SiSegDGV_NetAddress");
             this.SiSegDGV_NetAddress.Name = "SiSegDGV_NetAddress";
             // 
             // SiSegDGV_Len
             // 
             this.SiSegDGV_Len.DataPropertyName = "Len";
-            this.SiSegDGV_Len.HeaderText = "Len";
+            resources.ApplyResources(this.SiSegDGV_Len, "SiSegDGV_Len");
             this.SiSegDGV_Len.Name = "SiSegDGV_Len";
             // 
             // SiSegDGV_Description
             // 
             this.SiSegDGV_Description.DataPropertyName = "Description";
-            this.SiSegDGV_Description.HeaderText = "Description";
+            resources.ApplyResources(this.SiSegDGV_Description, "SiSegDGV_Description");
             this.SiSegDGV_Description.Name = "SiSegDGV_Description";
             // 
             // SiSegDGV_Vlan
             // 
             this.SiSegDGV_Vlan.DataPropertyName = "Vlan";
-            this.SiSegDGV_Vlan.HeaderText = "Vlan";
+            resources.ApplyResources(this.SiSegDGV_Vlan, "SiSegDGV_Vlan");
             this.SiSegDGV_Vlan.Name = "SiSegDGV_Vlan";
             // 
             // SiSegDGV_ID
             // 
             this.SiSegDGV_ID.DataPropertyName = "ID";
-            this.SiSegDGV_ID.HeaderText = "ID";
+            resources.ApplyResources(this.SiSegDGV_ID, "SiSegDGV_ID");
             this.SiSegDGV_ID.Name = "SiSegDGV_ID";
             this.SiSegDGV_ID.Visible = false;
             // 
             // SiSegDGV_Update
             // 
             this.SiSegDGV_Update.DataPropertyName = "Update";
-            this.SiSegDGV_Update.HeaderText = "Update";
+            resources.ApplyResources(this.SiSegDGV_Update, "SiSegDGV_Update");
             this.SiSegDGV_Update.Name = "SiSegDGV_Update";
             this.SiSegDGV_Update.Visible = false;
             // 
             // SiSegDGV_Flag
             // 
             this.SiSegDGV_Flag.DataPropertyName = "Flag";
-            this.SiSegDGV_Flag.HeaderText = "Flag";
+            resources.ApplyResources(this.SiSegDGV_Flag, "SiSegDGV_Flag");
             this.SiSegDGV_Flag.Name = "SiSegDGV_Flag";
             this.SiSegDGV_Flag.Visible = false;
             // 
             // SiSegDGV_Filter
             // 
             this.SiSegDGV_Filter.DataPropertyName = "Filter";
-            this.SiSegDGV_Filter.HeaderText = "Filter";
+            resources.ApplyResources(this.SiSegDGV_Filter, "SiSegDGV_Filter");
             this.SiSegDGV_Filter.Name = "SiSegDGV_Filter";
             this.SiSegDGV_Filter.Visible = false;
             // 
@@ -3206,59 +3207,59 @@ namespace NetworkDesignAutomation.UI
             // Display_SiRouteDGV
             // 
             this.Display_SiRouteDGV.DataPropertyName = "Display";
-            this.Display_SiRouteDGV.HeaderText = "Display";
+            resources.ApplyResources(this.Display_SiRouteDGV, "Display_SiRouteDGV");
             this.Display_SiRouteDGV.Name = "Display_SiRouteDGV";
             // 
             // protocol_SiRouteDGV
             // 
             this.protocol_SiRouteDGV.DataPropertyName = "Protocol";
-            this.protocol_SiRouteDGV.HeaderText = "Protocol";
+            resources.ApplyResources(this.protocol_SiRouteDGV, "protocol_SiRouteDGV");
             this.protocol_SiRouteDGV.Name = "protocol_SiRouteDGV";
             // 
             // aD_SiRouteDGV
             // 
             this.aD_SiRouteDGV.DataPropertyName = "AD";
-            this.aD_SiRouteDGV.HeaderText = "AD";
+            resources.ApplyResources(this.aD_SiRouteDGV, "aD_SiRouteDGV");
             this.aD_SiRouteDGV.Name = "aD_SiRouteDGV";
             // 
             // Color_SiRouteDGV
             // 
             this.Color_SiRouteDGV.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.Color_SiRouteDGV.HeaderText = "Color";
+            resources.ApplyResources(this.Color_SiRouteDGV, "Color_SiRouteDGV");
             this.Color_SiRouteDGV.Name = "Color_SiRouteDGV";
             // 
             // colorInt_SiRouteDGV
             // 
             this.colorInt_SiRouteDGV.DataPropertyName = "colorInt";
-            this.colorInt_SiRouteDGV.HeaderText = "color Int";
+            resources.ApplyResources(this.colorInt_SiRouteDGV, "colorInt_SiRouteDGV");
             this.colorInt_SiRouteDGV.Name = "colorInt_SiRouteDGV";
             this.colorInt_SiRouteDGV.Visible = false;
             // 
             // iD_SiRouteDGV
             // 
             this.iD_SiRouteDGV.DataPropertyName = "ID";
-            this.iD_SiRouteDGV.HeaderText = "ID";
+            resources.ApplyResources(this.iD_SiRouteDGV, "iD_SiRouteDGV");
             this.iD_SiRouteDGV.Name = "iD_SiRouteDGV";
             this.iD_SiRouteDGV.Visible = false;
             // 
             // update_SiRouteDGV
             // 
             this.update_SiRouteDGV.DataPropertyName = "Update";
-            this.update_SiRouteDGV.HeaderText = "Update";
+            resources.ApplyResources(this.update_SiRouteDGV, "update_SiRouteDGV");
             this.update_SiRouteDGV.Name = "update_SiRouteDGV";
             this.update_SiRouteDGV.Visible = false;
             // 
             // flag_SiRouteDGV
             // 
             this.flag_SiRouteDGV.DataPropertyName = "Flag";
-            this.flag_SiRouteDGV.HeaderText = "Flag";
+            resources.ApplyResources(this.flag_SiRouteDGV, "flag_SiRouteDGV");
             this.flag_SiRouteDGV.Name = "flag_SiRouteDGV";
             this.flag_SiRouteDGV.Visible = false;
             // 
             // filter_SiRouteDGV
             // 
             this.filter_SiRouteDGV.DataPropertyName = "Filter";
-            this.filter_SiRouteDGV.HeaderText = "Filter";
+            resources.ApplyResources(this.filter_SiRouteDGV, "filter_SiRouteDGV");
             this.filter_SiRouteDGV.Name = "filter_SiRouteDGV";
             this.filter_SiRouteDGV.Visible = false;
             // 
@@ -3284,27 +3285,27 @@ namespace NetworkDesignAutomation.UI
             // DeviceName
             // 
             this.DeviceName.DataPropertyName = "DeviceName";
-            this.DeviceName.HeaderText = "Device Name";
+            resources.ApplyResources(this.DeviceName, "DeviceName");
             this.DeviceName.Name = "DeviceName";
             // 
             // DeviceDGV_Update
             // 
             this.DeviceDGV_Update.DataPropertyName = "Update";
-            this.DeviceDGV_Update.HeaderText = "Update";
+            resources.ApplyResources(this.DeviceDGV_Update, "DeviceDGV_Update");
             this.DeviceDGV_Update.Name = "DeviceDGV_Update";
             this.DeviceDGV_Update.Visible = false;
             // 
             // DeviceDGV_Flag
             // 
             this.DeviceDGV_Flag.DataPropertyName = "Flag";
-            this.DeviceDGV_Flag.HeaderText = "Flag";
+            resources.ApplyResources(this.DeviceDGV_Flag, "DeviceDGV_Flag");
             this.DeviceDGV_Flag.Name = "DeviceDGV_Flag";
             this.DeviceDGV_Flag.Visible = false;
             // 
             // DeviceDGV_Filter
             // 
             this.DeviceDGV_Filter.DataPropertyName = "Filter";
-            this.DeviceDGV_Filter.HeaderText = "Filter";
+            resources.ApplyResources(this.DeviceDGV_Filter, "DeviceDGV_Filter");
             this.DeviceDGV_Filter.Name = "DeviceDGV_Filter";
             this.DeviceDGV_Filter.Visible = false;
             // 
@@ -3325,58 +3326,58 @@ namespace NetworkDesignAutomation.UI
             // PortName
             // 
             this.PortName.DataPropertyName = "PortName";
-            this.PortName.HeaderText = "Port Name";
+            resources.ApplyResources(this.PortName, "PortName");
             this.PortName.Name = "PortName";
             // 
             // DevicePortDGV_LineType1
             // 
             this.DevicePortDGV_LineType1.DataPropertyName = "LineType1";
-            this.DevicePortDGV_LineType1.HeaderText = "Line Type1";
+            resources.ApplyResources(this.DevicePortDGV_LineType1, "DevicePortDGV_LineType1");
             this.DevicePortDGV_LineType1.Name = "DevicePortDGV_LineType1";
             // 
             // DevicePortDGV_Speed
             // 
             this.DevicePortDGV_Speed.DataPropertyName = "Speed";
-            this.DevicePortDGV_Speed.HeaderText = "Speed";
+            resources.ApplyResources(this.DevicePortDGV_Speed, "DevicePortDGV_Speed");
             this.DevicePortDGV_Speed.Name = "DevicePortDGV_Speed";
             // 
             // L1portID_deviceDGV
             // 
             this.L1portID_deviceDGV.DataPropertyName = "L1portID";
-            this.L1portID_deviceDGV.HeaderText = "L1port ID";
+            resources.ApplyResources(this.L1portID_deviceDGV, "L1portID_deviceDGV");
             this.L1portID_deviceDGV.Name = "L1portID_deviceDGV";
             // 
             // DevicePortDGV_Note
             // 
             this.DevicePortDGV_Note.DataPropertyName = "Note";
-            this.DevicePortDGV_Note.HeaderText = "Note";
+            resources.ApplyResources(this.DevicePortDGV_Note, "DevicePortDGV_Note");
             this.DevicePortDGV_Note.Name = "DevicePortDGV_Note";
             // 
             // DeviceID
             // 
             this.DeviceID.DataPropertyName = "DeviceID";
-            this.DeviceID.HeaderText = "Device ID";
+            resources.ApplyResources(this.DeviceID, "DeviceID");
             this.DeviceID.Name = "DeviceID";
             this.DeviceID.Visible = false;
             // 
             // DevicePortDGV_Update
             // 
             this.DevicePortDGV_Update.DataPropertyName = "Update";
-            this.DevicePortDGV_Update.HeaderText = "Update";
+            resources.ApplyResources(this.DevicePortDGV_Update, "DevicePortDGV_Update");
             this.DevicePortDGV_Update.Name = "DevicePortDGV_Update";
             this.DevicePortDGV_Update.Visible = false;
             // 
             // DevicePortDGV_Flag
             // 
             this.DevicePortDGV_Flag.DataPropertyName = "Flag";
-            this.DevicePortDGV_Flag.HeaderText = "Flag";
+            resources.ApplyResources(this.DevicePortDGV_Flag, "DevicePortDGV_Flag");
             this.DevicePortDGV_Flag.Name = "DevicePortDGV_Flag";
             this.DevicePortDGV_Flag.Visible = false;
             // 
             // DevicePortDGV_Filter
             // 
             this.DevicePortDGV_Filter.DataPropertyName = "Filter";
-            this.DevicePortDGV_Filter.HeaderText = "Filter";
+            resources.ApplyResources(this.DevicePortDGV_Filter, "DevicePortDGV_Filter");
             this.DevicePortDGV_Filter.Name = "DevicePortDGV_Filter";
             this.DevicePortDGV_Filter.Visible = false;
             // 
@@ -3403,40 +3404,40 @@ namespace NetworkDesignAutomation.UI
             // deviceName_ConfDeviceDGV
             // 
             this.deviceName_ConfDeviceDGV.DataPropertyName = "DeviceName";
-            this.deviceName_ConfDeviceDGV.HeaderText = "Device Name";
+            resources.ApplyResources(this.deviceName_ConfDeviceDGV, "deviceName_ConfDeviceDGV");
             this.deviceName_ConfDeviceDGV.Name = "deviceName_ConfDeviceDGV";
             // 
             // note_ConfDeviceDGV
             // 
             this.note_ConfDeviceDGV.DataPropertyName = "Note";
-            this.note_ConfDeviceDGV.HeaderText = "Note";
+            resources.ApplyResources(this.note_ConfDeviceDGV, "note_ConfDeviceDGV");
             this.note_ConfDeviceDGV.Name = "note_ConfDeviceDGV";
             // 
             // ID_ConfDeviceDGV
             // 
             this.ID_ConfDeviceDGV.DataPropertyName = "ID";
-            this.ID_ConfDeviceDGV.HeaderText = "ID";
+            resources.ApplyResources(this.ID_ConfDeviceDGV, "ID_ConfDeviceDGV");
             this.ID_ConfDeviceDGV.Name = "ID_ConfDeviceDGV";
             this.ID_ConfDeviceDGV.Visible = false;
             // 
             // update_ConfDeviceDGV
             // 
             this.update_ConfDeviceDGV.DataPropertyName = "Update";
-            this.update_ConfDeviceDGV.HeaderText = "Update";
+            resources.ApplyResources(this.update_ConfDeviceDGV, "update_ConfDeviceDGV");
             this.update_ConfDeviceDGV.Name = "update_ConfDeviceDGV";
             this.update_ConfDeviceDGV.Visible = false;
             // 
             // flag_ConfDeviceDGV
             // 
             this.flag_ConfDeviceDGV.DataPropertyName = "Flag";
-            this.flag_ConfDeviceDGV.HeaderText = "Flag";
+            resources.ApplyResources(this.flag_ConfDeviceDGV, "flag_ConfDeviceDGV");
             this.flag_ConfDeviceDGV.Name = "flag_ConfDeviceDGV";
             this.flag_ConfDeviceDGV.Visible = false;
             // 
             // filter_ConfDeviceDGV
             // 
             this.filter_ConfDeviceDGV.DataPropertyName = "Filter";
-            this.filter_ConfDeviceDGV.HeaderText = "Filter";
+            resources.ApplyResources(this.filter_ConfDeviceDGV, "filter_ConfDeviceDGV");
             this.filter_ConfDeviceDGV.Name = "filter_ConfDeviceDGV";
             this.filter_ConfDeviceDGV.Visible = false;
             // 
@@ -3458,39 +3459,39 @@ namespace NetworkDesignAutomation.UI
             // shortName_PortDicDGV
             // 
             this.shortName_PortDicDGV.DataPropertyName = "ShortName";
-            this.shortName_PortDicDGV.HeaderText = "Short Name";
+            resources.ApplyResources(this.shortName_PortDicDGV, "shortName_PortDicDGV");
             this.shortName_PortDicDGV.Name = "shortName_PortDicDGV";
             // 
             // fullName_PortDicDGV
             // 
             this.fullName_PortDicDGV.DataPropertyName = "FullName";
-            this.fullName_PortDicDGV.HeaderText = "Full Name";
+            resources.ApplyResources(this.fullName_PortDicDGV, "fullName_PortDicDGV");
             this.fullName_PortDicDGV.Name = "fullName_PortDicDGV";
             // 
             // note_PortDicDGV
             // 
             this.note_PortDicDGV.DataPropertyName = "Note";
-            this.note_PortDicDGV.HeaderText = "Note";
+            resources.ApplyResources(this.note_PortDicDGV, "note_PortDicDGV");
             this.note_PortDicDGV.Name = "note_PortDicDGV";
             // 
             // update_PortDicDGV
             // 
             this.update_PortDicDGV.DataPropertyName = "Update";
-            this.update_PortDicDGV.HeaderText = "Update";
+            resources.ApplyResources(this.update_PortDicDGV, "update_PortDicDGV");
             this.update_PortDicDGV.Name = "update_PortDicDGV";
             this.update_PortDicDGV.Visible = false;
             // 
             // flag_PortDicDGV
             // 
             this.flag_PortDicDGV.DataPropertyName = "Flag";
-            this.flag_PortDicDGV.HeaderText = "Flag";
+            resources.ApplyResources(this.flag_PortDicDGV, "flag_PortDicDGV");
             this.flag_PortDicDGV.Name = "flag_PortDicDGV";
             this.flag_PortDicDGV.Visible = false;
             // 
             // filter_PortDicDGV
             // 
             this.filter_PortDicDGV.DataPropertyName = "Filter";
-            this.filter_PortDicDGV.HeaderText = "Filter";
+            resources.ApplyResources(this.filter_PortDicDGV, "filter_PortDicDGV");
             this.filter_PortDicDGV.Name = "filter_PortDicDGV";
             this.filter_PortDicDGV.Visible = false;
             // 
@@ -3512,63 +3513,63 @@ namespace NetworkDesignAutomation.UI
             // rackName_RackDGV
             // 
             this.rackName_RackDGV.DataPropertyName = "RackName";
-            this.rackName_RackDGV.HeaderText = "Rack Name";
+            resources.ApplyResources(this.rackName_RackDGV, "rackName_RackDGV");
             this.rackName_RackDGV.Name = "rackName_RackDGV";
             // 
             // zipCode_RackDGV
             // 
             this.zipCode_RackDGV.DataPropertyName = "ZipCode";
-            this.zipCode_RackDGV.HeaderText = "Zip Code";
+            resources.ApplyResources(this.zipCode_RackDGV, "zipCode_RackDGV");
             this.zipCode_RackDGV.Name = "zipCode_RackDGV";
             // 
             // address_RackDGV
             // 
             this.address_RackDGV.DataPropertyName = "Address";
-            this.address_RackDGV.HeaderText = "Address";
+            resources.ApplyResources(this.address_RackDGV, "address_RackDGV");
             this.address_RackDGV.Name = "address_RackDGV";
             // 
             // building_RackDGV
             // 
             this.building_RackDGV.DataPropertyName = "Building";
-            this.building_RackDGV.HeaderText = "Building";
+            resources.ApplyResources(this.building_RackDGV, "building_RackDGV");
             this.building_RackDGV.Name = "building_RackDGV";
             // 
             // floor_RackDGV
             // 
             this.floor_RackDGV.DataPropertyName = "Floor";
-            this.floor_RackDGV.HeaderText = "Floor";
+            resources.ApplyResources(this.floor_RackDGV, "floor_RackDGV");
             this.floor_RackDGV.Name = "floor_RackDGV";
             // 
             // UnitCntForDGV_RackDGV
             // 
             this.UnitCntForDGV_RackDGV.DataPropertyName = "UnitCntForDGV";
-            this.UnitCntForDGV_RackDGV.HeaderText = "Unit Cnt For DGV";
+            resources.ApplyResources(this.UnitCntForDGV_RackDGV, "UnitCntForDGV_RackDGV");
             this.UnitCntForDGV_RackDGV.Name = "UnitCntForDGV_RackDGV";
             // 
             // note_RackDGV
             // 
             this.note_RackDGV.DataPropertyName = "Note";
-            this.note_RackDGV.HeaderText = "Note";
+            resources.ApplyResources(this.note_RackDGV, "note_RackDGV");
             this.note_RackDGV.Name = "note_RackDGV";
             // 
             // update_RackDGV
             // 
             this.update_RackDGV.DataPropertyName = "Update";
-            this.update_RackDGV.HeaderText = "Update";
+            resources.ApplyResources(this.update_RackDGV, "update_RackDGV");
             this.update_RackDGV.Name = "update_RackDGV";
             this.update_RackDGV.Visible = false;
             // 
             // flag_RackDGV
             // 
             this.flag_RackDGV.DataPropertyName = "Flag";
-            this.flag_RackDGV.HeaderText = "Flag";
+            resources.ApplyResources(this.flag_RackDGV, "flag_RackDGV");
             this.flag_RackDGV.Name = "flag_RackDGV";
             this.flag_RackDGV.Visible = false;
             // 
             // filter_RackDGV
             // 
             this.filter_RackDGV.DataPropertyName = "Filter";
-            this.filter_RackDGV.HeaderText = "Filter";
+            resources.ApplyResources(this.filter_RackDGV, "filter_RackDGV");
             this.filter_RackDGV.Name = "filter_RackDGV";
             this.filter_RackDGV.Visible = false;
             // 
@@ -3594,70 +3595,70 @@ namespace NetworkDesignAutomation.UI
             // CheckIsDisplayRack_RakHostDGV
             // 
             this.CheckIsDisplayRack_RakHostDGV.DataPropertyName = "CheckIsDisplayRack";
-            this.CheckIsDisplayRack_RakHostDGV.HeaderText = "Check Is Display Rack";
+            resources.ApplyResources(this.CheckIsDisplayRack_RakHostDGV, "CheckIsDisplayRack_RakHostDGV");
             this.CheckIsDisplayRack_RakHostDGV.Name = "CheckIsDisplayRack_RakHostDGV";
             // 
             // hostName_RackHostDGV
             // 
             this.hostName_RackHostDGV.DataPropertyName = "HostName";
-            this.hostName_RackHostDGV.HeaderText = "Host Name";
+            resources.ApplyResources(this.hostName_RackHostDGV, "hostName_RackHostDGV");
             this.hostName_RackHostDGV.Name = "hostName_RackHostDGV";
             // 
             // freeName_RackHostDGV
             // 
             this.freeName_RackHostDGV.DataPropertyName = "FreeName";
-            this.freeName_RackHostDGV.HeaderText = "Free Name";
+            resources.ApplyResources(this.freeName_RackHostDGV, "freeName_RackHostDGV");
             this.freeName_RackHostDGV.Name = "freeName_RackHostDGV";
             // 
             // device_RackHostDGV
             // 
             this.device_RackHostDGV.DataPropertyName = "Device";
-            this.device_RackHostDGV.HeaderText = "Device";
+            resources.ApplyResources(this.device_RackHostDGV, "device_RackHostDGV");
             this.device_RackHostDGV.Name = "device_RackHostDGV";
             // 
             // Rack
             // 
             this.Rack.DataPropertyName = "Rack";
-            this.Rack.HeaderText = "Rack";
+            resources.ApplyResources(this.Rack, "Rack");
             this.Rack.Name = "Rack";
             // 
             // mountPosition_RackHostDGV
             // 
             this.mountPosition_RackHostDGV.DataPropertyName = "MountPosition";
-            this.mountPosition_RackHostDGV.HeaderText = "Mount Position";
+            resources.ApplyResources(this.mountPosition_RackHostDGV, "mountPosition_RackHostDGV");
             this.mountPosition_RackHostDGV.Name = "mountPosition_RackHostDGV";
             // 
             // note_RackHostDGV
             // 
             this.note_RackHostDGV.DataPropertyName = "Note";
-            this.note_RackHostDGV.HeaderText = "Note";
+            resources.ApplyResources(this.note_RackHostDGV, "note_RackHostDGV");
             this.note_RackHostDGV.Name = "note_RackHostDGV";
             // 
             // iD_RackHostDGV
             // 
             this.iD_RackHostDGV.DataPropertyName = "ID";
-            this.iD_RackHostDGV.HeaderText = "ID";
+            resources.ApplyResources(this.iD_RackHostDGV, "iD_RackHostDGV");
             this.iD_RackHostDGV.Name = "iD_RackHostDGV";
             this.iD_RackHostDGV.Visible = false;
             // 
             // update_RackHostDGV
             // 
             this.update_RackHostDGV.DataPropertyName = "Update";
-            this.update_RackHostDGV.HeaderText = "Update";
+            resources.ApplyResources(this.update_RackHostDGV, "update_RackHostDGV");
             this.update_RackHostDGV.Name = "update_RackHostDGV";
             this.update_RackHostDGV.Visible = false;
             // 
             // flag_RackHostDGV
             // 
             this.flag_RackHostDGV.DataPropertyName = "Flag";
-            this.flag_RackHostDGV.HeaderText = "Flag";
+            resources.ApplyResources(this.flag_RackHostDGV, "flag_RackHostDGV");
             this.flag_RackHostDGV.Name = "flag_RackHostDGV";
             this.flag_RackHostDGV.Visible = false;
             // 
             // filter_RackHostDGV
             // 
             this.filter_RackHostDGV.DataPropertyName = "Filter";
-            this.filter_RackHostDGV.HeaderText = "Filter";
+            resources.ApplyResources(this.filter_RackHostDGV, "filter_RackHostDGV");
             this.filter_RackHostDGV.Name = "filter_RackHostDGV";
             this.filter_RackHostDGV.Visible = false;
             // 
@@ -3685,65 +3686,65 @@ namespace NetworkDesignAutomation.UI
             // ObjDGV_ObjType
             // 
             this.ObjDGV_ObjType.DataPropertyName = "ObjType";
-            this.ObjDGV_ObjType.HeaderText = "Obj Type";
+            resources.ApplyResources(this.ObjDGV_ObjType, "ObjDGV_ObjType");
             this.ObjDGV_ObjType.Name = "ObjDGV_ObjType";
             // 
             // Corner
             // 
             this.Corner.DataPropertyName = "Corner";
-            this.Corner.HeaderText = "Corner";
+            resources.ApplyResources(this.Corner, "Corner");
             this.Corner.Name = "Corner";
             // 
             // ObjColor
             // 
             this.ObjColor.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.ObjColor.HeaderText = "Color";
+            resources.ApplyResources(this.ObjColor, "ObjColor");
             this.ObjColor.Name = "ObjColor";
             // 
             // FontColor
             // 
             this.FontColor.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.FontColor.HeaderText = "Font Color";
+            resources.ApplyResources(this.FontColor, "FontColor");
             this.FontColor.Name = "FontColor";
             // 
             // Grouping
             // 
             this.Grouping.DataPropertyName = "Grouping";
-            this.Grouping.HeaderText = "Grouping";
+            resources.ApplyResources(this.Grouping, "Grouping");
             this.Grouping.Name = "Grouping";
             // 
             // ObjColorSave
             // 
             this.ObjColorSave.DataPropertyName = "ObjColorSave";
-            this.ObjColorSave.HeaderText = "Obj Color Save";
+            resources.ApplyResources(this.ObjColorSave, "ObjColorSave");
             this.ObjColorSave.Name = "ObjColorSave";
             this.ObjColorSave.Visible = false;
             // 
             // ObjDGV_FontColorSave
             // 
             this.ObjDGV_FontColorSave.DataPropertyName = "FontColorSave";
-            this.ObjDGV_FontColorSave.HeaderText = "Font Color Save";
+            resources.ApplyResources(this.ObjDGV_FontColorSave, "ObjDGV_FontColorSave");
             this.ObjDGV_FontColorSave.Name = "ObjDGV_FontColorSave";
             this.ObjDGV_FontColorSave.Visible = false;
             // 
             // ObjDGV_Update
             // 
             this.ObjDGV_Update.DataPropertyName = "Update";
-            this.ObjDGV_Update.HeaderText = "Update";
+            resources.ApplyResources(this.ObjDGV_Update, "ObjDGV_Update");
             this.ObjDGV_Update.Name = "ObjDGV_Update";
             this.ObjDGV_Update.Visible = false;
             // 
             // ObjDGV_Flag
             // 
             this.ObjDGV_Flag.DataPropertyName = "Flag";
-            this.ObjDGV_Flag.HeaderText = "Flag";
+            resources.ApplyResources(this.ObjDGV_Flag, "ObjDGV_Flag");
             this.ObjDGV_Flag.Name = "ObjDGV_Flag";
             this.ObjDGV_Flag.Visible = false;
             // 
             // ObjDGV_Filter
             // 
             this.ObjDGV_Filter.DataPropertyName = "Filter";
-            this.ObjDGV_Filter.HeaderText = "Filter";
+            resources.ApplyResources(this.ObjDGV_Filter, "ObjDGV_Filter");
             this.ObjDGV_Filter.Name = "ObjDGV_Filter";
             this.ObjDGV_Filter.Visible = false;
             // 
@@ -3770,70 +3771,70 @@ namespace NetworkDesignAutomation.UI
             // Category1
             // 
             this.Category1.DataPropertyName = "Category1";
-            this.Category1.HeaderText = "Category1";
+            resources.ApplyResources(this.Category1, "Category1");
             this.Category1.Name = "Category1";
             // 
             // Category2
             // 
             this.Category2.DataPropertyName = "Category2";
-            this.Category2.HeaderText = "Category2";
+            resources.ApplyResources(this.Category2, "Category2");
             this.Category2.Name = "Category2";
             // 
             // LineDGV_Speed
             // 
             this.LineDGV_Speed.DataPropertyName = "Speed";
-            this.LineDGV_Speed.HeaderText = "Speed";
+            resources.ApplyResources(this.LineDGV_Speed, "LineDGV_Speed");
             this.LineDGV_Speed.Name = "LineDGV_Speed";
             // 
             // Weight
             // 
             this.Weight.DataPropertyName = "Weight";
-            this.Weight.HeaderText = "Weight";
+            resources.ApplyResources(this.Weight, "Weight");
             this.Weight.Name = "Weight";
             // 
             // CableDGV_LineStyleSave
             // 
             this.CableDGV_LineStyleSave.DataPropertyName = "LineStyleSave";
-            this.CableDGV_LineStyleSave.HeaderText = "Line Style Save";
+            resources.ApplyResources(this.CableDGV_LineStyleSave, "CableDGV_LineStyleSave");
             this.CableDGV_LineStyleSave.Name = "CableDGV_LineStyleSave";
             // 
             // LineDGV_IsStack
             // 
             this.LineDGV_IsStack.DataPropertyName = "IsStack";
-            this.LineDGV_IsStack.HeaderText = "Is Stack";
+            resources.ApplyResources(this.LineDGV_IsStack, "LineDGV_IsStack");
             this.LineDGV_IsStack.Name = "LineDGV_IsStack";
             // 
             // LineDGV_Color
             // 
             this.LineDGV_Color.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.LineDGV_Color.HeaderText = "Color";
+            resources.ApplyResources(this.LineDGV_Color, "LineDGV_Color");
             this.LineDGV_Color.Name = "LineDGV_Color";
             // 
             // LineDGV_ColorSave
             // 
             this.LineDGV_ColorSave.DataPropertyName = "ColorSave";
-            this.LineDGV_ColorSave.HeaderText = "Color Save";
+            resources.ApplyResources(this.LineDGV_ColorSave, "LineDGV_ColorSave");
             this.LineDGV_ColorSave.Name = "LineDGV_ColorSave";
             this.LineDGV_ColorSave.Visible = false;
             // 
             // LineDGV_Update
             // 
             this.LineDGV_Update.DataPropertyName = "Update";
-            this.LineDGV_Update.HeaderText = "Update";
+            resources.ApplyResources(this.LineDGV_Update, "LineDGV_Update");
             this.LineDGV_Update.Name = "LineDGV_Update";
             this.LineDGV_Update.Visible = false;
             // 
             // LineDGV_Flag
             // 
             this.LineDGV_Flag.DataPropertyName = "Flag";
-            this.LineDGV_Flag.HeaderText = "Flag";
+            resources.ApplyResources(this.LineDGV_Flag, "LineDGV_Flag");
             this.LineDGV_Flag.Name = "LineDGV_Flag";
             this.LineDGV_Flag.Visible = false;
             // 
             // LineDGV_Filter
             // 
             this.LineDGV_Filter.DataPropertyName = "Filter";
-            this.LineDGV_Filter.HeaderText = "Filter";
+            resources.ApplyResources(this.LineDGV_Filter, "LineDGV_Filter");
             this.LineDGV_Filter.Name = "LineDGV_Filter";
             this.LineDGV_Filter.Visible = false;
             // 
@@ -3861,39 +3862,39 @@ namespace NetworkDesignAutomation.UI
             // LoginDGV_WaitProm
             // 
             this.LoginDGV_WaitProm.DataPropertyName = "WaitProm";
-            this.LoginDGV_WaitProm.HeaderText = "Wait Prom";
+            resources.ApplyResources(this.LoginDGV_WaitProm, "LoginDGV_WaitProm");
             this.LoginDGV_WaitProm.Name = "LoginDGV_WaitProm";
             // 
             // LoginDGV_Type
             // 
             this.LoginDGV_Type.DataPropertyName = "Type";
-            this.LoginDGV_Type.HeaderText = "Type";
+            resources.ApplyResources(this.LoginDGV_Type, "LoginDGV_Type");
             this.LoginDGV_Type.Name = "LoginDGV_Type";
             // 
             // LoginDGV_SendProm
             // 
             this.LoginDGV_SendProm.DataPropertyName = "SendProm";
-            this.LoginDGV_SendProm.HeaderText = "Send Prom";
+            resources.ApplyResources(this.LoginDGV_SendProm, "LoginDGV_SendProm");
             this.LoginDGV_SendProm.Name = "LoginDGV_SendProm";
             // 
             // LoginDGV_Update
             // 
             this.LoginDGV_Update.DataPropertyName = "Update";
-            this.LoginDGV_Update.HeaderText = "Update";
+            resources.ApplyResources(this.LoginDGV_Update, "LoginDGV_Update");
             this.LoginDGV_Update.Name = "LoginDGV_Update";
             this.LoginDGV_Update.Visible = false;
             // 
             // LoginDGV_Flag
             // 
             this.LoginDGV_Flag.DataPropertyName = "Flag";
-            this.LoginDGV_Flag.HeaderText = "Flag";
+            resources.ApplyResources(this.LoginDGV_Flag, "LoginDGV_Flag");
             this.LoginDGV_Flag.Name = "LoginDGV_Flag";
             this.LoginDGV_Flag.Visible = false;
             // 
             // LoginDGV_Filter
             // 
             this.LoginDGV_Filter.DataPropertyName = "Filter";
-            this.LoginDGV_Filter.HeaderText = "Filter";
+            resources.ApplyResources(this.LoginDGV_Filter, "LoginDGV_Filter");
             this.LoginDGV_Filter.Name = "LoginDGV_Filter";
             this.LoginDGV_Filter.Visible = false;
             // 
@@ -3917,39 +3918,39 @@ namespace NetworkDesignAutomation.UI
             // ConfDGV_WaitProm
             // 
             this.ConfDGV_WaitProm.DataPropertyName = "WaitProm";
-            this.ConfDGV_WaitProm.HeaderText = "Wait Prom";
+            resources.ApplyResources(this.ConfDGV_WaitProm, "ConfDGV_WaitProm");
             this.ConfDGV_WaitProm.Name = "ConfDGV_WaitProm";
             // 
             // ConfDGV_Type
             // 
             this.ConfDGV_Type.DataPropertyName = "Type";
-            this.ConfDGV_Type.HeaderText = "Type";
+            resources.ApplyResources(this.ConfDGV_Type, "ConfDGV_Type");
             this.ConfDGV_Type.Name = "ConfDGV_Type";
             // 
             // ConfDGV_SendProm
             // 
             this.ConfDGV_SendProm.DataPropertyName = "SendProm";
-            this.ConfDGV_SendProm.HeaderText = "Send Prom";
+            resources.ApplyResources(this.ConfDGV_SendProm, "ConfDGV_SendProm");
             this.ConfDGV_SendProm.Name = "ConfDGV_SendProm";
             // 
             // ConfDGV_Update
             // 
             this.ConfDGV_Update.DataPropertyName = "Update";
-            this.ConfDGV_Update.HeaderText = "Update";
+            resources.ApplyResources(this.ConfDGV_Update, "ConfDGV_Update");
             this.ConfDGV_Update.Name = "ConfDGV_Update";
             this.ConfDGV_Update.Visible = false;
             // 
             // ConfDGV_Flag
             // 
             this.ConfDGV_Flag.DataPropertyName = "Flag";
-            this.ConfDGV_Flag.HeaderText = "Flag";
+            resources.ApplyResources(this.ConfDGV_Flag, "ConfDGV_Flag");
             this.ConfDGV_Flag.Name = "ConfDGV_Flag";
             this.ConfDGV_Flag.Visible = false;
             // 
             // ConfDGV_Filter
             // 
             this.ConfDGV_Filter.DataPropertyName = "Filter";
-            this.ConfDGV_Filter.HeaderText = "Filter";
+            resources.ApplyResources(this.ConfDGV_Filter, "ConfDGV_Filter");
             this.ConfDGV_Filter.Name = "ConfDGV_Filter";
             this.ConfDGV_Filter.Visible = false;
             // 
@@ -3973,39 +3974,39 @@ namespace NetworkDesignAutomation.UI
             // WriteDGV_WaitProm
             // 
             this.WriteDGV_WaitProm.DataPropertyName = "WaitProm";
-            this.WriteDGV_WaitProm.HeaderText = "Wait Prom";
+            resources.ApplyResources(this.WriteDGV_WaitProm, "WriteDGV_WaitProm");
             this.WriteDGV_WaitProm.Name = "WriteDGV_WaitProm";
             // 
             // WriteDGV_Type
             // 
             this.WriteDGV_Type.DataPropertyName = "Type";
-            this.WriteDGV_Type.HeaderText = "Type";
+            resources.ApplyResources(this.WriteDGV_Type, "WriteDGV_Type");
             this.WriteDGV_Type.Name = "WriteDGV_Type";
             // 
             // WriteDGV_SendProm
             // 
             this.WriteDGV_SendProm.DataPropertyName = "SendProm";
-            this.WriteDGV_SendProm.HeaderText = "Send Prom";
+            resources.ApplyResources(this.WriteDGV_SendProm, "WriteDGV_SendProm");
             this.WriteDGV_SendProm.Name = "WriteDGV_SendProm";
             // 
             // WriteDGV_Update
             // 
             this.WriteDGV_Update.DataPropertyName = "Update";
-            this.WriteDGV_Update.HeaderText = "Update";
+            resources.ApplyResources(this.WriteDGV_Update, "WriteDGV_Update");
             this.WriteDGV_Update.Name = "WriteDGV_Update";
             this.WriteDGV_Update.Visible = false;
             // 
             // WriteDGV_Flag
             // 
             this.WriteDGV_Flag.DataPropertyName = "Flag";
-            this.WriteDGV_Flag.HeaderText = "Flag";
+            resources.ApplyResources(this.WriteDGV_Flag, "WriteDGV_Flag");
             this.WriteDGV_Flag.Name = "WriteDGV_Flag";
             this.WriteDGV_Flag.Visible = false;
             // 
             // WriteDGV_Filter
             // 
             this.WriteDGV_Filter.DataPropertyName = "Filter";
-            this.WriteDGV_Filter.HeaderText = "Filter";
+            resources.ApplyResources(this.WriteDGV_Filter, "WriteDGV_Filter");
             this.WriteDGV_Filter.Name = "WriteDGV_Filter";
             this.WriteDGV_Filter.Visible = false;
             // 
@@ -4029,39 +4030,39 @@ namespace NetworkDesignAutomation.UI
             // waitProm_ConsoleDGV
             // 
             this.waitProm_ConsoleDGV.DataPropertyName = "WaitProm";
-            this.waitProm_ConsoleDGV.HeaderText = "Wait Prom";
+            resources.ApplyResources(this.waitProm_ConsoleDGV, "waitProm_ConsoleDGV");
             this.waitProm_ConsoleDGV.Name = "waitProm_ConsoleDGV";
             // 
             // type_ConsoleDGV
             // 
             this.type_ConsoleDGV.DataPropertyName = "Type";
-            this.type_ConsoleDGV.HeaderText = "Type";
+            resources.ApplyResources(this.type_ConsoleDGV, "type_ConsoleDGV");
             this.type_ConsoleDGV.Name = "type_ConsoleDGV";
             // 
             // sendProm_ConsoleDGV
             // 
             this.sendProm_ConsoleDGV.DataPropertyName = "SendProm";
-            this.sendProm_ConsoleDGV.HeaderText = "Send Prom";
+            resources.ApplyResources(this.sendProm_ConsoleDGV, "sendProm_ConsoleDGV");
             this.sendProm_ConsoleDGV.Name = "sendProm_ConsoleDGV";
             // 
             // updateDataGridViewTextBoxColumn1
             // 
             this.updateDataGridViewTextBoxColumn1.DataPropertyName = "Update";
-            this.updateDataGridViewTextBoxColumn1.HeaderText = "Update";
+            resources.ApplyResources(this.updateDataGridViewTextBoxColumn1, "updateDataGridViewTextBoxColumn1");
             this.updateDataGridViewTextBoxColumn1.Name = "updateDataGridViewTextBoxColumn1";
             this.updateDataGridViewTextBoxColumn1.Visible = false;
             // 
             // flagDataGridViewTextBoxColumn1
             // 
             this.flagDataGridViewTextBoxColumn1.DataPropertyName = "Flag";
-            this.flagDataGridViewTextBoxColumn1.HeaderText = "Flag";
+            resources.ApplyResources(this.flagDataGridViewTextBoxColumn1, "flagDataGridViewTextBoxColumn1");
             this.flagDataGridViewTextBoxColumn1.Name = "flagDataGridViewTextBoxColumn1";
             this.flagDataGridViewTextBoxColumn1.Visible = false;
             // 
             // filterDataGridViewTextBoxColumn1
             // 
             this.filterDataGridViewTextBoxColumn1.DataPropertyName = "Filter";
-            this.filterDataGridViewTextBoxColumn1.HeaderText = "Filter";
+            resources.ApplyResources(this.filterDataGridViewTextBoxColumn1, "filterDataGridViewTextBoxColumn1");
             this.filterDataGridViewTextBoxColumn1.Name = "filterDataGridViewTextBoxColumn1";
             this.filterDataGridViewTextBoxColumn1.Visible = false;
             // 
@@ -4292,7 +4293,7 @@ namespace NetworkDesignAutomation.UI
             this.PhyTab.Padding = new System.Windows.Forms.Padding(3);
             this.PhyTab.Size = new System.Drawing.Size(1251, 636);
             this.PhyTab.TabIndex = 0;
-            this.PhyTab.Text = "Physical";
+            resources.ApplyResources(this.PhyTab, "PhyTab");
             this.PhyTab.UseVisualStyleBackColor = true;
             // 
             // LogTab
@@ -4303,7 +4304,7 @@ namespace NetworkDesignAutomation.UI
             this.LogTab.Padding = new System.Windows.Forms.Padding(3);
             this.LogTab.Size = new System.Drawing.Size(1251, 636);
             this.LogTab.TabIndex = 1;
-            this.LogTab.Text = "Logical";
+            resources.ApplyResources(this.LogTab, "LogTab");
             this.LogTab.UseVisualStyleBackColor = true;
             // 
             // SIPhyTab
@@ -4314,7 +4315,7 @@ namespace NetworkDesignAutomation.UI
             this.SIPhyTab.Padding = new System.Windows.Forms.Padding(3);
             this.SIPhyTab.Size = new System.Drawing.Size(1251, 636);
             this.SIPhyTab.TabIndex = 2;
-            this.SIPhyTab.Text = "Physical Detail";
+            resources.ApplyResources(this.SIPhyTab, "SIPhyTab");
             this.SIPhyTab.UseVisualStyleBackColor = true;
             // 
             // SILogTab
@@ -4325,7 +4326,7 @@ namespace NetworkDesignAutomation.UI
             this.SILogTab.Padding = new System.Windows.Forms.Padding(3);
             this.SILogTab.Size = new System.Drawing.Size(1251, 636);
             this.SILogTab.TabIndex = 3;
-            this.SILogTab.Text = "Logical Detail";
+            resources.ApplyResources(this.SILogTab, "SILogTab");
             this.SILogTab.UseVisualStyleBackColor = true;
             // 
             // VlanTab
@@ -4336,7 +4337,7 @@ namespace NetworkDesignAutomation.UI
             this.VlanTab.Padding = new System.Windows.Forms.Padding(3);
             this.VlanTab.Size = new System.Drawing.Size(1251, 636);
             this.VlanTab.TabIndex = 4;
-            this.VlanTab.Text = "VLAN";
+            resources.ApplyResources(this.VlanTab, "VlanTab");
             this.VlanTab.UseVisualStyleBackColor = true;
             // 
             // HostTab
@@ -4347,7 +4348,7 @@ namespace NetworkDesignAutomation.UI
             this.HostTab.Padding = new System.Windows.Forms.Padding(3);
             this.HostTab.Size = new System.Drawing.Size(1251, 636);
             this.HostTab.TabIndex = 5;
-            this.HostTab.Text = "Host";
+            resources.ApplyResources(this.HostTab, "HostTab");
             this.HostTab.UseVisualStyleBackColor = true;
             // 
             // PortTab
@@ -4358,7 +4359,7 @@ namespace NetworkDesignAutomation.UI
             this.PortTab.Padding = new System.Windows.Forms.Padding(3);
             this.PortTab.Size = new System.Drawing.Size(1251, 636);
             this.PortTab.TabIndex = 6;
-            this.PortTab.Text = "Port";
+            resources.ApplyResources(this.PortTab, "PortTab");
             this.PortTab.UseVisualStyleBackColor = true;
             // 
             // IPTab
@@ -4369,7 +4370,7 @@ namespace NetworkDesignAutomation.UI
             this.IPTab.Padding = new System.Windows.Forms.Padding(3);
             this.IPTab.Size = new System.Drawing.Size(1251, 636);
             this.IPTab.TabIndex = 7;
-            this.IPTab.Text = "IP";
+            resources.ApplyResources(this.IPTab, "IPTab");
             this.IPTab.UseVisualStyleBackColor = true;
             // 
             // SegTab
@@ -4381,7 +4382,7 @@ namespace NetworkDesignAutomation.UI
             this.SegTab.Padding = new System.Windows.Forms.Padding(3);
             this.SegTab.Size = new System.Drawing.Size(1251, 636);
             this.SegTab.TabIndex = 8;
-            this.SegTab.Text = "Segment";
+            resources.ApplyResources(this.SegTab, "SegTab");
             this.SegTab.UseVisualStyleBackColor = true;
             // 
             // DeviceTab
@@ -4401,7 +4402,7 @@ namespace NetworkDesignAutomation.UI
             this.DeviceTab.Padding = new System.Windows.Forms.Padding(3);
             this.DeviceTab.Size = new System.Drawing.Size(1251, 636);
             this.DeviceTab.TabIndex = 9;
-            this.DeviceTab.Text = "Device";
+            resources.ApplyResources(this.DeviceTab, "DeviceTab");
             this.DeviceTab.UseVisualStyleBackColor = true;
             // 
             // RemoteParamTab
@@ -4414,7 +4415,7 @@ namespace NetworkDesignAutomation.UI
             this.RemoteParamTab.Padding = new System.Windows.Forms.Padding(3);
             this.RemoteParamTab.Size = new System.Drawing.Size(1251, 636);
             this.RemoteParamTab.TabIndex = 10;
-            this.RemoteParamTab.Text = "Login";
+            resources.ApplyResources(this.RemoteParamTab, "RemoteParamTab");
             this.RemoteParamTab.UseVisualStyleBackColor = true;
             // 
             // SettingTab
@@ -4425,7 +4426,7 @@ namespace NetworkDesignAutomation.UI
             this.SettingTab.Padding = new System.Windows.Forms.Padding(3);
             this.SettingTab.Size = new System.Drawing.Size(1251, 636);
             this.SettingTab.TabIndex = 11;
-            this.SettingTab.Text = "Setting";
+            resources.ApplyResources(this.SettingTab, "SettingTab");
             this.SettingTab.UseVisualStyleBackColor = true;
             // 
             // ConfTab
@@ -4436,7 +4437,7 @@ namespace NetworkDesignAutomation.UI
             this.ConfTab.Padding = new System.Windows.Forms.Padding(3);
             this.ConfTab.Size = new System.Drawing.Size(1251, 636);
             this.ConfTab.TabIndex = 12;
-            this.ConfTab.Text = "Config";
+            resources.ApplyResources(this.ConfTab, "ConfTab");
             this.ConfTab.UseVisualStyleBackColor = true;
             // 
             // RackTab
@@ -4447,7 +4448,7 @@ namespace NetworkDesignAutomation.UI
             this.RackTab.Padding = new System.Windows.Forms.Padding(3);
             this.RackTab.Size = new System.Drawing.Size(1251, 636);
             this.RackTab.TabIndex = 13;
-            this.RackTab.Text = "Rack";
+            resources.ApplyResources(this.RackTab, "RackTab");
             this.RackTab.UseVisualStyleBackColor = true;
             // 
             // WholeTab
@@ -4458,7 +4459,7 @@ namespace NetworkDesignAutomation.UI
             this.WholeTab.Padding = new System.Windows.Forms.Padding(3);
             this.WholeTab.Size = new System.Drawing.Size(1251, 636);
             this.WholeTab.TabIndex = 14;
-            this.WholeTab.Text = "Whole";
+            resources.ApplyResources(this.WholeTab, "WholeTab");
             this.WholeTab.UseVisualStyleBackColor = true;
             // 
             // SplitPhy
@@ -4879,7 +4880,7 @@ namespace NetworkDesignAutomation.UI
             this.BtnVlanBoth.Name = "BtnVlanBoth";
             this.BtnVlanBoth.Size = new System.Drawing.Size(80, 24);
             this.BtnVlanBoth.TabIndex = 0;
-            this.BtnVlanBoth.Text = "Both";
+            resources.ApplyResources(this.BtnVlanBoth, "BtnVlanBoth");
             this.BtnVlanBoth.UseVisualStyleBackColor = true;
             // 
             // BtnVlanPhy
@@ -4888,7 +4889,7 @@ namespace NetworkDesignAutomation.UI
             this.BtnVlanPhy.Name = "BtnVlanPhy";
             this.BtnVlanPhy.Size = new System.Drawing.Size(80, 24);
             this.BtnVlanPhy.TabIndex = 1;
-            this.BtnVlanPhy.Text = "Physical";
+            resources.ApplyResources(this.BtnVlanPhy, "BtnVlanPhy");
             this.BtnVlanPhy.UseVisualStyleBackColor = true;
             // 
             // BtnVlanLog
@@ -4897,7 +4898,7 @@ namespace NetworkDesignAutomation.UI
             this.BtnVlanLog.Name = "BtnVlanLog";
             this.BtnVlanLog.Size = new System.Drawing.Size(80, 24);
             this.BtnVlanLog.TabIndex = 2;
-            this.BtnVlanLog.Text = "Logical";
+            resources.ApplyResources(this.BtnVlanLog, "BtnVlanLog");
             this.BtnVlanLog.UseVisualStyleBackColor = true;
             // 
             // SplitVlanCanvas
@@ -4928,7 +4929,7 @@ namespace NetworkDesignAutomation.UI
             this.WholePhyVlanTab.Name = "WholePhyVlanTab";
             this.WholePhyVlanTab.Size = new System.Drawing.Size(792, 274);
             this.WholePhyVlanTab.TabIndex = 0;
-            this.WholePhyVlanTab.Text = "Physical";
+            resources.ApplyResources(this.WholePhyVlanTab, "WholePhyVlanTab");
             this.WholePhyVlanTab.UseVisualStyleBackColor = true;
             // 
             // VlanLogTabControl
@@ -4947,7 +4948,7 @@ namespace NetworkDesignAutomation.UI
             this.WholeLogVlanTab.Name = "WholeLogVlanTab";
             this.WholeLogVlanTab.Size = new System.Drawing.Size(792, 274);
             this.WholeLogVlanTab.TabIndex = 0;
-            this.WholeLogVlanTab.Text = "Logical";
+            resources.ApplyResources(this.WholeLogVlanTab, "WholeLogVlanTab");
             this.WholeLogVlanTab.UseVisualStyleBackColor = true;
             // 
             // ChkVlanGroup
@@ -4957,7 +4958,7 @@ namespace NetworkDesignAutomation.UI
             this.ChkVlanGroup.Name = "ChkVlanGroup";
             this.ChkVlanGroup.Size = new System.Drawing.Size(120, 19);
             this.ChkVlanGroup.TabIndex = 0;
-            this.ChkVlanGroup.Text = "Use VLAN groups";
+            resources.ApplyResources(this.ChkVlanGroup, "ChkVlanGroup");
             this.ChkVlanGroup.UseVisualStyleBackColor = true;
             // 
             // BtnAddVlanGroup
@@ -4966,7 +4967,7 @@ namespace NetworkDesignAutomation.UI
             this.BtnAddVlanGroup.Name = "BtnAddVlanGroup";
             this.BtnAddVlanGroup.Size = new System.Drawing.Size(120, 25);
             this.BtnAddVlanGroup.TabIndex = 1;
-            this.BtnAddVlanGroup.Text = "Add VLAN Group";
+            resources.ApplyResources(this.BtnAddVlanGroup, "BtnAddVlanGroup");
             this.BtnAddVlanGroup.UseVisualStyleBackColor = true;
             // 
             // panel5
@@ -4986,7 +4987,7 @@ namespace NetworkDesignAutomation.UI
             this.label2.AutoSize = true;
             this.label2.Location = new System.Drawing.Point(3, 8);
             this.label2.Name = "label2";
-            this.label2.Text = "Add segment";
+            resources.ApplyResources(this.label2, "label2");
             // 
             // AddText
             // 
@@ -5002,7 +5003,7 @@ namespace NetworkDesignAutomation.UI
             this.ChkUseGroupSeg.Name = "ChkUseGroupSeg";
             this.ChkUseGroupSeg.Size = new System.Drawing.Size(130, 19);
             this.ChkUseGroupSeg.TabIndex = 1;
-            this.ChkUseGroupSeg.Text = "Use segment groups";
+            resources.ApplyResources(this.ChkUseGroupSeg, "ChkUseGroupSeg");
             this.ChkUseGroupSeg.UseVisualStyleBackColor = true;
             // 
             // BtnAddSegGroup
@@ -5011,7 +5012,7 @@ namespace NetworkDesignAutomation.UI
             this.BtnAddSegGroup.Name = "BtnAddSegGroup";
             this.BtnAddSegGroup.Size = new System.Drawing.Size(130, 25);
             this.BtnAddSegGroup.TabIndex = 2;
-            this.BtnAddSegGroup.Text = "Add Segment Group";
+            resources.ApplyResources(this.BtnAddSegGroup, "BtnAddSegGroup");
             this.BtnAddSegGroup.UseVisualStyleBackColor = true;
             // 
             // labelCustom1
@@ -5019,7 +5020,7 @@ namespace NetworkDesignAutomation.UI
             this.labelCustom1.AutoSize = true;
             this.labelCustom1.Location = new System.Drawing.Point(310, 9);
             this.labelCustom1.Name = "labelCustom1";
-            this.labelCustom1.Text = "Object type";
+            resources.ApplyResources(this.labelCustom1, "labelCustom1");
             // 
             // ComboObjType
             // 
@@ -5035,7 +5036,7 @@ namespace NetworkDesignAutomation.UI
             this.labelCustom3.AutoSize = true;
             this.labelCustom3.Location = new System.Drawing.Point(310, 37);
             this.labelCustom3.Name = "labelCustom3";
-            this.labelCustom3.Text = "Login type";
+            resources.ApplyResources(this.labelCustom3, "labelCustom3");
             // 
             // ComboLoginType
             // 
@@ -5052,7 +5053,7 @@ namespace NetworkDesignAutomation.UI
             this.labelCustom4.AutoSize = true;
             this.labelCustom4.Location = new System.Drawing.Point(310, 65);
             this.labelCustom4.Name = "labelCustom4";
-            this.labelCustom4.Text = "Unit size";
+            resources.ApplyResources(this.labelCustom4, "labelCustom4");
             // 
             // TextUnitSize
             // 
@@ -5069,7 +5070,7 @@ namespace NetworkDesignAutomation.UI
             this.BtnUpdate.Name = "BtnUpdate";
             this.BtnUpdate.Size = new System.Drawing.Size(130, 25);
             this.BtnUpdate.TabIndex = 4;
-            this.BtnUpdate.Text = "Update All Hosts";
+            resources.ApplyResources(this.BtnUpdate, "BtnUpdate");
             this.BtnUpdate.UseVisualStyleBackColor = true;
             this.BtnUpdate.Click += new System.EventHandler(this.BtnUpdate_Click);
             // 
@@ -5078,7 +5079,7 @@ namespace NetworkDesignAutomation.UI
             this.labelCustom2.AutoSize = true;
             this.labelCustom2.Location = new System.Drawing.Point(310, 92);
             this.labelCustom2.Name = "labelCustom2";
-            this.labelCustom2.Text = "Ports";
+            resources.ApplyResources(this.labelCustom2, "labelCustom2");
             // 
             // SplitConfig
             // 
@@ -5099,7 +5100,7 @@ namespace NetworkDesignAutomation.UI
             this.BtnLoadExample1.Name = "BtnLoadExample1";
             this.BtnLoadExample1.Size = new System.Drawing.Size(260, 25);
             this.BtnLoadExample1.TabIndex = 1;
-            this.BtnLoadExample1.Text = "Load Example";
+            resources.ApplyResources(this.BtnLoadExample1, "BtnLoadExample1");
             this.BtnLoadExample1.UseVisualStyleBackColor = true;
             this.BtnLoadExample1.Click += new System.EventHandler(this.BtnLoadExample1_Click);
             // 
@@ -5124,7 +5125,7 @@ namespace NetworkDesignAutomation.UI
             this.ConfHostTab.Padding = new System.Windows.Forms.Padding(3);
             this.ConfHostTab.Size = new System.Drawing.Size(973, 604);
             this.ConfHostTab.TabIndex = 0;
-            this.ConfHostTab.Text = "Host";
+            resources.ApplyResources(this.ConfHostTab, "ConfHostTab");
             this.ConfHostTab.UseVisualStyleBackColor = true;
             // 
             // RichHostConf
@@ -5144,7 +5145,7 @@ namespace NetworkDesignAutomation.UI
             this.ConfPortTab.Padding = new System.Windows.Forms.Padding(3);
             this.ConfPortTab.Size = new System.Drawing.Size(973, 604);
             this.ConfPortTab.TabIndex = 1;
-            this.ConfPortTab.Text = "Port";
+            resources.ApplyResources(this.ConfPortTab, "ConfPortTab");
             this.ConfPortTab.UseVisualStyleBackColor = true;
             // 
             // RichPortConf
@@ -5164,7 +5165,7 @@ namespace NetworkDesignAutomation.UI
             this.ConfIPTab.Padding = new System.Windows.Forms.Padding(3);
             this.ConfIPTab.Size = new System.Drawing.Size(973, 604);
             this.ConfIPTab.TabIndex = 2;
-            this.ConfIPTab.Text = "IP";
+            resources.ApplyResources(this.ConfIPTab, "ConfIPTab");
             this.ConfIPTab.UseVisualStyleBackColor = true;
             // 
             // RichIPConf
@@ -5184,7 +5185,7 @@ namespace NetworkDesignAutomation.UI
             this.ConfDicTab.Padding = new System.Windows.Forms.Padding(3);
             this.ConfDicTab.Size = new System.Drawing.Size(973, 604);
             this.ConfDicTab.TabIndex = 3;
-            this.ConfDicTab.Text = "Port Names";
+            resources.ApplyResources(this.ConfDicTab, "ConfDicTab");
             this.ConfDicTab.UseVisualStyleBackColor = true;
             // 
             // SplitRack
@@ -5248,7 +5249,7 @@ namespace NetworkDesignAutomation.UI
             this.BtnRackExport.Name = "BtnRackExport";
             this.BtnRackExport.Size = new System.Drawing.Size(24, 80);
             this.BtnRackExport.TabIndex = 3;
-            this.BtnRackExport.DisplayRotate("Export", 2);
+            this.BtnRackExport.DisplayRotate(resources.GetString("BtnRackExport.Text"), 2);
             this.BtnRackExport.UseVisualStyleBackColor = true;
             this.BtnRackExport.Click += new System.EventHandler(this.BtnRackExport_Click);
             // 
@@ -5317,14 +5318,14 @@ namespace NetworkDesignAutomation.UI
             this.SettingGroup2.Name = "SettingGroup2";
             this.SettingGroup2.Size = new System.Drawing.Size(1228, 260);
             this.SettingGroup2.TabIndex = 0;
-            this.SettingGroup2.Text = "Objects";
+            resources.ApplyResources(this.SettingGroup2, "SettingGroup2");
             // 
             // label1
             // 
             this.label1.AutoSize = true;
             this.label1.Location = new System.Drawing.Point(6, 18);
             this.label1.Name = "label1";
-            this.label1.Text = "Object types drawn on the canvas";
+            resources.ApplyResources(this.label1, "label1");
             // 
             // SettingGroup3
             // 
@@ -5334,14 +5335,14 @@ namespace NetworkDesignAutomation.UI
             this.SettingGroup3.Name = "SettingGroup3";
             this.SettingGroup3.Size = new System.Drawing.Size(1228, 260);
             this.SettingGroup3.TabIndex = 1;
-            this.SettingGroup3.Text = "Cables";
+            resources.ApplyResources(this.SettingGroup3, "SettingGroup3");
             // 
             // label12
             // 
             this.label12.AutoSize = true;
             this.label12.Location = new System.Drawing.Point(6, 18);
             this.label12.Name = "label12";
-            this.label12.Text = "Cable types drawn on the canvas";
+            resources.ApplyResources(this.label12, "label12");
             // 
             // SettingGroup4
             // 
@@ -5356,7 +5357,7 @@ namespace NetworkDesignAutomation.UI
             this.SettingGroup4.Name = "SettingGroup4";
             this.SettingGroup4.Size = new System.Drawing.Size(1228, 130);
             this.SettingGroup4.TabIndex = 2;
-            this.SettingGroup4.Text = "Drawing";
+            resources.ApplyResources(this.SettingGroup4, "SettingGroup4");
             // 
             // groupBox1
             // 
@@ -5367,7 +5368,7 @@ namespace NetworkDesignAutomation.UI
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new System.Drawing.Size(200, 100);
             this.groupBox1.TabIndex = 0;
-            this.groupBox1.Text = "Topology file type";
+            resources.ApplyResources(this.groupBox1, "groupBox1");
             // 
             // ExcelRbtn
             // 
@@ -5375,7 +5376,7 @@ namespace NetworkDesignAutomation.UI
             this.ExcelRbtn.Name = "ExcelRbtn";
             this.ExcelRbtn.Size = new System.Drawing.Size(170, 19);
             this.ExcelRbtn.TabIndex = 0;
-            this.ExcelRbtn.Text = "Excel";
+            resources.ApplyResources(this.ExcelRbtn, "ExcelRbtn");
             this.ExcelRbtn.UseVisualStyleBackColor = true;
             this.ExcelRbtn.CheckedChanged += new System.EventHandler(this.FileTypeRbtn_CheckedChanged);
             // 
@@ -5385,7 +5386,7 @@ namespace NetworkDesignAutomation.UI
             this.VisioRbtn.Name = "VisioRbtn";
             this.VisioRbtn.Size = new System.Drawing.Size(170, 19);
             this.VisioRbtn.TabIndex = 1;
-            this.VisioRbtn.Text = "Visio";
+            resources.ApplyResources(this.VisioRbtn, "VisioRbtn");
             this.VisioRbtn.UseVisualStyleBackColor = true;
             this.VisioRbtn.CheckedChanged += new System.EventHandler(this.FileTypeRbtn_CheckedChanged);
             // 
@@ -5395,7 +5396,7 @@ namespace NetworkDesignAutomation.UI
             this.RadioPPT.Name = "RadioPPT";
             this.RadioPPT.Size = new System.Drawing.Size(170, 19);
             this.RadioPPT.TabIndex = 2;
-            this.RadioPPT.Text = "PowerPoint";
+            resources.ApplyResources(this.RadioPPT, "RadioPPT");
             this.RadioPPT.UseVisualStyleBackColor = true;
             this.RadioPPT.CheckedChanged += new System.EventHandler(this.FileTypeRbtn_CheckedChanged);
             // 
@@ -5407,7 +5408,7 @@ namespace NetworkDesignAutomation.UI
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Size = new System.Drawing.Size(200, 75);
             this.groupBox2.TabIndex = 1;
-            this.groupBox2.Text = "Show on the canvas";
+            resources.ApplyResources(this.groupBox2, "groupBox2");
             // 
             // ChannelCheck
             // 
@@ -5415,7 +5416,7 @@ namespace NetworkDesignAutomation.UI
             this.ChannelCheck.Name = "ChannelCheck";
             this.ChannelCheck.Size = new System.Drawing.Size(180, 19);
             this.ChannelCheck.TabIndex = 0;
-            this.ChannelCheck.Text = "Channel";
+            resources.ApplyResources(this.ChannelCheck, "ChannelCheck");
             this.ChannelCheck.UseVisualStyleBackColor = true;
             // 
             // VlanCheck
@@ -5424,7 +5425,7 @@ namespace NetworkDesignAutomation.UI
             this.VlanCheck.Name = "VlanCheck";
             this.VlanCheck.Size = new System.Drawing.Size(180, 19);
             this.VlanCheck.TabIndex = 1;
-            this.VlanCheck.Text = "VLAN";
+            resources.ApplyResources(this.VlanCheck, "VlanCheck");
             this.VlanCheck.UseVisualStyleBackColor = true;
             // 
             // label4
@@ -5432,7 +5433,7 @@ namespace NetworkDesignAutomation.UI
             this.label4.AutoSize = true;
             this.label4.Location = new System.Drawing.Point(425, 24);
             this.label4.Name = "label4";
-            this.label4.Text = "Object size";
+            resources.ApplyResources(this.label4, "label4");
             // 
             // ObjSizeCombo
             // 
@@ -5450,7 +5451,7 @@ namespace NetworkDesignAutomation.UI
             this.groupBox7.Name = "groupBox7";
             this.groupBox7.Size = new System.Drawing.Size(160, 50);
             this.groupBox7.TabIndex = 3;
-            this.groupBox7.Text = "Display speed";
+            resources.ApplyResources(this.groupBox7, "groupBox7");
             // 
             // ComboDisplaySpeed
             // 
@@ -5467,7 +5468,7 @@ namespace NetworkDesignAutomation.UI
             this.groupBox6.Name = "groupBox6";
             this.groupBox6.Size = new System.Drawing.Size(200, 50);
             this.groupBox6.TabIndex = 4;
-            this.groupBox6.Text = "Adding objects";
+            resources.ApplyResources(this.groupBox6, "groupBox6");
             // 
             // CheckOneClick
             // 
@@ -5475,7 +5476,7 @@ namespace NetworkDesignAutomation.UI
             this.CheckOneClick.Name = "CheckOneClick";
             this.CheckOneClick.Size = new System.Drawing.Size(180, 19);
             this.CheckOneClick.TabIndex = 0;
-            this.CheckOneClick.Text = "Add with one click";
+            resources.ApplyResources(this.CheckOneClick, "CheckOneClick");
             this.CheckOneClick.UseVisualStyleBackColor = true;
             // 
             // CheckRowColor
@@ -5484,7 +5485,7 @@ namespace NetworkDesignAutomation.UI
             this.CheckRowColor.Name = "CheckRowColor";
             this.CheckRowColor.Size = new System.Drawing.Size(180, 19);
             this.CheckRowColor.TabIndex = 5;
-            this.CheckRowColor.Text = "Colour every other row";
+            resources.ApplyResources(this.CheckRowColor, "CheckRowColor");
             this.CheckRowColor.UseVisualStyleBackColor = true;
             // 
             // SettingGroup5
@@ -5501,14 +5502,14 @@ namespace NetworkDesignAutomation.UI
             this.SettingGroup5.Name = "SettingGroup5";
             this.SettingGroup5.Size = new System.Drawing.Size(1228, 130);
             this.SettingGroup5.TabIndex = 3;
-            this.SettingGroup5.Text = "Remote operation";
+            resources.ApplyResources(this.SettingGroup5, "SettingGroup5");
             // 
             // label5
             // 
             this.label5.AutoSize = true;
             this.label5.Location = new System.Drawing.Point(6, 24);
             this.label5.Name = "label5";
-            this.label5.Text = "Retry count";
+            resources.ApplyResources(this.label5, "label5");
             // 
             // TryCountCombo
             // 
@@ -5523,7 +5524,7 @@ namespace NetworkDesignAutomation.UI
             this.label11.AutoSize = true;
             this.label11.Location = new System.Drawing.Point(6, 52);
             this.label11.Name = "label11";
-            this.label11.Text = "Max threads";
+            resources.ApplyResources(this.label11, "label11");
             // 
             // MaxThreadCombo
             // 
@@ -5538,7 +5539,7 @@ namespace NetworkDesignAutomation.UI
             this.label18.AutoSize = true;
             this.label18.Location = new System.Drawing.Point(6, 80);
             this.label18.Name = "label18";
-            this.label18.Text = "Timeout (s)";
+            resources.ApplyResources(this.label18, "label18");
             // 
             // ComboTimeout
             // 
@@ -5557,7 +5558,7 @@ namespace NetworkDesignAutomation.UI
             this.groupBoxCustom3.Name = "groupBoxCustom3";
             this.groupBoxCustom3.Size = new System.Drawing.Size(220, 100);
             this.groupBoxCustom3.TabIndex = 3;
-            this.groupBoxCustom3.Text = "On error";
+            resources.ApplyResources(this.groupBoxCustom3, "groupBoxCustom3");
             // 
             // AllStopRadio
             // 
@@ -5565,7 +5566,7 @@ namespace NetworkDesignAutomation.UI
             this.AllStopRadio.Name = "AllStopRadio";
             this.AllStopRadio.Size = new System.Drawing.Size(170, 19);
             this.AllStopRadio.TabIndex = 0;
-            this.AllStopRadio.Text = "Stop all";
+            resources.ApplyResources(this.AllStopRadio, "AllStopRadio");
             this.AllStopRadio.UseVisualStyleBackColor = true;
             // 
             // PromptChangeStopRadio
@@ -5574,7 +5575,7 @@ namespace NetworkDesignAutomation.UI
             this.PromptChangeStopRadio.Name = "PromptChangeStopRadio";
             this.PromptChangeStopRadio.Size = new System.Drawing.Size(170, 19);
             this.PromptChangeStopRadio.TabIndex = 1;
-            this.PromptChangeStopRadio.Text = "Stop on prompt change";
+            resources.ApplyResources(this.PromptChangeStopRadio, "PromptChangeStopRadio");
             this.PromptChangeStopRadio.UseVisualStyleBackColor = true;
             // 
             // NonStopRadio
@@ -5583,7 +5584,7 @@ namespace NetworkDesignAutomation.UI
             this.NonStopRadio.Name = "NonStopRadio";
             this.NonStopRadio.Size = new System.Drawing.Size(170, 19);
             this.NonStopRadio.TabIndex = 2;
-            this.NonStopRadio.Text = "Do not stop";
+            resources.ApplyResources(this.NonStopRadio, "NonStopRadio");
             this.NonStopRadio.UseVisualStyleBackColor = true;
             // 
             // groupBoxCustom2
@@ -5595,7 +5596,7 @@ namespace NetworkDesignAutomation.UI
             this.groupBoxCustom2.Name = "groupBoxCustom2";
             this.groupBoxCustom2.Size = new System.Drawing.Size(220, 100);
             this.groupBoxCustom2.TabIndex = 4;
-            this.groupBoxCustom2.Text = "When not stopping";
+            resources.ApplyResources(this.groupBoxCustom2, "groupBoxCustom2");
             // 
             // NoStopWithManualRadio
             // 
@@ -5603,7 +5604,7 @@ namespace NetworkDesignAutomation.UI
             this.NoStopWithManualRadio.Name = "NoStopWithManualRadio";
             this.NoStopWithManualRadio.Size = new System.Drawing.Size(170, 19);
             this.NoStopWithManualRadio.TabIndex = 0;
-            this.NoStopWithManualRadio.Text = "Stop with manual";
+            resources.ApplyResources(this.NoStopWithManualRadio, "NoStopWithManualRadio");
             this.NoStopWithManualRadio.UseVisualStyleBackColor = true;
             // 
             // NoStopWithOutlineRadio
@@ -5612,7 +5613,7 @@ namespace NetworkDesignAutomation.UI
             this.NoStopWithOutlineRadio.Name = "NoStopWithOutlineRadio";
             this.NoStopWithOutlineRadio.Size = new System.Drawing.Size(170, 19);
             this.NoStopWithOutlineRadio.TabIndex = 1;
-            this.NoStopWithOutlineRadio.Text = "Stop with outline";
+            resources.ApplyResources(this.NoStopWithOutlineRadio, "NoStopWithOutlineRadio");
             this.NoStopWithOutlineRadio.UseVisualStyleBackColor = true;
             // 
             // NoNonStopRadio
@@ -5621,7 +5622,7 @@ namespace NetworkDesignAutomation.UI
             this.NoNonStopRadio.Name = "NoNonStopRadio";
             this.NoNonStopRadio.Size = new System.Drawing.Size(170, 19);
             this.NoNonStopRadio.TabIndex = 2;
-            this.NoNonStopRadio.Text = "Never stop";
+            resources.ApplyResources(this.NoNonStopRadio, "NoNonStopRadio");
             this.NoNonStopRadio.UseVisualStyleBackColor = true;
             // 
             // SettingGroup6
@@ -5642,14 +5643,14 @@ namespace NetworkDesignAutomation.UI
             this.SettingGroup6.Name = "SettingGroup6";
             this.SettingGroup6.Size = new System.Drawing.Size(1228, 130);
             this.SettingGroup6.TabIndex = 4;
-            this.SettingGroup6.Text = "External tools";
+            resources.ApplyResources(this.SettingGroup6, "SettingGroup6");
             // 
             // label13
             // 
             this.label13.AutoSize = true;
             this.label13.Location = new System.Drawing.Point(6, 24);
             this.label13.Name = "label13";
-            this.label13.Text = "Editor";
+            resources.ApplyResources(this.label13, "label13");
             // 
             // EditorText
             // 
@@ -5664,7 +5665,7 @@ namespace NetworkDesignAutomation.UI
             this.SelectBtn1.Name = "SelectBtn1";
             this.SelectBtn1.Size = new System.Drawing.Size(30, 23);
             this.SelectBtn1.TabIndex = 1;
-            this.SelectBtn1.Text = "...";
+            resources.ApplyResources(this.SelectBtn1, "SelectBtn1");
             this.SelectBtn1.UseVisualStyleBackColor = true;
             this.SelectBtn1.Click += new System.EventHandler(this.SelectBtn1_Click);
             // 
@@ -5674,7 +5675,7 @@ namespace NetworkDesignAutomation.UI
             this.TextTestBtn.Name = "TextTestBtn";
             this.TextTestBtn.Size = new System.Drawing.Size(60, 23);
             this.TextTestBtn.TabIndex = 2;
-            this.TextTestBtn.Text = "Test";
+            resources.ApplyResources(this.TextTestBtn, "TextTestBtn");
             this.TextTestBtn.UseVisualStyleBackColor = true;
             this.TextTestBtn.Click += new System.EventHandler(this.TextTestBtn_Click);
             // 
@@ -5683,7 +5684,7 @@ namespace NetworkDesignAutomation.UI
             this.label14.AutoSize = true;
             this.label14.Location = new System.Drawing.Point(6, 52);
             this.label14.Name = "label14";
-            this.label14.Text = "Diff tool";
+            resources.ApplyResources(this.label14, "label14");
             // 
             // DiffText
             // 
@@ -5698,7 +5699,7 @@ namespace NetworkDesignAutomation.UI
             this.SelectBtn2.Name = "SelectBtn2";
             this.SelectBtn2.Size = new System.Drawing.Size(30, 23);
             this.SelectBtn2.TabIndex = 4;
-            this.SelectBtn2.Text = "...";
+            resources.ApplyResources(this.SelectBtn2, "SelectBtn2");
             this.SelectBtn2.UseVisualStyleBackColor = true;
             this.SelectBtn2.Click += new System.EventHandler(this.SelectBtn2_Click);
             // 
@@ -5708,7 +5709,7 @@ namespace NetworkDesignAutomation.UI
             this.DiffTestBtn.Name = "DiffTestBtn";
             this.DiffTestBtn.Size = new System.Drawing.Size(60, 23);
             this.DiffTestBtn.TabIndex = 5;
-            this.DiffTestBtn.Text = "Test";
+            resources.ApplyResources(this.DiffTestBtn, "DiffTestBtn");
             this.DiffTestBtn.UseVisualStyleBackColor = true;
             this.DiffTestBtn.Click += new System.EventHandler(this.DiffTestBtn_Click);
             // 
@@ -5717,7 +5718,7 @@ namespace NetworkDesignAutomation.UI
             this.label3.AutoSize = true;
             this.label3.Location = new System.Drawing.Point(6, 80);
             this.label3.Name = "label3";
-            this.label3.Text = "Diff options";
+            resources.ApplyResources(this.label3, "label3");
             // 
             // DiffOptionText
             // 
@@ -5732,7 +5733,7 @@ namespace NetworkDesignAutomation.UI
             this.label15.AutoSize = true;
             this.label15.Location = new System.Drawing.Point(6, 106);
             this.label15.Name = "label15";
-            this.label15.Text = "Debug";
+            resources.ApplyResources(this.label15, "label15");
             // 
             // DebugCheck
             // 
@@ -5740,7 +5741,7 @@ namespace NetworkDesignAutomation.UI
             this.DebugCheck.Name = "DebugCheck";
             this.DebugCheck.Size = new System.Drawing.Size(180, 19);
             this.DebugCheck.TabIndex = 7;
-            this.DebugCheck.Text = "Debug mode";
+            resources.ApplyResources(this.DebugCheck, "DebugCheck");
             this.DebugCheck.UseVisualStyleBackColor = true;
             // 
             // SettingGroup7
@@ -5751,7 +5752,7 @@ namespace NetworkDesignAutomation.UI
             this.SettingGroup7.Name = "SettingGroup7";
             this.SettingGroup7.Size = new System.Drawing.Size(1228, 50);
             this.SettingGroup7.TabIndex = 5;
-            this.SettingGroup7.Text = "Version";
+            resources.ApplyResources(this.SettingGroup7, "SettingGroup7");
             // 
             // CheckNewVersion
             // 
@@ -5759,7 +5760,7 @@ namespace NetworkDesignAutomation.UI
             this.CheckNewVersion.Name = "CheckNewVersion";
             this.CheckNewVersion.Size = new System.Drawing.Size(250, 19);
             this.CheckNewVersion.TabIndex = 0;
-            this.CheckNewVersion.Text = "Check for a new version at start";
+            resources.ApplyResources(this.CheckNewVersion, "CheckNewVersion");
             this.CheckNewVersion.UseVisualStyleBackColor = true;
             // 
             // BtnCheck
@@ -5768,7 +5769,7 @@ namespace NetworkDesignAutomation.UI
             this.BtnCheck.Name = "BtnCheck";
             this.BtnCheck.Size = new System.Drawing.Size(100, 25);
             this.BtnCheck.TabIndex = 1;
-            this.BtnCheck.Text = "Check Now";
+            resources.ApplyResources(this.BtnCheck, "BtnCheck");
             this.BtnCheck.UseVisualStyleBackColor = true;
             this.BtnCheck.Click += new System.EventHandler(this.BtnCheck_Click);
             // 
@@ -5781,7 +5782,7 @@ namespace NetworkDesignAutomation.UI
             this.SettingGroup8.Name = "SettingGroup8";
             this.SettingGroup8.Size = new System.Drawing.Size(1228, 80);
             this.SettingGroup8.TabIndex = 6;
-            this.SettingGroup8.Text = "Environments";
+            resources.ApplyResources(this.SettingGroup8, "SettingGroup8");
             // 
             // ChkUseEnv
             // 
@@ -5789,7 +5790,7 @@ namespace NetworkDesignAutomation.UI
             this.ChkUseEnv.Name = "ChkUseEnv";
             this.ChkUseEnv.Size = new System.Drawing.Size(180, 19);
             this.ChkUseEnv.TabIndex = 0;
-            this.ChkUseEnv.Text = "Use environments";
+            resources.ApplyResources(this.ChkUseEnv, "ChkUseEnv");
             this.ChkUseEnv.UseVisualStyleBackColor = true;
             // 
             // labelCustom5
@@ -5797,7 +5798,7 @@ namespace NetworkDesignAutomation.UI
             this.labelCustom5.AutoSize = true;
             this.labelCustom5.Location = new System.Drawing.Point(6, 45);
             this.labelCustom5.Name = "labelCustom5";
-            this.labelCustom5.Text = "Split the design into environments (e.g. production, staging)";
+            resources.ApplyResources(this.labelCustom5, "labelCustom5");
             // 
             // groupBox10
             // 
@@ -5807,7 +5808,7 @@ namespace NetworkDesignAutomation.UI
             this.groupBox10.Name = "groupBox10";
             this.groupBox10.Size = new System.Drawing.Size(300, 55);
             this.groupBox10.TabIndex = 1;
-            this.groupBox10.Text = "Object table";
+            resources.ApplyResources(this.groupBox10, "groupBox10");
             // 
             // BtnLoadDefault
             // 
@@ -5815,7 +5816,7 @@ namespace NetworkDesignAutomation.UI
             this.BtnLoadDefault.Name = "BtnLoadDefault";
             this.BtnLoadDefault.Size = new System.Drawing.Size(120, 25);
             this.BtnLoadDefault.TabIndex = 0;
-            this.BtnLoadDefault.Text = "Load Default";
+            resources.ApplyResources(this.BtnLoadDefault, "BtnLoadDefault");
             this.BtnLoadDefault.UseVisualStyleBackColor = true;
             this.BtnLoadDefault.Click += new System.EventHandler(this.ReturnDefaultBtn_Click);
             // 
@@ -5825,7 +5826,7 @@ namespace NetworkDesignAutomation.UI
             this.BtnSaveDB.Name = "BtnSaveDB";
             this.BtnSaveDB.Size = new System.Drawing.Size(120, 25);
             this.BtnSaveDB.TabIndex = 1;
-            this.BtnSaveDB.Text = "Save as Default";
+            resources.ApplyResources(this.BtnSaveDB, "BtnSaveDB");
             this.BtnSaveDB.UseVisualStyleBackColor = true;
             this.BtnSaveDB.Click += new System.EventHandler(this.BaseOutputBtn_Click);
             // 
@@ -5837,7 +5838,7 @@ namespace NetworkDesignAutomation.UI
             this.SettingGroup9.Name = "SettingGroup9";
             this.SettingGroup9.Size = new System.Drawing.Size(1228, 50);
             this.SettingGroup9.TabIndex = 7;
-            this.SettingGroup9.Text = "Language";
+            resources.ApplyResources(this.SettingGroup9, "SettingGroup9");
             // 
             // RadioJapan
             // 
@@ -5845,7 +5846,7 @@ namespace NetworkDesignAutomation.UI
             this.RadioJapan.Name = "RadioJapan";
             this.RadioJapan.Size = new System.Drawing.Size(170, 19);
             this.RadioJapan.TabIndex = 0;
-            this.RadioJapan.Text = "Japanese";
+            resources.ApplyResources(this.RadioJapan, "RadioJapan");
             this.RadioJapan.UseVisualStyleBackColor = true;
             this.RadioJapan.CheckedChanged += new System.EventHandler(this.RadioLangage_CheckedChanged);
             // 
@@ -5855,7 +5856,7 @@ namespace NetworkDesignAutomation.UI
             this.RadioEnglish.Name = "RadioEnglish";
             this.RadioEnglish.Size = new System.Drawing.Size(170, 19);
             this.RadioEnglish.TabIndex = 1;
-            this.RadioEnglish.Text = "English";
+            resources.ApplyResources(this.RadioEnglish, "RadioEnglish");
             this.RadioEnglish.UseVisualStyleBackColor = true;
             this.RadioEnglish.CheckedChanged += new System.EventHandler(this.RadioLangage_CheckedChanged);
             // 
@@ -5867,14 +5868,14 @@ namespace NetworkDesignAutomation.UI
             this.SettingGroup10.Name = "SettingGroup10";
             this.SettingGroup10.Size = new System.Drawing.Size(1228, 50);
             this.SettingGroup10.TabIndex = 8;
-            this.SettingGroup10.Text = "Serial port";
+            resources.ApplyResources(this.SettingGroup10, "SettingGroup10");
             // 
             // label19
             // 
             this.label19.AutoSize = true;
             this.label19.Location = new System.Drawing.Point(6, 24);
             this.label19.Name = "label19";
-            this.label19.Text = "Port";
+            resources.ApplyResources(this.label19, "label19");
             // 
             // ComboSerial
             // 
@@ -5900,7 +5901,7 @@ namespace NetworkDesignAutomation.UI
             this.SettingGroup11.Name = "SettingGroup11";
             this.SettingGroup11.Size = new System.Drawing.Size(1228, 130);
             this.SettingGroup11.TabIndex = 9;
-            this.SettingGroup11.Text = "Database";
+            resources.ApplyResources(this.SettingGroup11, "SettingGroup11");
             // 
             // CheckUseDB
             // 
@@ -5908,7 +5909,7 @@ namespace NetworkDesignAutomation.UI
             this.CheckUseDB.Name = "CheckUseDB";
             this.CheckUseDB.Size = new System.Drawing.Size(180, 19);
             this.CheckUseDB.TabIndex = 0;
-            this.CheckUseDB.Text = "Use database";
+            resources.ApplyResources(this.CheckUseDB, "CheckUseDB");
             this.CheckUseDB.UseVisualStyleBackColor = true;
             // 
             // label22
@@ -5916,7 +5917,7 @@ namespace NetworkDesignAutomation.UI
             this.label22.AutoSize = true;
             this.label22.Location = new System.Drawing.Point(6, 48);
             this.label22.Name = "label22";
-            this.label22.Text = "Server";
+            resources.ApplyResources(this.label22, "label22");
             // 
             // TextDbServer
             // 
@@ -5930,7 +5931,7 @@ namespace NetworkDesignAutomation.UI
             this.label23.AutoSize = true;
             this.label23.Location = new System.Drawing.Point(320, 48);
             this.label23.Name = "label23";
-            this.label23.Text = "Database";
+            resources.ApplyResources(this.label23, "label23");
             // 
             // TextDbName
             // 
@@ -5944,7 +5945,7 @@ namespace NetworkDesignAutomation.UI
             this.label24.AutoSize = true;
             this.label24.Location = new System.Drawing.Point(6, 76);
             this.label24.Name = "label24";
-            this.label24.Text = "User ID";
+            resources.ApplyResources(this.label24, "label24");
             // 
             // TextDbUserID
             // 
@@ -5958,7 +5959,7 @@ namespace NetworkDesignAutomation.UI
             this.label25.AutoSize = true;
             this.label25.Location = new System.Drawing.Point(320, 76);
             this.label25.Name = "label25";
-            this.label25.Text = "Password";
+            resources.ApplyResources(this.label25, "label25");
             // 
             // TextDbPass
             // 
@@ -5974,7 +5975,7 @@ namespace NetworkDesignAutomation.UI
             this.BtnMakeTable.Name = "BtnMakeTable";
             this.BtnMakeTable.Size = new System.Drawing.Size(100, 25);
             this.BtnMakeTable.TabIndex = 5;
-            this.BtnMakeTable.Text = "Make Tables";
+            resources.ApplyResources(this.BtnMakeTable, "BtnMakeTable");
             this.BtnMakeTable.UseVisualStyleBackColor = true;
             // 
             // remotePanel
@@ -6006,14 +6007,14 @@ namespace NetworkDesignAutomation.UI
             this.groupBox3.Name = "groupBox3";
             this.groupBox3.Size = new System.Drawing.Size(1233, 50);
             this.groupBox3.TabIndex = 0;
-            this.groupBox3.Text = "Login type";
+            resources.ApplyResources(this.groupBox3, "groupBox3");
             // 
             // label6
             // 
             this.label6.AutoSize = true;
             this.label6.Location = new System.Drawing.Point(6, 22);
             this.label6.Name = "label6";
-            this.label6.Text = "Type";
+            resources.ApplyResources(this.label6, "label6");
             // 
             // TypeCombo
             // 
@@ -6031,7 +6032,7 @@ namespace NetworkDesignAutomation.UI
             this.WizardBtn.Name = "WizardBtn";
             this.WizardBtn.Size = new System.Drawing.Size(110, 25);
             this.WizardBtn.TabIndex = 1;
-            this.WizardBtn.Text = "Wizard...";
+            resources.ApplyResources(this.WizardBtn, "WizardBtn");
             this.WizardBtn.UseVisualStyleBackColor = true;
             this.WizardBtn.Click += new System.EventHandler(this.WizardBtn_Click);
             // 
@@ -6041,7 +6042,7 @@ namespace NetworkDesignAutomation.UI
             this.BtnConnectTest.Name = "BtnConnectTest";
             this.BtnConnectTest.Size = new System.Drawing.Size(140, 25);
             this.BtnConnectTest.TabIndex = 2;
-            this.BtnConnectTest.Text = "Connection Test...";
+            resources.ApplyResources(this.BtnConnectTest, "BtnConnectTest");
             this.BtnConnectTest.UseVisualStyleBackColor = true;
             this.BtnConnectTest.Click += new System.EventHandler(this.BtnConnectTest_Click);
             // 
@@ -6056,7 +6057,7 @@ namespace NetworkDesignAutomation.UI
             this.groupBox5.Name = "groupBox5";
             this.groupBox5.Size = new System.Drawing.Size(1233, 50);
             this.groupBox5.TabIndex = 1;
-            this.groupBox5.Text = "Protocol";
+            resources.ApplyResources(this.groupBox5, "groupBox5");
             // 
             // sshRadio
             // 
@@ -6064,7 +6065,7 @@ namespace NetworkDesignAutomation.UI
             this.sshRadio.Name = "sshRadio";
             this.sshRadio.Size = new System.Drawing.Size(70, 19);
             this.sshRadio.TabIndex = 0;
-            this.sshRadio.Text = "SSH";
+            resources.ApplyResources(this.sshRadio, "sshRadio");
             this.sshRadio.UseVisualStyleBackColor = true;
             // 
             // TelnetRadio
@@ -6073,7 +6074,7 @@ namespace NetworkDesignAutomation.UI
             this.TelnetRadio.Name = "TelnetRadio";
             this.TelnetRadio.Size = new System.Drawing.Size(80, 19);
             this.TelnetRadio.TabIndex = 1;
-            this.TelnetRadio.Text = "Telnet";
+            resources.ApplyResources(this.TelnetRadio, "TelnetRadio");
             this.TelnetRadio.UseVisualStyleBackColor = true;
             // 
             // label16
@@ -6081,7 +6082,7 @@ namespace NetworkDesignAutomation.UI
             this.label16.AutoSize = true;
             this.label16.Location = new System.Drawing.Point(190, 22);
             this.label16.Name = "label16";
-            this.label16.Text = "Port";
+            resources.ApplyResources(this.label16, "label16");
             // 
             // TextPort
             // 
@@ -6110,14 +6111,14 @@ namespace NetworkDesignAutomation.UI
             this.groupBox4.Name = "groupBox4";
             this.groupBox4.Size = new System.Drawing.Size(1233, 215);
             this.groupBox4.TabIndex = 2;
-            this.groupBox4.Text = "Login information";
+            resources.ApplyResources(this.groupBox4, "groupBox4");
             // 
             // label7
             // 
             this.label7.AutoSize = true;
             this.label7.Location = new System.Drawing.Point(6, 22);
             this.label7.Name = "label7";
-            this.label7.Text = "Login ID";
+            resources.ApplyResources(this.label7, "label7");
             // 
             // TextID
             // 
@@ -6131,7 +6132,7 @@ namespace NetworkDesignAutomation.UI
             this.label8.AutoSize = true;
             this.label8.Location = new System.Drawing.Point(6, 50);
             this.label8.Name = "label8";
-            this.label8.Text = "Password";
+            resources.ApplyResources(this.label8, "label8");
             // 
             // TextLoginPass
             // 
@@ -6145,7 +6146,7 @@ namespace NetworkDesignAutomation.UI
             this.label9.AutoSize = true;
             this.label9.Location = new System.Drawing.Point(6, 78);
             this.label9.Name = "label9";
-            this.label9.Text = "Enable password";
+            resources.ApplyResources(this.label9, "label9");
             // 
             // TextEnablePass
             // 
@@ -6159,7 +6160,7 @@ namespace NetworkDesignAutomation.UI
             this.label10.AutoSize = true;
             this.label10.Location = new System.Drawing.Point(6, 106);
             this.label10.Name = "label10";
-            this.label10.Text = "Terminal length";
+            resources.ApplyResources(this.label10, "label10");
             // 
             // TextTerminal
             // 
@@ -6173,7 +6174,7 @@ namespace NetworkDesignAutomation.UI
             this.label17.AutoSize = true;
             this.label17.Location = new System.Drawing.Point(6, 134);
             this.label17.Name = "label17";
-            this.label17.Text = "Logout command";
+            resources.ApplyResources(this.label17, "label17");
             // 
             // TextExit
             // 
@@ -6187,7 +6188,7 @@ namespace NetworkDesignAutomation.UI
             this.label21.AutoSize = true;
             this.label21.Location = new System.Drawing.Point(6, 162);
             this.label21.Name = "label21";
-            this.label21.Text = "Logout prompt";
+            resources.ApplyResources(this.label21, "label21");
             // 
             // TextLogoutJudge
             // 
@@ -6202,7 +6203,7 @@ namespace NetworkDesignAutomation.UI
             this.CheckUseLoginInfoEachHost.Name = "CheckUseLoginInfoEachHost";
             this.CheckUseLoginInfoEachHost.Size = new System.Drawing.Size(300, 19);
             this.CheckUseLoginInfoEachHost.TabIndex = 6;
-            this.CheckUseLoginInfoEachHost.Text = "Use the login information of each host";
+            resources.ApplyResources(this.CheckUseLoginInfoEachHost, "CheckUseLoginInfoEachHost");
             this.CheckUseLoginInfoEachHost.UseVisualStyleBackColor = true;
             // 
             // groupBox13
@@ -6217,7 +6218,7 @@ namespace NetworkDesignAutomation.UI
             this.groupBox13.Name = "groupBox13";
             this.groupBox13.Size = new System.Drawing.Size(1233, 75);
             this.groupBox13.TabIndex = 3;
-            this.groupBox13.Text = "Special prompt";
+            resources.ApplyResources(this.groupBox13, "groupBox13");
             // 
             // ExceptFlag
             // 
@@ -6225,7 +6226,7 @@ namespace NetworkDesignAutomation.UI
             this.ExceptFlag.Name = "ExceptFlag";
             this.ExceptFlag.Size = new System.Drawing.Size(250, 19);
             this.ExceptFlag.TabIndex = 0;
-            this.ExceptFlag.Text = "Answer a special prompt";
+            resources.ApplyResources(this.ExceptFlag, "ExceptFlag");
             this.ExceptFlag.UseVisualStyleBackColor = true;
             this.ExceptFlag.CheckedChanged += new System.EventHandler(this.ExceptFlag_CheckedChanged);
             // 
@@ -6234,7 +6235,7 @@ namespace NetworkDesignAutomation.UI
             this.Exceptlabel1.AutoSize = true;
             this.Exceptlabel1.Location = new System.Drawing.Point(6, 48);
             this.Exceptlabel1.Name = "Exceptlabel1";
-            this.Exceptlabel1.Text = "Wait for";
+            resources.ApplyResources(this.Exceptlabel1, "Exceptlabel1");
             // 
             // TextExceptWait
             // 
@@ -6248,7 +6249,7 @@ namespace NetworkDesignAutomation.UI
             this.Exceptlabel2.AutoSize = true;
             this.Exceptlabel2.Location = new System.Drawing.Point(350, 48);
             this.Exceptlabel2.Name = "Exceptlabel2";
-            this.Exceptlabel2.Text = "Send";
+            resources.ApplyResources(this.Exceptlabel2, "Exceptlabel2");
             // 
             // TextExceptSend
             // 
@@ -6266,7 +6267,7 @@ namespace NetworkDesignAutomation.UI
             this.GrpLoginDGV.Name = "GrpLoginDGV";
             this.GrpLoginDGV.Size = new System.Drawing.Size(1233, 235);
             this.GrpLoginDGV.TabIndex = 4;
-            this.GrpLoginDGV.Text = "Login sequence";
+            resources.ApplyResources(this.GrpLoginDGV, "GrpLoginDGV");
             // 
             // GrpConfDGV
             // 
@@ -6276,7 +6277,7 @@ namespace NetworkDesignAutomation.UI
             this.GrpConfDGV.Name = "GrpConfDGV";
             this.GrpConfDGV.Size = new System.Drawing.Size(1233, 150);
             this.GrpConfDGV.TabIndex = 5;
-            this.GrpConfDGV.Text = "Configuration mode";
+            resources.ApplyResources(this.GrpConfDGV, "GrpConfDGV");
             // 
             // GrpSaveDGV
             // 
@@ -6286,7 +6287,7 @@ namespace NetworkDesignAutomation.UI
             this.GrpSaveDGV.Name = "GrpSaveDGV";
             this.GrpSaveDGV.Size = new System.Drawing.Size(1233, 150);
             this.GrpSaveDGV.TabIndex = 6;
-            this.GrpSaveDGV.Text = "Save configuration";
+            resources.ApplyResources(this.GrpSaveDGV, "GrpSaveDGV");
             // 
             // GrpConsoleLogin
             // 
@@ -6296,7 +6297,7 @@ namespace NetworkDesignAutomation.UI
             this.GrpConsoleLogin.Name = "GrpConsoleLogin";
             this.GrpConsoleLogin.Size = new System.Drawing.Size(1233, 150);
             this.GrpConsoleLogin.TabIndex = 9;
-            this.GrpConsoleLogin.Text = "Console login sequence";
+            resources.ApplyResources(this.GrpConsoleLogin, "GrpConsoleLogin");
             // 
             // GrpBastion
             // 
@@ -6309,7 +6310,7 @@ namespace NetworkDesignAutomation.UI
             this.GrpBastion.Name = "GrpBastion";
             this.GrpBastion.Size = new System.Drawing.Size(1221, 80);
             this.GrpBastion.TabIndex = 1;
-            this.GrpBastion.Text = "Bastion server";
+            resources.ApplyResources(this.GrpBastion, "GrpBastion");
             // 
             // CheckBastion
             // 
@@ -6317,7 +6318,7 @@ namespace NetworkDesignAutomation.UI
             this.CheckBastion.Name = "CheckBastion";
             this.CheckBastion.Size = new System.Drawing.Size(230, 19);
             this.CheckBastion.TabIndex = 0;
-            this.CheckBastion.Text = "Log in through a bastion host";
+            resources.ApplyResources(this.CheckBastion, "CheckBastion");
             this.CheckBastion.UseVisualStyleBackColor = true;
             // 
             // ComboBastion
@@ -6333,7 +6334,7 @@ namespace NetworkDesignAutomation.UI
             this.labelCustom26.AutoSize = true;
             this.labelCustom26.Location = new System.Drawing.Point(6, 50);
             this.labelCustom26.Name = "labelCustom26";
-            this.labelCustom26.Text = "Login string";
+            resources.ApplyResources(this.labelCustom26, "labelCustom26");
             // 
             // TextLoginString
             // 
@@ -6356,7 +6357,7 @@ namespace NetworkDesignAutomation.UI
             this.ChkUseConsole.Name = "ChkUseConsole";
             this.ChkUseConsole.Size = new System.Drawing.Size(250, 19);
             this.ChkUseConsole.TabIndex = 8;
-            this.ChkUseConsole.Text = "Use the console (serial) line";
+            resources.ApplyResources(this.ChkUseConsole, "ChkUseConsole");
             this.ChkUseConsole.UseVisualStyleBackColor = true;
             // 
             // GroupConsole
@@ -6368,14 +6369,14 @@ namespace NetworkDesignAutomation.UI
             this.GroupConsole.Name = "GroupConsole";
             this.GroupConsole.Size = new System.Drawing.Size(1233, 50);
             this.GroupConsole.TabIndex = 10;
-            this.GroupConsole.Text = "Console settings";
+            resources.ApplyResources(this.GroupConsole, "GroupConsole");
             // 
             // label20
             // 
             this.label20.AutoSize = true;
             this.label20.Location = new System.Drawing.Point(6, 22);
             this.label20.Name = "label20";
-            this.label20.Text = "Baud rate";
+            resources.ApplyResources(this.label20, "label20");
             // 
             // ComboConsoleRate
             // 
@@ -6409,7 +6410,7 @@ namespace NetworkDesignAutomation.UI
             this.MainMenuStrip = this.menuStrip;
             this.Name = "FmMainUI";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "NetworkDesignAutomation";
+            resources.ApplyResources(this, "$this");
             this.Load += new System.EventHandler(this.FmMainUI_Load);
             this.Shown += new System.EventHandler(this.FmMainUI_Shown);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FmMainUI_FormClosing);
