@@ -38,5 +38,24 @@ namespace NetworkDesignAutomation.Tests
                 Assert.False(WIN.CanCloseWithError); // no exception reached the program's handler
             }
         }
+
+        [Fact]
+        public void JapaneseChosenInSettingsShowsJapaneseAfterRestart()
+        {
+            using (var f = TestApp.Open())
+            {
+                Get<ToolStripItem>(f, "PropertyItem").PerformClick();
+                Get<RadioButton>(f, "RadioJapan").Checked = true; // stores <Lang>ja</Lang>; applies on restart
+            }
+            try
+            {
+                using (var f = TestApp.Open())
+                {
+                    Assert.Equal("ファイル(&F)", Get<ToolStripMenuItem>(f, "FileMenu").Text);
+                    Assert.Equal("切り取り", Get<ToolStripMenuItem>(f, "TrimItem").Text); // Properties.Resources.Menu_Cut
+                }
+            }
+            finally { CSappSetting.appdata.Lang = "en"; CSappSetting.Save(); }
+        }
     }
 }
