@@ -70,7 +70,8 @@ namespace NetworkDesignAutomation.Property
             // 設定
             public List<CScolumnDefine> ColList { get; set; } = new List<CScolumnDefine>();
             public bool CheckNewVer { get; set; } = true;
-            public string PreviousLang { get; set; } = "ja";
+            // A new plan's names are made in the current language, so that is the language it records.
+            public string PreviousLang { get; set; } = Thread.CurrentThread.CurrentUICulture.ToString();
 
             public bool isChangedRowColorInInterval { get; set; }
 

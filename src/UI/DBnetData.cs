@@ -136,7 +136,7 @@ namespace NetworkDesignAutomation.UI
     public List<int> SiDicKeys = new List<int>();
     public List<SortableBindingList<ItemsSI>> SiDicVals = new List<SortableBindingList<ItemsSI>>();
     // 前回言語情報
-    public string PreviousLang { get; set; } = "ja";
+    public string PreviousLang { get; set; } = Thread.CurrentThread.CurrentUICulture.ToString();
 
 
     // コンストラクタ
@@ -172,7 +172,7 @@ namespace NetworkDesignAutomation.UI
       if (RackDL != null) { RackDL.Clear(); }
       // Routing is never left empty after Clear; it goes back to the defaults.
       RoutingDL = DefaultRoutingDL();
-      PreviousLang = "ja";
+      PreviousLang = Thread.CurrentThread.CurrentUICulture.ToString();
 
       // After Clear, LIDL always holds exactly one default LI with ID 0.
       if (LIDL != null)

@@ -633,5 +633,28 @@ namespace NetworkDesignAutomation.Tests
                 Assert.Equal(saved, Summary());
             }
         }
+
+        [Fact]
+        public void PlanSavedInEnglishKeepsItsShapesWhenOpenedInJapanese()
+        {
+            var path = NewPlanPath();
+            using (var form = Open())
+            {
+                SaveDialogAnswers(path);
+                Click(form, "SaveWithNameItem");
+                Click(form, "PropertyItem");
+                Get<RadioButton>(form, "RadioJapan").Checked = true; // applies on restart
+            }
+            try
+            {
+                using (var form = Open())
+                {
+                    Assert.Equal("楕円", cfg.data.DB.ObjDL.Single(o => o.ObjType == "PC").Corner); // a new plan's palette
+                    Drop(form, path);
+                    Assert.Equal("楕円", cfg.data.DB.ObjDL.Single(o => o.ObjType == "PC").Corner);
+                }
+            }
+            finally { CSappSetting.appdata.Lang = "en"; CSappSetting.Save(); }
+        }
     }
 }
