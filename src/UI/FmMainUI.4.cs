@@ -485,6 +485,8 @@ namespace NetworkDesignAutomation.UI
 
         void FmMainUI_Shown(object sender, EventArgs e)
         {
+            // Mono raises Shown even after Load closed the form (a refused locked plan).
+            if (IsDisposed) return;
             SetToolStripOperation();
 
             // IsLoading is 2 only around this one rebinding call and goes back to 0 right after.
