@@ -25,7 +25,7 @@ namespace NetworkDesignAutomation.Common
         public static string DefinedFile;
 
         public static readonly string STACK = "STACK";
-        public static readonly string DefaultPort = "22";
+        public static readonly string DefaultPort = "0/";
         /// <summary>
         /// As a regular expression this matches "IOS " followed by "show", "ip route vrf" or "ios",
         /// anywhere in the text, because it has no anchors.

@@ -1,8 +1,10 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using NetworkDesignAutomation.Common;
+using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.UI;
 using Xunit;
 using static NetworkDesignAutomation.Tests.TestApp;
@@ -25,6 +27,17 @@ namespace NetworkDesignAutomation.Tests
             t.Start();
         }
 
+        static void Pump(int ms)
+        {
+            for (var end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; System.Threading.Thread.Sleep(5)) Application.DoEvents();
+        }
+        static void Mouse(Control c, string ev, Point p)
+        {
+            Call(c, "On" + ev, new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+            Pump(80);
+        }
+        static Point At(DtMainUI dc, BsItemsObject h) => new Point((int)h.Left + 10 - dc.HscrollMain.Value, (int)h.Top + 10 - dc.VscrollMain.Value);
+
         [Fact]
         public void NoToALockedPlanClosesQuietly()
         {
@@ -41,6 +54,30 @@ namespace NetworkDesignAutomation.Tests
             finally { MDB.testFlag = true; GLN.DefinedFile = null; }
             Assert.True(form.IsDisposed);
             Assert.False(WIN.CanCloseWithError);
+        }
+
+        [Fact]
+        public void ThreeCablesGiveAHostThreePorts()
+        {
+            using (var form = TestApp.Open())
+            {
+                Pump(600); // the canvas ignores the mouse until the tab change settles
+                var dc = Get<DtMainUI>(form, "DC");
+                var hosts = new[] { "A", "B", "C", "D" }.Select((n, i) => new ItemsHostDL { HostName = n, ObjType = "L3SW", X = 1 + 2 * i, Y = 1, IsVisible = true }).ToList();
+                hosts.ForEach(MDB.DB.HostDL.Add);
+                Call(Get(form, "FC"), "DrawCanvas", false, 0);
+                var line = dc.MenuLines[0];
+                foreach (var peer in hosts.Skip(1))
+                {
+                    // the cable tool from the palette, then an empty spot, host A and the peer
+                    Mouse(dc.PictMenu, "MouseMove", new Point((int)line.Left + 5, (int)line.Top + 5));
+                    Mouse(dc.PictMenu, "MouseClick", new Point((int)line.Left + 5, (int)line.Top + 5));
+                    foreach (var p in new[] { new Point(3, 3), At(dc, hosts[0]), At(dc, peer) })
+                        foreach (var ev in new[] { "MouseMove", "MouseDown", "MouseUp" }) Mouse(dc.PictMain, ev, p);
+                }
+                Assert.Equal(3, MDB.DB.PortDL.Count(c => c.SrcHostName == "A"));
+                Assert.Equal(new[] { "0/1", "0/2", "0/3" }, hosts[0].NotNullPorts.Select(c => c.PortName).OrderBy(c => c).ToArray());
+            }
         }
     }
 }
