@@ -245,8 +245,8 @@ namespace NetworkDesignAutomation.UI {
       } else if (e.RowIndex == rowSpeed) {
         return CFV.CheckIsValidSpeed(newVal);
       } else if (e.RowIndex == rowTVlan) {
-        String newAVlanStr = LineEditDGV[1, e.RowIndex].Value?.ToString() ?? "";
-        return CFV.CheckIsValidAVlan(newVal, COM.GetVlans(newAVlanStr));
+        String newAVlanStr = LineEditDGV[1, rowAVlan].Value?.ToString() ?? "";
+        return CFV.CheckIsValidTVlan(newVal, newAVlanStr.ParseEx(0));
       } else if (e.RowIndex == rowAVlan) {
         String newTVlanStr = LineEditDGV[1, rowTVlan].Value?.ToString() ?? "";
         return CFV.CheckIsValidAVlan(newVal, COM.GetVlans(newTVlanStr));

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -38,6 +39,25 @@ namespace NetworkDesignAutomation.Tests
         }
         static Point At(DtMainUI dc, BsItemsObject h) => new Point((int)h.Left + 10 - dc.HscrollMain.Value, (int)h.Top + 10 - dc.VscrollMain.Value);
 
+        static List<ItemsHostDL> Hosts(FmMainUI form, params string[] names)
+        {
+            Pump(600); // the canvas ignores the mouse until the tab change settles
+            var hosts = names.Select((n, i) => new ItemsHostDL { HostName = n, ObjType = "L3SW", X = 1 + 2 * i, Y = 1, IsVisible = true }).ToList();
+            hosts.ForEach(MDB.DB.HostDL.Add);
+            Call(Get(form, "FC"), "DrawCanvas", false, 0);
+            return hosts;
+        }
+        /// <summary>Picks the first cable type in the palette, then clicks an empty spot, host a and host b.</summary>
+        static void Cable(FmMainUI form, ItemsHostDL a, ItemsHostDL b)
+        {
+            var dc = Get<DtMainUI>(form, "DC");
+            var line = new Point(dc.MenuLines[0].Left + 5, dc.MenuLines[0].Top + 5);
+            Mouse(dc.PictMenu, "MouseMove", line);
+            Mouse(dc.PictMenu, "MouseClick", line);
+            foreach (var p in new[] { new Point(3, 3), At(dc, a), At(dc, b) })
+                foreach (var ev in new[] { "MouseMove", "MouseDown", "MouseUp" }) Mouse(dc.PictMain, ev, p);
+        }
+
         [Fact]
         public void NoToALockedPlanClosesQuietly()
         {
@@ -61,22 +81,46 @@ namespace NetworkDesignAutomation.Tests
         {
             using (var form = TestApp.Open())
             {
-                Pump(600); // the canvas ignores the mouse until the tab change settles
-                var dc = Get<DtMainUI>(form, "DC");
-                var hosts = new[] { "A", "B", "C", "D" }.Select((n, i) => new ItemsHostDL { HostName = n, ObjType = "L3SW", X = 1 + 2 * i, Y = 1, IsVisible = true }).ToList();
-                hosts.ForEach(MDB.DB.HostDL.Add);
-                Call(Get(form, "FC"), "DrawCanvas", false, 0);
-                var line = dc.MenuLines[0];
-                foreach (var peer in hosts.Skip(1))
-                {
-                    // the cable tool from the palette, then an empty spot, host A and the peer
-                    Mouse(dc.PictMenu, "MouseMove", new Point((int)line.Left + 5, (int)line.Top + 5));
-                    Mouse(dc.PictMenu, "MouseClick", new Point((int)line.Left + 5, (int)line.Top + 5));
-                    foreach (var p in new[] { new Point(3, 3), At(dc, hosts[0]), At(dc, peer) })
-                        foreach (var ev in new[] { "MouseMove", "MouseDown", "MouseUp" }) Mouse(dc.PictMain, ev, p);
-                }
+                var hosts = Hosts(form, "A", "B", "C", "D");
+                foreach (var peer in hosts.Skip(1)) Cable(form, hosts[0], peer);
                 Assert.Equal(3, MDB.DB.PortDL.Count(c => c.SrcHostName == "A"));
                 Assert.Equal(new[] { "0/1", "0/2", "0/3" }, hosts[0].NotNullPorts.Select(c => c.PortName).OrderBy(c => c).ToArray());
+            }
+        }
+
+        [Fact]
+        public void CableEditorTakesATaggedVlanList()
+        {
+            using (var form = TestApp.Open())
+            {
+                var hosts = Hosts(form, "A", "B");
+                Cable(form, hosts[0], hosts[1]);
+                var dc = Get<DtMainUI>(form, "DC");
+                var cable = MDB.DB.PortDL[0];
+                var p = new Point((int)cable.CenterX - dc.HscrollMain.Value, (int)cable.CenterY - dc.VscrollMain.Value);
+                Mouse(dc.PictMain, "MouseMove", p);
+                Call(dc.PictMain, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, p.X, p.Y, 0));
+                var g = Get<DataGridView>(Assert.IsType<FmLineEdit>(dc.FmObjectEditBox), "LineEditDGV");
+                // the editor's messages are counted on the real boxes (Mono commits the typed text either way)
+                int shown = 0;
+                var t = new Timer { Interval = 100 };
+                t.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => { shown++; f.Close(); });
+                t.Start();
+                MDB.testFlag = false;
+                try
+                {
+                    // row 10 is the tagged VLANs: a list, then one VLAN, then the cell entered and left unchanged
+                    foreach (var text in new[] { "20,30", "20", null })
+                    {
+                        g.CurrentCell = g[1, 10];
+                        g.BeginEdit(false);
+                        if (text != null) g.EditingControl.Text = text;
+                        g.CurrentCell = g[1, 12];
+                    }
+                }
+                finally { MDB.testFlag = true; t.Dispose(); }
+                Assert.Equal((0, "20"), (shown, cable.TVlan));
+                dc.FmObjectEditBox.Close();
             }
         }
     }
