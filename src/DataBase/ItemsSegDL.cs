@@ -1792,7 +1792,7 @@ namespace NetworkDesignAutomation.DataBase
             // Each IP attached to this segment is replaced by a new entry for the same object with
             // a fresh address. When no address is returned, no replacement is added and the object
             // loses its entry here, because the old one is still removed below.
-            foreach (var ip in DB.IPDL.Where(c => c.SegmentID == ID))
+            foreach (var ip in DB.IPDL.Where(c => c.SegmentID == ID).ToList())
             {
                 ip.Flag = TF.Del;
 
@@ -1848,7 +1848,7 @@ namespace NetworkDesignAutomation.DataBase
                 Description = seg.Description;
             }
 
-            foreach (var ip in DB.IPDL.Where(c => c.SegmentID == ID))
+            foreach (var ip in DB.IPDL.Where(c => c.SegmentID == ID).ToList())
             {
                 ip.Flag = TF.Del;
 

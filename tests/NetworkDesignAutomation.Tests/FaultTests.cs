@@ -123,5 +123,30 @@ namespace NetworkDesignAutomation.Tests
                 dc.FmObjectEditBox.Close();
             }
         }
+
+        [Fact]
+        public void SegmentEditMovesTheAddressesToTheNewNetwork()
+        {
+            using (var form = TestApp.Open())
+            {
+                var hosts = Hosts(form, "A", "B");
+                Cable(form, hosts[0], hosts[1]);
+                // the first visit of the logical tab copies the hosts onto one segment (answered Yes)
+                Get<TabControl>(form, "tabControl").SelectedTab = Get<TabPage>(form, "LogTab");
+                Pump(700);
+                var dc = Get<DtMainUI>(form, "DC");
+                var seg = MDB.DB.SegDL.Single(c => c.IsUsed);
+                Mouse(dc.PictMain, "MouseMove", At(dc, seg));
+                Call(dc.PictMain, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, At(dc, seg).X, At(dc, seg).Y, 0));
+                var g = Get<DataGridView>(Assert.IsType<FmSegmentEdit>(dc.FmObjectEditBox), "SegmentDGV");
+                g.CurrentCell = g[1, 0]; // the network row
+                g.BeginEdit(false);
+                g.EditingControl.Text = "10.20.30.0/24";
+                g.CurrentCell = g[1, 3];
+                dc.FmObjectEditBox.Close();
+                Assert.Equal("10.20.30.0/24", seg.SegText);
+                Assert.Equal(2, MDB.DB.IPDL.Count(c => c.SegmentID == seg.ID && c.IPAddress.StartsWith("10.20.30.")));
+            }
+        }
     }
 }
