@@ -853,6 +853,8 @@ namespace NetworkDesignAutomation.UI
 
         void OverWriteItem_Click(object sender, EventArgs e)
         {
+            // The login tab keeps its text fields in the controls until it is left.
+            if (tabControl.SelectedTab == RemoteParamTab) FR.DataSave();
             int ret = FF.ActionOverWrite();
             if (ret > 0) CEM.Msg(ret);
         }
@@ -860,6 +862,7 @@ namespace NetworkDesignAutomation.UI
         void SaveWithNameItem_Click(object sender, EventArgs e)
         {
 
+            if (tabControl.SelectedTab == RemoteParamTab) FR.DataSave();
             int ret = FF.ActionSaveWithName();
             if (ret > 0) CEM.Msg(ret);
         }

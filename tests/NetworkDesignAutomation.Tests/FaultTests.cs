@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using NetworkDesignAutomation.Common;
 using NetworkDesignAutomation.DataBase;
+using NetworkDesignAutomation.Property;
 using NetworkDesignAutomation.UI;
 using Xunit;
 using static NetworkDesignAutomation.Tests.TestApp;
@@ -13,8 +14,16 @@ using static NetworkDesignAutomation.Tests.TestApp;
 namespace NetworkDesignAutomation.Tests
 {
     /// <summary>Faults found by use (issue 19).</summary>
-    public class FaultTests
+    public class FaultTests : IDisposable
     {
+        /// <summary>Later tests start without this class's plans.</summary>
+        public void Dispose()
+        {
+            GLN.DefinedFile = null;
+            CSappSetting.appdata.OldDataPath = "";
+            CSappSetting.Save();
+        }
+
         /// <summary>Runs act on the first shown form that matches, from a timer (modal dialogs block the test).</summary>
         static void OnDialog(Func<Form, bool> match, Action<Form> act)
         {
@@ -71,7 +80,7 @@ namespace NetworkDesignAutomation.Tests
             OnDialog(f => f.GetType().Name == "MessageBoxForm", f => f.Controls.OfType<Button>().First(b => b.Text == "No").PerformClick());
             var form = new FmMainUI();
             try { form.Show(); Application.DoEvents(); }
-            finally { MDB.testFlag = true; GLN.DefinedFile = null; }
+            finally { MDB.testFlag = true; }
             Assert.True(form.IsDisposed);
             Assert.False(WIN.CanCloseWithError);
         }
@@ -146,6 +155,30 @@ namespace NetworkDesignAutomation.Tests
                 dc.FmObjectEditBox.Close();
                 Assert.Equal("10.20.30.0/24", seg.SegText);
                 Assert.Equal(2, MDB.DB.IPDL.Count(c => c.SegmentID == seg.ID && c.IPAddress.StartsWith("10.20.30.")));
+            }
+        }
+
+        [Fact]
+        public void SaveOnTheLoginTabKeepsItsTextFields()
+        {
+            var plan = Path.Combine(TestApp.TempDir(), "plan.ndb");
+            using (var form = TestApp.Open())
+            {
+                MDB.DB.HostDL.Add(new ItemsHostDL { HostName = "A", LoginType = "T1" });
+                Get<ToolStripItem>(form, "LoginParamItem").PerformClick();
+                Get<DtMainUIRemote>(form, "RDC").TextLogoutJudge.Text = "Logged out";
+                // File > Save: the plan has no file yet, so Mono's save dialog asks for one
+                OnDialog(f => f.GetType().Name == "DialogForm", f =>
+                {
+                    var all = f.Controls.Cast<Control>().ToList();
+                    all.Last(c => c.GetType() == typeof(ComboBox)).Text = plan;
+                    all.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+                });
+                Get<ToolStripItem>(form, "OverWriteItem").PerformClick();
+                // the plan read back from the file (the login files in it are encrypted)
+                MDB.RDB.Clear();
+                Call(Get(form, "FF"), "ActionOpenFileWithFileName", plan);
+                Assert.Equal("Logged out", MDB.RDB["T1"].TypeDL[0].JudgeLogout);
             }
         }
     }
