@@ -242,7 +242,6 @@ namespace NetworkDesignAutomation.UI
 		{
 			Action saveDrawing = () =>
 			{
-				Property.cfg.data.CheckNewVer = CheckNewVersion.Checked;
 				Property.cfg.data.isChangedRowColorInInterval = CheckRowColor.Checked;
 				Property.cfg.data.useEnv = ChkUseEnv.Checked;
 				Property.cfg.data.DbServer = TextDbServer.Text;

@@ -125,6 +125,8 @@ namespace NetworkDesignAutomation.UI
         {
             ChkUseEnv.Initialize(ActionChangeUseEnvCheckBox);
             CheckOneClick.Initialize(ActionChangeCheckOneClick);
+            // Stored when ticked, not when the tab is left, so "don't show again" in the new-version window stays.
+            CheckNewVersion.Initialize(() => cfg.data.CheckNewVer = CheckNewVersion.Checked);
             CheckUseDB.Initialize(FP.CheckChangeUseDb);
         }
 
