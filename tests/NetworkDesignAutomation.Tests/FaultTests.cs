@@ -70,7 +70,7 @@ namespace NetworkDesignAutomation.Tests
         [Fact]
         public void NoToALockedPlanClosesQuietly()
         {
-            TestApp.Open().Dispose();
+            TestApp.Open().Dispose(); // the program set up as at start
             var plan = Path.Combine(TestApp.TempDir(), "plan.ndb");
             File.WriteAllText(plan, "");
             File.WriteAllText(plan.Replace("plan.ndb", "~plan.ndb_1"), "");
