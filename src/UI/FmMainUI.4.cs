@@ -125,6 +125,8 @@ namespace NetworkDesignAutomation.UI
         {
             ChkUseEnv.Initialize(ActionChangeUseEnvCheckBox);
             CheckOneClick.Initialize(ActionChangeCheckOneClick);
+            // Stored when ticked, not when the tab is left, so "don't show again" in the new-version window stays.
+            CheckNewVersion.Initialize(() => cfg.data.CheckNewVer = CheckNewVersion.Checked);
             CheckUseDB.Initialize(FP.CheckChangeUseDb);
         }
 
@@ -485,6 +487,8 @@ namespace NetworkDesignAutomation.UI
 
         void FmMainUI_Shown(object sender, EventArgs e)
         {
+            // Mono raises Shown even after Load closed the form (a refused locked plan).
+            if (IsDisposed) return;
             SetToolStripOperation();
 
             // IsLoading is 2 only around this one rebinding call and goes back to 0 right after.
@@ -851,6 +855,8 @@ namespace NetworkDesignAutomation.UI
 
         void OverWriteItem_Click(object sender, EventArgs e)
         {
+            // The login tab keeps its text fields in the controls until it is left.
+            if (tabControl.SelectedTab == RemoteParamTab) FR.DataSave();
             int ret = FF.ActionOverWrite();
             if (ret > 0) CEM.Msg(ret);
         }
@@ -858,6 +864,7 @@ namespace NetworkDesignAutomation.UI
         void SaveWithNameItem_Click(object sender, EventArgs e)
         {
 
+            if (tabControl.SelectedTab == RemoteParamTab) FR.DataSave();
             int ret = FF.ActionSaveWithName();
             if (ret > 0) CEM.Msg(ret);
         }
