@@ -252,14 +252,13 @@ namespace NetworkDesignAutomation.Common
                        { "Interface",typeof(uint)}};
 
         /// <summary>
-        /// Read from Resources only once, during type initialization. A later change of UI culture
-        /// does not update these, unlike the getter properties above.
+        /// Read from Resources on each use, like the getter properties above, so they follow the UI culture.
         /// </summary>
-        public static readonly string DISPLAY_SUPER_SLOW = Resources.Btn_SuperSlow;
-        public static readonly string DISPLAY_SLOW = Resources.Btn_Slow;
-        public static readonly string DISPLAY_MEDIUM = Resources.Btn_Medium;
-        public static readonly string DISPLAY_MFAST = Resources.Btn_Rapid;
-        public static readonly string DISPLAY_FAST = Resources.Btn_Fast;
+        public static string DISPLAY_SUPER_SLOW { get { return Resources.Btn_SuperSlow; } }
+        public static string DISPLAY_SLOW { get { return Resources.Btn_Slow; } }
+        public static string DISPLAY_MEDIUM { get { return Resources.Btn_Medium; } }
+        public static string DISPLAY_MFAST { get { return Resources.Btn_Rapid; } }
+        public static string DISPLAY_FAST { get { return Resources.Btn_Fast; } }
 
         /// <summary>
         /// A slower label pairs with a larger value: SUPER_SLOW 200 down to FAST 50.

@@ -53,6 +53,7 @@ namespace NetworkDesignAutomation.Tests
                 {
                     Assert.Equal("ファイル(&F)", Get<ToolStripMenuItem>(f, "FileMenu").Text);
                     Assert.Equal("切り取り", Get<ToolStripMenuItem>(f, "TrimItem").Text); // Properties.Resources.Menu_Cut
+                    Assert.Equal("速い", Get<ComboBox>(f, "ComboDisplaySpeed").Items[0]); // GLN.DISPLAY_FAST
                 }
             }
             finally { CSappSetting.appdata.Lang = "en"; CSappSetting.Save(); }
