@@ -138,11 +138,14 @@ namespace NetworkDesignAutomation.CustomControl
         /// <summary>
         /// Mono raises this when an item added to the list moves the current cell onto the new-row
         /// line before the grid shows that item; adding a further item there fails. Only a new-row
-        /// line past every listed item is a row the user added.
+        /// line past every listed item is a row the user added. Mono also raises it when the current
+        /// cell moves onto the new-row line; its base then cancels the item still pending from the
+        /// last new-row line (the row just typed), so that item is committed first.
         /// </summary>
         protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
         {
             if (myBS != null && myBS.Count >= RowCount) return;
+            if (CurrentCellAddress.Y == NewRowIndex) myBS?.EndEdit();
             base.OnUserAddedRow(e);
         }
 
@@ -1078,6 +1081,9 @@ namespace NetworkDesignAutomation.CustomControl
             {
                 foreach (var t in list)
                 {
+                    // Under Mono the new-row line is a listed item while the cursor is on or moving
+                    // onto it; it stays for the user to type in.
+                    if (list.IndexOf(t) == this.NewRowIndex) continue;
                     //全列の値がnull行を削除する
                     bool canDelete = false;
                     for (int i = 0; i < this.ColumnCount; i++)

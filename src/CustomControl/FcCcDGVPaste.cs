@@ -58,11 +58,11 @@ namespace NetworkDesignAutomation.CustomControl
 
                 ActionPaste();
 
-                // A saved cell whose RowIndex is now negative is no longer in the grid, so the
-                // same column on the last row is used instead.
-                if (tmpCurrent != null && tmpCurrent.RowIndex < 0)
+                // A saved cell whose RowIndex is now negative, or whose row Mono has taken out, is
+                // no longer in the grid, so the same column on the last row is used instead.
+                if (tmpCurrent != null && (tmpCurrent.RowIndex < 0 || tmpCurrent.DataGridView == null))
                 {
-                    dgv.CurrentCell = dgv[tmpCurrent.ColumnIndex, dgv.RowCount - 1];
+                    dgv.CurrentCell = dgv[startX, dgv.RowCount - 1];
                 }
                 else
                 {
@@ -114,9 +114,9 @@ namespace NetworkDesignAutomation.CustomControl
                     row = new T();
                 }
 
-                // With AllowUserToAddRows the last grid row is the new-row placeholder. With 5
-                // data rows RowCount is 6, so a Y of 5 or more needs a fresh T added to the list.
-                if (Y > dgv.RowCount - 2 && canAddRow) // 붙여넣기 행수가 기존 행수 보다 크면
+                // A Y past the listed items needs a fresh T added to the list. With 5 items that is
+                // a Y of 5 or more: the new-row line, which under Mono may already be a listed item.
+                if (Y >= dl.Count && canAddRow) // 붙여넣기 행수가 기존 행수 보다 크면
                 {
                     row = NewRowPasteAction(list, row);
                     row.Update = 1;
@@ -271,7 +271,7 @@ namespace NetworkDesignAutomation.CustomControl
                 }
                 // Only the first selected cell at or past the placeholder adds a row, so one new T
                 // is added however many such cells are selected.
-                if (cell.RowIndex > dgv.RowCount - 2 && isAdd == false) // 붙여넣기 행수가 기존 행수 보다 크면
+                if (cell.RowIndex >= dl.Count && isAdd == false) // 붙여넣기 행수가 기존 행수 보다 크면
                 {
                     isAdd = true;
                     if (canAddRow)
@@ -352,7 +352,7 @@ namespace NetworkDesignAutomation.CustomControl
                     continue;
                 }
 
-                if (cell.RowIndex > dgv.RowCount - 2 && isAdd == false) // 붙여넣기 행수가 기존 행수 보다 크면
+                if (cell.RowIndex >= dl.Count && isAdd == false) // 붙여넣기 행수가 기존 행수 보다 크면
                 {
                     isAdd = true;
                     if (canAddRow)
