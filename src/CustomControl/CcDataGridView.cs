@@ -146,7 +146,10 @@ namespace NetworkDesignAutomation.CustomControl
         {
             if (myBS != null && myBS.Count >= RowCount) return;
             if (CurrentCellAddress.Y == NewRowIndex) myBS?.EndEdit();
+            int col = CurrentCellAddress.X;
             base.OnUserAddedRow(e);
+            // On an empty grid Mono's base moves the cursor to the first column; it goes back.
+            if (CurrentCell != null && col >= 0 && CurrentCellAddress.X != col) CurrentCell = this[col, CurrentCellAddress.Y];
         }
 
         #region public

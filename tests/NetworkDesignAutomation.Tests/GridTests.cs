@@ -28,5 +28,78 @@ namespace NetworkDesignAutomation.Tests
                 Assert.Equal(new object[] { "R1", "R2" }, shown.ToArray());
             }
         }
+
+        static void Pump(int ms) { for (var end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(10)) Application.DoEvents(); }
+        static Control Focused(Control c) => c.Focused ? c : c.Controls.Cast<Control>().Select(Focused).FirstOrDefault(x => x != null);
+        // A key as Mono's message loop (Application.Run) hands it to the focused control: its key preprocessing
+        // (dialog keys such as Enter and Tab) first, then its window.
+        static void Key(Form f, Keys k, char ch = '\0')
+        {
+            Control c = null;
+            foreach (var mw in new[] { (0x100, (int)k), (0x102, ch), (0x101, (int)k) })
+            {
+                if (mw.Item1 != 0x102) c = Focused(f); // the character goes where its key went down
+                if (mw.Item2 == 0 || c.IsDisposed) continue;
+                var m = Message.Create(c.Handle, mw.Item1, (IntPtr)mw.Item2, IntPtr.Zero);
+                if (c.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed) Call(c, "WndProc", m);
+            }
+            Pump(50);
+        }
+        static void Type(Form f, string text) { foreach (var ch in text) Key(f, (Keys)char.ToUpper(ch), ch); }
+        // A left click as Mono's X11 driver hands it to the control.
+        static void Click(Control c, int x, int y)
+        {
+            foreach (int msg in new[] { 0x201, 0x202 }) Call(c, "WndProc", Message.Create(c.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), (IntPtr)(y << 16 | x)));
+            Pump(50);
+        }
+        static void ClickCell(DataGridView g, int col, int row) { var r = g.GetCellDisplayRectangle(col, row, false); Click(g, r.X + r.Width / 2, r.Y + r.Height / 2); }
+
+        // Settings tab's object table, the Segment grid: a new row typed (Enter, Tab) or pasted into the new-row line.
+        [Fact]
+        public void RowTypedOrPastedIntoTheNewRowLineIsAddedOnceWithItsValues()
+        {
+            using (var f = TestApp.Open())
+            {
+                Get<ToolStripMenuItem>(f, "PropertyItem").PerformClick();
+                var obj = Get<NetworkDesignAutomation.Property.SpObjectDGV>(f, "ObjDGV");
+                var objs = NetworkDesignAutomation.Property.cfg.data.DB.ObjDL;
+                ClickCell(obj, 0, obj.NewRowIndex);
+                Type(f, "LB");
+                Key(f, Keys.Return); // the cursor moves onto the new-row line
+                Clipboard.SetText("P1\r\nP2\r\n");
+                Get<ToolStripMenuItem>(f, "PasteItem").PerformClick();
+                Assert.Equal(new[] { "PC", "LB", "P1", "P2" }, objs.Select(c => c.ObjType).Where(t => t != "").Skip(5));
+                Get<TabControl>(f, "tabControl").SelectedTab = Get<TabPage>(f, "SegTab");
+                var seg = Get<SpSegDGV>(f, "SegDGV");
+                ClickCell(seg, seg.Columns["NetAddress"].Index, seg.NewRowIndex);
+                Type(f, "10.1.1.0");
+                Key(f, Keys.Tab);
+                Type(f, "24");
+                Key(f, Keys.Return);
+                Assert.Equal("10.1.1.0/24", MDB.DB.SegDL.Single(c => c.NetAddress != null).NetAddress + "/" + MDB.DB.SegDL.Single(c => c.NetAddress != null).Len);
+            }
+        }
+
+        // Host tab: Enter in the last row moves onto the new-row line; then names edited with Enter, any row.
+        [Fact]
+        public void HostNamesEditedWithEnterAreKept()
+        {
+            using (var f = TestApp.Open())
+            {
+                foreach (var n in new[] { "R1", "R2", "R3" }) MDB.DB.HostDL.Add(new ItemsHostDL { HostName = n, ObjType = "L3SW", X = 1, Y = 1 });
+                Get<TabControl>(f, "tabControl").SelectedTab = Get<TabPage>(f, "HostTab");
+                var g = Get<SpHostDGV>(f, "HostDGV");
+                int name = g.Columns["HostName"].Index;
+                ClickCell(g, name, 2);
+                Key(f, Keys.Return);
+                foreach (var (row, text) in new[] { (0, "X1"), (2, "X3"), (1, "X2") })
+                {
+                    ClickCell(g, name, row);
+                    Type(f, text);
+                    Key(f, Keys.Return);
+                }
+                Assert.Equal(new[] { "X1", "X2", "X3" }, MDB.DB.HostDL.Select(c => c.HostName).Where(n => n != ""));
+            }
+        }
     }
 }
