@@ -464,6 +464,16 @@ namespace NetworkDesignAutomation.CustomControl
         }
 
         /// <summary>
+        /// Windows raises CellClick for a column header (row -1), which sorts; Mono raises it only
+        /// for cells, so there the header click is passed on to the same handler.
+        /// </summary>
+        protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
+        {
+            base.OnColumnHeaderMouseClick(e);
+            if (Type.GetType("Mono.Runtime") != null) DGV_CellClick(this, new DataGridViewCellEventArgs(e.ColumnIndex, -1));
+        }
+
+        /// <summary>
         /// 編集一にわったら、更新フラグの設定
         /// </summary>
         /// <param name="e">DataGridViewCellEventArgsクラスのインスタンス</param>

@@ -946,6 +946,16 @@ namespace NetworkDesignAutomation.CustomControl
             lineData = lineData.TrimEnd('\n');
             return lineData.Split('\n').ToList();
         }
+        /// <summary>
+        /// Windows raises CellClick for a column header (row -1), which sorts; Mono raises it only
+        /// for cells, so there the header click is passed on to the same handler.
+        /// </summary>
+        protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
+        {
+            base.OnColumnHeaderMouseClick(e);
+            if (Type.GetType("Mono.Runtime") != null) DGV_CellClick(this, new DataGridViewCellEventArgs(e.ColumnIndex, -1));
+        }
+
         private void DGV_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             // A column header click (row -1) sorts. Clicks on row headers or the corner are

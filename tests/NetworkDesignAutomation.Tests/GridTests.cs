@@ -101,5 +101,21 @@ namespace NetworkDesignAutomation.Tests
                 Assert.Equal(new[] { "X1", "X2", "X3" }, MDB.DB.HostDL.Select(c => c.HostName).Where(n => n != ""));
             }
         }
+        // Host tab: a click on the host-name header sorts by it; a second click reverses the order.
+        [Fact]
+        public void HeaderClickSortsAndASecondClickReverses()
+        {
+            using (var f = TestApp.Open())
+            {
+                foreach (var n in new[] { "R2", "R1", "R3" }) MDB.DB.HostDL.Add(new ItemsHostDL { HostName = n, ObjType = "L3SW", X = 1, Y = 1 });
+                Get<TabControl>(f, "tabControl").SelectedTab = Get<TabPage>(f, "HostTab");
+                var g = Get<SpHostDGV>(f, "HostDGV");
+                var r = g.GetCellDisplayRectangle(g.Columns["HostName"].Index, -1, false);
+                Click(g, r.X + r.Width / 2, r.Y + r.Height / 2);
+                Assert.Equal(new[] { "R1", "R2", "R3" }, MDB.DB.HostDL.Select(c => c.HostName));
+                Click(g, r.X + r.Width / 2, r.Y + r.Height / 2);
+                Assert.Equal(new[] { "R3", "R2", "R1" }, MDB.DB.HostDL.Select(c => c.HostName));
+            }
+        }
     }
 }
