@@ -464,6 +464,28 @@ namespace NetworkDesignAutomation.CustomControl
         }
 
         /// <summary>
+        /// Check boxes here hold 0/1 and DGV_CellClick toggles them. Mono's check box cell knows only
+        /// bool values (its formatted value stays the int): it draws 1 unticked, and its own edit
+        /// commits a bool into the int property, which fails and keeps the cell in edit mode. Under
+        /// Mono that edit is not started and the box is drawn from the value.
+        /// </summary>
+        protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+        {
+            if (this[e.ColumnIndex, e.RowIndex] is DataGridViewCheckBoxCell && !(this[e.ColumnIndex, e.RowIndex].FormattedValue is bool)) e.Cancel = true;
+            base.OnCellBeginEdit(e);
+        }
+
+        protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
+        {
+            base.OnCellPainting(e);
+            if (e.Handled || e.ColumnIndex < 0 || e.RowIndex < 0 || !(this[e.ColumnIndex, e.RowIndex] is DataGridViewCheckBoxCell) || e.FormattedValue is bool) return;
+            e.Paint(e.ClipBounds, e.PaintParts & ~DataGridViewPaintParts.ContentForeground);
+            CheckBoxRenderer.DrawCheckBox(e.Graphics, new Point(e.CellBounds.X + (e.CellBounds.Width - 13) / 2, e.CellBounds.Y + (e.CellBounds.Height - 13) / 2),
+                e.Value.CompInt(1) ? System.Windows.Forms.VisualStyles.CheckBoxState.CheckedNormal : System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedNormal);
+            e.Handled = true;
+        }
+
+        /// <summary>
         /// Windows raises CellClick for a column header (row -1), which sorts; Mono raises it only
         /// for cells, so there the header click is passed on to the same handler.
         /// </summary>

@@ -53,6 +53,32 @@ namespace NetworkDesignAutomation.Tests
             Pump(50);
         }
         static void ClickCell(DataGridView g, int col, int row) { var r = g.GetCellDisplayRectangle(col, row, false); Click(g, r.X + r.Width / 2, r.Y + r.Height / 2); }
+        // Whether the check box drawn in the cell shows a tick (dark pixels inside its box).
+        static bool Ticked(DataGridView g, int col, int row)
+        {
+            using (var bmp = new System.Drawing.Bitmap(g.Width, g.Height))
+            {
+                g.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, g.Width, g.Height));
+                var r = g.GetCellDisplayRectangle(col, row, false);
+                int cx = r.X + r.Width / 2, cy = r.Y + r.Height / 2, dark = 0;
+                for (int x = cx - 3; x <= cx + 3; x++) for (int y = cy - 3; y <= cy + 3; y++) if (bmp.GetPixel(x, y).GetBrightness() < 0.4) dark++;
+                return dark > 3;
+            }
+        }
+        // Plays the user's part in the dialog of type D that the click opens (ShowDialog blocks).
+        static void WithDialog<D>(Action click, Action<D> act) where D : Form
+        {
+            var t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                var d = Application.OpenForms.OfType<D>().FirstOrDefault(x => x.Visible);
+                if (d == null) return;
+                t.Stop();
+                try { act(d); } finally { d.Close(); }
+            };
+            t.Start();
+            try { click(); } finally { t.Dispose(); }
+        }
 
         // Settings tab's object table, the Segment grid: a new row typed (Enter, Tab) or pasted into the new-row line.
         [Fact]
@@ -115,6 +141,35 @@ namespace NetworkDesignAutomation.Tests
                 Assert.Equal(new[] { "R1", "R2", "R3" }, MDB.DB.HostDL.Select(c => c.HostName));
                 Click(g, r.X + r.Width / 2, r.Y + r.Height / 2);
                 Assert.Equal(new[] { "R3", "R2", "R1" }, MDB.DB.HostDL.Select(c => c.HostName));
+            }
+        }
+        // Topology > physical with checked hosts: two of three hosts ticked; the rack export's place list: all places selected.
+        [Fact]
+        public void CheckBoxesTickTheRowsClickedAndShowTheirValue()
+        {
+            using (var f = TestApp.Open())
+            {
+                foreach (var n in new[] { "A", "B", "C" }) MDB.DB.HostDL.Add(new ItemsHostDL { HostName = n, ObjType = "L3SW", X = 1, Y = 1, Rack = "R1", MP = 1 });
+                bool[] drawn = null;
+                WithDialog<NetworkDesignAutomation.Common.FmHostSelect>(() => Get<ToolStripMenuItem>(f, "PhyWithCheckItem").PerformClick(), d =>
+                {
+                    var g = Get<DataGridView>(d, "HostDGV");
+                    int chk = g.Columns["Check_HostDGV"].Index;
+                    ClickCell(g, chk, 0);
+                    ClickCell(g, chk, 2);
+                    drawn = new[] { Ticked(g, chk, 0), Ticked(g, chk, 1), Ticked(g, chk, 2) };
+                });
+                Assert.Equal(new[] { 1, 0, 1 }, MDB.DB.HostDL.Select(h => h.Check));
+                Assert.Equal(new[] { true, false, true }, drawn);
+                Get<ToolStripMenuItem>(f, "RackItem").PerformClick(); // the hosts' rack R1 is listed
+                MDB.DB.RackDL.Single(r => r.RackName == "R1").Building = "B1";
+                WithDialog<FmSelectPlace>(() => Call(f, "BtnRackExport_Click", f, EventArgs.Empty), d =>
+                {
+                    var g = Get<DataGridView>(d, "PlaceDGV");
+                    Assert.Equal(1, ((ItemsRack)g.Rows[0].DataBoundItem).Check);
+                    drawn = new[] { Ticked(g, g.Columns["Check_PlaceDGV"].Index, 0) };
+                });
+                Assert.Equal(new[] { true }, drawn);
             }
         }
     }
