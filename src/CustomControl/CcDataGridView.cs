@@ -330,16 +330,13 @@ namespace NetworkDesignAutomation.CustomControl
             if (IsStoppingFilter) return;
 
             // Rows whose filter value parses above zero are hidden; a value that does not parse
-            // counts as -1 and the row stays visible. Binding is suspended around the hide because
-            // the grid refuses to hide the row at the binding source's current position while
-            // binding is active.
+            // counts as -1 and the row stays visible (HideRow tells how the row at the binding
+            // source's current position is hidden).
             // A painted row is already visible, so it is set visible only if it is not: under Mono
             // every set of Visible repaints the grid, and setting it on each paint never ends.
             if (this[ILfilter, e.RowIndex].ValStr().ParseEx(-1) > 0)
             {
-                myBS.SuspendBinding();
-                this.Rows[e.RowIndex].Visible = false;
-                myBS.ResumeBinding();
+                this.HideRow(myBS, e.RowIndex);
             }
             else if (!this.Rows[e.RowIndex].Visible) this.Rows[e.RowIndex].Visible = true;
         }

@@ -436,11 +436,7 @@ namespace NetworkDesignAutomation.Extensions
                 // A filter value above 0 hides the row; 0 or a negative value shows it.
                 if (row.Cells[dgv.ILfilter].ValStr().ParseEx(-1) > 0)
                 {
-                    // WinForms refuses to hide the row at the currency manager's position while
-                    // binding is active. Suspending binding around the change allows it.
-                    bs.SuspendBinding();
-                    row.Visible = false;
-                    bs.ResumeBinding();
+                    dgv.HideRow(bs, i);
                 }
                 else
                 {
@@ -448,6 +444,24 @@ namespace NetworkDesignAutomation.Extensions
                 }
             }
             dgv.Refresh();
+        }
+
+        /// <summary>
+        /// Hides row i. WinForms refuses to hide the row at the currency manager's position while
+        /// binding is active; suspending binding around the change allows it. Mono ignores the
+        /// suspension, so there the position first moves to the first row the filter shows (with
+        /// none, the row at the position stays shown).
+        /// </summary>
+        public static void HideRow(this BsDataGridView dgv, BindingSource bs, int i)
+        {
+            bs.SuspendBinding();
+            if (bs.Position == i && Type.GetType("Mono.Runtime") != null)
+            {
+                var shown = dgv.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => !r.IsNewRow && r.Cells[dgv.ILfilter].ValStr().ParseEx(-1) <= 0);
+                if (shown != null) { shown.Visible = true; bs.Position = shown.Index; }
+            }
+            if (bs.Position != i || Type.GetType("Mono.Runtime") == null) dgv.Rows[i].Visible = false;
+            bs.ResumeBinding();
         }
     }
 }

@@ -172,5 +172,50 @@ namespace NetworkDesignAutomation.Tests
                 Assert.Equal(new[] { true }, drawn);
             }
         }
+        // The VRF editor (a double-click on a VRF on the logical canvas): its IP tab lists that VRF's addresses only.
+        [Fact]
+        public void VrfAndHostEditorsListTheirOwnRowsOnly()
+        {
+            using (var f = TestApp.Open())
+            {
+                var tabs = Get<TabControl>(f, "tabControl");
+                tabs.SelectedTab = Get<TabPage>(f, "PhyTab");
+                var dc = Get<DtMainUI>(f, "DC");
+                foreach (var (n, x, y) in new[] { ("A", 1, 1), ("B", 3, 1), ("C", 3, 3) })
+                    MDB.DB.HostDL.Add(new ItemsHostDL { HostName = n, ObjType = dc.MenuObjects[0].ObjType, ID = CDF.GetUniqueHostID(), X = x, Y = y });
+                var h = MDB.DB.HostDL.ToList();
+                Call(Get(f, "FC"), "AddLine", h[0], h[1], dc.MenuLines[0]);
+                Call(Get(f, "FC"), "AddLine", h[1], h[2], dc.MenuLines[0]);
+                tabs.SelectedTab = Get<TabPage>(f, "LogTab"); // copies the plan to the logical side: a VRF and addresses per host
+                Pump(600); // the canvas ignores the mouse for 500 ms after a tab change
+                var vrf = MDB.DB.VRFDL.Single(v => v.HostName == "B");
+                Call(Get(f, "FC"), "ShowEditForm", vrf); // what a double-click on the VRF opens
+                var edit = Assert.IsType<FmVrfEdit>(dc.FmObjectEditBox);
+                var etabs = Get<TabControl>(edit, "tabControl");
+                etabs.SelectedTab = Get<TabPage>(edit, "IPTab");
+                Pump(200);
+                var g = Get<DataGridView>(edit, "IPDGV");
+                var shown = g.Rows.Cast<DataGridViewRow>().Where(r => r.Visible && !r.IsNewRow).Select(r => ((ItemsIPDL)r.DataBoundItem).HostName).ToArray();
+                Assert.Equal(MDB.DB.IPDL.Count(ip => ip.ObjectID == vrf.ID), shown.Length);
+                Assert.All(shown, n => Assert.Equal("B", n));
+                edit.Close();
+                // the host editor (a double-click on the host on the physical canvas): its IP and port tabs
+                tabs.SelectedTab = Get<TabPage>(f, "PhyTab");
+                Pump(600);
+                Call(Get(f, "FC"), "ShowEditForm", h[1]);
+                var hedit = Assert.IsType<FmObjectEdit>(dc.FmObjectEditBox);
+                Get<TabControl>(hedit, "tabControl").SelectedTab = Get<TabPage>(hedit, "IPTab");
+                Pump(200);
+                var ips = Get<DataGridView>(hedit, "IPDGV").Rows.Cast<DataGridViewRow>().Where(r => r.Visible && !r.IsNewRow).Select(r => (ItemsIPDL)r.DataBoundItem);
+                Assert.Equal(2, ips.Count());
+                Assert.Equal(MDB.DB.IPDL.Where(ip => ip.HostName == "B"), ips);
+                Get<TabControl>(hedit, "tabControl").SelectedTab = Get<TabPage>(hedit, "PortTab");
+                Pump(200);
+                var ports = Get<DataGridView>(hedit, "PortDGV").Rows.Cast<DataGridViewRow>().Where(r => r.Visible && !r.IsNewRow).Select(r => (ItemsPorts)r.DataBoundItem);
+                Assert.NotEmpty(ports);
+                Assert.Equal(h[1].Ports, ports);
+                hedit.Close();
+            }
+        }
     }
 }
