@@ -261,8 +261,11 @@ namespace NetworkDesignAutomation.UI {
 		/// <summary>New 버튼 액션을 진행함. 새로 추가.</summary>
 		void SelectedNewTabPage() { SDC.tabControl.AddTab();
 			// TabCount - 2 is the last page before the trailing new-tab page, which is where
-			// AddTabPage places new site tabs.
-			SDC.tabControl.SelectedIndex = SDC.tabControl.TabCount-2;
+			// AddTabPage places new site tabs. Mono keeps the selected index when a page is inserted
+			// before the selected one, so there the new page is selected already, with no selection
+			// events: it is entered here.
+			if (SDC.tabControl.SelectedIndex == SDC.tabControl.TabCount - 2) ActionTabSelecting();
+			else SDC.tabControl.SelectedIndex = SDC.tabControl.TabCount-2;
 		}
 		/// <summary>SI 탭 추가</summary>
 		bool AddTabPage(string siName) {

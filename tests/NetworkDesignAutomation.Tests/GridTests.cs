@@ -217,5 +217,39 @@ namespace NetworkDesignAutomation.Tests
                 hedit.Close();
             }
         }
+        // Physical detail: a sheet added with the "*New" tab; hosts ticked in the side list go on that sheet.
+        [Fact]
+        public void HostsTickedOnANewDetailSheetGoOnIt()
+        {
+            using (var f = TestApp.Open())
+            {
+                foreach (var n in new[] { "R1", "R2", "R3" }) MDB.DB.HostDL.Add(new ItemsHostDL { HostName = n, ObjType = "L3SW", X = 1, Y = 1 });
+                var tabs = Get<TabControl>(f, "tabControl");
+                tabs.SelectedTab = Get<TabPage>(f, "LogTab"); // makes the hosts' VRFs
+                tabs.SelectedTab = Get<TabPage>(f, "SIPhyTab");
+                Pump(600);
+                var sheets = Get<SpDetailTabControl>(f, "tabControlSiPhy");
+                var first = sheets.SelectedTab.Text;
+                WithDialog<NetworkDesignAutomation.Common.InputBox.FormInputBox>(() => sheets.SelectedTab = sheets.TabPages[sheets.TabCount - 1], d =>
+                {
+                    Get<TextBox>(d, "TextInput").Text = "S2";
+                    Get<Button>(d, "BtnOK").PerformClick();
+                });
+                Pump(200);
+                Assert.Equal("S2", sheets.SelectedTab.Text);
+                var g = Get<DataGridView>(f, "SiPhyHostDGV");
+                int chk = g.Columns["SiPhyHostDGV_Check"].Index;
+                ClickCell(g, chk, 0);
+                ClickCell(g, chk, 2);
+                var s2 = MDB.DB.PhySiDL.Single(c => c.SmallItem == "S2");
+                var s1 = MDB.DB.PhySiDL.Single(c => c.SmallItem == first);
+                Assert.Equal(new[] { true, false, true }, MDB.DB.HostDL.Select(h => h.GetIsSpSiVisible(s2.ID)));
+                Assert.Equal(new[] { false, false, false }, MDB.DB.HostDL.Select(h => h.GetIsSpSiVisible(s1.ID)));
+                Assert.Equal(new[] { true, false, true }, new[] { Ticked(g, chk, 0), Ticked(g, chk, 1), Ticked(g, chk, 2) });
+                sheets.SelectedTab = sheets.TabPages.Cast<TabPage>().First(t => t.Text == first); // the side list shows that sheet's ticks
+                Pump(200);
+                Assert.Equal(new[] { false, false, false }, new[] { Ticked(g, chk, 0), Ticked(g, chk, 1), Ticked(g, chk, 2) });
+            }
+        }
     }
 }
