@@ -152,6 +152,32 @@ namespace NetworkDesignAutomation.CustomControl
             if (CurrentCell != null && col >= 0 && CurrentCellAddress.X != col) CurrentCell = this[col, CurrentCellAddress.Y];
         }
 
+        /// <summary>
+        /// Counts the current-cell moves under way, during which DeleteNullData keeps Mono's
+        /// new-row item (the row being moved to may be that item).
+        /// </summary>
+        private int cellMoves;
+        protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+        {
+            cellMoves++;
+            try { return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick); }
+            finally { cellMoves--; }
+        }
+
+        /// <summary>
+        /// Mono's new-row item (see OnUserAddedRow), left blank, is swept once the grid loses the
+        /// focus.
+        /// </summary>
+        private bool sweepNewRow;
+        protected override void OnLeave(EventArgs e)
+        {
+            base.OnLeave(e);
+            if (myBS == null || NewRowIndex < 0 || NewRowIndex >= myBS.Count || cellMoves > 0 || IsCurrentCellInEditMode) return;
+            sweepNewRow = true;
+            DeleteNullData();
+            sweepNewRow = false;
+        }
+
         #region public
         /// <summary>
         /// コピー実施
@@ -1113,9 +1139,9 @@ namespace NetworkDesignAutomation.CustomControl
             {
                 foreach (var t in list)
                 {
-                    // Under Mono the new-row line is a listed item while the cursor is on or moving
-                    // onto it; it stays for the user to type in.
-                    if (list.IndexOf(t) == this.NewRowIndex) continue;
+                    // Under Mono the new-row line is a listed item; while the cursor is on it or
+                    // moving, it stays for the user to type in (OnLeave sweeps it).
+                    if (list.IndexOf(t) == this.NewRowIndex && !sweepNewRow && (cellMoves > 0 || CurrentCellAddress.Y == NewRowIndex)) continue;
                     //全列の値がnull行を削除する
                     bool canDelete = false;
                     for (int i = 0; i < this.ColumnCount; i++)

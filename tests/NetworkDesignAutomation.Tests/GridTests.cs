@@ -80,7 +80,8 @@ namespace NetworkDesignAutomation.Tests
             try { click(); } finally { t.Dispose(); }
         }
 
-        // Settings tab's object table, the Segment grid: a new row typed (Enter, Tab) or pasted into the new-row line.
+        // Settings tab's object table, the Segment grid, the environment list: a new row typed (Enter, Tab) or pasted
+        // into the new-row line.
         [Fact]
         public void RowTypedOrPastedIntoTheNewRowLineIsAddedOnceWithItsValues()
         {
@@ -103,6 +104,18 @@ namespace NetworkDesignAutomation.Tests
                 Type(f, "24");
                 Key(f, Keys.Return);
                 Assert.Equal("10.1.1.0/24", MDB.DB.SegDL.Single(c => c.NetAddress != null).NetAddress + "/" + MDB.DB.SegDL.Single(c => c.NetAddress != null).Len);
+                // the environment list, shown with the environment button
+                Get<CheckBox>(f, "ChkUseEnv").Checked = true;
+                Call(Get<Button>(f, "BtnLI"), "OnClick", EventArgs.Empty);
+                var li = Get<SpLiDGV>(f, "LiDGV");
+                ClickCell(li, li.Columns["LargeItem"].Index, li.NewRowIndex);
+                Type(f, "PRD");
+                Key(f, Keys.Return);
+                var combo = Get<SpComboLI>(f, "ComboLI"); // then opens the environment box
+                combo.ComboBox.Focus();
+                Call(combo, "OnDropDown", EventArgs.Empty);
+                Assert.Equal(new[] { "default", "PRD" }, combo.Items.Cast<string>());
+                Assert.Equal(new[] { "default", "PRD" }, MDB.DB.LIDL.Select(c => c.LargeItem));
             }
         }
 
