@@ -138,12 +138,44 @@ namespace NetworkDesignAutomation.CustomControl
         /// <summary>
         /// Mono raises this when an item added to the list moves the current cell onto the new-row
         /// line before the grid shows that item; adding a further item there fails. Only a new-row
-        /// line past every listed item is a row the user added.
+        /// line past every listed item is a row the user added. Mono also raises it when the current
+        /// cell moves onto the new-row line; its base then cancels the item still pending from the
+        /// last new-row line (the row just typed), so that item is committed first.
         /// </summary>
         protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
         {
             if (myBS != null && myBS.Count >= RowCount) return;
+            if (CurrentCellAddress.Y == NewRowIndex) myBS?.EndEdit();
+            int col = CurrentCellAddress.X;
             base.OnUserAddedRow(e);
+            // On an empty grid Mono's base moves the cursor to the first column; it goes back.
+            if (CurrentCell != null && col >= 0 && CurrentCellAddress.X != col) CurrentCell = this[col, CurrentCellAddress.Y];
+        }
+
+        /// <summary>
+        /// Counts the current-cell moves under way, during which DeleteNullData keeps Mono's
+        /// new-row item (the row being moved to may be that item).
+        /// </summary>
+        private int cellMoves;
+        protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+        {
+            cellMoves++;
+            try { return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick); }
+            finally { cellMoves--; }
+        }
+
+        /// <summary>
+        /// Mono's new-row item (see OnUserAddedRow), left blank, is swept once the grid loses the
+        /// focus.
+        /// </summary>
+        private bool sweepNewRow;
+        protected override void OnLeave(EventArgs e)
+        {
+            base.OnLeave(e);
+            if (myBS == null || NewRowIndex < 0 || NewRowIndex >= myBS.Count || cellMoves > 0 || IsCurrentCellInEditMode) return;
+            sweepNewRow = true;
+            DeleteNullData();
+            sweepNewRow = false;
         }
 
         #region public
@@ -324,16 +356,13 @@ namespace NetworkDesignAutomation.CustomControl
             if (IsStoppingFilter) return;
 
             // Rows whose filter value parses above zero are hidden; a value that does not parse
-            // counts as -1 and the row stays visible. Binding is suspended around the hide because
-            // the grid refuses to hide the row at the binding source's current position while
-            // binding is active.
+            // counts as -1 and the row stays visible (HideRow tells how the row at the binding
+            // source's current position is hidden).
             // A painted row is already visible, so it is set visible only if it is not: under Mono
             // every set of Visible repaints the grid, and setting it on each paint never ends.
             if (this[ILfilter, e.RowIndex].ValStr().ParseEx(-1) > 0)
             {
-                myBS.SuspendBinding();
-                this.Rows[e.RowIndex].Visible = false;
-                myBS.ResumeBinding();
+                this.HideRow(myBS, e.RowIndex);
             }
             else if (!this.Rows[e.RowIndex].Visible) this.Rows[e.RowIndex].Visible = true;
         }
@@ -455,6 +484,38 @@ namespace NetworkDesignAutomation.CustomControl
                     CheckInputData();
                 }
             }
+        }
+
+        /// <summary>
+        /// Check boxes here hold 0/1 and DGV_CellClick toggles them. Mono's check box cell knows only
+        /// bool values (its formatted value stays the int): it draws 1 unticked, and its own edit
+        /// commits a bool into the int property, which fails and keeps the cell in edit mode. Under
+        /// Mono that edit is not started and the box is drawn from the value.
+        /// </summary>
+        protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+        {
+            if (this[e.ColumnIndex, e.RowIndex] is DataGridViewCheckBoxCell && !(this[e.ColumnIndex, e.RowIndex].FormattedValue is bool)) e.Cancel = true;
+            base.OnCellBeginEdit(e);
+        }
+
+        protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
+        {
+            base.OnCellPainting(e);
+            if (e.Handled || e.ColumnIndex < 0 || e.RowIndex < 0 || !(this[e.ColumnIndex, e.RowIndex] is DataGridViewCheckBoxCell) || e.FormattedValue is bool) return;
+            e.Paint(e.ClipBounds, e.PaintParts & ~DataGridViewPaintParts.ContentForeground);
+            CheckBoxRenderer.DrawCheckBox(e.Graphics, new Point(e.CellBounds.X + (e.CellBounds.Width - 13) / 2, e.CellBounds.Y + (e.CellBounds.Height - 13) / 2),
+                e.Value.CompInt(1) ? System.Windows.Forms.VisualStyles.CheckBoxState.CheckedNormal : System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedNormal);
+            e.Handled = true;
+        }
+
+        /// <summary>
+        /// Windows raises CellClick for a column header (row -1), which sorts; Mono raises it only
+        /// for cells, so there the header click is passed on to the same handler.
+        /// </summary>
+        protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
+        {
+            base.OnColumnHeaderMouseClick(e);
+            if (Type.GetType("Mono.Runtime") != null) DGV_CellClick(this, new DataGridViewCellEventArgs(e.ColumnIndex, -1));
         }
 
         /// <summary>
@@ -1078,6 +1139,9 @@ namespace NetworkDesignAutomation.CustomControl
             {
                 foreach (var t in list)
                 {
+                    // Under Mono the new-row line is a listed item; while the cursor is on it or
+                    // moving, it stays for the user to type in (OnLeave sweeps it).
+                    if (list.IndexOf(t) == this.NewRowIndex && !sweepNewRow && (cellMoves > 0 || CurrentCellAddress.Y == NewRowIndex)) continue;
                     //全列の値がnull行を削除する
                     bool canDelete = false;
                     for (int i = 0; i < this.ColumnCount; i++)
