@@ -132,6 +132,9 @@ namespace NetworkDesignAutomation.Common.Search
                         {
                             jy = startY;
                         }
+                        // Under Mono a grid reads its cells' values from the list only once it has a
+                        // window, which the grids of tabs not shown yet lack; reading Handle makes one.
+                        var handle = dgv.Handle;
                         dgv.Initialize();
                         for (int j = jy; j < dgv.Rows.Count; j++)
                         {
@@ -207,13 +210,15 @@ namespace NetworkDesignAutomation.Common.Search
                     }
                     else
                     {
+                        // The grid is given its window and filled, as in Search, before its last row is read.
+                        var handle = dgv.Handle;
+                        dgv.Initialize();
                         int ix = 0;
                         int jy = dgv.Rows.Count - 1;
                         if (ReferenceEquals(dgv, startDGV) && ReferenceEquals(dgv, startDGV))
                         {
                             jy = startY;
                         }
-                        dgv.Initialize();
                         for (int j = jy; j >= 0; j--)
                         {
                             if (j == jy && ReferenceEquals(dgv, startDGV))
