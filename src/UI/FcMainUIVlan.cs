@@ -292,8 +292,9 @@ namespace NetworkDesignAutomation.UI
         private void SetTabControl(TabControl tabControl, SortableBindingList<ItemsSI> SIDL)
         {
             // 現在のタブの一覧を得る
+            // Tab 0 is the whole-topology tab whatever text the designer gives it.
             List<string> curList = new List<string>();
-            foreach (TabPage tp in tabControl.TabPages) curList.Add(tp.Text);
+            foreach (TabPage tp in tabControl.TabPages) curList.Add(tabControl.TabPages.IndexOf(tp) == 0 ? GLN.WHOLE_TOPOLOGY : tp.Text);
 
             // 変更後のタブの一覧を出す
             List<string> aftList = new List<string>() { GLN.WHOLE_TOPOLOGY };

@@ -90,5 +90,19 @@ namespace NetworkDesignAutomation.Tests
                 Assert.Equal(new[] { "IPTab:core1", "SIPhyTab:core1", "SILogTab:core1", "HostTab:core1", "PortTab:core1", "HostTab:core1" }, seen);
             }
         }
+
+        [Fact]
+        public void VlanTabShowsTheOverviewOnceAndOneTabPerDetailSheetOnEachVisit()
+        {
+            using (var form = Open())
+            {
+                foreach (var tab in new[] { "VlanTab", "HostTab", "VlanTab" }) Tab(form, tab);
+                var vdc = Get<DtMainUIVlan>(form, "VDC");
+                Assert.Same(Get<TabPage>(form, "WholePhyVlanTab"), vdc.VlanPhyTabControl.TabPages[0]);
+                Assert.Equal(MDB.DB.PhySiDL.Select(c => c.SmallItem), vdc.VlanPhyTabControl.TabPages.Cast<TabPage>().Skip(1).Select(t => t.Text));
+                Assert.Same(Get<TabPage>(form, "WholeLogVlanTab"), vdc.VlanLogTabControl.TabPages[0]);
+                Assert.Equal(MDB.DB.LogSiDL.Select(c => c.SmallItem), vdc.VlanLogTabControl.TabPages.Cast<TabPage>().Skip(1).Select(t => t.Text));
+            }
+        }
     }
 }
