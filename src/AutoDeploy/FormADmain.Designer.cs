@@ -752,6 +752,8 @@ namespace NetworkDesignAutomation.AutoDeploy
             // TextOpName
             // 
             resources.ApplyResources(this.TextOpName, "TextOpName");
+            // Mono sizes a tool strip's text box to its text; the minimum keeps the width set in the resources.
+            this.TextOpName.TextBox.MinimumSize = new System.Drawing.Size(this.TextOpName.Width, 0);
             this.TextOpName.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.TextOpName.Margin = new System.Windows.Forms.Padding(1, 0, 5, 0);
             this.TextOpName.Name = "TextOpName";

@@ -1535,6 +1535,8 @@ namespace NetworkDesignAutomation.UI
             // 
             this.TextSearch.Name = "TextSearch";
             this.TextSearch.Size = new System.Drawing.Size(150, 25);
+            // Mono sizes a tool strip's text box to its text; the minimum keeps the width set here.
+            this.TextSearch.TextBox.MinimumSize = new System.Drawing.Size(this.TextSearch.Width, 0);
             // 
             // toolStripOperation
             // 
@@ -3911,7 +3913,7 @@ namespace NetworkDesignAutomation.UI
             this.LoginDGV.DataSource = this.BS_LoginDGV;
             this.LoginDGV.Location = new System.Drawing.Point(6, 18);
             this.LoginDGV.Name = "LoginDGV";
-            this.LoginDGV.Size = new System.Drawing.Size(1221, 120);
+            this.LoginDGV.Size = new System.Drawing.Size(500, 120);
             this.LoginDGV.TabIndex = 0;
             // 
             // ConfDGV_WaitProm
@@ -3967,7 +3969,7 @@ namespace NetworkDesignAutomation.UI
             this.ConfDGV.DataSource = this.BS_ConfDGV;
             this.ConfDGV.Location = new System.Drawing.Point(6, 18);
             this.ConfDGV.Name = "ConfDGV";
-            this.ConfDGV.Size = new System.Drawing.Size(1221, 120);
+            this.ConfDGV.Size = new System.Drawing.Size(500, 120);
             this.ConfDGV.TabIndex = 0;
             // 
             // WriteDGV_WaitProm
@@ -4023,7 +4025,7 @@ namespace NetworkDesignAutomation.UI
             this.WriteDGV.DataSource = this.BS_WriteDGV;
             this.WriteDGV.Location = new System.Drawing.Point(6, 18);
             this.WriteDGV.Name = "WriteDGV";
-            this.WriteDGV.Size = new System.Drawing.Size(1221, 120);
+            this.WriteDGV.Size = new System.Drawing.Size(500, 120);
             this.WriteDGV.TabIndex = 0;
             // 
             // waitProm_ConsoleDGV
@@ -4079,7 +4081,7 @@ namespace NetworkDesignAutomation.UI
             this.ConsoleLoginDGV.DataSource = this.BS_ConsoleLogin;
             this.ConsoleLoginDGV.Location = new System.Drawing.Point(6, 18);
             this.ConsoleLoginDGV.Name = "ConsoleLoginDGV";
-            this.ConsoleLoginDGV.Size = new System.Drawing.Size(1221, 120);
+            this.ConsoleLoginDGV.Size = new System.Drawing.Size(500, 120);
             this.ConsoleLoginDGV.TabIndex = 0;
             // 
             // itemsHostDLBindingSource
