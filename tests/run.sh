@@ -15,7 +15,7 @@ dotnet build tests/NetworkDesignAutomation.Tests/NetworkDesignAutomation.Tests.c
 [ "${PIPESTATUS[0]}" = 0 ] || { echo "0 passed, 1 failed"; exit 1; }
 n=91; while [ -e /tmp/.X11-unix/X$n ]; do n=$((n+1)); done
 export DISPLAY=:$n MONO_IOMAP=all
-export PATH="$root/stubs/hh:$PATH"
+export PATH="$root/stubs/hh:$root/stubs/xdg-open:$PATH"
 Xvfb :$n -screen 0 1600x1000x24 >/dev/null 2>&1 & xvfb=$!
 for i in $(seq 50); do [ -e /tmp/.X11-unix/X$n ] && break; sleep 0.2; done
 [ -n "${NDA_DEVICES_RUNNING:-}" ] || bash tests/devices.sh start
