@@ -116,6 +116,9 @@ namespace NetworkDesignAutomation.CustomControl
                 colIndex = this.CurrentCell.ColumnIndex; rowIndex = this.CurrentCell.RowIndex;
             }
             myBS = this.GetBindingSource();
+            // Mono rebuilds the rows for a new list before it moves the binding position into it,
+            // and fails on a position past the new list's end, so the position moves in first.
+            if (myBS.Position >= list.Count) myBS.Position = list.Count - 1;
             myBS.DataSource = list;
 
             // Pending delete and cut marks are cleared before every item is marked as updated.
@@ -177,6 +180,12 @@ namespace NetworkDesignAutomation.CustomControl
             DeleteNullData();
             sweepNewRow = false;
         }
+
+        /// <summary>
+        /// Under Mono the new-row line is a listed item; while the cursor is on it or moving, it
+        /// stays for the user to type in (OnLeave sweeps it). The empty-row sweeps skip it.
+        /// </summary>
+        protected bool IsKeptNewRow(int index) => index == NewRowIndex && !sweepNewRow && (cellMoves > 0 || CurrentCellAddress.Y == NewRowIndex);
 
         #region public
         /// <summary>
@@ -379,7 +388,11 @@ namespace NetworkDesignAutomation.CustomControl
             if (eMsg > 0)
             {
                 CEM.Msg(eMsg);
-                this.CancelEdit();
+                // On the new-row line Mono's CancelEdit cancels the row's pending item and, when no
+                // other row is left, fails on the current cell it has just lost; there the entry is
+                // cleared from the editor and the validation cancelled instead.
+                if (e.RowIndex == NewRowIndex && Type.GetType("Mono.Runtime") != null) { EditingControl.Text = ""; e.Cancel = true; }
+                else this.CancelEdit();
             }
         }
 
@@ -652,7 +665,10 @@ namespace NetworkDesignAutomation.CustomControl
         private void InsertItem_Click(object sender, EventArgs e)
         {
             ActionInsert();
-            CheckInputData();
+            // Not CheckInputData: its DeleteNullData would remove the blank rows just inserted
+            // for the user to fill in.
+            CheckInputDataIndividual();
+            SetStack();
         }
 
         /// <summary>
@@ -1139,9 +1155,7 @@ namespace NetworkDesignAutomation.CustomControl
             {
                 foreach (var t in list)
                 {
-                    // Under Mono the new-row line is a listed item; while the cursor is on it or
-                    // moving, it stays for the user to type in (OnLeave sweeps it).
-                    if (list.IndexOf(t) == this.NewRowIndex && !sweepNewRow && (cellMoves > 0 || CurrentCellAddress.Y == NewRowIndex)) continue;
+                    if (IsKeptNewRow(list.IndexOf(t))) continue;
                     //全列の値がnull行を削除する
                     bool canDelete = false;
                     for (int i = 0; i < this.ColumnCount; i++)

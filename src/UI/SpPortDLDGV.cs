@@ -492,6 +492,7 @@ namespace NetworkDesignAutomation.UI
             if (items == null) return;
             foreach (var o in items)
             {
+                if (IsKeptNewRow(items.IndexOf(o))) continue;
                 // isNullRow turns true as soon as a column that is not ignored holds a value. Rows
                 // where it stays false are marked for deletion.
                 bool isNullRow = false;

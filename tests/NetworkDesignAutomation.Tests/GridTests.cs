@@ -39,7 +39,7 @@ namespace NetworkDesignAutomation.Tests
             foreach (var mw in new[] { (0x100, (int)k), (0x102, ch), (0x101, (int)k) })
             {
                 if (mw.Item1 != 0x102) c = Focused(f); // the character goes where its key went down
-                if (mw.Item2 == 0 || c.IsDisposed) continue;
+                if (mw.Item2 == 0 || c == null || c.IsDisposed) continue;
                 var m = Message.Create(c.Handle, mw.Item1, (IntPtr)mw.Item2, IntPtr.Zero);
                 if (c.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed) Call(c, "WndProc", m);
             }
@@ -81,7 +81,7 @@ namespace NetworkDesignAutomation.Tests
         }
 
         // Settings tab's object table, the Segment grid, the environment list: a new row typed (Enter, Tab) or pasted
-        // into the new-row line.
+        // into the new-row line (an invalid entry there is dropped), or typed into a row inserted with the context menu.
         [Fact]
         public void RowTypedOrPastedIntoTheNewRowLineIsAddedOnceWithItsValues()
         {
@@ -99,6 +99,8 @@ namespace NetworkDesignAutomation.Tests
                 Get<TabControl>(f, "tabControl").SelectedTab = Get<TabPage>(f, "SegTab");
                 var seg = Get<SpSegDGV>(f, "SegDGV");
                 ClickCell(seg, seg.Columns["NetAddress"].Index, seg.NewRowIndex);
+                Type(f, "abc");
+                Key(f, Keys.Return); // not an address: the message (silenced here), the entry dropped
                 Type(f, "10.1.1.0");
                 Key(f, Keys.Tab);
                 Type(f, "24");
@@ -111,22 +113,33 @@ namespace NetworkDesignAutomation.Tests
                 ClickCell(li, li.Columns["LargeItem"].Index, li.NewRowIndex);
                 Type(f, "PRD");
                 Key(f, Keys.Return);
+                ClickCell(li, 0, 1);
+                li.ContextMenuStrip.Items[3].PerformClick(); // Insert: a row above PRD
+                ClickCell(li, 0, 1);
+                Type(f, "STG");
+                Key(f, Keys.Return);
                 var combo = Get<SpComboLI>(f, "ComboLI"); // then opens the environment box
                 combo.ComboBox.Focus();
                 Call(combo, "OnDropDown", EventArgs.Empty);
-                Assert.Equal(new[] { "default", "PRD" }, combo.Items.Cast<string>());
-                Assert.Equal(new[] { "default", "PRD" }, MDB.DB.LIDL.Select(c => c.LargeItem));
+                Assert.Equal(new[] { "default", "STG", "PRD" }, combo.Items.Cast<string>());
+                Assert.Equal(new[] { "default", "STG", "PRD" }, MDB.DB.LIDL.Select(c => c.LargeItem));
             }
         }
 
-        // Host tab: Enter in the last row moves onto the new-row line; then names edited with Enter, any row.
+        // Host tab: Enter in the last row moves onto the new-row line; then names edited with Enter, any row. The same
+        // in the Port tab's grid. Login settings tab: login types named with Enter, the grid's cursor below the new
+        // type's rows.
         [Fact]
         public void HostNamesEditedWithEnterAreKept()
         {
             using (var f = TestApp.Open())
             {
-                foreach (var n in new[] { "R1", "R2", "R3" }) MDB.DB.HostDL.Add(new ItemsHostDL { HostName = n, ObjType = "L3SW", X = 1, Y = 1 });
-                Get<TabControl>(f, "tabControl").SelectedTab = Get<TabPage>(f, "HostTab");
+                var tabs = Get<TabControl>(f, "tabControl");
+                tabs.SelectedTab = Get<TabPage>(f, "PhyTab");
+                var dc = Get<DtMainUI>(f, "DC");
+                foreach (var n in new[] { "R1", "R2", "R3" }) MDB.DB.HostDL.Add(new ItemsHostDL { HostName = n, ObjType = dc.MenuObjects[0].ObjType, ID = CDF.GetUniqueHostID(), X = 1, Y = 1 });
+                Call(Get(f, "FC"), "AddLine", MDB.DB.HostDL[0], MDB.DB.HostDL[1], dc.MenuLines[0]);
+                tabs.SelectedTab = Get<TabPage>(f, "HostTab");
                 var g = Get<SpHostDGV>(f, "HostDGV");
                 int name = g.Columns["HostName"].Index;
                 ClickCell(g, name, 2);
@@ -138,6 +151,37 @@ namespace NetworkDesignAutomation.Tests
                     Key(f, Keys.Return);
                 }
                 Assert.Equal(new[] { "X1", "X2", "X3" }, MDB.DB.HostDL.Select(c => c.HostName).Where(n => n != ""));
+                tabs.SelectedTab = Get<TabPage>(f, "PortTab"); // the link, one row per end
+                var p = Get<SpPortDLDGV>(f, "PortDGV");
+                int note = p.Columns["PortDGV_Note"].Index;
+                ClickCell(p, note, 1);
+                Key(f, Keys.Return);
+                foreach (var (row, text) in new[] { (0, "N1"), (1, "N2") })
+                {
+                    ClickCell(p, note, row);
+                    Type(f, text);
+                    Key(f, Keys.Return);
+                }
+                Assert.Equal(new[] { "N1", "N2" }, MDB.DB.PortDL.Select(c => c.Note).Where(n => !string.IsNullOrEmpty(n)));
+                Get<ToolStripMenuItem>(f, "LoginParamItem").PerformClick();
+                var type = Get<ComboBox>(f, "TypeCombo");
+                var login = Get<NetworkDesignAutomation.RemoteLogin.SpLoginDGV>(f, "LoginDGV");
+                foreach (var t in new[] { "B", "A", "B" })
+                {
+                    type.Focus();
+                    type.Text = t;
+                    Key(f, Keys.Return);
+                    if (t == "B") continue;
+                    login.Focus();
+                    for (int row = 0; row < 5; row++) // the cursor ends on the sixth row
+                    {
+                        ClickCell(login, 0, row);
+                        Type(f, "abcde".Substring(row, 1));
+                        Key(f, Keys.Return);
+                    }
+                }
+                Assert.Equal("B", type.Text);
+                Assert.Equal(new[] { "a", "b", "c", "d", "e" }, MDB.RDB["A"].LoginDL.Select(c => c.WaitProm).Where(w => w != ""));
             }
         }
         // Host tab: a click on the host-name header sorts by it; a second click reverses the order.
@@ -156,7 +200,8 @@ namespace NetworkDesignAutomation.Tests
                 Assert.Equal(new[] { "R3", "R2", "R1" }, MDB.DB.HostDL.Select(c => c.HostName));
             }
         }
-        // Topology > physical with checked hosts: two of three hosts ticked; the rack export's place list: all places selected.
+        // Topology > physical with checked hosts: two of three hosts ticked; the rack export's place list: all places selected;
+        // Topology > physical with sheets: all sheets shown ticked, one unticked.
         [Fact]
         public void CheckBoxesTickTheRowsClickedAndShowTheirValue()
         {
@@ -183,6 +228,21 @@ namespace NetworkDesignAutomation.Tests
                     drawn = new[] { Ticked(g, g.Columns["Check_PlaceDGV"].Index, 0) };
                 });
                 Assert.Equal(new[] { true }, drawn);
+                Get<TabControl>(f, "tabControl").SelectedTab = Get<TabPage>(f, "SIPhyTab"); // makes the first sheet
+                var si = MDB.DB.SiDic[NetworkDesignAutomation.Property.cfg.data.LiID];
+                foreach (var n in new[] { "S2", "S3" }) si.Add(new ItemsSI { SmallItem = n });
+                string[] sheets = null;
+                WithDialog<NetworkDesignAutomation.Topology.SelectSheet.FormSelectSheet>(() => Get<ToolStripMenuItem>(f, "PhyWithSheetItem").PerformClick(), d =>
+                {
+                    var g = Get<DataGridView>(d, "SheetDGV");
+                    drawn = new[] { Ticked(g, 0, 0), Ticked(g, 0, 1), Ticked(g, 0, 2) };
+                    ClickCell(g, 0, 1);
+                    Get<TextBox>(d, "TextFile").Text = System.IO.Path.Combine(TempDir(), "t.xlsx");
+                    Get<Button>(d, "BtnOK").PerformClick();
+                    sheets = d.TargetSheetList.ToArray(); // the sheets then drawn
+                });
+                Assert.Equal(new[] { true, true, true }, drawn);
+                Assert.Equal(new[] { si[0].SmallItem, "S3" }, sheets);
             }
         }
         // The VRF editor (a double-click on a VRF on the logical canvas): its IP tab lists that VRF's addresses only.

@@ -98,7 +98,6 @@ namespace NetworkDesignAutomation.Topology.SelectSheet
             // Check_SheetDGV
             // 
             this.Check_SheetDGV.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-            this.Check_SheetDGV.DataPropertyName = "Check";
             this.Check_SheetDGV.FalseValue = 0;
             this.Check_SheetDGV.HeaderText = "";
             this.Check_SheetDGV.Name = "Check_SheetDGV";

@@ -41,6 +41,10 @@ namespace NetworkDesignAutomation.Topology.SelectSheet
         {
             TextFile.Text = func.CheckAndChangeDuplicateFileName(Path.Combine(GLN.DeskF, func.GetInitialFileName()));
             func.SetDataToSheetDGV();
+            // The tick column is not bound to the Int32 Check: Mono's check box cell knows only bool
+            // values (it draws 1 unticked and cannot commit its bool into Check). The ticks show
+            // Check here and are written back to it on OK.
+            foreach (DataGridViewRow r in SheetDGV.Rows) r.Cells[Check_SheetDGV.Index].Value = DC.DL[r.Index].Check == 1;
         }
 
         private void BtnFileSelect_Click(object sender, EventArgs e)
@@ -63,13 +67,14 @@ namespace NetworkDesignAutomation.Topology.SelectSheet
 
         private void SheetDGV_CurrentCellDirtyStateChanged(object sender, EventArgs e)
         {
-            // Commits a tick at once, so the Check value is current when OK is pressed.
+            // Commits a tick at once.
             if (SheetDGV.IsCurrentCellDirty)
                 SheetDGV.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
         private void BtnOK_Click(object sender, EventArgs e)
         {
+            foreach (DataGridViewRow r in SheetDGV.Rows) DC.DL[r.Index].Check = Convert.ToBoolean(r.Cells[Check_SheetDGV.Index].EditedFormattedValue) ? 1 : 0;
             if (TextFile.Text.Null())
             {
                 CEM.Msg(CEM.NoFile, "", true);
