@@ -163,8 +163,21 @@ namespace NetworkDesignAutomation.CustomControl
         protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
         {
             cellMoves++;
-            try { return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick); }
+            try { return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick && !rightPress); }
             finally { cellMoves--; }
+        }
+
+        /// <summary>
+        /// A right click opens the context menu and starts no edit, as on Windows; Mono starts an edit
+        /// of a right-clicked current cell, which an Insert from the menu then ends on the row
+        /// inserted in its place. So a right click is passed on as no click into the cell.
+        /// </summary>
+        private bool rightPress;
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            rightPress = e.Button == MouseButtons.Right;
+            try { base.OnMouseDown(e); }
+            finally { rightPress = false; }
         }
 
         /// <summary>
@@ -186,6 +199,17 @@ namespace NetworkDesignAutomation.CustomControl
         /// stays for the user to type in (OnLeave sweeps it). The empty-row sweeps skip it.
         /// </summary>
         protected bool IsKeptNewRow(int index) => index == NewRowIndex && !sweepNewRow && (cellMoves > 0 || CurrentCellAddress.Y == NewRowIndex);
+
+        /// <summary>
+        /// The grid's context menu opening under the pointer makes it leave the grid; that leave is
+        /// not passed on while the menu is shown (the environment list's panel closes on it, and
+        /// opening the panel again sweeps the row the menu's Insert has just added).
+        /// </summary>
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            if (myContextMenu.Visible) return;
+            base.OnMouseLeave(e);
+        }
 
         #region public
         /// <summary>

@@ -46,13 +46,13 @@ namespace NetworkDesignAutomation.Tests
             Pump(50);
         }
         static void Type(Form f, string text) { foreach (var ch in text) Key(f, (Keys)char.ToUpper(ch), ch); }
-        // A left click as Mono's X11 driver hands it to the control.
-        static void Click(Control c, int x, int y)
+        // A left (or right) click as Mono's X11 driver hands it to the control.
+        static void Click(Control c, int x, int y, bool right = false)
         {
-            foreach (int msg in new[] { 0x201, 0x202 }) Call(c, "WndProc", Message.Create(c.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), (IntPtr)(y << 16 | x)));
+            foreach (int msg in right ? new[] { 0x204, 0x205 } : new[] { 0x201, 0x202 }) Call(c, "WndProc", Message.Create(c.Handle, msg, (IntPtr)(msg % 2 == 1 ? 0 : right ? 2 : 1), (IntPtr)(y << 16 | x)));
             Pump(50);
         }
-        static void ClickCell(DataGridView g, int col, int row) { var r = g.GetCellDisplayRectangle(col, row, false); Click(g, r.X + r.Width / 2, r.Y + r.Height / 2); }
+        static void ClickCell(DataGridView g, int col, int row, bool right = false) { var r = g.GetCellDisplayRectangle(col, row, false); Click(g, r.X + r.Width / 2, r.Y + r.Height / 2, right); }
         // Whether the check box drawn in the cell shows a tick (dark pixels inside its box).
         static bool Ticked(DataGridView g, int col, int row)
         {
@@ -114,6 +114,9 @@ namespace NetworkDesignAutomation.Tests
                 Type(f, "PRD");
                 Key(f, Keys.Return);
                 ClickCell(li, 0, 1);
+                ClickCell(li, 0, 1, true); // the context menu is opened on PRD
+                Call(li, "WndProc", Message.Create(li.Handle, 0x2A3, IntPtr.Zero, IntPtr.Zero)); // the pointer leaves the grid for the menu
+                Assert.NotEqual(0, Get<SplitContainer>(f, "SplitMain").SplitterDistance); // the list stays open
                 li.ContextMenuStrip.Items[3].PerformClick(); // Insert: a row above PRD
                 ClickCell(li, 0, 1);
                 Type(f, "STG");
