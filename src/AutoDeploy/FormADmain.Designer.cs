@@ -665,6 +665,7 @@ namespace NetworkDesignAutomation.AutoDeploy
             // TextFilter
             // 
             resources.ApplyResources(this.TextFilter, "TextFilter");
+            this.TextFilter.TextBox.MinimumSize = new System.Drawing.Size(this.TextFilter.Width, 0);
             this.TextFilter.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
             this.TextFilter.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.TextFilter.Name = "TextFilter";

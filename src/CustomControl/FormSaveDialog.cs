@@ -202,7 +202,7 @@ namespace NetworkDesignAutomation.CustomControl
 
             if (File.Exists(filePath + SaveFileText.Text))
             {
-                if (CEM.Q(CEM.AskOverride, "") == DialogResult.No) return CEM.NdCancelAction;
+                if (CEM.Q(CEM.AskFileExists, "") == DialogResult.No) return CEM.NdCancelAction;
                 code = -15001;
             }
 
