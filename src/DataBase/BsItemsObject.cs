@@ -1063,12 +1063,9 @@ namespace NetworkDesignAutomation.DataBase {
             if (IsSummarized)
                 return false;
             var grid = GridDic.FirstOrDefault(c => c.ID == DicKey);
-            if (grid != null) {
-                return grid.IsVisible;
-            } else {
-                GridDic.Add(new ItemsGrid { ID = DicKey, X = 0, Y = 0, IsVisible = false });
-                return false;
-            }
+            // Reading adds no entry: an entry added hidden here would keep an item hidden that
+            // SetX or SetY places afterwards (they add a missing entry visible).
+            return grid != null && grid.IsVisible;
         }
 
         /// <summary>

@@ -387,10 +387,10 @@ namespace NetworkDesignAutomation.UI
 
       foreach (var port in PortDL)
       {
-        var srcChk = port.SrcHostCS.GridDic.FirstOrDefault(d => d.ID == port.LiID).IsVisible;
+        var srcChk = port.SrcHostCS.GridDic.FirstOrDefault(d => d.ID == port.LiID)?.IsVisible == true;
         // A port survives only if its LI is visible on both the source host and the destination
-        // host.
-        if (!srcChk || !port.DstHostCS.GridDic.FirstOrDefault(d => d.ID == port.LiID).IsVisible) { port.Flag = TF.Del; }
+        // host. A host with no entry for the LI was never shown there (reading adds none).
+        if (!srcChk || port.DstHostCS.GridDic.FirstOrDefault(d => d.ID == port.LiID)?.IsVisible != true) { port.Flag = TF.Del; }
       }
       PortDL.RemoveAll(c => c.Flag == TF.Del);
 
