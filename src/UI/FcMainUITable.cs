@@ -482,7 +482,14 @@ namespace NetworkDesignAutomation.UI {
             }
 
             // The bound is fixed before the loop, so entries appended during it are not visited.
+            // Every row is resolved (pairing held off while internal) before any is paired, so a
+            // row's reverse row from the sheet is found instead of added a second time.
             var cnt = MDB.DB.PortDL.Count;
+            SVM.IsInternalDoing = true;
+            for (var i = 0; i < cnt; i++) {
+                MDB.DB.PortDL[i].GetPortCS();
+            }
+            SVM.IsInternalDoing = false;
             for (var i = 0; i < cnt; i++) {
                 MDB.DB.PortDL[i].GetPortCS();
             }
