@@ -112,8 +112,9 @@ namespace NetworkDesignAutomation.UI
         {
             int rc = FT.DataImport(true);
 
-            // The canvas is reset whether or not the import returned an error.
-            FC.SetCanvas(true);
+            // The canvas is reset whether or not the import returned an error. Off a canvas tab
+            // SVM has no board to draw on; the tab switch to a canvas sets it up and draws it.
+            if (IsCanvasTab) FC.SetCanvas(true);
 
             if (0 < rc)
             {
@@ -128,7 +129,7 @@ namespace NetworkDesignAutomation.UI
             // true.
             int rc = FT.DataImport(false);
 
-            FC.SetCanvas(true);
+            if (IsCanvasTab) FC.SetCanvas(true);
 
             if (0 < rc)
             {
