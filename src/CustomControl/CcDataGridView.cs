@@ -246,6 +246,8 @@ namespace NetworkDesignAutomation.CustomControl
                 int MAX_ROW = ws.RangeUsed().RowCount();
                 for (int row = 2; row <= MAX_ROW; row++)
                 {
+                    // A blank row inside the used range (a line left empty) adds no item.
+                    if (ws.Row(row).IsEmpty()) continue;
                     int cNum = 0;
                     T item = new T();
                     list.Add(item);
