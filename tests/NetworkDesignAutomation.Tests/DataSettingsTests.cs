@@ -128,58 +128,146 @@ namespace NetworkDesignAutomation.Tests
         {
             using (var form = TestApp.Open())
             {
-                var dir = TestApp.TempDir();
-                var tmpl = Path.Combine(dir, "template.xlsx");
+                var tmpl = Path.Combine(TestApp.TempDir(), "template.xlsx");
                 AnswerFileDialog(tmpl);
                 Click(form, "ExportNullDataItem");
-                // cells by tab, column field and rows, written into a copy of the template
-                Func<string, (string tab, string col, string[] rows)[], string> fill = (name, cells) =>
-                {
-                    using (var wb = new XLWorkbook(tmpl))
-                    {
-                        foreach (var (tab, col, rows) in cells)
-                        {
-                            var ws = wb.Worksheet(TabText(form, tab));
-                            var header = ((DataGridViewColumn)Get(form, col)).HeaderText;
-                            var n = ws.Row(1).CellsUsed().First(c => c.GetString() == header).Address.ColumnNumber;
-                            for (var i = 0; i < rows.Length; i++) ws.Cell(i + 2, n).Value = rows[i];
-                        }
-                        wb.SaveAs(Path.Combine(dir, name));
-                    }
-                    return Path.Combine(dir, name);
-                };
-                // the unattended switch answers the open dialog with a fixed name ClosedXML cannot read, so the
-                // open dialog is answered here as a user would
-                Func<string, Func<int>, int> withOpenDialog = (file, act) =>
-                {
-                    MDB.testFlag = false;
-                    try { AnswerFileDialog(file); return act(); } finally { MDB.testFlag = true; }
-                };
                 Host("old01");
                 var cable = cfg.data.DB.CableDL.First();
-                var full = fill("full.xlsx", new[] { ("HostTab", "HostName", new[] { "imp01", "imp02" }),
+                // a blank line between filled rows, as a user may leave one
+                var full = Edit(form, tmpl, ("HostTab", "HostName", new[] { "imp01", "", "imp02" }),
                     ("PortTab", "SrcHostName", new[] { "imp01" }), ("PortTab", "SrcPortName", new[] { "Gi1/0/1" }),
                     ("PortTab", "DstHostName", new[] { "imp02" }), ("PortTab", "DstPortName", new[] { "Gi1/0/1" }),
-                    ("PortTab", "LineType1", new[] { cable.Category1 }), ("PortTab", "LineType2", new[] { cable.Category2 }), ("PortTab", "Speed", new[] { cable.Speed }) });
-                OnDialog(f => f.GetType().Name == "MessageBoxForm", f => f.Close());
-                withOpenDialog(full, () => { Click(form, "DataImportItem"); return 0; });
-                var hosts = MDB.DB.HostDL.Where(c => !c.IsVacant).ToList();
+                    ("PortTab", "LineType1", new[] { cable.Category1 }), ("PortTab", "LineType2", new[] { cable.Category2 }), ("PortTab", "Speed", new[] { cable.Speed }));
+                WithFile(form, "DataImportItem", full);
+                // exactly the filled rows: the blank line adds none
+                var hosts = MDB.DB.HostDL.ToList();
                 Assert.Equal(new[] { "imp01", "imp02" }, hosts.Select(c => c.HostName));
-                Assert.Equal(2, MDB.DB.PortDL.Count(c => !c.IsVacant));
+                Assert.Equal(2, MDB.DB.PortDL.Count);
                 // the layout gives each cabled host its own place on the physical canvas
                 Assert.All(hosts, h => Assert.True(h.X >= 1 && h.Y >= 1));
                 Assert.Equal(2, hosts.Select(h => (h.X, h.Y)).Distinct().Count());
 
-                var diff = fill("diff.xlsx", new[] { ("HostTab", "HostName", new[] { "imp03" }) });
-                OnDialog(f => f.GetType().Name == "MessageBoxForm", f => f.Close());
-                withOpenDialog(diff, () => { Click(form, "ImportDiffDataItem"); return 0; });
-                Assert.Equal(new[] { "imp01", "imp02", "imp03" }, MDB.DB.HostDL.Where(c => !c.IsVacant).Select(c => c.HostName));
+                var diff = Edit(form, tmpl, ("HostTab", "HostName", new[] { "imp03" }), ("SegTab", "NetAddress", new[] { "10.0.0.0" }), ("SegTab", "Len", new[] { "24" }),
+                    ("IPTab", "IPDGV_HostName", new[] { "imp01", "", "imp03" }), ("IPTab", "VRFname", new[] { "v1", "", "v2" }),
+                    ("IPTab", "IPAddress", new[] { "10.0.0.1", "", "10.0.0.2" }), ("IPTab", "Prefix", new[] { "24", "", "24" }));
+                WithFile(form, "ImportDiffDataItem", diff);
+                Assert.Equal(new[] { "imp01", "imp02", "imp03" }, MDB.DB.HostDL.Select(c => c.HostName));
+                Assert.Equal(new[] { "v1", "v2" }, MDB.DB.IPDL.Select(c => c.VRFname));
+                Assert.Equal(2, MDB.DB.PortDL.Count);
 
                 // a file that is no workbook: its own message, data kept
-                var bad = Path.Combine(dir, "bad.xlsx");
+                var bad = Path.Combine(TestApp.TempDir(), "bad.xlsx");
                 File.WriteAllText(bad, "no workbook");
-                Assert.Equal(CEM.CannotOpenFile, withOpenDialog(bad, () => ((FcMainUITable)Get(form, "FT")).DataImport(true)));
-                Assert.Equal(3, MDB.DB.HostDL.Count(c => !c.IsVacant));
+                MDB.testFlag = false;
+                try { AnswerFileDialog(bad); Assert.Equal(CEM.CannotOpenFile, ((FcMainUITable)Get(form, "FT")).DataImport(true)); }
+                finally { MDB.testFlag = true; }
+                Assert.Equal(3, MDB.DB.HostDL.Count);
+            }
+        }
+
+        static int Column(FmMainUI form, IXLWorksheet ws, string field) =>
+            ws.Row(1).CellsUsed().First(c => c.GetString() == ((DataGridViewColumn)Get(form, field)).HeaderText).Address.ColumnNumber;
+
+        /// <summary>A copy of file with the values (by tab, column field) written into each column's first empty rows.</summary>
+        static string Edit(FmMainUI form, string file, params (string tab, string col, string[] rows)[] cells)
+        {
+            var copy = Path.Combine(Path.GetDirectoryName(file), Guid.NewGuid() + ".xlsx");
+            using (var wb = new XLWorkbook(file))
+            {
+                foreach (var (tab, col, rows) in cells)
+                {
+                    var ws = wb.Worksheet(TabText(form, tab));
+                    var n = Column(form, ws, col);
+                    var top = ws.Column(n).CellsUsed(XLCellsUsedOptions.Contents).Count();
+                    for (var i = 0; i < rows.Length; i++) ws.Cell(top + i + 1, n).SetValue(rows[i]);
+                }
+                wb.SaveAs(copy);
+            }
+            return copy;
+        }
+
+        /// <summary>Runs item (Data > Import, Import diff, File > Open) with its open dialog answered with file as a user
+        /// would (the unattended switch answers it with a fixed name) and the closing message box closed.</summary>
+        static void WithFile(FmMainUI form, string item, string file)
+        {
+            MDB.testFlag = false;
+            OnDialog(f => f.GetType().Name == "MessageBoxForm", f => f.Close());
+            try { AnswerFileDialog(file); Click(form, item); } finally { MDB.testFlag = true; }
+        }
+
+        /// <summary>RT001, L3SW001 and L2SW001 cabled in a row, written by Data > Export Data; then FW001 and a cable
+        /// FW001-L2SW001 (a row each way, as the export writes a cable) are added in the workbook.</summary>
+        static string ExportedWithFirewall(FmMainUI form)
+        {
+            var cable = cfg.data.DB.CableDL.First();
+            var hosts = new[] { "RT001", "L3SW001", "L2SW001" }.Select(n => Host(n)).ToList();
+            foreach (var h in hosts) foreach (var p in new[] { "Gi0/1", "Gi0/2" })
+                h.Ports.Add(new ItemsPorts { PortName = p, MyHostID = h.ID, LineType1 = cable.Category1, LineType2 = cable.Category2, Speed = cable.Speed });
+            hosts[0].Ports.First(p => p.PortName == "Gi0/1").DstHost = "L3SW001"; // as typed into the host's port list
+            hosts[1].Ports.First(p => p.PortName == "Gi0/2").DstHost = "L2SW001";
+            var file = Path.Combine(TestApp.TempDir(), "data.xlsx");
+            OnDialog(f => f is FmExportData, f => { ((TextBox)Get(f, "textFile")).Text = file; Click(f, "BtnOK"); });
+            Click(form, "DataExportItem");
+            Func<string, string[]> two = v => new[] { v, v };
+            return Edit(form, file, ("HostTab", "HostName", new[] { "FW001" }),
+                ("PortTab", "SrcHostName", new[] { "FW001", "L2SW001" }), ("PortTab", "SrcPortName", new[] { "Gi0/1", "Gi0/2" }),
+                ("PortTab", "DstHostName", new[] { "L2SW001", "FW001" }), ("PortTab", "DstPortName", new[] { "Gi0/2", "Gi0/1" }),
+                ("PortTab", "LineType1", two(cable.Category1)), ("PortTab", "LineType2", two(cable.Category2)), ("PortTab", "Speed", two(cable.Speed)));
+        }
+
+        static string[] Cables() => MDB.DB.PortDL.Select(p => $"{p.SrcHostName}:{p.SrcPortName}-{p.DstHostName}:{p.DstPortName}").OrderBy(c => c).ToArray();
+
+        [Fact]
+        public void ImportShowsEveryHostAtItsPlaceAndTheCablesOutliveSaveAndReopen()
+        {
+            using (var form = TestApp.Open())
+            {
+                WithFile(form, "DataImportItem", ExportedWithFirewall(form));
+                Assert.Equal(4, MDB.DB.HostDL.Count);
+                Assert.All(MDB.DB.HostDL, h => Assert.True(h.IsVisible && h.X >= 1 && h.Y >= 1, h.HostName));
+                var cables = Cables();
+                var plan = Path.Combine(TestApp.TempDir(), "plan.ndb");
+                AnswerFileDialog(plan);
+                Click(form, "SaveWithNameItem");
+                var host = MDB.DB.HostDL[0];
+                try { WithFile(form, "OpenItem", plan); }
+                finally { CSappSetting.appdata.OldDataPath = ""; CSappSetting.Save(); } // later tests start empty
+                Assert.NotSame(host, MDB.DB.HostDL[0]); // read back from the file
+                Assert.Equal(cables, Cables());
+            }
+        }
+
+        [Fact]
+        public void ImportKeepsExactlyThePortSheetRows()
+        {
+            using (var form = TestApp.Open())
+            {
+                var file = ExportedWithFirewall(form);
+                WithFile(form, "DataImportItem", file);
+                using (var wb = new XLWorkbook(file))
+                {
+                    var ws = wb.Worksheet(TabText(form, "PortTab"));
+                    Func<IXLRow, string, string> at = (r, field) => r.Cell(Column(form, ws, field)).GetString();
+                    var rows = ws.RowsUsed(XLCellsUsedOptions.Contents).Skip(1)
+                        .Select(r => $"{at(r, "SrcHostName")}:{at(r, "SrcPortName")}-{at(r, "DstHostName")}:{at(r, "DstPortName")}");
+                    Assert.Equal(rows.OrderBy(c => c), Cables());
+                }
+            }
+        }
+
+        [Fact]
+        public void ImportFromTheHostAndPortTabs()
+        {
+            using (var form = TestApp.Open())
+            {
+                var file = ExportedWithFirewall(form);
+                foreach (var tab in new[] { "HostTab", "PortTab" })
+                {
+                    ((TabControl)Get(form, "tabControl")).SelectedTab = (TabPage)Get(form, tab);
+                    Application.DoEvents();
+                    WithFile(form, "DataImportItem", file);
+                    Assert.Equal(new[] { "FW001", "L2SW001", "L3SW001", "RT001" }, MDB.DB.HostDL.Select(h => h.HostName).OrderBy(n => n));
+                }
             }
         }
 
