@@ -1743,28 +1743,11 @@ namespace NetworkDesignAutomation.DataBase
             results.Add(Properties.Resources.Label_Rack.PadRight(12) + " : " + this.Rack);
             return String.Join("\r\n", results);
         }
-        /// <summary>
-        /// Reading this can add a hidden grid entry at 0,0 for DicKey when none exists.
-        /// </summary>
         private bool GetIsVisibleWoOfSummary()
         {
+            // Reading adds no entry, as in BsItemsObject.GetVisible.
             var grid = GridDic.FirstOrDefault(c => c.ID == DicKey);
-            if (grid != null)
-            {
-                return grid.IsVisible;
-            }
-            else
-            {
-                GridDic.Add(
-                        new BsItemsObject.ItemsGrid()
-                        {
-                            ID = DicKey,
-                            X = 0,
-                            Y = 0,
-                            IsVisible = false
-                        });
-                return false;
-            }
+            return grid != null && grid.IsVisible;
         }
         /// <summary>
         /// The canvas height is split into Size + 1 steps, and Y is the object's centre in steps.
