@@ -51,7 +51,8 @@ namespace NetworkDesignAutomation.UI
                     var seg = MDB.DB.IPDL.First(c => c.ID == id.ParseEx(-1)).SegmentCS;
                     // Skip(1) leaves the first entry of the subnet's address list out of the
                     // suggestions.
-                    tb.AutoCompleteCustomSource = seg.SegCS.IPlist.Skip(1).Drop(1).ToAutoCompleteSource();
+                    // A row typed into the new-row line has no segment yet, so nothing to suggest.
+                    if (seg?.SegCS != null) tb.AutoCompleteCustomSource = seg.SegCS.IPlist.Skip(1).Drop(1).ToAutoCompleteSource();
                     return;
                 }
                 // DataGridView reuses the editing TextBox across cells, so autocomplete must be
