@@ -289,7 +289,8 @@ namespace NetworkDesignAutomation.CustomControl
                         {
                             continue;
                         }
-                        item.SetValueWithProperty(this.Columns[i].DataPropertyName, ws.Cell(row, cNum + 1).Value);
+                        // Read as text, as Export writes every value: a number typed in Excel is its digits.
+                        item.SetValueWithProperty(this.Columns[i].DataPropertyName, ws.Cell(row, cNum + 1).GetString());
                         cNum++;
                     }
                 }

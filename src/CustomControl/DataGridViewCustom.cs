@@ -612,7 +612,8 @@ namespace NetworkDesignAutomation.CustomControl
                         // Sheet columns are read left to right with no gaps, one per grid column
                         // not skipped by GetIgnoreColWithoutReadOnly. The k-th such grid column
                         // takes sheet column k.
-                        clone.SetValueWithProperty(Columns[j].DataPropertyName, ws.Cell(i, weStart + 1).Value);
+                        // Read as text, as Export writes every value: a number typed in Excel is its digits.
+                        clone.SetValueWithProperty(Columns[j].DataPropertyName, ws.Cell(i, weStart + 1).GetString());
                         weStart++;
                     }
                 }

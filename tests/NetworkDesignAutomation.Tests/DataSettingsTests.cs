@@ -179,7 +179,8 @@ namespace NetworkDesignAutomation.Tests
                     var ws = wb.Worksheet(TabText(form, tab));
                     var n = Column(form, ws, col);
                     var top = ws.Column(n).CellsUsed(XLCellsUsedOptions.Contents).Count();
-                    for (var i = 0; i < rows.Length; i++) ws.Cell(top + i + 1, n).SetValue(rows[i]);
+                    for (var i = 0; i < rows.Length; i++) // digits typed in Excel make a number
+                        if (int.TryParse(rows[i], out var v)) ws.Cell(top + i + 1, n).SetValue(v); else ws.Cell(top + i + 1, n).SetValue(rows[i]);
                 }
                 wb.SaveAs(copy);
             }
