@@ -306,7 +306,7 @@ namespace NetworkDesignAutomation.UI {
 		void ChangeTab(string tabName) { if (SDC.tabControl.SelectedTab.Text == tabName) return;
 			foreach (TabPage t in SDC.tabControl.TabPages) { if (t.Text == tabName) { SDC.tabControl.SelectedTab = t; return; }} }
 		/// <summary>캔버스 다시 그림</summary>
-		void RefleshCanvas() { if (FCSI != null) FCSI.DrawCanvas(true, 1); }
+		void RefleshCanvas() { if (FCSI != null && SVM.IsSIsheet) FCSI.DrawCanvas(true, 1); }
 		int CheckInputValue() { 
 			for (int i = 0; i < MDB.DB.SIDL.Count; i++) {
 				// Keeps tabs in step with SIDL by position. Missing tabs are added, and tabs with

@@ -87,7 +87,8 @@ namespace NetworkDesignAutomation.Tests
                 });
                 Click(form, "SearchItem"); look();
                 foreach (var item in new[] { "SearchDownItem", "SearchDownItem", "SearchDownItem", "SearchDownItem", "SearchUPItem" }) { Click(form, item); look(); }
-                Assert.Equal(new[] { "IPTab:core1", "SIPhyTab:core1", "SILogTab:core1", "HostTab:core1", "PortTab:core1", "HostTab:core1" }, seen);
+                Tab(form, "HostTab"); Click(form, "SearchUPItem"); look(); // from a table tab, back over the detail sheets' grids
+                Assert.Equal(new[] { "IPTab:core1", "SIPhyTab:core1", "SILogTab:core1", "HostTab:core1", "PortTab:core1", "HostTab:core1", "SILogTab:core1" }, seen);
             }
         }
 
