@@ -3417,8 +3417,8 @@ namespace NetworkDesignAutomation.DataBase
         {
             // The stored v4 address is hidden, not cleared, while the segment has no v4
             // definition. It reappears once the segment gets one. The v6 and VIP getters follow
-            // the same rule.
-            if(this.SegmentCS.SegCS == null)
+            // the same rule. A row typed in before it has a segment shows what was typed.
+            if(this.SegmentCS != null && this.SegmentCS.SegCS == null)
             {
                 return "";
             }
@@ -3428,7 +3428,7 @@ namespace NetworkDesignAutomation.DataBase
         
         private string Getv6IPAddress()
         {
-            if(this.SegmentCS.v6SegCS == null)
+            if(this.SegmentCS != null && this.SegmentCS.v6SegCS == null)
             {
                 return "";
             }
@@ -3438,7 +3438,7 @@ namespace NetworkDesignAutomation.DataBase
         
         private string GetVIP()
         {
-            if(this.SegmentCS.SegCS == null)
+            if(this.SegmentCS != null && this.SegmentCS.SegCS == null)
             {
                 return "";
             }
@@ -3448,7 +3448,7 @@ namespace NetworkDesignAutomation.DataBase
         
         private string Getv6VIP()
         {
-            if(this.SegmentCS.v6SegCS == null)
+            if(this.SegmentCS != null && this.SegmentCS.v6SegCS == null)
             {
                 return "";
             }

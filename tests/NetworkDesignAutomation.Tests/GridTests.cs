@@ -106,6 +106,11 @@ namespace NetworkDesignAutomation.Tests
                 Type(f, "24");
                 Key(f, Keys.Return);
                 Assert.Equal("10.1.1.0/24", MDB.DB.SegDL.Single(c => c.NetAddress != null).NetAddress + "/" + MDB.DB.SegDL.Single(c => c.NetAddress != null).Len);
+                Get<TabControl>(f, "tabControl").SelectedTab = Get<TabPage>(f, "IPTab");
+                var ip = Get<SpIpDGV>(f, "IPDGV");
+                ClickCell(ip, ip.Columns["IPDGV_HostName"].Index, ip.NewRowIndex);
+                foreach (var (text, tabs) in new[] { ("H9", 2), ("vrf1", 3), ("10.1.1.5", 1) }) { Type(f, text); for (int t = 0; t < tabs; t++) Key(f, Keys.Tab); }
+                Assert.Equal("H9 vrf1 10.1.1.5", string.Join(";", MDB.DB.IPDL.Where(c => c.HostName != "").Select(c => c.HostName + " " + c.VRFname + " " + c.IPAddress)));
                 // the environment list, shown with the environment button
                 Get<CheckBox>(f, "ChkUseEnv").Checked = true;
                 Call(Get<Button>(f, "BtnLI"), "OnClick", EventArgs.Empty);
