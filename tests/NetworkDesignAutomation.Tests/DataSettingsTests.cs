@@ -22,26 +22,6 @@ namespace NetworkDesignAutomation.Tests
     public class DataSettingsTests
     {
 
-        static void Click(object o, string name)
-        {
-            var c = Get(o, name);
-            if (c is ToolStripItem ti) ti.PerformClick(); else ((Button)c).PerformClick();
-            Application.DoEvents();
-        }
-
-        /// <summary>Runs act on the first shown form that matches, from a timer (modal dialogs block the test).</summary>
-        static void OnDialog(Func<Form, bool> match, Action<Form> act)
-        {
-            var t = new Timer { Interval = 200 };
-            t.Tick += (s, e) =>
-            {
-                var f = Application.OpenForms.Cast<Form>().FirstOrDefault(c => c.Visible && match(c));
-                if (f == null) return;
-                t.Stop(); t.Dispose(); act(f);
-            };
-            t.Start();
-        }
-
         /// <summary>Answers the next file or folder dialog (Mono's own dialog form) with path.</summary>
         static void AnswerFileDialog(string path) => OnDialog(f => f.GetType().FullName.Contains("CommonDialog"), f =>
         {

@@ -24,19 +24,6 @@ namespace NetworkDesignAutomation.Tests
             CSappSetting.Save();
         }
 
-        /// <summary>Runs act on the first shown form that matches, from a timer (modal dialogs block the test).</summary>
-        static void OnDialog(Func<Form, bool> match, Action<Form> act)
-        {
-            var t = new Timer { Interval = 200 };
-            t.Tick += (s, e) =>
-            {
-                var f = Application.OpenForms.Cast<Form>().FirstOrDefault(c => c.Visible && match(c));
-                if (f == null) return;
-                t.Stop(); t.Dispose(); act(f);
-            };
-            t.Start();
-        }
-
         static void Pump(int ms)
         {
             for (var end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; System.Threading.Thread.Sleep(5)) Application.DoEvents();

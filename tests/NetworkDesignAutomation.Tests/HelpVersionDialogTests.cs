@@ -21,12 +21,6 @@ namespace NetworkDesignAutomation.Tests
     {
         const BindingFlags BF = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        static void Click(object o, string name)
-        {
-            var c = Get(o, name);
-            if (c is ToolStripItem i) i.PerformClick(); else ((Button)c).PerformClick();
-            Application.DoEvents();
-        }
         static void Tab(FmMainUI f, string tab)
         {
             Get<TabControl>(f, "tabControl").SelectedTab = Get<TabPage>(f, tab);

@@ -23,26 +23,6 @@ namespace NetworkDesignAutomation.Tests
             CSappSetting.Save();
         }
 
-        static void Click(object o, string name)
-        {
-            var c = Get(o, name);
-            if (c is ToolStripItem ti) ti.PerformClick(); else ((Button)c).PerformClick();
-            Application.DoEvents();
-        }
-
-        /// <summary>Runs act on the first shown form that matches, from a timer (modal dialogs block the test).</summary>
-        static void OnDialog(Func<Form, bool> match, Action<Form> act)
-        {
-            var t = new Timer { Interval = 200 };
-            t.Tick += (s, e) =>
-            {
-                var f = Application.OpenForms.Cast<Form>().FirstOrDefault(c => c.Visible && match(c));
-                if (f == null) return;
-                t.Stop(); t.Dispose(); act(f);
-            };
-            t.Start();
-        }
-
         static void Tab(FmMainUI f, string tab)
         {
             Get<TabControl>(f, "tabControl").SelectedTab = Get<TabPage>(f, tab);

@@ -53,6 +53,27 @@ namespace NetworkDesignAutomation.Tests
             }
         }
 
+        /// <summary>Clicks a tool strip item or button of o, as a user does.</summary>
+        public static void Click(object o, string name)
+        {
+            var c = Get(o, name);
+            if (c is ToolStripItem ti) ti.PerformClick(); else ((Button)c).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>Runs act on the first shown form that matches, from a timer (modal dialogs block the test).</summary>
+        public static void OnDialog(Func<Form, bool> match, Action<Form> act)
+        {
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                var f = Application.OpenForms.Cast<Form>().FirstOrDefault(c => c.Visible && match(c));
+                if (f == null) return;
+                t.Stop(); t.Dispose(); act(f);
+            };
+            t.Start();
+        }
+
         public static string TempDir()
         {
             var d = Path.Combine(Path.GetTempPath(), "nda-test-" + Guid.NewGuid().ToString("N"));
