@@ -196,18 +196,43 @@ namespace NetworkDesignAutomation.CustomControl
 
         /// <summary>
         /// Under Mono the new-row line is a listed item; while the cursor is on it or moving, it
-        /// stays for the user to type in (OnLeave sweeps it). The empty-row sweeps skip it.
+        /// stays for the user to type in (OnLeave sweeps it). The empty-row sweeps skip it. While
+        /// the cursor moves, Mono keeps every row: it takes the row it moves to before the edit ends,
+        /// and rows rebuilt by a sweep in between leave it on a row no longer shown.
         /// </summary>
-        protected bool IsKeptNewRow(int index) => index == NewRowIndex && !sweepNewRow && (cellMoves > 0 || CurrentCellAddress.Y == NewRowIndex);
+        protected bool IsKeptNewRow(int index) => (index == NewRowIndex || cellMoves > 0 && Type.GetType("Mono.Runtime") != null) && !sweepNewRow && (cellMoves > 0 || CurrentCellAddress.Y == NewRowIndex);
+
+        /// <summary>
+        /// Esc in a cell of the new-row line drops the typed row (CancelEdit). When no other row is
+        /// left, Mono's CancelEdit loses its current cell with the dropped row and fails before it puts
+        /// the cursor back onto the new-row line; the cursor is put back here. Mono's CancelEdit also
+        /// leaves the focus with the editing box it removes; the grid takes it back. When the line's
+        /// item was already listed (the cursor came back to it after a Tab or Enter), Mono's CancelEdit
+        /// keeps it as a blank row and adds another new-row item below; both are swept and the cursor
+        /// goes back onto the new-row line.
+        /// </summary>
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+        {
+            int col = CurrentCellAddress.X, rows = RowCount;
+            try { return base.ProcessDataGridViewKey(e); }
+            catch (NullReferenceException) when (e.KeyCode == Keys.Escape && CurrentCell == null && RowCount == 1) { CurrentCell = this[col, NewRowIndex]; return true; }
+            finally
+            {
+                if (e.KeyCode == Keys.Escape && !ContainsFocus) Focus();
+                if (e.KeyCode == Keys.Escape && RowCount > rows) { sweepNewRow = true; DeleteNullData(); sweepNewRow = false; CurrentCell = this[col, NewRowIndex]; }
+            }
+        }
 
         /// <summary>
         /// The grid's context menu opening under the pointer makes it leave the grid; that leave is
         /// not passed on while the menu is shown (the environment list's panel closes on it, and
-        /// opening the panel again sweeps the row the menu's Insert has just added).
+        /// opening the panel again sweeps the row the menu's Insert has just added). Nor is Mono's
+        /// leave for the pointer still over the grid, on its editing box (shown when typing starts)
+        /// or scroll bars, which the grid on Windows does not pass on.
         /// </summary>
         protected override void OnMouseLeave(EventArgs e)
         {
-            if (myContextMenu.Visible) return;
+            if (myContextMenu.Visible || Type.GetType("Mono.Runtime") != null && ClientRectangle.Contains(PointToClient(MousePosition))) return;
             base.OnMouseLeave(e);
         }
 
@@ -1204,6 +1229,10 @@ namespace NetworkDesignAutomation.CustomControl
             {
                 IsStoppingFilter = true;
                 list.RemoveAll(c => c.Flag == TF.Del);
+                // Mono rebuilds the rows for the shorter list keeping its last row when that was the
+                // new-row item (see OnUserAddedRow): one blank row too many, whose entries are lost.
+                // A second rebuild drops it.
+                if (RowCount > list.Count + 1) myBS?.ResetBindings(false);
                 if (CanUseFilter) this.FiltedDGV();
                 IsStoppingFilter = false;
             }

@@ -81,7 +81,8 @@ namespace NetworkDesignAutomation.Tests
         }
 
         // Settings tab's object table, the Segment grid, the environment list: a new row typed (Enter, Tab) or pasted
-        // into the new-row line (an invalid entry there is dropped), or typed into a row inserted with the context menu.
+        // into the new-row line (an invalid entry there, or one left with Esc, is dropped), or typed into a row inserted
+        // with the context menu.
         [Fact]
         public void RowTypedOrPastedIntoTheNewRowLineIsAddedOnceWithItsValues()
         {
@@ -98,14 +99,25 @@ namespace NetworkDesignAutomation.Tests
                 Assert.Equal(new[] { "PC", "LB", "P1", "P2" }, objs.Select(c => c.ObjType).Where(t => t != "").Skip(5));
                 Get<TabControl>(f, "tabControl").SelectedTab = Get<TabPage>(f, "SegTab");
                 var seg = Get<SpSegDGV>(f, "SegDGV");
-                ClickCell(seg, seg.Columns["NetAddress"].Index, seg.NewRowIndex);
+                int net = seg.Columns["NetAddress"].Index;
+                ClickCell(seg, net, seg.NewRowIndex);
+                Type(f, "10.9.9.0");
+                Key(f, Keys.Escape); // the typed row dropped (the grid empty)
                 Type(f, "abc");
                 Key(f, Keys.Return); // not an address: the message (silenced here), the entry dropped
                 Type(f, "10.1.1.0");
                 Key(f, Keys.Tab);
                 Type(f, "24");
                 Key(f, Keys.Return);
-                Assert.Equal("10.1.1.0/24", MDB.DB.SegDL.Single(c => c.NetAddress != null).NetAddress + "/" + MDB.DB.SegDL.Single(c => c.NetAddress != null).Len);
+                ClickCell(seg, net, seg.NewRowIndex);
+                Type(f, "10.9.9.0");
+                Key(f, Keys.Escape); // dropped again, below that segment
+                Assert.Equal(2, seg.RowCount); // the segment and the new-row line
+                Type(f, "10.2.2.0");
+                Key(f, Keys.Tab);
+                Type(f, "25");
+                Key(f, Keys.Return);
+                Assert.Equal(new[] { "10.1.1.0/24", "10.2.2.0/25" }, MDB.DB.SegDL.Where(c => c.NetAddress != null).Select(c => c.NetAddress + "/" + c.Len));
                 Get<TabControl>(f, "tabControl").SelectedTab = Get<TabPage>(f, "IPTab");
                 var ip = Get<SpIpDGV>(f, "IPDGV");
                 ClickCell(ip, ip.Columns["IPDGV_HostName"].Index, ip.NewRowIndex);
@@ -131,6 +143,21 @@ namespace NetworkDesignAutomation.Tests
                 Call(combo, "OnDropDown", EventArgs.Empty);
                 Assert.Equal(new[] { "default", "STG", "PRD" }, combo.Items.Cast<string>());
                 Assert.Equal(new[] { "default", "STG", "PRD" }, MDB.DB.LIDL.Select(c => c.LargeItem));
+                // the pointer leaves the list, which closes; the button opens it again (the blank line swept); a name
+                // typed into the line below PRD, the pointer on it (the editing box shown under it), and Enter
+                var split = Get<SplitContainer>(f, "SplitMain");
+                Cursor.Position = split.PointToScreen(new System.Drawing.Point(split.Width - 5, split.Height - 5));
+                Call(li, "WndProc", Message.Create(li.Handle, 0x2A3, IntPtr.Zero, IntPtr.Zero));
+                Assert.Equal(0, split.SplitterDistance);
+                Call(Get<Button>(f, "BtnLI"), "OnClick", EventArgs.Empty);
+                var at = li.GetCellDisplayRectangle(0, 3, false);
+                Cursor.Position = li.PointToScreen(new System.Drawing.Point(at.X + at.Width / 2, at.Y + at.Height / 2));
+                ClickCell(li, 0, 3);
+                Type(f, "QA");
+                Pump(300);
+                Assert.NotEqual(0, split.SplitterDistance);
+                Key(f, Keys.Return);
+                Assert.Equal(new[] { "default", "STG", "PRD", "QA" }, MDB.DB.LIDL.Select(c => c.LargeItem).Where(n => !string.IsNullOrEmpty(n)));
             }
         }
 
