@@ -14,6 +14,8 @@ namespace NetworkDesignAutomation
     public static class WIN
     {
         public static Form main { get; set; } = null;
+        /// <summary>True under Mono, whose WinForms needs the workarounds that read this.</summary>
+        public static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
         /// <summary>
         /// Recomputed on every read; nothing is cached.
         /// </summary>

@@ -200,7 +200,7 @@ namespace NetworkDesignAutomation.CustomControl
         /// the cursor moves, Mono keeps every row: it takes the row it moves to before the edit ends,
         /// and rows rebuilt by a sweep in between leave it on a row no longer shown.
         /// </summary>
-        protected bool IsKeptNewRow(int index) => (index == NewRowIndex || cellMoves > 0 && Type.GetType("Mono.Runtime") != null) && !sweepNewRow && (cellMoves > 0 || CurrentCellAddress.Y == NewRowIndex);
+        protected bool IsKeptNewRow(int index) => (index == NewRowIndex || cellMoves > 0 && WIN.IsMono) && !sweepNewRow && (cellMoves > 0 || CurrentCellAddress.Y == NewRowIndex);
 
         /// <summary>
         /// Esc in a cell of the new-row line drops the typed row (CancelEdit). When no other row is
@@ -232,7 +232,7 @@ namespace NetworkDesignAutomation.CustomControl
         /// </summary>
         protected override void OnMouseLeave(EventArgs e)
         {
-            if (myContextMenu.Visible || Type.GetType("Mono.Runtime") != null && ClientRectangle.Contains(PointToClient(MousePosition))) return;
+            if (myContextMenu.Visible || WIN.IsMono && ClientRectangle.Contains(PointToClient(MousePosition))) return;
             base.OnMouseLeave(e);
         }
 
@@ -443,7 +443,7 @@ namespace NetworkDesignAutomation.CustomControl
                 // On the new-row line Mono's CancelEdit cancels the row's pending item and, when no
                 // other row is left, fails on the current cell it has just lost; there the entry is
                 // cleared from the editor and the validation cancelled instead.
-                if (e.RowIndex == NewRowIndex && Type.GetType("Mono.Runtime") != null) { EditingControl.Text = ""; e.Cancel = true; }
+                if (e.RowIndex == NewRowIndex && WIN.IsMono) { EditingControl.Text = ""; e.Cancel = true; }
                 else this.CancelEdit();
             }
         }
@@ -580,7 +580,7 @@ namespace NetworkDesignAutomation.CustomControl
         protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
         {
             base.OnColumnHeaderMouseClick(e);
-            if (Type.GetType("Mono.Runtime") != null) DGV_CellClick(this, new DataGridViewCellEventArgs(e.ColumnIndex, -1));
+            if (WIN.IsMono) DGV_CellClick(this, new DataGridViewCellEventArgs(e.ColumnIndex, -1));
         }
 
         /// <summary>

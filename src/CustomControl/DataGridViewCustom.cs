@@ -954,7 +954,7 @@ namespace NetworkDesignAutomation.CustomControl
         protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
         {
             base.OnColumnHeaderMouseClick(e);
-            if (Type.GetType("Mono.Runtime") != null) DGV_CellClick(this, new DataGridViewCellEventArgs(e.ColumnIndex, -1));
+            if (WIN.IsMono) DGV_CellClick(this, new DataGridViewCellEventArgs(e.ColumnIndex, -1));
         }
 
         private void DGV_CellClick(object sender, DataGridViewCellEventArgs e)

@@ -455,12 +455,12 @@ namespace NetworkDesignAutomation.Extensions
         public static void HideRow(this BsDataGridView dgv, BindingSource bs, int i)
         {
             bs.SuspendBinding();
-            if (bs.Position == i && Type.GetType("Mono.Runtime") != null)
+            if (bs.Position == i && WIN.IsMono)
             {
                 var shown = dgv.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => !r.IsNewRow && r.Cells[dgv.ILfilter].ValStr().ParseEx(-1) <= 0);
                 if (shown != null) { shown.Visible = true; bs.Position = shown.Index; }
             }
-            if (bs.Position != i || Type.GetType("Mono.Runtime") == null) dgv.Rows[i].Visible = false;
+            if (bs.Position != i || !WIN.IsMono) dgv.Rows[i].Visible = false;
             bs.ResumeBinding();
         }
     }
