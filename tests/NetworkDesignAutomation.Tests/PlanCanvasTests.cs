@@ -22,9 +22,7 @@ namespace NetworkDesignAutomation.Tests
         /// <summary>Later tests start without this class's plans.</summary>
         public void Dispose()
         {
-            GLN.DefinedFile = null;
-            CSappSetting.appdata.OldDataPath = "";
-            CSappSetting.Save();
+            ForgetPlan();
             File.Delete(HookPath);
         }
 

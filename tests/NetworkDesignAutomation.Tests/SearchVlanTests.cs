@@ -18,9 +18,7 @@ namespace NetworkDesignAutomation.Tests
         /// <summary>Later tests start without this class's plan.</summary>
         public void Dispose()
         {
-            GLN.DefinedFile = null;
-            CSappSetting.appdata.OldDataPath = "";
-            CSappSetting.Save();
+            ForgetPlan();
         }
 
         static void Tab(FmMainUI f, string tab)

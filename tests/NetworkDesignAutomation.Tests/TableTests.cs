@@ -20,9 +20,7 @@ namespace NetworkDesignAutomation.Tests
         /// <summary>Later tests start without this class's plans.</summary>
         public void Dispose()
         {
-            GLN.DefinedFile = null;
-            CSappSetting.appdata.OldDataPath = "";
-            CSappSetting.Save();
+            ForgetPlan();
         }
 
         static System.Collections.Generic.IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));

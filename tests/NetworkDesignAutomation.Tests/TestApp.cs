@@ -53,6 +53,14 @@ namespace NetworkDesignAutomation.Tests
             }
         }
 
+        /// <summary>Later tests start without the plans a test class opened (none given, none offered as the last one).</summary>
+        public static void ForgetPlan()
+        {
+            Common.GLN.DefinedFile = null;
+            Property.CSappSetting.appdata.OldDataPath = "";
+            Property.CSappSetting.Save();
+        }
+
         /// <summary>Clicks a tool strip item or button of o, as a user does.</summary>
         public static void Click(object o, string name)
         {
