@@ -1924,16 +1924,17 @@ namespace NetworkDesignAutomation.UI
                 return GLN.DefaultPort + "1";
             }
 
-            // When a port of the same combined line type exists, the name follows the first one
+            // When a port of the same combined line type exists, the name is the first free one after the first one
             // after sorting by PortStr and then by PortNum descending. That is the highest number
             // within the alphabetically first prefix.
             if (ports.Any(c => CommonClass.CCF.GetLineType(c.LineType1, c.LineType2, c.Speed) == CommonClass.CCF.GetLineType(lineType1, lineType2, speed))) //PortがこのLanType01のいずれかにあてはまる場合
             {
                 var maxPort = ports.Where(c => CommonClass.CCF.GetLineType(c.LineType1, c.LineType2, c.Speed) == CommonClass.CCF.GetLineType(lineType1, lineType2, speed)).OrderBy(c => c.PortStr).ThenByDescending(c => c.PortNum).FirstOrDefault();
                 //未接続のポートを取得
+                var newPort = maxPort.PortName;
                 for (int i = 0; i < 1000; i++)
                 {
-                    var newPort = COM.GetNextPort(maxPort.PortName);
+                    newPort = COM.GetNextPort(newPort);
 
                     if (!ports.Any(c => c.PortName == newPort))
                     {
@@ -1956,9 +1957,10 @@ namespace NetworkDesignAutomation.UI
                 if (ports.Any(c => c.PortName.StartsWith(GLN.DefaultPort))) //0/が見つかった場合 -- LineTypeにかかわらないケースも存在するため、まずはじめに見つかった0/ポートを抜き出して、空いているポート名を探す
                 {
                     var maxPort = ports.Where(c => c.PortName.StartsWith(GLN.DefaultPort)).OrderByDescending(c => c.PortNum).First();
+                    var newPort = maxPort.PortName;
                     for (int i = 0; i < 1000; i++)
                     {
-                        var newPort = COM.GetNextPort(maxPort.PortName);
+                        newPort = COM.GetNextPort(newPort);
 
                         if (!ports.Any(c => c.PortName == newPort))
                         {

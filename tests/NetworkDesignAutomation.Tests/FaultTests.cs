@@ -13,7 +13,7 @@ using static NetworkDesignAutomation.Tests.TestApp;
 
 namespace NetworkDesignAutomation.Tests
 {
-    /// <summary>Faults found by use (issue 19).</summary>
+    /// <summary>Faults found by use (issues 19 and 24).</summary>
     public class FaultTests : IDisposable
     {
         /// <summary>Later tests start without this class's plans.</summary>
@@ -41,11 +41,11 @@ namespace NetworkDesignAutomation.Tests
             Call(Get(form, "FC"), "DrawCanvas", false, 0);
             return hosts;
         }
-        /// <summary>Picks the first cable type in the palette, then clicks an empty spot, host a and host b.</summary>
-        static void Cable(FmMainUI form, ItemsHostDL a, ItemsHostDL b)
+        /// <summary>Picks a cable type in the palette (the first by default), then clicks an empty spot, host a and host b.</summary>
+        static void Cable(FmMainUI form, ItemsHostDL a, ItemsHostDL b, int type = 0)
         {
             var dc = Get<DtMainUI>(form, "DC");
-            var line = new Point(dc.MenuLines[0].Left + 5, dc.MenuLines[0].Top + 5);
+            var line = new Point(dc.MenuLines[type].Left + 5, dc.MenuLines[type].Top + 5);
             Mouse(dc.PictMenu, "MouseMove", line);
             Mouse(dc.PictMenu, "MouseClick", line);
             foreach (var p in new[] { new Point(3, 3), At(dc, a), At(dc, b) })
@@ -76,7 +76,12 @@ namespace NetworkDesignAutomation.Tests
             using (var form = TestApp.Open())
             {
                 var hosts = Hosts(form, "A", "B", "C", "D");
-                foreach (var peer in hosts.Skip(1)) Cable(form, hosts[0], peer);
+                // UTP, SMF, UTP: the third takes the next name free of both (issue 24)
+                var utp = cfg.data.DB.CableDL.ToList().FindIndex(c => c.Category1 == "UTP");
+                var smf = cfg.data.DB.CableDL.ToList().FindIndex(c => c.Category1 == "SMF");
+                Cable(form, hosts[0], hosts[1], utp);
+                Cable(form, hosts[0], hosts[2], smf);
+                Cable(form, hosts[0], hosts[3], utp);
                 Assert.Equal(3, MDB.DB.PortDL.Count(c => c.SrcHostName == "A"));
                 Assert.Equal(new[] { "0/1", "0/2", "0/3" }, hosts[0].NotNullPorts.Select(c => c.PortName).OrderBy(c => c).ToArray());
             }
