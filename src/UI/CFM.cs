@@ -1924,9 +1924,9 @@ namespace NetworkDesignAutomation.UI
                 return GLN.DefaultPort + "1";
             }
 
-            // When a port of the same combined line type exists, the name is the first free one after the first one
-            // after sorting by PortStr and then by PortNum descending. That is the highest number
-            // within the alphabetically first prefix.
+            // When a port of the same combined line type exists, the name is the first free one after
+            // the first such port after sorting by PortStr and then by PortNum descending. That port
+            // has the highest number within the alphabetically first prefix.
             if (ports.Any(c => CommonClass.CCF.GetLineType(c.LineType1, c.LineType2, c.Speed) == CommonClass.CCF.GetLineType(lineType1, lineType2, speed))) //PortがこのLanType01のいずれかにあてはまる場合
             {
                 var maxPort = ports.Where(c => CommonClass.CCF.GetLineType(c.LineType1, c.LineType2, c.Speed) == CommonClass.CCF.GetLineType(lineType1, lineType2, speed)).OrderBy(c => c.PortStr).ThenByDescending(c => c.PortNum).FirstOrDefault();
