@@ -48,6 +48,7 @@ namespace NetworkDesignAutomation.AutoDeploy
             {
                 if (!backupBW.IsBusy) break;
                 System.Threading.Thread.Sleep(500);
+                Application.DoEvents();
             }
 
             if (DC.UndoStack.Count > 1)
@@ -77,6 +78,7 @@ namespace NetworkDesignAutomation.AutoDeploy
             {
                 if (!backupBW.IsBusy) break;
                 System.Threading.Thread.Sleep(500);
+                Application.DoEvents();
             }
 
             if (DC.RedoStack.Count > 0)
@@ -105,7 +107,20 @@ namespace NetworkDesignAutomation.AutoDeploy
 
         private void BackupBW_DoWork(object sender, DoWorkEventArgs e)
         {
-            BsDataGridView dgv = (BsDataGridView)e.Argument;
+            // The grid and the stacks belong to the UI thread, so the snapshot is taken in
+            // RunWorkerCompleted.
+            e.Result = e.Argument;
+        }
+
+        private void BackupBW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                // An error from the worker is rethrown here, with its message and stack trace.
+                throw new Exception("error=" + e.Error.Message + "\r\n stack=" + e.Error.StackTrace);
+            }
+
+            BsDataGridView dgv = (BsDataGridView)e.Result;
             // Skips the snapshot when the data equals the last one, so no duplicate entries build
             // up.
             if (DC.UndoStack.Count > 0 && dgv.CheckIsNotChangedData(DC.UndoStack.Last())) return;
@@ -118,15 +133,6 @@ namespace NetworkDesignAutomation.AutoDeploy
             {
                 // One entry is removed per add, so the count stays at STACK_MAX_CNT or below.
                 DC.UndoStack.Remove(DC.UndoStack.First());
-            }
-        }
-
-        private void BackupBW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
-        {
-            if (e.Error != null)
-            {
-                // An error from the worker is rethrown here, with its message and stack trace.
-                throw new Exception("error=" + e.Error.Message + "\r\n stack=" + e.Error.StackTrace);
             }
         }
 
