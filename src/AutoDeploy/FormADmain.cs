@@ -153,10 +153,11 @@ namespace NetworkDesignAutomation.AutoDeploy
             {
                 // 上書き保存
                 ret = DataSave();
-                // A failed save is reported, but e.Cancel is left unset, so the form still closes.
+                // A failed save is reported and the close is cancelled, so the form stays open.
                 if (ret > 0)
                 {
                     CEM.Msg(ret, "", true);
+                    e.Cancel = true;
                     return;
                 }
             }
@@ -340,32 +341,42 @@ namespace NetworkDesignAutomation.AutoDeploy
             };
 
             var wb = new XLWorkbook();
-            foreach (TabPage tab in tabControl.TabPages)
+            try
             {
-                // 各ワークシートに値をセット
-                var ws = wb.Worksheets.Add(tab.Text);
-                // The guards are tried in order. Any tab that is not the outline, the host or a
-                // "config…" tab is written as a manual sheet.
-                switch (ws.Name)
+                foreach (TabPage tab in tabControl.TabPages)
                 {
-                    case var TabText when TabText == OutLineTab.Text:
-                        SetOutlineSheet(ws);
-                        FC.MakeTimeChart(wb.Worksheets.Add(Str_TimeChart));
-                        break;
-                    case var TabText when TabText == HostTab.Text:
-                        SetHostSheet(ws);
-                        break;
-                    case var TabText when TabText.StartsWith("config"):
-                        SetConfigSheet(ws, tab);
-                        break;
-                    default:
-                        SetManualSheet(ws, tab);
-                        break;
+                    // 各ワークシートに値をセット
+                    var ws = wb.Worksheets.Add(tab.Text);
+                    // The guards are tried in order. Any tab that is not the outline, the host or a
+                    // "config…" tab is written as a manual sheet.
+                    switch (ws.Name)
+                    {
+                        case var TabText when TabText == OutLineTab.Text:
+                            SetOutlineSheet(ws);
+                            FC.MakeTimeChart(wb.Worksheets.Add(Str_TimeChart));
+                            break;
+                        case var TabText when TabText == HostTab.Text:
+                            SetHostSheet(ws);
+                            break;
+                        case var TabText when TabText.StartsWith("config"):
+                            SetConfigSheet(ws, tab);
+                            break;
+                        default:
+                            SetManualSheet(ws, tab);
+                            break;
+                    }
                 }
+                // ブックを保存
+                wb.SaveAs(outputFile);
             }
-            // ブックを保存
-            wb.SaveAs(outputFile);
-            wb.Dispose();
+            catch (ArgumentException)
+            {
+                return CEM.FailToWrite;
+            }
+            finally
+            {
+                wb.Dispose();
+            }
             return 0;
         }
 
@@ -447,10 +458,11 @@ namespace NetworkDesignAutomation.AutoDeploy
 
             // This loop only bounds how many steps one click may run; the count is re-read each
             // pass. Without NoStopWay.StopForce it returns after the first step. With StopForce it
-            // goes on until a step fails or is cancelled, or the selector finds nothing and
-            // StartOperationCommon returns FailActionAutoDeploy.
+            // goes on until a step fails or is cancelled, or no unfinished normal step remains.
             for(int i = 0; i < ADB.DB.OutlineDL.Count(c => !c.IsVacant); i++)
             {                
+                if (!ADB.DB.OutlineDL.Any(c => !c.IsVacant && c.OpType == 0 && c.FinFlag.Null()))
+                    return 0;
                 var wkRet1 = StartOperationCommon(SelectOPerationNo);
                 // プログラムエラーか，キャンセルで終了
                 if (wkRet1 > 0)
@@ -628,9 +640,9 @@ namespace NetworkDesignAutomation.AutoDeploy
             if (file.Null())
                 return;
             Cursor.Current = Cursors.WaitCursor;
-            ExportManual(file);
-            CEM.Msg(CEM.NormalEnd);
+            var ret = ExportManual(file);
             Cursor.Current = Cursors.Default;
+            CEM.Msg(ret > 0 ? ret : CEM.NormalEnd);
         }
 
         private void SwitchBackBtn_Click(object sender, EventArgs e)
@@ -976,7 +988,10 @@ namespace NetworkDesignAutomation.AutoDeploy
                     // 上書き保存
                     var ret = DataSave();
                     if (ret > 0)
+                    {
                         CEM.Msg(ret);
+                        return;
+                    }
                 }
                 else if (wkDialogResults == DialogResult.Cancel)
                 {
@@ -1005,7 +1020,10 @@ namespace NetworkDesignAutomation.AutoDeploy
                     // 上書き保存
                     var ret = DataSave();
                     if (ret > 0)
+                    {
                         CEM.Msg(ret);
+                        return;
+                    }
                 }
                 else if (wkDialogResults == DialogResult.Cancel)
                 {
