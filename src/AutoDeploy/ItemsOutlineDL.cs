@@ -322,8 +322,8 @@ namespace NetworkDesignAutomation.AutoDeploy
             }
             else if (_PlanTimeSpan.Null() )
             {
-                // With no span and not enough times to derive one, "0:00" is stored.
-                _PlanTimeSpan = "0:00";
+                // With no span and not enough times to derive one, "0:00" is shown but not stored.
+                return "0:00";
             }
             return _PlanTimeSpan;
         }
