@@ -277,10 +277,10 @@ namespace NetworkDesignAutomation.AutoDeploy
                 maxTime = DateTime.Parse(a2);
             }
 
-            // If some row starts before the first row, the plan crosses midnight, so the chart end
-            // moves one day later. For example, a first start of 22:00 and a later row at 01:00
-            // give an end on the next day.
-            if (ADB.DB.OutlineDL.Where(c => DateTime.TryParse(c.PlanStartTime, out _)).Any(c => DateTime.Parse(c.PlanStartTime) < minTime))
+            // If the end falls before the first row's start, or some row starts before the first row,
+            // the plan crosses midnight, so the chart end moves one day later. For example, a first
+            // start of 22:00 and a later row at 01:00 give an end on the next day.
+            if (maxTime < minTime || ADB.DB.OutlineDL.Where(c => DateTime.TryParse(c.PlanStartTime, out _)).Any(c => DateTime.Parse(c.PlanStartTime) < minTime))
             {
                 maxTime = maxTime.AddDays(1);//チャートに明日表示の必要性ができたら明日表示にする
             }
