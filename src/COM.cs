@@ -100,6 +100,11 @@ namespace NetworkDesignAutomation
                 return false;
             }
 
+            if (dic1.Count != dic2.Count)
+            {
+                return false;
+            }
+
             foreach (var key1 in dic1.Keys)
             {
                 if (!dic2.ContainsKey(key1))
@@ -1860,7 +1865,7 @@ namespace NetworkDesignAutomation
             {
                 var reg = Regex.Match(folderName, @"\d*$");
                 string folder = "";
-                if (!reg.Success)
+                if (!reg.Success || reg.Value.Length == 0)
                 {
                     folder = folderName + num.ToString();
                 }
@@ -2596,11 +2601,11 @@ namespace NetworkDesignAutomation
             {
                 return IP;
             }
-            else if (8 < prefVal && prefVal < 16)
+            else if (8 <= prefVal && prefVal < 16)
             {
                 return ipArr[1] + @"." + ipArr[2] + @"." + ipArr[3];
             }
-            else if (16 < prefVal && prefVal < 24)
+            else if (16 <= prefVal && prefVal < 24)
             {
                 return ipArr[2] + @"." + ipArr[3];
             }
@@ -2889,6 +2894,9 @@ namespace NetworkDesignAutomation
                 bool IsStacked = false;
                 foreach (var port in host.Ports.Where(c => c.IsConnected && c.IsStack == true))
                 {
+                    // The other members of the peer's stack join this one too.
+                    var oldStackID = port.DstPort.MyHost.StackID;
+                    if (oldStackID >= 0) MDB.DB.HostDL.Where(c => c.StackID == oldStackID).ForEach(c => c.StackID = host.ID);
                     port.DstPort.MyHost.StackID = host.ID;
                     IsStacked = true;
                 }
