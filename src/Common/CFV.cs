@@ -271,7 +271,7 @@ namespace NetworkDesignAutomation.Common
                     int t;
                     if (int.TryParse(tmp[i], out t))
                     {
-                        tmp[i] = Convert.ToString(t, 2);
+                        tmp[i] = Convert.ToString(t, 2).PadLeft(8, '0');
                     }
                 }
                 if (Regex.IsMatch(string.Join("", tmp), "^1*0*$")) return 0;
@@ -304,9 +304,8 @@ namespace NetworkDesignAutomation.Common
             // accepted without a duplicate check.
             if (!CSSeg.CheckIP(value, oldLen)) return 0;
             var seg = new CSSeg(value, oldLen);
-            // A clash is only when the new segment lies inside an existing one, other than this
-            // row.
-            if (MDB.DB.SegDL.Any(c => c.ID != id && (c.Min <= seg.Min && seg.Max <= c.Max)))
+            // A clash is when the new segment overlaps an existing one, other than this row.
+            if (MDB.DB.SegDL.Any(c => c.ID != id && (c.Min <= seg.Max && seg.Min <= c.Max)))
             {
                 return CEM.Duplicate;
             }
