@@ -1089,7 +1089,7 @@ namespace NetworkDesignAutomation.Common
                     {
                         colList.Add("\"" + p.Name + "\"");
                         // int and float values go into the SQL text as their ToString result.
-                        strValueList.Add(p.GetValue(tmp).ToString());
+                        strValueList.Add(Convert.ToString(p.GetValue(tmp), System.Globalization.CultureInfo.InvariantCulture));
                     }
                 }
 
