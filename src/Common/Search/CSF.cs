@@ -307,6 +307,8 @@ namespace NetworkDesignAutomation.Common.Search
                 startTabIndex = 0; return;
             }
             startDGV = DC.tabControl.SelectedTab.Controls.GetDGV();
+            // A grid with no current cell is searched whole, like any other grid.
+            if (startDGV?.CurrentCell == null) { startDGV = null; return; }
             if (!ExtensionsObject.isNull(startDGV))
             {
                 startX = startDGV.CurrentCell.ColumnIndex;
