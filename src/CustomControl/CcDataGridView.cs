@@ -333,7 +333,7 @@ namespace NetworkDesignAutomation.CustomControl
                 // Row 1 is read as the header. Data columns are taken by position: the nth grid
                 // column that is not ignored reads sheet column n, so the sheet's column order
                 // must match the one Export writes.
-                int MAX_ROW = ws.RangeUsed().RowCount();
+                int MAX_ROW = ws.LastRowUsed()?.RowNumber() ?? 0;
                 for (int row = 2; row <= MAX_ROW; row++)
                 {
                     // A blank row inside the used range (a line left empty) adds no item.
@@ -1080,6 +1080,7 @@ namespace NetworkDesignAutomation.CustomControl
                     CEM.Msg(CEM.CAnnotDeleteThisCell);
                     isMsg = true;
                 }
+                if (c.ReadOnly) continue;
                 this[this.GetName(GLN.U), c.RowIndex].Value = 1;
                 // Checkbox cells are reset to 0 because they hold 0/1 values; other cells are set
                 // to an empty string.
@@ -1138,7 +1139,7 @@ namespace NetworkDesignAutomation.CustomControl
             }
             // A negative row index means the remembered cell no longer belongs to the grid, so
             // focus goes to the same column of the last row.
-            if (oldCell.RowIndex < 0)
+            if (oldCell != null && oldCell.RowIndex < 0)
             {
                 this.CurrentCell = this[oldCell.ColumnIndex, this.RowCount - 1];
             }
