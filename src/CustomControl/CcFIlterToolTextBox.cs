@@ -155,7 +155,9 @@ namespace NetworkDesignAutomation.CustomControl
             }
             else
             {
-                Regex reg = new Regex(filterStr, RegexOptions.IgnoreCase);
+                Regex reg;
+                try { reg = new Regex(filterStr, RegexOptions.IgnoreCase); }
+                catch (ArgumentException) { return; }
 
                 // Every row not at 2 is set to 1, including rows at values other than 0 and 1.
                 // Rows at 2 keep their value.
@@ -193,7 +195,9 @@ namespace NetworkDesignAutomation.CustomControl
             }
             else
             {
-                Regex reg = new Regex(filterStr, RegexOptions.IgnoreCase);
+                Regex reg;
+                try { reg = new Regex(filterStr, RegexOptions.IgnoreCase); }
+                catch (ArgumentException) { return; }
 
                 foreach(BaseItems item in baseItems.Where(c => c.Filter != 2))
                 {
