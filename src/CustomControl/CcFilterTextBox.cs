@@ -135,7 +135,9 @@ namespace NetworkDesignAutomation.CustomControl
             {
 
                 // An invalid pattern makes the Regex constructor throw ArgumentException.
-                Regex reg = new Regex(filterStr, RegexOptions.IgnoreCase);
+                Regex reg;
+                try { reg = new Regex(filterStr, RegexOptions.IgnoreCase); }
+                catch (ArgumentException) { return; }
                 // Every row at 0 is marked 1 first, and matching rows then go back to 0. Rows at
                 // any other value are never changed.
                 baseItems.Where(c => c.Filter == 0).ForEach(c => c.Filter = 1);
@@ -159,7 +161,9 @@ namespace NetworkDesignAutomation.CustomControl
             }
             else
             {
-                Regex reg = new Regex(filterStr, RegexOptions.IgnoreCase);
+                Regex reg;
+                try { reg = new Regex(filterStr, RegexOptions.IgnoreCase); }
+                catch (ArgumentException) { return; }
 
                 baseItems.Where(c => c.Filter == 0).ForEach(c => c.Filter = 1);
 
