@@ -334,6 +334,10 @@ namespace NetworkDesignAutomation.CustomControl
             {
                 List<string> list = MakePasteLinesFromCripboard();
                 int insertcnt = 0;
+                if (list == null)
+                {
+                    return insertcnt;
+                }
                 int x = 0;
                 foreach (string line in list)
                 {
@@ -595,7 +599,7 @@ namespace NetworkDesignAutomation.CustomControl
 
             if (WB.TryGetWorksheet(SheetName, out ws))
             {
-                var lastRow = ws.RangeUsed().RowCount();
+                var lastRow = ws.LastRowUsed()?.RowNumber() ?? 0;
                 // Sheet row 1 is skipped as a header. Rows are appended, and existing items stay.
                 // A missing sheet leaves the list unchanged.
                 for (int i = 2; i <= lastRow; i++)
@@ -819,7 +823,7 @@ namespace NetworkDesignAutomation.CustomControl
                     clone = SetOneLine(cellsInLine, clone);
                     clone.SetValueWithProperty(GLN.U, 1);
                     // While wrapping, clone is neither added nor is Y advanced. It is added once a
-                    // later line ends outside a wrap column.
+                    // later line ends outside a wrap column, or after the last line.
                     if (isWordWrap)
                     {
                         continue;
@@ -841,6 +845,10 @@ namespace NetworkDesignAutomation.CustomControl
                 // GetNextRow skips rows hidden by the filter, so pasted lines land only on visible
                 // rows.
                 Y = GetNextRow(Y);
+            }
+            if (isWordWrap && Y > this.RowCount - 2 && canAddRow)
+            {
+                dataList.Add(clone);
             }
             this.CurrentCell = current;
 
@@ -974,6 +982,7 @@ namespace NetworkDesignAutomation.CustomControl
             //ﾌｫｰｶｽ時に開かないので、コンボの場合だけは、イベント追加でF4で開くようにする
             if (this.CurrentCell.GetType() == typeof(DataGridViewComboBoxCell))
             {
+                this.CellEnter -= DGV_CellEnter;
                 this.CellEnter += DGV_CellEnter;
                 currentCombBoxCell = this.CurrentCell;
                 if (!currentCombBoxCell.IsInEditMode)
@@ -988,7 +997,7 @@ namespace NetworkDesignAutomation.CustomControl
             bool isSearchBlankLine;
             DataGridViewCell basecell = CurrentCell;
 
-            if (basecell.ColumnIndex < 0)
+            if (basecell == null || basecell.ColumnIndex < 0)
             {
                 return;
             }
