@@ -146,6 +146,12 @@ namespace NetworkDesignAutomation.CustomControl
                 }
                 Y = this.GetNextRow(Y);
             }
+
+            // A new row still wrapping when the lines run out is added here.
+            if (isWordWrap && canAddRow && Y >= dl.Count)
+            {
+                dl.Add(row);
+            }
         }
 
         /// <summary>
