@@ -27,6 +27,8 @@ namespace NetworkDesignAutomation.CustomControl
             WIN.main = this;
 
             this.BtnDuplicate.Click += new System.EventHandler(this.BtnDuplicate_Click);
+            this.FormClosed += (s, e) => { if (WIN.main == this) WIN.main = win; };
+            this.Disposed += (s, e) => { if (WIN.main == this) WIN.main = win; };
         }
 
         // manual display
@@ -132,8 +134,8 @@ namespace NetworkDesignAutomation.CustomControl
         // hide ownerClose();
         public new void Close()
         {
-            // This hides Close rather than overriding it, so the restore runs only when Close is
-            // called through a FormOpenDialog reference.
+            // This hides Close rather than overriding it; the FormClosed and Disposed handlers
+            // also restore the main window for other ways of closing.
             WIN.main = win;
             base.Close();
         }
