@@ -63,6 +63,8 @@ namespace NetworkDesignAutomation.CustomControl
             // goes away.
             win = WIN.main;
             WIN.main = this;
+            FormClosed += (s, e) => { if (WIN.main == this) WIN.main = win; };
+            Disposed += (s, e) => { if (WIN.main == this) WIN.main = win; };
         }
 
         /// <summary>
