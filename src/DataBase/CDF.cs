@@ -529,9 +529,9 @@ namespace NetworkDesignAutomation.DataBase
             for (int i = 0; i < 65536; i++)
             {
                 seg = seg.GetNextNetwork();
-                // A candidate is rejected only when its whole Min..Max range lies inside an
+                // A candidate is rejected when any part of its Min..Max range overlaps an
                 // existing segment.
-                if (!UI.MDB.DB.SegDL.Any(c => c.Min <= seg.Min && seg.Max <= c.Max))
+                if (!UI.MDB.DB.SegDL.Any(c => c.Min <= seg.Max && seg.Min <= c.Max))
                    return seg;
             }
             return null;
@@ -548,7 +548,7 @@ namespace NetworkDesignAutomation.DataBase
             {
                 seg = seg.GetNextNetwork();
                 // Segments without v6SegCS are skipped in the overlap check.
-                if (!UI.MDB.DB.SegDL.Any(c => !(c.v6SegCS is null) && c.v6SegCS.IsInRange(seg)))
+                if (!UI.MDB.DB.SegDL.Any(c => !(c.v6SegCS is null) && (c.v6SegCS.IsInRange(seg) || seg.IsInRange(c.v6SegCS))))
                     return seg;
             }
             return null;
