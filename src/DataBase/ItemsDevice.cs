@@ -153,7 +153,7 @@ namespace NetworkDesignAutomation.DataBase
             // as a duplicate of itself. Any other name already in MDB.DB.DeviceDL is ignored, and
             // the match is case-sensitive.
             if (value == _DeviceName) return;
-            else if (MDB.DB.DeviceDL.Any(c => c.DeviceName == value)) return;
+            else if (value.NotNull() && MDB.DB.DeviceDL.Any(c => c.DeviceName == value)) return;
             else _DeviceName = value;
         }
 
