@@ -33,7 +33,7 @@ namespace NetworkDesignAutomation.DataBase
 
         [System.Xml.Serialization.XmlIgnore]
         [IgnoreDiff]
-        public override int ObjectCnt { get => _Hosts.Count(c => c.HostName.isNotNull()); }
+        public override int ObjectCnt { get => Hosts.Count(c => c.HostName.isNotNull()); }
 
         [System.Xml.Serialization.XmlIgnore]
         [IgnoreDiff]
@@ -125,9 +125,9 @@ namespace NetworkDesignAutomation.DataBase
         }
 
         private string GetDevice() {
-            if (Hosts.NotNull()) { 
+            if (NotNullHosts.NotNull()) { 
 
-                ItemsHostDL base1 = Hosts.First();
+                ItemsHostDL base1 = NotNullHosts.First();
                 return base1.Device;
             }
             return "";
