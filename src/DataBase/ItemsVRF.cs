@@ -981,7 +981,7 @@ namespace NetworkDesignAutomation.DataBase
             // MyHost is looked up through MyHostID, so the VRF must leave the old host's list
             // before MyHostID changes. Otherwise MyHost would already resolve to the destination
             // host.
-            MyHost.VRFs.Remove(this);
+            MyHost?.VRFs.Remove(this);
             destHost.VRFs.Add(this);
             MyHostID = destHost.ID;
           }
@@ -1417,10 +1417,10 @@ namespace NetworkDesignAutomation.DataBase
     {
       if(seg.SiX> 0 && seg.SiY > 0 && DB.VrfSegDL.Any(c => c.IsSiVisible
           && c.ID != seg.ID
-          && c.SiX + c.WidthScale - 0.5f <= seg.SiX 
-          && seg.SiX + seg.WidthScale - 0.5f <= c.SiX
-          && c.SiY + c.HeightScale - 0.5f <= seg.SiY
-          && seg.SiY + seg.HeightScale - 0.5f <= c.SiY) == false)
+          && c.SiX <= seg.SiX + seg.WidthScale - 0.5f
+          && seg.SiX <= c.SiX + c.WidthScale - 0.5f
+          && c.SiY <= seg.SiY + seg.HeightScale - 0.5f
+          && seg.SiY <= c.SiY + c.HeightScale - 0.5f) == false)
       {
         return;
       }
