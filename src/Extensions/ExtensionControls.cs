@@ -158,7 +158,7 @@ namespace NetworkDesignAutomation.Extensions
                     }
                 }
             }
-            return ret;
+            return null;
         }
 
     }
