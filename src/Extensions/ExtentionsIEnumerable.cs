@@ -41,7 +41,7 @@ namespace NetworkDesignAutomation.Extensions
 
             if ( taken <= 0 ) 
             {
-                return list;
+                return Enumerable.Empty<T>();
             }
 
             return list.Take(taken);
