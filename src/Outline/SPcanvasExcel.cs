@@ -605,6 +605,8 @@ namespace NetworkDesignAutomation.Outline
             //線の色を変更
             ConnectorS.Line.ForeColor.RGB = GetLineColor(Port.Category1, Port.Category2, Port.Speed).ExcelArgb();
             ConnectorD.Line.ForeColor.RGB = GetLineColor(Port.Category1, Port.Category2, Port.Speed).ExcelArgb();
+            ConnectorS.SetLineStyle(GetStyle(Port.Category1, Port.Category2, Port.Speed));
+            ConnectorD.SetLineStyle(GetStyle(Port.Category1, Port.Category2, Port.Speed));
             ExExcel.CrowdedRouting(WS, Port, Src, Dst, Crd, sitePointS, sitePointD, Cnt);
         }
 
@@ -712,7 +714,7 @@ namespace NetworkDesignAutomation.Outline
             }
             else if (port.oldPlace == 2)   //下に置く
             {
-                shp.SetCenterY(Host.ftop);
+                shp.SetCenterY(Host.fbottom);
                 shp.SetCenterX(Host.fleft + stepH * (port.placeIndex));
             }
             else if (port.oldPlace == 3)   //左に置く
