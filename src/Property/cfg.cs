@@ -365,10 +365,7 @@ namespace NetworkDesignAutomation.Property
                 {
                     if (useEnv)
                     {
-                        if (LiID < 0)
-                        {
-                            LiID = MDB.DB.LIDL.First().ID;
-                        }
+                        LiID = MDB.DB.LIDL.First().ID;
                     }
                     else
                     {
@@ -876,8 +873,10 @@ namespace NetworkDesignAutomation.Property
         /// </summary>
         public static void ReadDefaultDB()
         {
+            var loaded = COM.DataLoad<DBconfig>(BaseLineObjTablePath);
+            if (loaded == null) return;
             data.DB.Clear();
-            data.DB = COM.DataLoad<DBconfig>(BaseLineObjTablePath);
+            data.DB = loaded;
         }
     }
 }
