@@ -331,7 +331,7 @@ namespace NetworkDesignAutomation.RemoteLogin
                 if(str.Contains("\r\n") || str.Contains("\n"))
                 {
                     string[] arr = str.Replace("\r\n", "\n").Split('\n');
-                    Prompt = arr.Where(c => !c.isNull()).Last().Trim();
+                    Prompt = (arr.Where(c => !c.isNull()).LastOrDefault() ?? "").Trim();
                 }
                 else
                 {
@@ -362,7 +362,7 @@ namespace NetworkDesignAutomation.RemoteLogin
                     // last reply means the device printed something, so the operator confirms the
                     // next line and the prompt is read again. The first line is never asked about,
                     // since PreCommand is still empty.
-                    if (!PreCommand.isNull() && !(String.IsNullOrWhiteSpace(PreString.Replace(Prompt, "").Replace(PreCommand, ""))))
+                    if (!PreCommand.isNull() && !(String.IsNullOrWhiteSpace((String.IsNullOrEmpty(Prompt) ? PreString : PreString.Replace(Prompt, "")).Replace(PreCommand, ""))))
                     {
                         if (CEM.Q(CEM.AskSetCommands, strcnv.Trim()) == DialogResult.No)
                         {
@@ -396,7 +396,7 @@ namespace NetworkDesignAutomation.RemoteLogin
             for (int i = 0; i < dl.Count; i++)
             {
                 string readwait = dl[i].WaitProm;
-                string send = GetsendData(dl, i);
+                string send = GetsendData(dl, i, data);
                 if (!String.IsNullOrEmpty(readwait))
                 {
                     bool readWaitFlag = false;
@@ -501,6 +501,11 @@ namespace NetworkDesignAutomation.RemoteLogin
 
         private string GetsendData(SortableBindingList<ItemsLoginComDL> dl,int index)
         {
+            return GetsendData(dl, index, teldata);
+        }
+
+        private string GetsendData(SortableBindingList<ItemsLoginComDL> dl, int index, CSRLdataList.TelnetData data)
+        {
             string send = "";
             // Maps the row type to a code; an unknown code sends an empty string, which is a bare
             // Enter.
@@ -512,14 +517,14 @@ namespace NetworkDesignAutomation.RemoteLogin
                     break;
                 //IDが指定された場合はID
                 case 2:
-                    send = teldata.ID;
+                    send = data.ID;
                     break;
                 //パスワードが指定された場合はパスワード
                 case 3:
-                    send = teldata.Pass;
+                    send = data.Pass;
                     break;
                 case 4:
-                    send = teldata.EnablePass;
+                    send = data.EnablePass;
                     break;
                 //それ以外の場合は空文字
                 default:
