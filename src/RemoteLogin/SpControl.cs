@@ -97,6 +97,7 @@ namespace NetworkDesignAutomation.RemoteLogin
         protected virtual string hint => "";
         protected Label hintLabel = new LabelCustom();
         protected ButtonCustom BtnHint = new ButtonCustom();
+        private int hintRequest;
         public SpCommonRemoteLoginDGV() : base(false)
         {
             MAX_VACANT_CNT = 3;
@@ -199,6 +200,7 @@ namespace NetworkDesignAutomation.RemoteLogin
         }
         private void SpWriteDGV_Enter(Object sender, EventArgs e)
         {
+            hintRequest++;
             SetHintLabel();
         }
 
@@ -232,16 +234,18 @@ namespace NetworkDesignAutomation.RemoteLogin
         /// </summary>
         private async void HideHintLabel()
         {
+            int request = ++hintRequest;
             await Task.Delay(1000);
-            if (Parent.Controls.Contains(hintLabel))
+            if (request != hintRequest) return;
+            if (hintLabel.Parent != null)
             {
-                Parent.Controls.Remove(hintLabel);
+                hintLabel.Parent.Controls.Remove(hintLabel);
             }
             hintLabel.Visible = false;
 
-            if (Parent.Controls.Contains(BtnHint))
+            if (BtnHint.Parent != null)
             {
-                Parent.Controls.Remove(BtnHint);
+                BtnHint.Parent.Controls.Remove(BtnHint);
             }
             BtnHint.Visible = false;
 
