@@ -237,7 +237,7 @@ namespace NetworkDesignAutomation.RemoteLogin
 					where c != 0
 					select c).ToList();
 				// A single 255 (IAC) anywhere in the chunk sends the whole chunk to option
-				// handling. Its text is then returned only as a trace in DebugMode.
+				// handling. The trace is returned only in DebugMode, followed by the chunk's text.
 				if (list.Contains(byte.MaxValue))
 				{
 					string str = TelnetComRead(list);
@@ -247,6 +247,7 @@ namespace NetworkDesignAutomation.RemoteLogin
 						text += str;
 						text += str2;
 					}
+					text += TelnetText(list);
 				}
 				else
 				{
@@ -293,6 +294,12 @@ namespace NetworkDesignAutomation.RemoteLogin
 						}
 						text += text2;
 						text2 = TelnetComSend();
+						if (LogFlag)
+						{
+							log.Write(text2);
+						}
+						text += text2;
+						text2 = TelnetText(list);
 						if (LogFlag)
 						{
 							log.Write(text2);
@@ -412,6 +419,10 @@ namespace NetworkDesignAutomation.RemoteLogin
 				{
 					continue;
 				}
+				if (i + 2 >= resBytes.Count)
+				{
+					break;
+				}
 				text3 = COM.CmdToString(resBytes[i + 1]);
 				text = COM.CmdToString(resBytes[i + 2]);
 				if (text3 == "SB")
@@ -447,6 +458,30 @@ namespace NetworkDesignAutomation.RemoteLogin
 				}
 			}
 			return "Received\r\n" + text2 + "\r\n";
+		}
+
+		private static string TelnetText(List<byte> resBytes)
+		{
+			List<byte> data = new List<byte>();
+			for (int i = 0; i < resBytes.Count; i++)
+			{
+				if (resBytes[i] != cmdIAC)
+				{
+					data.Add(resBytes[i]);
+				}
+				else if (i + 1 < resBytes.Count && COM.CmdToString(resBytes[i + 1]) == "SB")
+				{
+					while (i < resBytes.Count && COM.CmdToString(resBytes[i]) != "SE")
+					{
+						i++;
+					}
+				}
+				else
+				{
+					i += 2;
+				}
+			}
+			return Encoding.UTF8.GetString(data.ToArray());
 		}
 
 		protected virtual void Dispose(bool disposing)
