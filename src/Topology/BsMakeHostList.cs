@@ -260,8 +260,8 @@ namespace NetworkDesignAutomation.Topology
             }
         }
         /// <summary>
-        /// Walks the grid row by row. MAX_H takes the first item's height, which equals the row's
-        /// tallest because SizeReInitialize already equalised heights per row.
+        /// Walks the grid row by row. MAX_H takes the tallest item's height in the row, since net
+        /// objects flattened by NetmaskResize can be shorter than the rest of their row.
         /// </summary>
         void DefineObjectTopandLeftForOutline()
         {
@@ -276,7 +276,7 @@ namespace NetworkDesignAutomation.Topology
                 {
                     var item = vAry.FirstOrDefault(c => c.vPlace == y && c.sPlace == x);
                     if (item == null) continue;
-                    if (MAX_H == -1)
+                    if (MAX_H == -1 || item.height > MAX_H)
                     {
                         //PortObjectsだけのときは、装置オブジェクトがないので、MAX_Hがー１になっているのためここで初期化
                         MAX_H = item.height;
