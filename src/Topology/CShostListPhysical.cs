@@ -30,6 +30,11 @@ namespace NetworkDesignAutomation.Topology
 
                     if (SrcHost.stackID > -1)
                     {
+                        int oldStackID = DstHost.stackID;
+                        foreach (HostObjectCS member in list.Where(c => oldStackID > -1 && c.stackID == oldStackID))
+                        {
+                            member.stackID = SrcHost.stackID;
+                        }
                         DstHost.stackID = SrcHost.stackID;
                     }    
                     else if (DstHost.stackID > -1)
