@@ -546,9 +546,11 @@ namespace NetworkDesignAutomation.Topology
 			con.Name = GCN.LINE + cnt + "_1";
 			con.Line.ForeColor.RGB = Property.cfg.GetLineColor(port.Category1, port.Category2, port.Speed).ExcelArgb();
 			con.Line.Weight = Property.cfg.GetLineWeight(port.Category1, port.Category2, port.Speed);
+			con.SetLineStyle(Property.cfg.GetStyle(port.Category1, port.Category2, port.Speed));
 			con0.Name = GCN.LINE + cnt + "_2";
 			con0.Line.ForeColor.RGB = Property.cfg.GetLineColor(port.Category1, port.Category2, port.Speed).ExcelArgb();
 			con0.Line.Weight = Property.cfg.GetLineWeight(port.Category1, port.Category2, port.Speed);
+			con0.SetLineStyle(Property.cfg.GetStyle(port.Category1, port.Category2, port.Speed));
 
 			wSheet.CrowdedRouting(port, src, dst, crowded, site, site, cnt);
 		}
