@@ -24,7 +24,7 @@ namespace NetworkDesignAutomation.Topology.SelectSheet
             Size textSize = TextRenderer.MeasureText(Text, Font);
 
             //枠線を描くための四角を決める
-            Rectangle borderRect = e.ClipRectangle;
+            Rectangle borderRect = this.ClientRectangle;
             // The top edge is moved down by half the caption height so the border line runs
             // through the middle of the text instead of above it.
             borderRect.Y = (borderRect.Y + (textSize.Height / 2));
@@ -34,7 +34,7 @@ namespace NetworkDesignAutomation.Topology.SelectSheet
             ControlPaint.DrawBorder(e.Graphics, borderRect, BorderColor, ButtonBorderStyle.Solid);
 
             //テキストの矩形を決める
-            Rectangle textRect = e.ClipRectangle;
+            Rectangle textRect = this.ClientRectangle;
             // The caption sits 6 pixels in from the left edge. Its rectangle is filled with the
             // back colour first, so the border line does not show through the text.
             textRect.X = (textRect.X + 6);
