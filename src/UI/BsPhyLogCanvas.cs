@@ -370,10 +370,10 @@ namespace NetworkDesignAutomation.UI
         /// <summary>
         /// UndoのActionの定義
         /// </summary>
-        public void ActionUnDo()
+        public async void ActionUnDo()
         {
             // Waits up to 10 × 500 ms = 5 s for the background backup before touching the stacks,
-            // sleeping on the calling thread. If it is still busy after that, undo goes ahead
+            // without blocking the calling thread. If it is still busy after that, undo goes ahead
             // anyway.
             for (int i = 0; i < 10; i++)
             {
@@ -382,7 +382,7 @@ namespace NetworkDesignAutomation.UI
                     break;
                 }
 
-                Thread.Sleep(500);
+                await Task.Delay(500);
             }
 
             // The top of UndoStack is the current state, so at least two entries are needed. The
@@ -412,7 +412,7 @@ namespace NetworkDesignAutomation.UI
         /// <summary>
         /// RedoのActionの定義
         /// </summary>
-        public void ActionReDo()
+        public async void ActionReDo()
         {
             for (int i = 0; i < 10; i++)
             {
@@ -421,7 +421,7 @@ namespace NetworkDesignAutomation.UI
                     break;
                 }
 
-                Thread.Sleep(500);
+                await Task.Delay(500);
             }
 
             if (DC.RedoStack.Count > 0)
@@ -1349,6 +1349,7 @@ namespace NetworkDesignAutomation.UI
             DC.MenuvScrollBar.SmallChange = DC.MenuCanvas.Height / 20;
             DC.MenuvScrollBar.Maximum = DC.MenuCanvas.Height - DC.PictMenu.Height + DC.MenuvScrollBar.LargeChange;
 
+            DC.MenuvScrollBar.Scroll -= new ScrollEventHandler(MenuvScrollBar_Scroll);
             DC.MenuvScrollBar.Scroll += new ScrollEventHandler(MenuvScrollBar_Scroll);
         }
 
@@ -1407,6 +1408,7 @@ namespace NetworkDesignAutomation.UI
             }
 
             //スクロール動作情報登録
+            DC.VscrollMain.Scroll -= new ScrollEventHandler(ScrollMain_Scroll);
             DC.VscrollMain.Scroll += new ScrollEventHandler(ScrollMain_Scroll);
 
             //-- 横スクロールバー設定
@@ -1442,6 +1444,7 @@ namespace NetworkDesignAutomation.UI
             }
 
             //動作情報登録
+            DC.HscrollMain.Scroll -= new ScrollEventHandler(ScrollMain_Scroll);
             DC.HscrollMain.Scroll += new ScrollEventHandler(ScrollMain_Scroll);
         }
 
