@@ -89,7 +89,7 @@ namespace NetworkDesignAutomation.UI
                 {
                     // The text is anchored a quarter of the height above the bottom: SiTop 100
                     // with SiHeight 40 puts it at Y 130. It uses the main font, unlike DrawObject.
-                    grap.DrawString($"x{ bsItem.ObjectCnt}", mainFont, Brushes.Blue, bsItem.Right, bsItem.SiTop + (bsItem.SiHeight * 3 / 4.0f));
+                    grap.DrawString($"x{ bsItem.ObjectCnt}", mainFont, Brushes.Blue, bsItem.SiLeft + bsItem.SiWidth, bsItem.SiTop + (bsItem.SiHeight * 3 / 4.0f));
                 }
             }
             mainFont.Dispose();
