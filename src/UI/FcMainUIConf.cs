@@ -68,7 +68,7 @@ namespace NetworkDesignAutomation.UI
             // the device list.
             if (BeforeSelectedDevice == null || !MDB.DB.DeviceDL.Any(c => c == BeforeSelectedDevice))
             {
-                if (DC.ConfDeviceDGV.CurrentCell.RowIndex < 0)
+                if (DC.ConfDeviceDGV.CurrentCell == null || DC.ConfDeviceDGV.CurrentCell.RowIndex < 0)
                     BeforeSelectedDevice = MDB.DB.DeviceDL.First(c => !c.IsVacant);
                 else
                 {
@@ -316,7 +316,7 @@ namespace NetworkDesignAutomation.UI
             // matters; e.g. ShortName "Gi", FullName "GigabitEthernet" turns "Gi1/0/1" into
             // "GigabitEthernet1/0/1".
             var dic = portDic.FirstOrDefault(c=>!c.IsVacant && value.StartsWith(c.ShortName));
-            if (dic == null)
+            if (dic == null || (!string.IsNullOrEmpty(dic.FullName) && value.StartsWith(dic.FullName)))
                 return value;
             return value.Replace(dic.ShortName, dic.FullName);
         }
