@@ -378,6 +378,7 @@ namespace NetworkDesignAutomation.UI
 			var direction = SVM.ComCB.GetDirection(pixel, firstGrid);
 			MoveOtherObject(direction);
 			MDB.DB.HostDL.ForEach(c => c.Strength = 0);
+			MDB.DB.ObjectList.ForEach(c => c.Strength = 0);
 		}
 
 		private void AddNewSegmentObject(BsItemsObject obj, Grid difgrid, Dictionary<string, string> hostDic)
