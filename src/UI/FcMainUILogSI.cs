@@ -169,9 +169,9 @@ namespace NetworkDesignAutomation.UI {
 			// Passing zero or negative coordinates skips the hit test and reuses the existing
 			// Focus. Focus wins over Catched.
 			if (x > 0 && y > 0) { MDB.DB.VrfSegDL.Where(c => c.IsSiVisible).ForEach(c => c.Focus = c.SiJudgeIsFocus(x, y)); }
-			var i = MDB.DB.VrfSegDL.FirstOrDefault(c => c.Focus);
+			var i = MDB.DB.VrfSegDL.FirstOrDefault(c => c.IsSiVisible && c.Focus);
 			if (i != null) { return i; }
-			i = MDB.DB.VrfSegDL.FirstOrDefault(c => c.Catched);
+			i = MDB.DB.VrfSegDL.FirstOrDefault(c => c.IsSiVisible && c.Catched);
 			return i;
 		}
 		///<summary>メインキャンバスを生成する</summary>///<param name="isInitialize">初期化か否か</param>
@@ -411,22 +411,22 @@ namespace NetworkDesignAutomation.UI {
 			var routingID = DC.RoutingDGV[DC.RoutingDGV.ILid, DC.RoutingDGV.CurrentCell.RowIndex].ValStr().ParseEx(-1);
 			// A cell that does not parse yields -1 and nothing changes.
 			if (routingID < 0) { return; }
-			var obj = MDB.DB.VrfSegDL.FirstOrDefault(c => c.IsVisible && (c.Focus || c.MultiSelected));
+			var obj = MDB.DB.VrfSegDL.FirstOrDefault(c => c.IsSiVisible && (c.Focus || c.MultiSelected));
 			if (obj != null) {
 				// The first selected segment decides the mode: if it already has the routing,
 				// every selected item loses it; otherwise every one gains it.
 				isDeleteMode = obj.HasRouting(routingID);
 				if (isDeleteMode == true) {
-					MDB.DB.VrfSegDL.Where(c => c.IsVisible && (c.Focus || c.MultiSelected)).ForEach(c => c.DeleteRouting(routingID));
-				} else { MDB.DB.VrfSegDL.Where(c => c.IsVisible && (c.Focus || c.MultiSelected)).ForEach(c => c.AddRouting(routingID)); }
+					MDB.DB.VrfSegDL.Where(c => c.IsSiVisible && (c.Focus || c.MultiSelected)).ForEach(c => c.DeleteRouting(routingID));
+				} else { MDB.DB.VrfSegDL.Where(c => c.IsSiVisible && (c.Focus || c.MultiSelected)).ForEach(c => c.AddRouting(routingID)); }
 			}
-			var ip = MDB.DB.IPDL.FirstOrDefault(c => c.IsEnabled && (c.Focus || c.MultiSelected));
+			var ip = MDB.DB.IPDL.FirstOrDefault(c => c.IsSiEnabled && (c.Focus || c.MultiSelected));
 			if (ip != null) {
 				// Addresses decide the mode only when no segment was selected.
 				if (isDeleteMode == null) { isDeleteMode = ip.HasRouting(routingID); }
 				if (isDeleteMode == true) {
-					MDB.DB.IPDL.Where(c => c.IsEnabled && (c.Focus || c.MultiSelected)).ForEach(c => c.DeleteRouting(routingID));
-				} else { MDB.DB.IPDL.Where(c => c.IsEnabled && (c.Focus || c.MultiSelected)).ForEach(c => c.AddRouting(routingID)); }
+					MDB.DB.IPDL.Where(c => c.IsSiEnabled && (c.Focus || c.MultiSelected)).ForEach(c => c.DeleteRouting(routingID));
+				} else { MDB.DB.IPDL.Where(c => c.IsSiEnabled && (c.Focus || c.MultiSelected)).ForEach(c => c.AddRouting(routingID)); }
 			}
 		}
 		#region LOで外す機能
