@@ -193,7 +193,7 @@ namespace NetworkDesignAutomation.UI
             var Cpoint = VDC.PictLog.PointToClient(Cursor.Position);
 
             SetMainPict();
-            if (VDC.PictPhy.Width == 0 || VDC.PictPhy.Height == 0) { return; }
+            if (VDC.PictLog.Width == 0 || VDC.PictLog.Height == 0) { return; }
 
             // The canvas is the view size times ScaleRate, so a ScaleRate above 1 makes it larger
             // than the view and needs scroll bars.
@@ -311,6 +311,7 @@ namespace NetworkDesignAutomation.UI
             {
                 VDC.VscrollVlanLog.Value = (int)nV;
             }
+            VDC.VscrollVlanLog.Scroll -= ScrollLog_Scroll;
             VDC.VscrollVlanLog.Scroll += ScrollLog_Scroll;
 
             VDC.HscrollVlanLog.Visible = true;
@@ -334,6 +335,7 @@ namespace NetworkDesignAutomation.UI
             {
                 VDC.HscrollVlanLog.Value = (int)nH;
             }
+            VDC.HscrollVlanLog.Scroll -= ScrollLog_Scroll;
             VDC.HscrollVlanLog.Scroll += ScrollLog_Scroll;
         }
 
