@@ -71,7 +71,7 @@ namespace NetworkDesignAutomation.UI
                     {
                         fm.Show(Resources.Msg_Confirm, Resources.Q_FileExists);
                         sel = fm.Ret;
-                        if (sel == 2) { continue; }
+                        if (sel == 2 || sel == 3) { continue; }
                     }
                 }
                 File.Copy(file, path, true);
@@ -126,7 +126,7 @@ namespace NetworkDesignAutomation.UI
                     {
                         fm.Show(Resources.Msg_Confirm, Resources.Q_FileExists);
                         sel = fm.Ret;
-                        if (sel == 2) { continue; }
+                        if (sel == 2 || sel == 3) { continue; }
                     }
                 }
                 File.Copy(file, path, true);
