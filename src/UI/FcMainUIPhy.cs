@@ -598,10 +598,17 @@ namespace NetworkDesignAutomation.UI
 
 				SVM.IsInternalDoing = true;
 
+				ItemsPorts port1 = CFM.GetNotConnectedPort (host1, line.LineType1, line.LineType2, line.Speed);
+				ItemsPorts port2 = CFM.GetNotConnectedPort (host2, line.LineType1, line.LineType2, line.Speed);
+				if (port1 == null || port2 == null) {
+					SVM.IsInternalDoing = false;
+					continue;
+				}
+
 				// 明細新規作成
 				var line2 = new ItemsPortDL () {
-					SrcPortID = CFM.GetNotConnectedPort (host1, line.LineType1, line.LineType2, line.Speed).ID,
-					DstPortID = CFM.GetNotConnectedPort (host2, line.LineType1, line.LineType2, line.Speed).ID,
+					SrcPortID = port1.ID,
+					DstPortID = port2.ID,
 					Speed = line.Speed, LineType1 = line.LineType1, LineType2 = line.LineType2, LineState = 1,
 					 Channel = line.Channel // チャネルは新チャネルを求めずに、元の値をそのまま設定する
 				};
