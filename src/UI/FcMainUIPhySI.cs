@@ -341,10 +341,10 @@ namespace NetworkDesignAutomation.UI
             {
                 MDB.DB.HostDL.Where(c => c.IsSiVisible).ForEach(c => { c.Focus = c.SiJudgeIsFocus(x, y); });
             }
-            BsItemsObject val = MDB.DB.HostDL.FirstOrDefault(c => c.Focus);
+            BsItemsObject val = MDB.DB.HostDL.FirstOrDefault(c => c.IsSiVisible && c.Focus);
             if (val != null) return val;
 
-            val = MDB.DB.HostDL.FirstOrDefault(c => c.Catched);
+            val = MDB.DB.HostDL.FirstOrDefault(c => c.IsSiVisible && c.Catched);
             return val;
         }
         protected void ShowChannel()
