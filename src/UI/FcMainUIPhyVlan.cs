@@ -388,6 +388,7 @@ namespace NetworkDesignAutomation.UI
             else if (yBaseBfr > VDC.VscrollVlanPhy.Maximum - VDC.VscrollVlanPhy.LargeChange) VDC.VscrollVlanPhy.Value = VDC.VscrollVlanPhy.Maximum - VDC.VscrollVlanPhy.LargeChange;
             else VDC.VscrollVlanPhy.Value = (int)yBaseBfr;
 
+            VDC.VscrollVlanPhy.Scroll -= ScrollPhy_Scroll;
             VDC.VscrollVlanPhy.Scroll += ScrollPhy_Scroll;
 
             //横
@@ -404,6 +405,7 @@ namespace NetworkDesignAutomation.UI
             else if (xBaseBfr > VDC.HscrollVlanPhy.Maximum - VDC.HscrollVlanPhy.LargeChange) VDC.HscrollVlanPhy.Value = VDC.HscrollVlanPhy.Maximum - VDC.HscrollVlanPhy.LargeChange;
             else VDC.HscrollVlanPhy.Value = (int)xBaseBfr;
 
+            VDC.HscrollVlanPhy.Scroll -= ScrollPhy_Scroll;
             VDC.HscrollVlanPhy.Scroll += ScrollPhy_Scroll;
         }
 
