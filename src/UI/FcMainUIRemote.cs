@@ -90,6 +90,7 @@ namespace NetworkDesignAutomation.UI {
             RDC.LoginDGV.SaveData();
             RDC.ConfDGV.SaveData();
             RDC.WriteDGV.SaveData();
+            RDC.ConsoleLoginDGV.SaveData();
             // Only element 0 of TypeDL is used. Create it on first save.
             if (RDC.DB.TypeDL.Count == 0) {
                 RDC.DB.TypeDL.Add(new ItemsTypeDL());
