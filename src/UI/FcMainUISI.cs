@@ -123,7 +123,7 @@ namespace NetworkDesignAutomation.UI {
 		public void ActionUndo() {
 			// Waits at most 10 × 500 ms = 5 s on the UI thread for the backup worker, then goes on
 			// whether or not it has finished.
-			for (int i =0;i<10;i++) {	if (DCSI.BackupBW.IsBusy)	Thread.Sleep(500);	else break;	}
+			for (int i =0;i<10;i++) {	if (DCSI.BackupBW.IsBusy) { Thread.Sleep(500); Application.DoEvents(); } else break;	}
 			// The top of UndoStack is the current state, so at least two entries are needed. With
 			// only one, there is no earlier state to go back to.
 			if (DCSI.UndoStack.Count < 2) return;
@@ -138,7 +138,7 @@ namespace NetworkDesignAutomation.UI {
 		}
 		/// <summary>Redo 버튼 액션.</summary>
 		public void ActionRedo() {
-			for (int i=0;i<10;i++) {	if (DCSI.BackupBW.IsBusy) Thread.Sleep(500); 	else break;	}
+			for (int i=0;i<10;i++) {	if (DCSI.BackupBW.IsBusy) { Thread.Sleep(500); Application.DoEvents(); } else break;	}
 			if (DCSI.RedoStack.Count == 0) return;
 			bool tabShouldByRedraw = false;
 			if (COM.CheckIsMatchBindLists(DCSI.RedoStack.Last().SIDL, MDB.DB.SIDL) == false) tabShouldByRedraw = true;
@@ -311,7 +311,7 @@ namespace NetworkDesignAutomation.UI {
 			for (int i = 0; i < MDB.DB.SIDL.Count; i++) {
 				// Keeps tabs in step with SIDL by position. Missing tabs are added, and tabs with
 				// a different name are renamed in place. Always returns 0.
-				if (SDC.tabControl.TabPages.Count <= i) AddTabPage(MDB.DB.SIDL[i].SmallItem);
+				if (SDC.tabControl.TabPages.Count <= i || SDC.tabControl.TabPages[i].Name == newTabName) AddTabPage(MDB.DB.SIDL[i].SmallItem);
 				else if (SDC.tabControl.TabPages[i].Text != MDB.DB.SIDL[i].SmallItem) SDC.tabControl.TabPages[i].Text = MDB.DB.SIDL[i].SmallItem; }
 			return 0;
 		}
