@@ -97,11 +97,13 @@ namespace NetworkDesignAutomation.UI
 		{
 			try
 			{
-				// When the file is missing, the current tables and grids stay unchanged.
+				// When the file is missing or cannot be read, the current tables and grids stay unchanged.
 				if (System.IO.File.Exists(cfg.BaseLineObjTablePath))
 				{
+					var loaded = COM.DataLoad<DBconfig>(cfg.BaseLineObjTablePath);
+					if (loaded == null) return;
 					cfg.data.DB.Clear();
-					cfg.data.DB = COM.DataLoad<DBconfig>(cfg.BaseLineObjTablePath);
+					cfg.data.DB = loaded;
 					PDC.ObjectDGV.Initialize();
 					PDC.LineDGV.Initialize();
 				}
