@@ -55,6 +55,7 @@ namespace NetworkDesignAutomation.UI {
             for (var i = 0; i < 10; i++) {
                 if (backupBW.IsBusy) {
                     Thread.Sleep(500);
+                    Application.DoEvents();
                 } else {
                     break;
                 }
@@ -84,6 +85,7 @@ namespace NetworkDesignAutomation.UI {
             for (var i = 0; i < 10; i++) {
                 if (backupBW.IsBusy) {
                     Thread.Sleep(500);
+                    Application.DoEvents();
                 } else {
                     break;
                 }
@@ -283,9 +285,17 @@ namespace NetworkDesignAutomation.UI {
                             // overwritten.
                             fileName = COM.GetUniqueFile(fileName);
                             if (CEM.Q(CEM.AskExceedSheetCnt, Path.GetFileName(fileName)) == DialogResult.No) {
+                                if (isRackAdd) {
+                                    DC.tabControl.TabPages.Remove(DC.RackTab);
+                                }
+                                SVM.StopEvent = false;
                                 return 0;
                             }
                         } catch (Exception) {
+                            if (isRackAdd) {
+                                DC.tabControl.TabPages.Remove(DC.RackTab);
+                            }
+                            SVM.StopEvent = false;
                             return CEM.FailWriteData;
                         } finally {
                             dgv.Dispose();
@@ -561,14 +571,14 @@ namespace NetworkDesignAutomation.UI {
             var l = segList.Where(c => COM.CheckPassedIPSegmentAndPrefixFormat(c)).Select(c => CCF.GetCSSeg(c));
 
             foreach (var c in l) {
-                if (MDB.DB.SegDL.Any(d => d.Min <= c.Min && c.Max <= d.Max)) {
+                if (MDB.DB.SegDL.Any(d => d.Min <= c.Max && c.Min <= d.Max)) {
                     CEM.Msg(CEM.DuplicateSeg, $"{c.Addr}/{c.Len}", true);
                     return false;
                 }
             }
 
             foreach (var c in l) {
-                if (!MDB.DB.SegDL.Any(d => d.Min <= c.Min && c.Max <= d.Max)) {
+                if (!MDB.DB.SegDL.Any(d => d.Min <= c.Max && c.Min <= d.Max)) {
                     MDB.DB.SegDL.Add(new ItemsSegDL { SegCS = c });
                 }
             }
@@ -641,12 +651,24 @@ namespace NetworkDesignAutomation.UI {
         }
 
         /// <summary>
-        /// Runs on the worker thread. A snapshot is skipped when the grid reports no change against
-        /// the newest one. A new snapshot empties the redo list, and the oldest entry is dropped
-        /// once the count passes STACK_MAX_CNT, so the list never holds more than that.
+        /// The grid and the stacks belong to the UI thread, so the snapshot is taken in
+        /// RunWorkerCompleted.
         /// </summary>
         private void BackupBW_DoWork(object sender, DoWorkEventArgs e) {
-            var dgv = (BsDataGridView)e.Argument;
+            e.Result = e.Argument;
+        }
+
+        /// <summary>
+        /// BackgroundWorker only reports a DoWork failure through e.Error, so it is rethrown here
+        /// on the UI thread rather than lost. A snapshot is skipped when the grid reports no change
+        /// against the newest one. A new snapshot empties the redo list, and the oldest entry is
+        /// dropped once the count passes STACK_MAX_CNT, so the list never holds more than that.
+        /// </summary>
+        private void BackupBW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
+            if (e.Error != null) {
+                throw new Exception("error=" + e.Error.Message + "\r\n stack=" + e.Error.StackTrace);
+            }
+            var dgv = (BsDataGridView)e.Result;
             if (DC.UndoStack.Count > 0) {
                 if (dgv.CheckIsNotChangedData(DC.UndoStack.Last())) {
                     return;
@@ -656,16 +678,6 @@ namespace NetworkDesignAutomation.UI {
             DC.RedoStack.Clear();
             if (DC.UndoStack.Count > DC.STACK_MAX_CNT) {
                 DC.UndoStack.Remove(DC.UndoStack.First());
-            }
-        }
-
-        /// <summary>
-        /// BackgroundWorker only reports a DoWork failure through e.Error, so it is rethrown here
-        /// on the UI thread rather than lost.
-        /// </summary>
-        private void BackupBW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
-            if (e.Error != null) {
-                throw new Exception("error=" + e.Error.Message + "\r\n stack=" + e.Error.StackTrace);
             }
         }
 
