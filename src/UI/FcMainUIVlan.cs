@@ -231,6 +231,7 @@ namespace NetworkDesignAutomation.UI
                 // then goes on even if it is still busy.
                 if (DC.BackupBW.IsBusy == false) break;
                 System.Threading.Thread.Sleep(500);
+                Application.DoEvents();
             }
 
             // The last entry of UndoStack is the state now shown, so at least two entries are
@@ -252,6 +253,7 @@ namespace NetworkDesignAutomation.UI
             {
                 if (DC.BackupBW.IsBusy == false) break;
                 System.Threading.Thread.Sleep(500);
+                Application.DoEvents();
             }
 
             if (DC.RedoStack.Count == 0) return;
