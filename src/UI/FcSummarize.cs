@@ -376,6 +376,7 @@ namespace NetworkDesignAutomation.UI
                         sumHostGroup.HostIDs = sumHostGroup.Hosts.Select(c => c.ID).ToList();
                         sumHostGroup.SetInitialize();
                         target.IsSummarized = true;
+                        break;
                     }
                 }
             }
@@ -421,6 +422,7 @@ namespace NetworkDesignAutomation.UI
                         sumVRFGroup.VrfIDs = sumVRFGroup.NotNullVrfs.Select(c => c.ID).ToList();
                         target.SetInitialize();
                         target.IsSummarized = true;
+                        break;
                     }
                 }
             }
@@ -450,13 +452,16 @@ namespace NetworkDesignAutomation.UI
 
             if (isALL)
             {
-                MDB.DB.VRFDL.Where(c => c.IsVisible && c.IsVisibleWithoutSum).ForEach(c => c.IsSummarized = false);
+                MDB.DB.VRFDL.Where(c => c.IsVisibleWithoutSum).ForEach(c => c.IsSummarized = false);
             }
             else
             {
                 foreach (var vrf in MDB.DB.VRFDL.Where(c => IsTarget(c)))
                 {
                     (vrf as ItemsSummarizedVRF).NotNullVrfs.ForEach(c => c.IsSummarized = false);
+                    MDB.DB.IPDL.Where(c => c.LiID == cfg.data.LiID
+                                        && (vrf as ItemsSummarizedVRF).NotNullVrfs.Any(v => v.ID == c.ObjectID))
+                               .ForEach(c => c.IsSummarized = false);
                 }
             }
 
