@@ -64,7 +64,7 @@ namespace NetworkDesignAutomation.UI
 
         private void CmbLinetype_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (CmbLinetype.Text.NotNull() && !cfg.data.DB.CableDL.Any(c => c.Category == CmbLinetype.Text))
+            if (CmbLinetype.Text.NotNull() && !cfg.data.DB.CableDL.Any(c => c.Category1 == CmbLinetype.Text))
             {
                 CmbLinetype.Text = "";
             }
