@@ -78,6 +78,8 @@ namespace NetworkDesignAutomation.UI
                     SegCS = seg,
                     Group = TextGroup.Text
                 });
+                // Stops before the counter would wrap past the top of the address space.
+                if (i > uint.MaxValue - starSeg.StepForNextNet) break;
             }
 
             // Lets the caller tell a confirmed add from a cancel.
@@ -180,9 +182,9 @@ namespace NetworkDesignAutomation.UI
             }
 
             //檢查與已有的網段是否重疊
-            if (MDB.DB.SegDL.Any(c=> startSeg.Min<=c.Min && c.Max<=endSeg.Max))
+            if (MDB.DB.SegDL.Any(c=> c.Min<=endSeg.Max && startSeg.Min<=c.Max))
             {
-                // Rejects the range when an existing segment lies inside start.Min..end.Max.
+                // Rejects the range when an existing segment overlaps start.Min..end.Max.
                 TextStartSeg.BackColor = Color.Red;
                 TextEndSeg.BackColor = Color.Red;
                 this.toolTip1.SetToolTip(this.TextStartSeg, Resources.Hint_Seg2);
