@@ -120,6 +120,9 @@ namespace NetworkDesignAutomation.UI
 
         private void LeaveCheck()
         {
+            // A field left red by an earlier cross-field result gets its own check again first.
+            if (TextStartVlan.BackColor == Color.Red) TextVlan_TextChanged(TextStartVlan, EventArgs.Empty);
+            if (TextEndVlan.BackColor   == Color.Red) TextVlan_TextChanged(TextEndVlan, EventArgs.Empty);
             // Cross-field checks run only when both fields passed their own check, so a per-field
             // hint is not overwritten.
             if (TextStartVlan.BackColor != Color.White ||
