@@ -591,7 +591,7 @@ namespace NetworkDesignAutomation.UI
                 {
                     var tsmi = new ToolStripMenuItem { Text = i.ToString() };
                     tsmi.Click += FC.ChangeLineNumber_Click;
-                    if(i == ConnectionPortDL2.LineCount)
+                    if(ConnectionPortDL2 != null && i == ConnectionPortDL2.LineCount)
                     {
                         tsmi.Checked = true;
                     }
