@@ -268,7 +268,6 @@ namespace NetworkDesignAutomation.UI
 				{
 					Property.cfg.data.MaxThread = maxThreadTmp;
 				}
-				else { Property.cfg.data.GroupCharLength = 1; }
 
 				Property.cfg.data.isDisplaiedChannel = ChannelCheck.Checked;
 				Property.cfg.data.isDisplaiedVlan = VlanCheck.Checked;
