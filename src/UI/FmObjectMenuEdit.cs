@@ -168,7 +168,7 @@ namespace NetworkDesignAutomation.UI
             ComboShape.Items.AddRange(GLN.CornArrayAll);
             if(GLN.CornArrayAll.Contains(str))
             {
-                ComboShape.SelectedText = str;
+                ComboShape.SelectedIndex = ComboShape.Items.IndexOf(str);
             }
         }
 
