@@ -100,6 +100,7 @@ namespace NetworkDesignAutomation.UI
             // the tab control refuses to leave, closing is cancelled and the callback is not run.
             if (tabcontrol != null && !tabcontrol.ActionLeave())
             {
+                isChangingSummarize = false;
                 e.Cancel = true;
                 return;
             }
