@@ -299,11 +299,11 @@ namespace NetworkDesignAutomation.UI
                     ItemsVRF item = sumVrf.VRFs.FirstOrDefault();
                     if (item != null && item.SummarizeKey == vrf.SummarizeKey)
                     {
-                        // A VRF matching several visible summaries is added to each of them.
                         sumVrf.VRFs.Add(vrf);
                         sumVrf.VrfIDs = sumVrf.NotNullVrfs.Select(c => c.ID).ToList();
                         vrf.SetInitialize(true);
                         vrf.IsSummarized = true;
+                        break;
                     }
                 }
             }
@@ -330,6 +330,7 @@ namespace NetworkDesignAutomation.UI
                         sumHost.HostIDs = sumHost.Hosts.Select(c => c.ID).ToList();
                         sumHost.SetInitialize(true);
                         host.IsSummarized = true;
+                        break;
                     }
                 }
             }
@@ -348,7 +349,7 @@ namespace NetworkDesignAutomation.UI
             // Summary IPs are removed before the flags on the real IPs are cleared.
             MDB.DB.IPDL.RemoveAll(c => c is ItemsSummarizedIPDL && c.LiID == Property.cfg.data.LiID);
             MDB.DB.IPDL.Where(c => c.LiID == cfg.data.LiID).ForEach(c => c.IsSummarized = false);
-            MDB.DB.VRFDL.Where(c => c.IsVisible && c.IsVisibleWithoutSum).ForEach(c => c.IsSummarized = false);
+            MDB.DB.VRFDL.Where(c => c.IsVisibleWithoutSum).ForEach(c => c.IsSummarized = false);
             foreach (var sumvrf in MDB.DB.VRFDL.Where(c => c is ItemsSummarizedVRF && c.IsVisible))
             {
                 int counter = 0;
