@@ -58,7 +58,7 @@ namespace NetworkDesignAutomation.UI
             if (hostInSums == null) {
                 return;
             }
-            if (hostInSums.Null()) {
+            if (!hostInSums.Any(c => c.HostName.NotNull())) {
                 CEM.Msg(CEM.ErrNullHost, "", true);
                 return;
             }
@@ -207,12 +207,16 @@ namespace NetworkDesignAutomation.UI
             // ToList takes a snapshot because AddDualPort adds to PortDL inside this loop.
             // Enumerating the live list would throw once it changes.
             foreach (var portDL in MDB.DB.PortDL.Where(c => c.SrcHostName == sumHost.Hosts.First().HostName).ToList()) {
+                // A fixed-port host with no free port of the type gives no port, and the link is skipped.
+                var srcPort = CFM.GetNotConnectedPort(newHost,     portDL.LineType1, portDL.LineType2, portDL.Speed);
+                var dstPort = CFM.GetNotConnectedPort(portDL.DstHostCS, portDL.LineType1, portDL.LineType2, portDL.Speed);
+                if (srcPort == null || dstPort == null) { continue; }
                 ItemsPortDL line = new ItemsPortDL() {
                     LineType1  = portDL.LineType1,
                     LineType2  = portDL.LineType2,
                     Speed      = portDL.Speed,
-                    SrcPortID  = CFM.GetNotConnectedPort(newHost,     portDL.LineType1, portDL.LineType2, portDL.Speed).ID,
-                    DstPortID  = CFM.GetNotConnectedPort(portDL.DstHostCS, portDL.LineType1, portDL.LineType2, portDL.Speed).ID,
+                    SrcPortID  = srcPort.ID,
+                    DstPortID  = dstPort.ID,
                     LiID       = portDL.LiID,
                     AVlan      = portDL.AVlan,
                     TVlan      = portDL.TVlan,
