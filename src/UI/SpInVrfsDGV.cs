@@ -86,7 +86,7 @@ namespace NetworkDesignAutomation.UI
             {
                 return;
             }
-            else if (ExtensionsBindingList.Null(vrfs))
+            else if (!vrfs.Any(c => c.HostName.NotNull()))
             {
                 CEM.Msg(CEM.ErrNullHost);
                 return;
@@ -304,8 +304,8 @@ namespace NetworkDesignAutomation.UI
                 newVRF.VrfFreeName = sumVRF.VrfFreeName;
                 newVRF.IsVisible = true;
                 newVRF.IsSummarized = true;
-                // The host's VRF list is replaced by a list that holds only the new VRF.
-                host.VRFs = new SortableBindingList<ItemsVRF>() { newVRF };
+                // The new VRF is added to the host's VRF list, keeping its other VRFs.
+                host.VRFs.Add(newVRF);
             }
             else
             {
