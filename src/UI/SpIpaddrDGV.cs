@@ -61,6 +61,7 @@ namespace NetworkDesignAutomation.UI {
 
             this.MouseMove += DGV_MouseMove;
             this.CellMouseUp += DGV_CellMouseUp;
+            this.MouseUp += DGV_MouseUp;
             this.CellMouseDown += DGV_CellMouseDown;
 
 
@@ -378,6 +379,7 @@ namespace NetworkDesignAutomation.UI {
 
         }
         bool IsDragging = false;
+        int dragStartRow = 0;
 
         System.Windows.Forms.DataGridViewSelectedCellCollection selectedCells;       
         /// <summary>
@@ -414,15 +416,22 @@ namespace NetworkDesignAutomation.UI {
                 ((DataGridViewCell)c).Style.BackColor = Color.Blue;
             }
             
+            dragStartRow = e.RowIndex;
             IsDragging = true;
             #endregion
         }
 
+        private void DGV_MouseUp(object sender, MouseEventArgs e) {
+            // Mono raises MouseUp before CellMouseUp, so a release on a cell is left to DGV_CellMouseUp.
+            if (!IsDragging || HitTest(e.X, e.Y).Type == DataGridViewHitTestType.Cell) { return; }
+            IsDragging = false;
+            foreach (DataGridViewCell c in selectedCells) { c.Style.BackColor = Color.Empty; }
+        }
 
         /// <summary>
-        /// Drops the dragged block of rows so that it starts at the release row. For example, if
-        /// rows 3..5 are selected and the mouse is released on row 7, destEnd is 7+5-3+1 = 10 and
-        /// the targets are rows 7, 8 and 9.
+        /// Drops the dragged block of rows so that the grabbed row lands on the release row. For
+        /// example, if rows 3..5 are selected, row 3 is grabbed and the mouse is released on row 7,
+        /// destEnd is 7+5-3+1 = 10 and the targets are rows 7, 8 and 9.
         /// </summary>
         private void DGV_CellMouseUp(object sender, DataGridViewCellMouseEventArgs e) {
             #region
@@ -439,7 +448,11 @@ namespace NetworkDesignAutomation.UI {
                 c.Style.BackColor = Color.Empty;
             }
 
-            int destEnd = e.RowIndex + eIndex - sIndex+1;
+            int top = e.RowIndex - (dragStartRow - sIndex);
+            if (top < 0) {
+                return;
+            }
+            int destEnd = top + eIndex - sIndex+1;
 
             // The move is abandoned if the block would run past the last row.
             if (destEnd > this.RowCount) {
@@ -447,7 +460,7 @@ namespace NetworkDesignAutomation.UI {
             }
             // Target rows outside the source range must have an empty host, so a move never
             // overwrites another assignment.
-            for (int i = e.RowIndex; i < destEnd; i++) {
+            for (int i = top; i < destEnd; i++) {
                 if ((sIndex > i || i > eIndex) ) {
                     if (this[ILhostname,i].Value.ValStr().NotNull()) {
                         return;
@@ -457,8 +470,9 @@ namespace NetworkDesignAutomation.UI {
 
             // Only editable, visible columns are swapped, row by row. IP, Len and Description stay
             // in place, so hosts and flags move to other addresses.
-            int de = sIndex;
-            for (int i = e.RowIndex; i < destEnd; i++) {
+            int step = top > sIndex ? -1 : 1;
+            int de = step > 0 ? sIndex : eIndex;
+            for (int i = step > 0 ? top : destEnd - 1; i >= top && i < destEnd; i += step) {
                 for (int j = 0; j< this.Columns.Count; ++j) {
                     if (!this.Columns[j].ReadOnly && this.Columns[j].Visible) {
                         var val = this[j, de].ValStr();
@@ -466,7 +480,7 @@ namespace NetworkDesignAutomation.UI {
                         this[j, i].Value = val;
                     }
                 }
-                de = de+1;
+                de = de+step;
             }
 
             this.Refresh();
