@@ -37,13 +37,14 @@ namespace NetworkDesignAutomation.UI
             {
                 return;
             }
+            this.SelectedIndex = -1;
             base.Visible = true;
             this.lines = lines;
         }
         private void List_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             // Without a selected VLAN, the popup stays open and nothing changes.
-            if (SVM.SelectedVlan.Null())
+            if (SVM.SelectedVlan.Null() || this.SelectedIndex < 0)
             {
                 return;
             }
