@@ -35,6 +35,7 @@ namespace NetworkDesignAutomation.UI
         private int hostID =0;
         private DataGridViewSelectedCellCollection selectedCells;
         private bool IsDragging = false;
+        private int dragStartRow = 0;
         /// <summary>
         /// 関わっているホストオブジェクト
         /// </summary>
@@ -51,6 +52,7 @@ namespace NetworkDesignAutomation.UI
             base.EditingControlShowing += DGV_EditingControlShowing;  // 編集コントロールが表示されるときのイベント
             base.MouseMove += DGV_MouseMove;
             base.CellMouseUp += DGV_CellMouseUp;
+            base.MouseUp += DGV_MouseUp;
             base.CellMouseDown += DGV_CellMouseDown;
 
             this.CheckDataIsValid = this.ActionCheckDataIsValid;
@@ -194,7 +196,7 @@ namespace NetworkDesignAutomation.UI
             // 各セルに対処する
             foreach (DataGridViewCell cell in this.SelectedCells)
             {
-                if (cell.ReadOnly) { CEM.Msg(CEM.CAnnotDeleteThisCell); }
+                if (cell.ReadOnly) { CEM.Msg(CEM.CAnnotDeleteThisCell); continue; }
 
                 // The U column is set to 1 to mark the row as edited.
                 this.Rows[cell.RowIndex].Cells[this.GetName(GLN.U)].Value = 1;
@@ -313,7 +315,15 @@ namespace NetworkDesignAutomation.UI
                 cell.Style.BackColor = Color.Blue;
             }
 
+            dragStartRow = e.RowIndex;
             IsDragging = true;
+        }
+        private void DGV_MouseUp(object sender, MouseEventArgs e)
+        {
+            // Mono raises MouseUp before CellMouseUp, so a release on a cell is left to DGV_CellMouseUp.
+            if (!IsDragging || HitTest(e.X, e.Y).Type == DataGridViewHitTestType.Cell) { return; }
+            IsDragging = false;
+            foreach (DataGridViewCell cell in selectedCells) { cell.Style.BackColor = Color.Empty; }
         }
         private void DGV_CellMouseUp(object sender, DataGridViewCellMouseEventArgs e)
         {
@@ -333,11 +343,13 @@ namespace NetworkDesignAutomation.UI
 
 
             //選択範囲をペアリストにして、リストを入れ替えていく
-            int maxrow = e.RowIndex + maxRowIndex - minRowIndex + 1;
+            int top = e.RowIndex - (dragStartRow - minRowIndex);
+            if (top < 0) { return; }
+            int maxrow = top + maxRowIndex - minRowIndex + 1;
             if (maxrow > RowCount) { return; }
 
             //空いているところに入力をしていないか確認
-            for (int i = e.RowIndex; i < maxrow; i++)
+            for (int i = top; i < maxrow; i++)
             {
                 // Target rows that overlap the dragged block are not checked, since they are the
                 // rows being moved. Every other target row must have no destination host, or the
@@ -350,22 +362,23 @@ namespace NetworkDesignAutomation.UI
             var start = minRowIndex;
             // This maps each source row ID to the target row ID at the same offset. Dictionary.Add
             // throws if two source rows give the same ID.
-            for (int i = e.RowIndex; i < maxrow; i++)
+            for (int i = top; i < maxrow; i++)
             {
                 pair.Add(this[ILid, start].Value.ParseEx(0), this[ILid, i].Value.ParseEx(0));
                 start++;
             }
 
-            foreach (var key in pair)
+            var links = pair.Select(k => new { k.Value, Port = MDB.DB.PortDL.FirstOrDefault(c => c.SrcPortID == k.Key), Mirror = MDB.DB.PortDL.FirstOrDefault(c => c.DstPortID == k.Key) }).ToList();
+            foreach (var key in links)
             {
                 // Only the link records change. The link whose source is the moved port is
                 // re-pointed, and so is the reverse record whose destination is that port. With no
                 // link, the reverse record is not looked for.
-                var port = MDB.DB.PortDL.FirstOrDefault(c => c.SrcPortID == key.Key);
+                var port = key.Port;
                 if (port == null) { continue; }
                 port.SrcPortID = key.Value;
 
-                var mirror = MDB.DB.PortDL.FirstOrDefault(c => c.DstPortID == key.Key);
+                var mirror = key.Mirror;
                 if (mirror == null) { continue; }
 
                 mirror.DstPortID = key.Value;
