@@ -93,15 +93,15 @@ namespace NetworkDesignAutomation.UI
                     X=startX;
                     newRow = new ItemsPorts { MyHostID = myHost.ID };
                 }
-                // Row RowCount-1 is taken as the empty add row, so with 5 rows a Y of 4 or more
-                // builds a new item instead of editing an existing row.
-                if (Y > dgv.RowCount - 2) // 判断是否有存在的行
+                // When adding rows is allowed, row RowCount-1 is taken as the empty add row, so with
+                // 5 rows a Y of 4 or more builds a new item instead of editing an existing row.
+                if (Y > dgv.RowCount - (canAddRow ? 2 : 1)) // 判断是否有存在的行
                 {
                     newRow = NewRowPasteAction(list, newRow);
                     newRow.Update = 1;
 
                     // A new item whose last cell is still wrapping is added only when the line
-                    // that finishes it arrives.
+                    // that finishes it arrives, or once the last line has been pasted.
                     if (isWordWrap) { continue; }
                     if (canAddRow) { dl.Add(newRow); }
                 }
@@ -112,6 +112,7 @@ namespace NetworkDesignAutomation.UI
                 }
                 Y=GetNextRow(Y);
             }
+            if (isWordWrap && canAddRow && Y > dgv.RowCount - 2) { dl.Add(newRow); }
         }
 
         private void ExistRowPasteAction(List<string> list) 
