@@ -179,8 +179,8 @@ namespace NetworkDesignAutomation.UI
         private void VisibleVbar()
         {
             vBar.Visible = true;
-            vBar.Left = Left + Width - vBar.Width;
-            vBar.Top = Top;
+            vBar.Left = Width - vBar.Width;
+            vBar.Top = 0;
             vBar.Height = Height;
 
             vBar.Minimum = 0;
@@ -199,8 +199,8 @@ namespace NetworkDesignAutomation.UI
         private void VisibleHbar()
         {
             hBar.Visible = true;
-            hBar.Top = Top + Height - hBar.Height;
-            hBar.Left = Left;
+            hBar.Top = Height - hBar.Height;
+            hBar.Left = 0;
             hBar.Width = Width;
 
             hBar.Minimum = 0;
