@@ -418,7 +418,7 @@ namespace NetworkDesignAutomation.UI
         /// </summary>
         private int CompareCustomWithSeg(ItemsSegDL a, ItemsSegDL b)
         {
-            int num = (int)(a.Min - b.Min);
+            int num = a.Min.CompareTo(b.Min);
             if (num != 0){
                 return num;
             }
