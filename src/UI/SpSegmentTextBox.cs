@@ -157,6 +157,7 @@ namespace NetworkDesignAutomation.UI
                     else {
                         segList.Add(seg);
                     }
+                    if (i == endSeg.Net10) break;
                 }
 
                 return 0;
