@@ -33,6 +33,7 @@ namespace NetworkDesignAutomation.UI
         {
             this.CellDoubleClick += new DataGridViewCellEventHandler(DGV_CellDoubleClick);
             this.SelectionChanged += new EventHandler(SpSiDGV_SelectionChanged);
+            this.CheckDataIsValid = ActionCheckDataIsValid;
         }
 
         public override void ActionTrim()
