@@ -361,6 +361,7 @@ namespace NetworkDesignAutomation.UI
                     }
                     else
                     {
+                        var wasNormal = this[ILflag, i].Value.CompInt(TF.Normal);
                         if (!this.DeleteRow(i, isAsked))
                         {
                             return;
@@ -368,7 +369,7 @@ namespace NetworkDesignAutomation.UI
                         // After the first confirmed deletion no further question is asked in this
                         // operation. Answering No stops at that row and leaves later rows as they
                         // are.
-                        isAsked = true;
+                        isAsked = isAsked || wasNormal;
                     }
                 }
             }
@@ -398,11 +399,12 @@ namespace NetworkDesignAutomation.UI
                     }
                     else
                     {
+                        var wasNormal = this[ILflag, cell.RowIndex].Value.CompInt(TF.Normal);
                         if (!this.DeleteRow(cell.RowIndex, isAsked))
                         {
                             return;
                         }
-                        isAsked = true;
+                        isAsked = isAsked || wasNormal;
                     }
                 }
 
