@@ -84,6 +84,8 @@ namespace NetworkDesignAutomation.UI
 
         private bool IsDragging;
 
+        private int dragStartRow;
+
         protected bool IsInitialized { get; set; }
 
         public Spv6IpaddrDGV() : base(true)
@@ -94,6 +96,7 @@ namespace NetworkDesignAutomation.UI
             EditingControlShowing += DGV_EditingControlShowing;
             MouseMove += DGV_MouseMove;
             CellMouseUp += DGV_CellMouseUp;
+            MouseUp += DGV_MouseUp;
             CellMouseDown += DGV_CellMouseDown;
         }
 
@@ -430,7 +433,17 @@ namespace NetworkDesignAutomation.UI
             }
 
             //ドラック中にする
+            dragStartRow = e.RowIndex;
             IsDragging = true;
+        }
+
+        //グリッド外でマウスボタンが離されたとき
+        private void DGV_MouseUp(object sender, MouseEventArgs e)
+        {
+            // Mono raises MouseUp before CellMouseUp, so a release on a cell is left to DGV_CellMouseUp.
+            if (!IsDragging || HitTest(e.X, e.Y).Type == DataGridViewHitTestType.Cell) { return; }
+            IsDragging = false;
+            foreach (DataGridViewCell cell in selectedCells) { cell.Style.BackColor = System.Drawing.Color.Empty; }
         }
 
         //マウスボタンが離されたとき
@@ -454,16 +467,18 @@ namespace NetworkDesignAutomation.UI
                 cell.Style.BackColor = System.Drawing.Color.Empty;
             }
 
-            // The target block starts at the row released on and spans as many rows as the
-            // selection. For example, a selection covering rows 3 to 5 dropped on row 7 gives
-            // lastRow 10, so rows 7, 8 and 9 are filled.
-            var lastRow = e.RowIndex + (DownerRow - UpperRow) + 1;
+            // The grabbed row lands on the row released on, and the target block spans as many rows
+            // as the selection. For example, a selection covering rows 3 to 5 grabbed at row 3 and
+            // dropped on row 7 gives lastRow 10, so rows 7, 8 and 9 are filled.
+            var top = e.RowIndex - (dragStartRow - UpperRow);
+            if (top < 0) { return; }
+            var lastRow = top + (DownerRow - UpperRow) + 1;
 
             //格納領域がグリッドの範囲外であれば終了
             if (lastRow > RowCount) { return; }
 
             //格納領域に別の要素があれば終了
-            for (int j = e.RowIndex; j < lastRow; j++)
+            for (int j = top; j < lastRow; j++)
             {
                 // Target rows that fall inside the dragged range are allowed, so a block can be
                 // shifted onto part of itself. Any other target row that already has a host name
@@ -476,13 +491,17 @@ namespace NetworkDesignAutomation.UI
 
             //移動行と移動先行情報格納リスト
             Dictionary<int, int> lstRow = new Dictionary<int, int>();
-            var newRowIndex = UpperRow;
+            // When the block moves down, rows are swapped from the bottom up so that an overlapping
+            // move shifts the block instead of scrambling it.
+            var newRowIndex = top > UpperRow ? DownerRow : UpperRow;
+            var step = top > UpperRow ? -1 : 1;
 
             // Only editable, visible columns are swapped, so IP, Len and Description stay on their
             // rows while the host assignments move between addresses. Values are swapped as
             // strings.
-            for (int i = e.RowIndex; i < lastRow; i++)
+            for (int n = 0; n <= DownerRow - UpperRow; n++)
             {
+                var i = newRowIndex + (top - UpperRow);
                 for (int j = 0; j < Columns.Count; j++)
                 {
 
@@ -494,7 +513,7 @@ namespace NetworkDesignAutomation.UI
                     }
 
                 }
-                newRowIndex++;
+                newRowIndex += step;
             }
 
             this.Refresh();
