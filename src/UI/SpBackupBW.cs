@@ -6,7 +6,8 @@ using System.ComponentModel;
 namespace NetworkDesignAutomation.UI
 {
     /// <summary>
-    /// This worker records snapshots of MDB.DB in DC.UndoStack off the UI thread.
+    /// This worker records snapshots of MDB.DB in DC.UndoStack when it completes, on the UI thread that
+    /// owns the data and the stacks.
     /// </summary>
     public class SpBackupBW : BackgroundWorker
     {
@@ -26,7 +27,7 @@ namespace NetworkDesignAutomation.UI
 
         public SpBackupBW()
         {
-            DoWork += new DoWorkEventHandler(SpBackupBW_DoWork);
+            RunWorkerCompleted += new RunWorkerCompletedEventHandler(SpBackupBW_RunWorkerCompleted);
         }
 
         #endregion
@@ -52,9 +53,9 @@ namespace NetworkDesignAutomation.UI
 
         #endregion
 
-        #region [이벤트 DoWork - SpBackupBW_DoWork]
+        #region [이벤트 RunWorkerCompleted - SpBackupBW_RunWorkerCompleted]
 
-        private void SpBackupBW_DoWork(object sender, DoWorkEventArgs e)
+        private void SpBackupBW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // CanClear is one-shot: the history is emptied before the next snapshot, then the flag
             // is reset.
