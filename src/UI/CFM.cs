@@ -558,9 +558,9 @@ namespace NetworkDesignAutomation.UI
         {
             CSSeg newSeg = new CSSeg(network, len);
 
-            // A candidate counts as taken only when a single existing segment fully contains it,
-            // judged by Min and Max.
-            if (!MDB.DB.SegDL.Any(c => c.Min <= newSeg.Min && newSeg.Max <= c.Max))
+            // A candidate counts as taken when any part of its Min..Max range overlaps an existing
+            // segment.
+            if (!MDB.DB.SegDL.Any(c => c.Min <= newSeg.Max && newSeg.Min <= c.Max))
             {
                 return newSeg;
             }
@@ -568,7 +568,7 @@ namespace NetworkDesignAutomation.UI
             for (int i = 0; i < 65536; i++)
             {
                 newSeg = newSeg.GetNextNetwork();
-                if (!MDB.DB.SegDL.Any(c => c.Min <= newSeg.Min && newSeg.Max <= c.Max))
+                if (!MDB.DB.SegDL.Any(c => c.Min <= newSeg.Max && newSeg.Min <= c.Max))
                 {
                     return newSeg;
                 }
