@@ -378,6 +378,8 @@ namespace NetworkDesignAutomation.Outline
             // コネクタのカラー設定
             shpConnector1.Line.ForeColor.RGB = cfg.GetLineColor(Port.Category1, Port.Category2, Port.Speed).ExcelArgb();
             shpConnector2.Line.ForeColor.RGB = cfg.GetLineColor(Port.Category1, Port.Category2, Port.Speed).ExcelArgb();
+            ExPowerPointShape.SetLineStyle(shpConnector1, cfg.GetStyle(Port.Category1, Port.Category2, Port.Speed));
+            ExPowerPointShape.SetLineStyle(shpConnector2, cfg.GetStyle(Port.Category1, Port.Category2, Port.Speed));
 
             // ポートを接続し、ルーティングさせる
             ExPowerPoint.CrowdedRouting(WS, Port, MainShp, EndShp, DetourShp, connectSiteObj1, connectSiteObj2, Cnt);
@@ -405,7 +407,7 @@ namespace NetworkDesignAutomation.Outline
             }
             else if (port.oldPlace == 2)
             {
-                shp.SetCenterY(Host.ftop);
+                shp.SetCenterY(Host.fbottom);
                 shp.SetCenterX(Host.fleft + downSlice * port.placeIndex);
             }
             else if (port.oldPlace == 3)
