@@ -460,6 +460,8 @@ namespace NetworkDesignAutomation.Outline
             conS2.SetLineWeight(lineweight);
             conS1.SetLineColor(cfg.GetLineColor(port.Category1, port.Category2, port.Speed));
             conS2.SetLineColor(cfg.GetLineColor(port.Category, port.Category2, port.Speed));
+            conS1.SetLineStyle(cfg.GetStyle(port.Category1, port.Category2, port.Speed));
+            conS2.SetLineStyle(cfg.GetStyle(port.Category1, port.Category2, port.Speed));
 
             //ルーティング線の処理
             ConnectCrowdedRouting(port, endSh, beginSh, crowdedsh, cnt);
