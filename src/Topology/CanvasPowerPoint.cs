@@ -434,9 +434,11 @@ namespace NetworkDesignAutomation.Topology
             connector1.Name = GCN.LINE + cnt.ToString() + "_1";
             connector1.Line.ForeColor.RGB = Common.ColorExtentions.ExcelArgb(cfg.GetLineColor(port.Category1, port.Category2, port.Speed));
             connector1.Line.Weight = cfg.GetLineWeight(port.Category1, port.Category2, port.Speed);
+            ExPowerPointShape.SetLineStyle(connector1, cfg.GetStyle(port.Category1, port.Category2, port.Speed));
             connector2.Name = GCN.LINE + cnt.ToString() + "_2";
             connector2.Line.ForeColor.RGB = Common.ColorExtentions.ExcelArgb(cfg.GetLineColor(port.Category1, port.Category2, port.Speed));
             connector2.Line.Weight = cfg.GetLineWeight(port.Category1, port.Category2, port.Speed);
+            ExPowerPointShape.SetLineStyle(connector2, cfg.GetStyle(port.Category1, port.Category2, port.Speed));
         }
         /// <summary>
         /// 線を繋げるのに使用します。線の根本の座標を計算して返します。
