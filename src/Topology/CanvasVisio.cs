@@ -496,8 +496,10 @@ namespace NetworkDesignAutomation.Topology
             markL2.Name = GCN.LINE + cnt + "_2";
             markL1.SetLineWeight(cfg.GetLineWeight(port.Category1, port.Category2, port.Speed));
             markL1.SetLineColor(cfg.GetLineColor(port.Category1, port.Category2, port.Speed));
+            markL1.SetLineStyle(cfg.GetStyle(port.Category1, port.Category2, port.Speed));
             markL2.SetLineWeight(cfg.GetLineWeight(port.Category1, port.Category2, port.Speed));
             markL2.SetLineColor(cfg.GetLineColor(port.Category1, port.Category2, port.Speed));
+            markL2.SetLineStyle(cfg.GetStyle(port.Category1, port.Category2, port.Speed));
 
             ConnectCrowdedRouting(port, endSh, beginSh, crowdedsh, cnt);
         }
