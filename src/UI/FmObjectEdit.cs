@@ -116,14 +116,14 @@ namespace NetworkDesignAutomation.UI
         {
             if (e == null) throw new ArgumentNullException();
 
-            // If the tab control refuses to leave, the close is cancelled and the flag stays set.
-            // The next close then tries summarizing again. The base closing logic is skipped on
-            // this path.
+            // If the tab control refuses to leave, the close is cancelled and the flag is cleared,
+            // so the next close is a normal one. The base closing logic is skipped on this path.
             if (isChangingSummarize)
             {
                 CcTabControl ccTabcontrol = this.Controls.GetCcTabcontrol();
                 if (ccTabcontrol != null && !ccTabcontrol.ActionLeave())
                 {
+                    isChangingSummarize = false;
                     e.Cancel = true;
                     return;
                 }
