@@ -481,15 +481,13 @@ namespace NetworkDesignAutomation.DataBase
         }
 
         /// <summary>
-        /// Orders segments by start address. The unsigned subtraction wraps, and the cast back to
-        /// int recovers the signed difference. Example: 256 − 512 wraps to 4294967040, which casts
-        /// to −256.
+        /// Orders segments by start address.
         /// </summary>
         public override int NormalCompare<T>(T item)
         {
             ItemsSegDL tmp = item as ItemsSegDL;
 
-            return (int)(Min - tmp.Min);
+            return Min.CompareTo(tmp.Min);
         }
 
         /// <summary>
