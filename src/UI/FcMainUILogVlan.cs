@@ -341,6 +341,7 @@ namespace NetworkDesignAutomation.UI
             {
                 VDC.VscrollVlanLog.Value = (int)ScrollValueY;
             }
+            VDC.VscrollVlanLog.Scroll -= ScrollLog_Scroll;
             VDC.VscrollVlanLog.Scroll += ScrollLog_Scroll;
             VDC.HscrollVlanLog.Visible = true;
             VDC.HscrollVlanLog.Top = VDC.PictLog.Top + VDC.PictLog.Height - VDC.HscrollVlanLog.Height;
@@ -363,6 +364,7 @@ namespace NetworkDesignAutomation.UI
             {
                 VDC.HscrollVlanLog.Value = (int)ScrollValueX;
             }
+            VDC.HscrollVlanLog.Scroll -= ScrollLog_Scroll;
             VDC.HscrollVlanLog.Scroll += ScrollLog_Scroll;
         }
         //-------------------------------------------------
