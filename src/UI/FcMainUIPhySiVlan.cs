@@ -521,6 +521,7 @@ namespace NetworkDesignAutomation.UI
                 VDC.VscrollVlanPhy.Value = (int)localY;
             }
 
+            VDC.VscrollVlanPhy.Scroll -= ScrollPhy_Scroll;
             VDC.VscrollVlanPhy.Scroll += ScrollPhy_Scroll;
 
             VDC.HscrollVlanPhy.Visible = true;
@@ -546,6 +547,7 @@ namespace NetworkDesignAutomation.UI
                 VDC.HscrollVlanPhy.Value = (int)localX;
             }
 
+            VDC.HscrollVlanPhy.Scroll -= ScrollPhy_Scroll;
             VDC.HscrollVlanPhy.Scroll += ScrollPhy_Scroll;
         }
 
