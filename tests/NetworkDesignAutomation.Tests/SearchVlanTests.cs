@@ -34,6 +34,8 @@ namespace NetworkDesignAutomation.Tests
             var plan = Path.Combine(TempDir(), "plan.ndb");
             using (var form = Open())
             {
+                Tab(form, "HostTab"); // on a new plan the grid has no current cell: the search says it found nothing
+                Assert.Equal(CEM.CannotFindSearchStr, Call(Get(Get(form, "FS"), "FC"), "Search", "zzz"));
                 foreach (var n in new[] { "core1", "edge2" })
                 {
                     var h = new ItemsHostDL { HostName = n, ObjType = "L3SW", X = MDB.DB.HostDL.Count + 1, Y = 1 };
