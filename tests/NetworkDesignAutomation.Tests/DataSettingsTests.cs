@@ -249,6 +249,11 @@ namespace NetworkDesignAutomation.Tests
                     WithFile(form, "DataImportItem", file);
                     Assert.Equal(new[] { "FW001", "L2SW001", "L3SW001", "RT001" }, MDB.DB.HostDL.Select(h => h.HostName).OrderBy(n => n));
                 }
+                // a table's sheet left empty in the workbook gives no rows
+                var empty = Path.Combine(TestApp.TempDir(), "empty.xlsx");
+                using (var book = new XLWorkbook(file)) { book.Worksheet(TabText(form, "PortTab")).Clear(); book.SaveAs(empty); }
+                WithFile(form, "DataImportItem", empty);
+                Assert.Equal(new[] { "FW001", "L2SW001", "L3SW001", "RT001" }, MDB.DB.HostDL.Select(h => h.HostName).OrderBy(n => n));
             }
         }
 
@@ -355,6 +360,11 @@ namespace NetworkDesignAutomation.Tests
                     cfg.data.DB.ObjDL.RemoveAt(0);
                     Click(form, "BtnLoadDefault");
                     Assert.Equal(objects, cfg.data.DB.ObjDL.Count);
+                    // a default table that cannot be read leaves the tables as they are
+                    var table = File.ReadAllBytes(cfg.BaseLineObjTablePath);
+                    File.WriteAllText(cfg.BaseLineObjTablePath, "not a table");
+                    try { Click(form, "BtnLoadDefault"); } finally { File.WriteAllBytes(cfg.BaseLineObjTablePath, table); }
+                    Assert.Equal(objects, cfg.data.DB?.ObjDL.Count);
 
                     AnswerFileDialog(plan);
                     Click(form, "SaveWithNameItem");
