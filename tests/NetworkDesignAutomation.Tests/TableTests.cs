@@ -253,6 +253,17 @@ namespace NetworkDesignAutomation.Tests
                 Tab(f, "HostTab"); // the environment box stays on the toolbar of the table tabs
                 combo.SelectedIndex = 0;
                 Assert.Equal(0, cfg.data.LiID);
+                // File -> New with STG chosen: the new plan's one environment is the current one
+                combo.SelectedIndex = 1;
+                OnDialog(d => d.GetType().FullName.Contains("CommonDialog"), d =>
+                {
+                    d.Controls.Cast<Control>().Last(c => c.GetType() == typeof(ComboBox)).Text = Path.Combine(TestApp.TempDir(), "env.ndb");
+                    d.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                });
+                WIN.CanCloseWithError = false;
+                Click(f, "MakeNewItem");
+                Assert.False(WIN.CanCloseWithError); // the window paints the new plan without an error
+                Assert.Equal(MDB.DB.LIDL.Single().LargeItem, cfg.data.LargeItem);
             }
         }
             [Fact]
