@@ -527,6 +527,16 @@ namespace NetworkDesignAutomation.Tests
                 Click(form, "ToolBtnDeSum");
                 Assert.Empty(MDB.DB.HostDL.OfType<ItemsSummarizedHost>());
                 Assert.True(a.IsVisible);
+
+                // on the logical canvas the host's VRF is summarized and comes back the same way
+                Get<TabControl>(form, "tabControl").SelectedTab = Get<TabPage>(form, "LogTab");
+                Pump(700);
+                var vrf = MDB.DB.VRFDL.Single();
+                ClickOn(DC(form), vrf);
+                Click(form, "SummarizingConItem");
+                Assert.False(vrf.IsVisible);
+                Click(form, "ToolBtnDeSum");
+                Assert.True(vrf.IsVisible);
             }
         }
 
