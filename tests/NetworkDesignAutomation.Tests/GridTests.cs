@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using CommonClass;
 using NetworkDesignAutomation.DataBase;
 using NetworkDesignAutomation.UI;
 using Xunit;
@@ -233,6 +234,13 @@ namespace NetworkDesignAutomation.Tests
                 Assert.Equal(new[] { "R1", "R2", "R3" }, MDB.DB.HostDL.Select(c => c.HostName));
                 Click(g, r.X + r.Width / 2, r.Y + r.Height / 2);
                 Assert.Equal(new[] { "R3", "R2", "R1" }, MDB.DB.HostDL.Select(c => c.HostName));
+                // Segment tab: the segment header sorts by address, also across the top bit
+                foreach (var s in new[] { "192.168.0.0", "10.0.0.0" }) MDB.DB.SegDL.Add(new ItemsSegDL { SegCS = new CSSeg(s, 24) });
+                Get<TabControl>(f, "tabControl").SelectedTab = Get<TabPage>(f, "SegTab");
+                var sg = Get<SpSegDGV>(f, "SegDGV");
+                var sr = sg.GetCellDisplayRectangle(sg.ILseg, -1, false);
+                Click(sg, sr.X + sr.Width / 2, sr.Y + sr.Height / 2);
+                Assert.Equal(new[] { "10.0.0.0", "192.168.0.0" }, MDB.DB.SegDL.Where(c => c.SegCS != null).Select(c => c.SegCS.Addr));
             }
         }
         // Topology > physical with checked hosts: two of three hosts ticked; the rack export's place list: all places selected;
