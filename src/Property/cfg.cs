@@ -530,7 +530,6 @@ namespace NetworkDesignAutomation.Property
             // including a regional one such as "ja-JP", converts them to English names.
             if (NowLang != data.PreviousLang)
             {
-                // エラー対応　Par#2
                 if (NowLang == "ja")
                 {
                     data.DB.ObjDL.Where(c => c.Corner == Square_en).ForEach(c => c.Corner = Square_ja);

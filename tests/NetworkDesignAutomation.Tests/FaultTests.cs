@@ -13,7 +13,7 @@ using static NetworkDesignAutomation.Tests.TestApp;
 
 namespace NetworkDesignAutomation.Tests
 {
-    /// <summary>Faults found by use (issues 19 and 24).</summary>
+    /// <summary>Faults found by use.</summary>
     public class FaultTests : IDisposable
     {
         /// <summary>Later tests start without this class's plans.</summary>
@@ -76,7 +76,7 @@ namespace NetworkDesignAutomation.Tests
             using (var form = TestApp.Open())
             {
                 var hosts = Hosts(form, "A", "B", "C", "D");
-                // UTP, SMF, UTP: the third takes the next name free of both (issue 24)
+                // UTP, SMF, UTP: the third takes the next name free of both
                 var utp = cfg.data.DB.CableDL.ToList().FindIndex(c => c.Category1 == "UTP");
                 var smf = cfg.data.DB.CableDL.ToList().FindIndex(c => c.Category1 == "SMF");
                 Cable(form, hosts[0], hosts[1], utp);
