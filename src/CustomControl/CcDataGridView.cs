@@ -247,7 +247,7 @@ namespace NetworkDesignAutomation.CustomControl
             {
                 // GetClipboardContent returns null when there is nothing to copy; the failure code
                 // lets ActionTrim stop before clearing anything.
-                if (((DataObject)this.GetClipboardContent()) == null) 
+                if (this.GetClipboardContent() == null) 
                     return CEM.NdFailAction;
 
                 Clipboard.SetDataObject(this.GetClipboardContent());

@@ -125,7 +125,7 @@ namespace NetworkDesignAutomation.Topology
 					return;
 				}
 				//もっとも幅の短い機器にテキストを追加し、機器が大きくなるサイズをとる
-				var shape = wSheet.Shapes.AddShape((MsoAutoShapeType)Property.cfg.GetObjConnerExcel(obj.Type), 0.0f, 0.0f, obj.fwidth, obj.fheight);
+				var shape = wSheet.Shapes.AddShape(Property.cfg.GetObjConnerExcel(obj.Type), 0.0f, 0.0f, obj.fwidth, obj.fheight);
 				shape.TextFrame2.TextRange[-1].Text = obj.DisplayText;
 				shape.TextFrame2.TextRange.Font.NameComplexScript = "Meiryo UI";
 				shape.TextFrame.MarginBottom = 15.0f;

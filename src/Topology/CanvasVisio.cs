@@ -208,7 +208,7 @@ namespace NetworkDesignAutomation.Topology
                         SetPageSheet(pageSheet);
                     }
 
-                    return (Microsoft.Office.Interop.Visio.Page)page;
+                    return page;
                 }
             }
 

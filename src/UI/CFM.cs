@@ -1898,11 +1898,11 @@ namespace NetworkDesignAutomation.UI
 
             if (cfg.data.TopologyType == Property.cfg._EXCEL)
             {
-                result = (float)Topology.CanvasExcel.Shrink * zoomScale;
+                result = Topology.CanvasExcel.Shrink * zoomScale;
             }
             else if (cfg.data.TopologyType == Property.cfg._VISIO)
             {
-                result = (float)Topology.CanvasVisio.Shrink * zoomScale;
+                result = Topology.CanvasVisio.Shrink * zoomScale;
             }
             else
             {

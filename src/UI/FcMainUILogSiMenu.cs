@@ -262,8 +262,8 @@ namespace NetworkDesignAutomation.UI
         {
             // These keep the object aspect ratio. With 4:3, a 1000x900 panel gives a height of
             // 750, which is below 900, so the picture is 1000x750 at y = 75.
-            var HeightToFitWidth = (Int32)(SVD.INI_OBJ_HEIGHT * DCM.MainPanel.Width / SVD.INI_OBJ_WIDTH);
-            var WidthToFitHeigth = (Int32)(SVD.INI_OBJ_WIDTH * DCM.MainPanel.Height / SVD.INI_OBJ_HEIGHT);
+            var HeightToFitWidth = SVD.INI_OBJ_HEIGHT * DCM.MainPanel.Width / SVD.INI_OBJ_WIDTH;
+            var WidthToFitHeigth = SVD.INI_OBJ_WIDTH * DCM.MainPanel.Height / SVD.INI_OBJ_HEIGHT;
             if (HeightToFitWidth < DCM.MainPanel.Height)
             {
                 DCM.PictMain.Width = DCM.MainPanel.Width;
