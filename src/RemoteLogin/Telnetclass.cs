@@ -343,17 +343,15 @@ namespace NetworkDesignAutomation.RemoteLogin
 						where c != 0
 						select c).ToArray();
 				}
-				byte[] result = (from c in array
+				return (from c in array
 					where c != 0
 					select c).ToArray();
-				return result;
 			}
 			catch (Exception)
 			{
-				byte[] result = (from c in array
+				return (from c in array
 					where c != 0
 					select c).ToArray();
-				return result;
 			}
 		}
 

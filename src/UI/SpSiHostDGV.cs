@@ -267,8 +267,7 @@ namespace NetworkDesignAutomation.UI
         {
             uint aInt = COM.GetIP10(a.MgmtIP);
             uint bInt = COM.GetIP10(b.MgmtIP);
-            int ret = aInt.CompareTo(bInt);
-            return ret;
+            return aInt.CompareTo(bInt);
         }
 
 
