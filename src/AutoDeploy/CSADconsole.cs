@@ -162,11 +162,11 @@ namespace NetworkDesignAutomation.AutoDeploy
 
 
             // Only OpType 1, 3 and 4 pass with any host count. OpType 5 runs only with exactly one
-            // entry; with two entries ErrRet becomes 43011 and nothing runs.
+            // entry; with two entries ErrRet becomes CEM.CannotFindCommands and nothing runs.
             if (OpType <= 1 || TDL.list.Count != 1)
                 if (OpType != 1 && OpType != 3 && OpType != 4)
                 {
-                    ErrRet = 43011;
+                    ErrRet = CEM.CannotFindCommands;
                     return;
                 }
 

@@ -632,7 +632,7 @@ namespace NetworkDesignAutomation.CustomControl
             // Rows flagged 98 get a blue dotted outline. The top edge is drawn only when the row
             // above is not 98, and the bottom edge only when the row below is not, so a run of
             // such rows forms one box.
-            if (this[this.GetName(GLN.F), e.RowIndex].Value.Comp(98))
+            if (this[this.GetName(GLN.F), e.RowIndex].Value.Comp(TF.Trim))
             {
                 Pen blueDash = new Pen(Brushes.Blue, 2f);
                 blueDash.DashStyle = DashStyle.Dot;
@@ -643,11 +643,11 @@ namespace NetworkDesignAutomation.CustomControl
                 // visible column when the grid is scrolled.
                 int gridWidth = rowHeadersWidth + this.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) - this.HorizontalScrollingOffset;
 
-                if (e.RowIndex - 1 < 0 || !this[this.GetName(GLN.F), e.RowIndex - 1].Value.Comp(98))
+                if (e.RowIndex - 1 < 0 || !this[this.GetName(GLN.F), e.RowIndex - 1].Value.Comp(TF.Trim))
                 {
                     e.Graphics.DrawLine(blueDash, rowHeadersWidth, top, gridWidth, top);
                 }
-                if (e.RowIndex + 1 >= this.Rows.Count || !this[this.GetName(GLN.F), e.RowIndex + 1].Value.Comp(98))
+                if (e.RowIndex + 1 >= this.Rows.Count || !this[this.GetName(GLN.F), e.RowIndex + 1].Value.Comp(TF.Trim))
                 {
                     e.Graphics.DrawLine(blueDash, rowHeadersWidth, bottom, gridWidth, bottom);
                 }

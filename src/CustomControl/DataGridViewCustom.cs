@@ -182,7 +182,7 @@ namespace NetworkDesignAutomation.CustomControl
             while (i < dataList.Count)
             {
                 // Items whose GLN.F value is 99 are removed regardless of content.
-                if (dataList[i].GetValueWithProperty(GLN.F).CompInt(99))
+                if (dataList[i].GetValueWithProperty(GLN.F).CompInt(TF.Del))
                 {
                     dataList.RemoveAt(i);
                     continue;
@@ -631,7 +631,7 @@ namespace NetworkDesignAutomation.CustomControl
             {
                 return;
             }
-            if (this[this.GetName(GLN.F), e.RowIndex].Value.Comp(98))
+            if (this[this.GetName(GLN.F), e.RowIndex].Value.Comp(TF.Trim))
             {
                 Pen gp = new Pen(Brushes.Blue, 2);
                 gp.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
@@ -644,11 +644,11 @@ namespace NetworkDesignAutomation.CustomControl
 
                 // A run of consecutive 98 rows gets one dotted outline. The top edge is drawn only
                 // where the row above is not 98, the bottom edge only where the row below is not.
-                if (!(e.RowIndex - 1 >= 0 && this[this.GetName(GLN.F), e.RowIndex - 1].Value.Comp(98)))
+                if (!(e.RowIndex - 1 >= 0 && this[this.GetName(GLN.F), e.RowIndex - 1].Value.Comp(TF.Trim)))
                 {
                     e.Graphics.DrawLine(gp, width, top, right, top);
                 }
-                if (!(e.RowIndex + 1 < this.Rows.Count && this[this.GetName(GLN.F), e.RowIndex + 1].Value.Comp(98)))
+                if (!(e.RowIndex + 1 < this.Rows.Count && this[this.GetName(GLN.F), e.RowIndex + 1].Value.Comp(TF.Trim)))
                 {
                     e.Graphics.DrawLine(gp, width, bottom, right, bottom);
                 }
@@ -794,7 +794,7 @@ namespace NetworkDesignAutomation.CustomControl
             {
                 // ToList forces the lazy Select to run; without it no item would change. Items
                 // holding 98 in GLN.F become 99, which DeleteNullData removes on the next check.
-                dataList.Where(c => c.GetValueWithProperty(GLN.F).Comp(98)).Select(c => c.SetValueWithProperty(GLN.F, 99)).ToList();
+                dataList.Where(c => c.GetValueWithProperty(GLN.F).Comp(TF.Trim)).Select(c => c.SetValueWithProperty(GLN.F, TF.Del)).ToList();
             }
             // Otherwise the block is written from the current cell, with a negative row or column
             // clamped to 0.

@@ -177,12 +177,12 @@ namespace NetworkDesignAutomation.Extensions
 			if (!dt.Columns.Contains(Common.GLN.F)) return;
 
 			DataRow Row = dt.AsEnumerable()
-				.FirstOrDefault(c => { return c[Common.GLN.F].CompInt(99); });
+				.FirstOrDefault(c => { return c[Common.GLN.F].CompInt(Common.TF.Del); });
 
 			while (Row != null) {
 				dt.Rows.Remove(Row);
 				Row = dt.AsEnumerable()
-				.FirstOrDefault(c => { return c[Common.GLN.F].CompInt(99); });
+				.FirstOrDefault(c => { return c[Common.GLN.F].CompInt(Common.TF.Del); });
 			}
 		}
 

@@ -274,7 +274,7 @@ namespace NetworkDesignAutomation.UI
                         .Where(c=>c.Group == group)
                         .ForEach(c =>
                         {
-                            c.Filter = 0;
+                            c.Filter = FF.Normal;
                         });
                 }
                 else
@@ -289,7 +289,7 @@ namespace NetworkDesignAutomation.UI
                         .ForEach(
                         c =>
                         {
-                            c.Filter = 3;
+                            c.Filter = FF.Group;
                         });
                 }
                 this.FiltedDGV();
