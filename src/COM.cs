@@ -3014,10 +3014,10 @@ namespace NetworkDesignAutomation
             using (Font tmpFont = new Font(@"メイリオ", 1.2f))
             {
                 var sizef = gp.MeasureString(str, tmpFont);
-                var rtto = size.Width / sizef.Width;
-                if (iniSize > rtto)
+                var ratio = size.Width / sizef.Width;
+                if (iniSize > ratio)
                 {
-                    iniSize = rtto;
+                    iniSize = ratio;
                 }
             }
 
@@ -3145,11 +3145,11 @@ namespace NetworkDesignAutomation
             }
 
             //tate
-            float t = (maxY + 10f) / 210f;
+            float heightRatio = (maxY + 10f) / 210f;
             //yoko
-            float yo = (maxX + 10f) / 297f;
+            float widthRatio = (maxX + 10f) / 297f;
 
-            var magnific = Math.Max(t, yo);
+            var magnific = Math.Max(heightRatio, widthRatio);
 
             Microsoft.Office.Interop.Visio.Shape PageSheet = WS.PageSheet;
             if (magnific < 1)

@@ -51,10 +51,10 @@ namespace NetworkDesignAutomation.AutoDeploy
             // Cleared first so that repeated saves do not append a second copy of each pair.
             ManualDLKeys.Clear();
             ManualDLValues.Clear();
-            foreach (var hoge in ManualDLs)
+            foreach (var pair in ManualDLs)
             {
-                ManualDLKeys.Add(hoge.Key);
-                ManualDLValues.Add(hoge.Value);
+                ManualDLKeys.Add(pair.Key);
+                ManualDLValues.Add(pair.Value);
             }
             return COM.DataSave(this, saveFile);
         }

@@ -340,9 +340,9 @@ namespace NetworkDesignAutomation.DataBase
 			// match.
 			if (_SrcPortCS != null)
 				return _SrcPortCS;
-			foreach (var hpc in MDB.DB.HostPortDic.Values.Where(c => c.Any(d => !d.IsVacant)))
+			foreach (var hostPorts in MDB.DB.HostPortDic.Values.Where(c => c.Any(d => !d.IsVacant)))
 			{
-				var src = hpc.FirstOrDefault(c => !c.IsVacant && c.ID == SrcPortID);
+				var src = hostPorts.FirstOrDefault(c => !c.IsVacant && c.ID == SrcPortID);
 				if (src != null)
 				{
 					_SrcPortCS = src;
@@ -356,9 +356,9 @@ namespace NetworkDesignAutomation.DataBase
 		{
 			if (_DstPortCS != null)
 				return _DstPortCS;
-			foreach (var hpc in MDB.DB.HostPortDic.Values.Where(c => c.Any(d => !d.IsVacant)))
+			foreach (var hostPorts in MDB.DB.HostPortDic.Values.Where(c => c.Any(d => !d.IsVacant)))
 			{
-				var dst = hpc.FirstOrDefault(c => !c.IsVacant && c.ID == DstPortID);
+				var dst = hostPorts.FirstOrDefault(c => !c.IsVacant && c.ID == DstPortID);
 				if (dst != null)
 				{
 					_DstPortCS = dst;

@@ -180,8 +180,8 @@ namespace NetworkDesignAutomation.DataBase
             // "SW01-03".
             if (CheckHostsIsSequential())
             {
-                var xxx = NotNullHosts.OrderBy(c => c.SummaryIDNum);
-                return xxx.First().HostName + "-" + xxx.Last().SummaryID;
+                var sortedHosts = NotNullHosts.OrderBy(c => c.SummaryIDNum);
+                return sortedHosts.First().HostName + "-" + sortedHosts.Last().SummaryID;
             }
             else
             {
@@ -273,13 +273,13 @@ namespace NetworkDesignAutomation.DataBase
             {
                 if (key.Null())
                 {
-                    var xx = x.OrderBy(c => int.Parse(c));
-                    str = xx.First() + ("-") + xx.Last();
+                    var sorted = x.OrderBy(c => int.Parse(c));
+                    str = sorted.First() + ("-") + sorted.Last();
                 }
                 else
                 {
-                    var xx = x.OrderBy(c => int.Parse(c.Replace(key, "")));
-                    str = xx.First() + ("-") + xx.Last().Replace(key, "");
+                    var sorted = x.OrderBy(c => int.Parse(c.Replace(key, "")));
+                    str = sorted.First() + ("-") + sorted.Last().Replace(key, "");
                 }
             }
             else

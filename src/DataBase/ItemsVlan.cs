@@ -64,12 +64,12 @@ namespace NetworkDesignAutomation.DataBase
 		private void SetVlanNo(string value)
 		{
 			if (value.Null()) return;
-			int wv = value.ParseEx(-1);
+			int vlanNo = value.ParseEx(-1);
 			// Only 1 to max.VlanNum-1 is stored. Empty, unparsable or out-of-range input keeps the
 			// previous number.
-			if (0 < wv && wv < max.VlanNum)
+			if (0 < vlanNo && vlanNo < max.VlanNum)
 			{
-				_VlanNo = wv;
+				_VlanNo = vlanNo;
 			}
 		}
 

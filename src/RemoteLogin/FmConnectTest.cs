@@ -114,8 +114,8 @@ namespace NetworkDesignAutomation.RemoteLogin
       var selectItem = UI.MDB.DB.HostDL.FirstOrDefault(c => c.HostName + ":" + c.FreeName == ComboHost.Text);
       if(selectItem == null){ return Common.CEM.NoValidData; }//あり得ないがコーディング
       selectItem.Check = 1;//手動
-      var sortam = new CustomControl.SortableBindingList<ItemsHostDL>();sortam.Add(selectItem);
-      var csrLdataList = new CSRLdataList(sortam);
+      var hosts = new CustomControl.SortableBindingList<ItemsHostDL>();hosts.Add(selectItem);
+      var csrLdataList = new CSRLdataList(hosts);
       // Only the serial test passes true to MakeData.
       bool useSave = (execType == 3 ? true : false );
       ret = csrLdataList.MakeData("dummy", useSave);

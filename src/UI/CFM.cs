@@ -1845,9 +1845,9 @@ namespace NetworkDesignAutomation.UI
                         // For each IP with the same VIP, the ports carrying that VIP on the host
                         // named by its HostVR join the group. The port itself is included when its
                         // own host matches.
-                        foreach (var gsf in MDB.DB.IPDL.Where(c => c.VIP.Comp(port.VIP)).Select(c => c.HostVR))
+                        foreach (var hostVR in MDB.DB.IPDL.Where(c => c.VIP.Comp(port.VIP)).Select(c => c.HostVR))
                         {
-                            var h = hostlist.list.FirstOrDefault(c => c.HostID == gsf);
+                            var h = hostlist.list.FirstOrDefault(c => c.HostID == hostVR);
                             port.VipGroup.AddRange(h.PortDetail.Where(c => c.VIP == port.VIP).ToList());
                         }
                     }

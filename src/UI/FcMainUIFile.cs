@@ -563,7 +563,7 @@ namespace NetworkDesignAutomation.UI
 		{
 			// The previous StopEvent value is restored rather than cleared, so a caller that had
 			// already stopped events keeps that state.
-			bool srev = SVM.StopEvent;
+			bool stopEvent = SVM.StopEvent;
 			SVM.StopEvent = true;
 			//ユーザー設定項目を取り込み。
 
@@ -578,7 +578,7 @@ namespace NetworkDesignAutomation.UI
 				DC.HorizontalRadio.Checked = true;
 			}
 
-			SVM.StopEvent = srev;
+			SVM.StopEvent = stopEvent;
 		}
 
 		// リスタートする時は一時フォルダ名を変える

@@ -350,11 +350,11 @@ namespace NetworkDesignAutomation.UI
         protected void ShowChannel()
         {
             COM.SetStackID(false);
-            MDB.DB.PortDL.ForEach(sicl => { sicl.IsShownChannel = false; });
+            MDB.DB.PortDL.ForEach(c => { c.IsShownChannel = false; });
             // The filter is evaluated lazily. Ports marked as shown inside the loop are skipped,
             // so each channel group is drawn once per redraw. Ports with ChannelNumber 0 or less
             // are never grouped.
-            foreach (ItemsPortDL line in MDB.DB.PortDL.Where(sicl=> (!sicl.IsShownChannel) && sicl.IsSiEnabled && (sicl.ChannelNumber > 0)))
+            foreach (ItemsPortDL line in MDB.DB.PortDL.Where(c=> (!c.IsShownChannel) && c.IsSiEnabled && (c.ChannelNumber > 0)))
             {
                 var sameStackChannelLines = GetSameChannelLines(line);
 

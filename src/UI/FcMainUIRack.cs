@@ -444,12 +444,12 @@ namespace NetworkDesignAutomation.UI
             bool anySelect = false;
             var rect = CFM.GetSquare(bX, bY, x, y);
 
-            foreach (var ros in MDB.DB.HostDL.Where(c => c.CheckIsDisplayRack == 1))
+            foreach (var host in MDB.DB.HostDL.Where(c => c.CheckIsDisplayRack == 1))
             {
                 // Every displayed host's MultiSelected flag is overwritten, so a new rectangle
                 // replaces the previous selection.
-                ros.MultiSelected = ros.RackJudgeSquareSelect(rect.left, rect.right, rect.top, rect.bottom);
-                if (ros.MultiSelected) anySelect = true;
+                host.MultiSelected = host.RackJudgeSquareSelect(rect.left, rect.right, rect.top, rect.bottom);
+                if (host.MultiSelected) anySelect = true;
             }
             if (anySelect) CFM.InitDragAndCatchedState();
             return anySelect;

@@ -311,7 +311,7 @@ namespace NetworkDesignAutomation.UI
             foreach (string tm in curList.Except(aftList)) tabControl.TabPages.RemoveByKey(tm);
 
             // NameとTextの不一致を防ぐ
-            for (int ifa = 1; ifa < aftList.Count; ifa++) tabControl.TabPages[ifa].Text = aftList[ifa];
+            for (int i = 1; i < aftList.Count; i++) tabControl.TabPages[i].Text = aftList[i];
 
             return;
         }

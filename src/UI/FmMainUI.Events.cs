@@ -684,10 +684,10 @@ namespace NetworkDesignAutomation.UI
         // OTHER //////////////////////////////////////////////////////////////////////////
         void VersionItem_Click(object sender, EventArgs e)
         {
-            using (FormVersion somerf = new FormVersion())
+            using (FormVersion versionForm = new FormVersion())
             {
 
-                somerf.ShowDialog();
+                versionForm.ShowDialog();
             }
         }
 

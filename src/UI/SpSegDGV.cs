@@ -226,11 +226,11 @@ namespace NetworkDesignAutomation.UI
                 return CFV.CheckIsValidv6NetAddress(str, len, v4, prefix, id);
             }            
             if (e.ColumnIndex == ILlen){
-                string str4 = this[ILseg, e.RowIndex].ValStr();
+                string v4 = this[ILseg, e.RowIndex].ValStr();
                 int id = this[ILid, e.RowIndex].ValStr().ParseEx(-1);
                 string v4Prefix = this[e.ColumnIndex, e.RowIndex].ValStr();
                 string v6Prefix = this[ILv6seg, e.RowIndex].ValStr();
-                return CFV.CheckIsValidPrefix(str, str4, v4Prefix, v6Prefix, id);
+                return CFV.CheckIsValidPrefix(str, v4, v4Prefix, v6Prefix, id);
             }
 
             if (e.ColumnIndex == ILv6len) {
@@ -242,8 +242,8 @@ namespace NetworkDesignAutomation.UI
             }
             
             if (e.ColumnIndex == ILVlan){
-                string str4 = this[e.ColumnIndex, e.RowIndex].ValStr();
-                return CFV.CheckIsValidVlan(str, str4);
+                string orgVlan = this[e.ColumnIndex, e.RowIndex].ValStr();
+                return CFV.CheckIsValidVlan(str, orgVlan);
             }
             
             return 0;            

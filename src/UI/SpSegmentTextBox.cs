@@ -62,7 +62,7 @@ namespace NetworkDesignAutomation.UI
             }
         }
 
-        private void AddText_KeyDown(object kobject, KeyEventArgs e) {
+        private void AddText_KeyDown(object sender, KeyEventArgs e) {
             if (e.KeyCode != Keys.Return) return;
             if (Text.Null()) return;
 
