@@ -117,7 +117,7 @@ namespace NetworkDesignAutomation.RemoteLogin
       var hosts = new CustomControl.SortableBindingList<ItemsHostDL>();hosts.Add(selectItem);
       var csrLdataList = new CSRLdataList(hosts);
       // Only the serial test passes true to MakeData.
-      bool useSave = (execType == 3 ? true : false );
+      bool useSave = execType == 3;
       ret = csrLdataList.MakeData("dummy", useSave);
       // A host that fails the host-table check gives no entry; its code is shown as the failure.
       if (ret > 0) { return ret; }
