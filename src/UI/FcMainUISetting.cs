@@ -100,10 +100,7 @@ namespace NetworkDesignAutomation.UI
 				// When the file is missing or cannot be read, the current tables and grids stay unchanged.
 				if (System.IO.File.Exists(cfg.BaseLineObjTablePath))
 				{
-					var loaded = COM.DataLoad<DBconfig>(cfg.BaseLineObjTablePath);
-					if (loaded == null) return;
-					cfg.data.DB.Clear();
-					cfg.data.DB = loaded;
+					cfg.ReadDefaultDB();
 					PDC.ObjectDGV.Initialize();
 					PDC.LineDGV.Initialize();
 				}
