@@ -307,10 +307,10 @@ namespace NetworkDesignAutomation.Common.Search
                 startTabIndex = 0; return;
             }
             startDGV = DC.tabControl.SelectedTab.Controls.GetDGV();
-            // A grid with no current cell is searched whole, like any other grid.
-            if (startDGV?.CurrentCell == null) { startDGV = null; return; }
             if (!ExtensionsObject.isNull(startDGV))
             {
+                // A grid with no current cell is searched whole, like any other grid.
+                if (startDGV.CurrentCell == null) { startDGV = null; return; }
                 startX = startDGV.CurrentCell.ColumnIndex;
                 startY = startDGV.CurrentCell.RowIndex;
                 if (startX < 0) { startX = 0; }
