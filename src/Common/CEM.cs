@@ -406,7 +406,7 @@ namespace NetworkDesignAutomation.Common
                 {  33012, Resources.Msg_FailRackAction },
                 {  33013, Resources.Msg_CannotExecuteDesummarizeBecauseWithoutSummarize },
                 {  33014, Resources.Msg_ErrorSummarizeIDFormat },
-                { 34001, Resources.Msg_NeedToSelectSheet},
+                { 34001, Resources.Msg_OKifEditEnd},
 
                 // 機器情報自動登録 43001 - 43999
                 { 43001, Resources.Msg_CannotFindValidHostDL},
