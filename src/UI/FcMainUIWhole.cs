@@ -219,7 +219,7 @@ namespace NetworkDesignAutomation.UI
             // Only circuits can be opened; any other object is ignored.
             if (li == null) return;
 
-            // Opening the circuit that is already selected does nothing, so the view stays here.
+            // The circuit that is already selected is not initialized again; its view still opens.
             if (cfg.data.LiID != li.ID)
             {
                 // The ID is stored before the tab is selected, so handlers that run on the tab
@@ -227,9 +227,9 @@ namespace NetworkDesignAutomation.UI
                 cfg.data.LiID = li.ID;
 
                 InitializeObject();
-
-                DC.tabControl.SelectedTab = DC.PhyTab;
             }
+
+            DC.tabControl.SelectedTab = DC.PhyTab;
         }
 
         /// <summary>
