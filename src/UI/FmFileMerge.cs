@@ -58,6 +58,7 @@ namespace NetworkDesignAutomation.UI
                 return;
             }
             this.TextFilename.Text = f;
+            this.BtnFileSelect_Click(sender, e);
         }
 
         /// <summary>
@@ -123,7 +124,11 @@ namespace NetworkDesignAutomation.UI
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
         private void BtnFileSelect_Click(object sender, EventArgs e)
         {
-            this.TextFilename.Text = COM.GetOpenFile("", GLN.DeskF, GLN.NDB_FILTER);
+            // A dropped file is already in the box; the button asks for one.
+            if (!(e is DragEventArgs))
+            {
+                this.TextFilename.Text = COM.GetOpenFile("", GLN.DeskF, GLN.NDB_FILTER);
+            }
             if (this.TextFilename.Text.Null())
             {
                 return;
@@ -158,7 +163,8 @@ namespace NetworkDesignAutomation.UI
             // The extracted copy is removed once the data is loaded into tmpDB.
             COM.DeleteFolder(folder);
 
-            // Vacant environments are not offered for merging.
+            // Vacant environments are not offered for merging. A second file replaces the first one's rows.
+            this.ImportDGV.Rows.Clear();
             foreach (var li in this.tmpDB.LIDL.Where(c => !c.IsVacant))
             {
                 var tmpNewLI = li.LargeItem;

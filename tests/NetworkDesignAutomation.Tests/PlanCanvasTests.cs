@@ -297,6 +297,17 @@ namespace NetworkDesignAutomation.Tests
                 Assert.Equal(3, MDB.DB.HostDL.Count);
                 Assert.Equal(2, MDB.DB.PortDL.Count);
                 Assert.All(MDB.DB.PortDL, p => Assert.Equal(MDB.DB.LIDL.Last().ID, p.LiID));
+
+                // the plan dropped on the dialog instead of chosen; then chosen twice, the second
+                // choice replacing the first one's rows
+                var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+                OnDialog<FmFileMerge>(f => { Call(f, "OnDragDrop", drop); Get<Button>(f, "BtnOK").PerformClick(); });
+                Click(form, "FileMergeItem");
+                Assert.Equal(lis + 2, MDB.DB.LIDL.Count);
+                OnDialog<FmFileMerge>(f => { Get<Button>(f, "BtnFileSelect").PerformClick(); Get<Button>(f, "BtnFileSelect").PerformClick(); Get<Button>(f, "BtnOK").PerformClick(); });
+                Click(form, "FileMergeItem");
+                Assert.Equal(lis + 3, MDB.DB.LIDL.Count);
+                Assert.Equal(7, MDB.DB.HostDL.Count);
             }
         }
 
