@@ -57,17 +57,20 @@ namespace NetworkDesignAutomation.CustomControl
         }
 
         /// <summary>
-        /// Sorts the underlying items in place and tells the grid to reload once at the end.
+        /// Sorts the underlying items in place, keeping equal items in their order, and tells the
+        /// grid to reload once at the end, only when an item moved: a grid committing a cell whose
+        /// setter sorts its own list is not reloaded under it.
         /// </summary>
         private void SortItems(Comparison<T> comparison)
         {
-            List<T> sorted = Items.ToList();
-            sorted.Sort(comparison);
+            List<T> sorted = Items.OrderBy(c => c, Comparer<T>.Create(comparison)).ToList();
+            bool moved = false;
             for (int i = 0; i < sorted.Count; i++)
             {
+                moved |= !ReferenceEquals(Items[i], sorted[i]);
                 Items[i] = sorted[i];
             }
-            ResetBindings();
+            if (moved) ResetBindings();
         }
 
         public void Sort(Comparison<T> comparison)

@@ -448,8 +448,8 @@ namespace NetworkDesignAutomation.DataBase
 				}
 				else
 				{
-					// No host has that name, so the value becomes this port's own host name.
-					MyHost.HostName = value;
+					// No host has that name, so the value renames the destination host.
+					this.DstPort.MyHostName = value;
 				}
 			}
 		}

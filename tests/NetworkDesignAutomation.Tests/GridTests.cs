@@ -330,6 +330,14 @@ namespace NetworkDesignAutomation.Tests
                 var ports = Get<DataGridView>(hedit, "PortDGV").Rows.Cast<DataGridViewRow>().Where(r => r.Visible && !r.IsNewRow).Select(r => (ItemsPorts)r.DataBoundItem);
                 Assert.NotEmpty(ports);
                 Assert.Equal(h[1].Ports, ports);
+                // a name no host has, typed as a cable's destination host, renames that host
+                var pg = Get<DataGridView>(hedit, "PortDGV");
+                int toA = pg.Rows.Cast<DataGridViewRow>().First(r => r.Visible && !r.IsNewRow && ((ItemsPorts)r.DataBoundItem).DstHost == "A").Index;
+                pg.CurrentCell = pg["DstHost", toA];
+                pg.BeginEdit(false);
+                pg.EditingControl.Text = "A2";
+                pg.CurrentCell = pg[0, toA];
+                Assert.Equal(new[] { "A2", "B", "C" }, h.Select(x => x.HostName));
                 hedit.Close();
             }
         }
