@@ -1843,11 +1843,12 @@ namespace NetworkDesignAutomation.UI
                     if (!port.VIP.Null())
                     {
                         // For each IP with the same VIP, the ports carrying that VIP on the host
-                        // named by its HostVR join the group. The port itself is included when its
-                        // own host matches.
+                        // named by its HostVR join the group, if that host is on the sheet. The
+                        // port itself is included when its own host matches.
                         foreach (var hostVR in MDB.DB.IPDL.Where(c => c.VIP.Comp(port.VIP)).Select(c => c.HostVR))
                         {
                             var h = hostlist.list.FirstOrDefault(c => c.HostID == hostVR);
+                            if (h == null) { continue; }
                             port.VipGroup.AddRange(h.PortDetail.Where(c => c.VIP == port.VIP).ToList());
                         }
                     }
@@ -2089,13 +2090,13 @@ namespace NetworkDesignAutomation.UI
             }
 
             List<float> areaList = new List<float>();
-            MDB.DB.ObjectList.Where(c => c.IsVisible).ForEach(c => areaList.AddRange(c.PreSiAreas));
+            MDB.DB.ObjectList.Where(c => c.IsSiVisible).ForEach(c => areaList.AddRange(c.PreSiAreas));
             if (areaList.Null())
             {
                 return;
             }
             var duplicates = areaList.GroupBy(d => d).Where(d => d.Count() > 1).Select(e => e.Key);
-            var _group = MDB.DB.ObjectList.Where(c => c.IsVisible && c.PreSiAreas.Any(d => duplicates.Contains(d)));
+            var _group = MDB.DB.ObjectList.Where(c => c.IsSiVisible && c.PreSiAreas.Any(d => duplicates.Contains(d)));
             if (MoveCommonObjectPredict(_group))
             {
                 SiMoveOtherObjectPredict(grid);

@@ -115,6 +115,12 @@ namespace NetworkDesignAutomation.Tests
                         AssertDrawing(pages[GLN.DEFAULT_SI], Hosts, phy ? PhyCables : LogCables);
                         AssertDrawing(pages["Second"], Hosts.Take(2).ToArray(), phy ? PhyCables.Take(1).ToArray() : LogCables.Take(3).ToArray());
                     }
+                // B and C share a VIP on 192.168.2.0; the second sheet holds B but not C
+                foreach (var ip in MDB.DB.IPDL.Where(c => c.SegmentCS.NetAddress == "192.168.2.0")) ip.VIP = "192.168.2.254";
+                var vipDir = TestApp.TempDir();
+                var vip = Export(form, "E", "LogWithSheetItem", vipDir, ("FormSelectSheet", f =>
+                { ((TextBox)Get(f, "TextFile")).Text = Path.Combine(vipDir, "LogWithSheetItemE"); ((Button)Get(f, "BtnOK")).PerformClick(); }));
+                AssertDrawing(vip["Second"], Hosts.Take(2).ToArray(), LogCables.Take(3).ToArray());
             }
         }
 
