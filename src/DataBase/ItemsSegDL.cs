@@ -1788,8 +1788,9 @@ namespace NetworkDesignAutomation.DataBase
             }
 
             // Each IP attached to this segment is replaced by a new entry for the same object with
-            // a fresh address. When no address is returned, no replacement is added and the object
-            // loses its entry here, because the old one is still removed below.
+            // a fresh address, keeping its IPv6 address. When no address is returned, no
+            // replacement is added and the object loses its entry here, because the old one is
+            // still removed below.
             foreach (var ip in DB.IPDL.Where(c => c.SegmentID == ID).ToList())
             {
                 ip.Flag = TF.Del;
@@ -1798,7 +1799,8 @@ namespace NetworkDesignAutomation.DataBase
                 {
                     ObjectID = ip.ObjectID,
                     SegmentID = ID,
-                    IPAddress = CDF.GetUniqueIP(this)
+                    IPAddress = CDF.GetUniqueIP(this),
+                    v6IPAddress = ip.v6IPAddress
                 };
 
                 if (item.IPAddress != null)
@@ -1854,6 +1856,7 @@ namespace NetworkDesignAutomation.DataBase
                 {
                     ObjectID = ip.ObjectID,
                     SegmentID = ID,
+                    IPAddress = ip.IPAddress,
                     v6IPAddress = CDF.GetUniquev6IP(this)
                 };
 

@@ -135,16 +135,29 @@ namespace NetworkDesignAutomation.Tests
                 Pump(700);
                 var dc = Get<DtMainUI>(form, "DC");
                 var seg = MDB.DB.SegDL.Single(c => c.IsUsed);
-                Mouse(dc.PictMain, "MouseMove", At(dc, seg));
-                Call(dc.PictMain, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, At(dc, seg).X, At(dc, seg).Y, 0));
-                var g = Get<DataGridView>(Assert.IsType<FmSegmentEdit>(dc.FmObjectEditBox), "SegmentDGV");
-                g.CurrentCell = g[1, 0]; // the network row
-                g.BeginEdit(false);
-                g.EditingControl.Text = "10.20.30.0/24";
-                g.CurrentCell = g[1, 3];
-                dc.FmObjectEditBox.Close();
+                void Edit(int row, string text)
+                {
+                    Mouse(dc.PictMain, "MouseMove", At(dc, seg));
+                    Call(dc.PictMain, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, At(dc, seg).X, At(dc, seg).Y, 0));
+                    var g = Get<DataGridView>(Assert.IsType<FmSegmentEdit>(dc.FmObjectEditBox), "SegmentDGV");
+                    g.CurrentCell = g[1, row];
+                    g.BeginEdit(false);
+                    g.EditingControl.Text = text;
+                    g.CurrentCell = g[1, 3];
+                    dc.FmObjectEditBox.Close();
+                }
+                string[] Addresses(Func<ItemsIPDL, string> address) => MDB.DB.IPDL.Where(c => c.SegmentID == seg.ID).Select(address).OrderBy(a => a).ToArray();
+                // the IPv6 network row: each host keeps its IPv4 address
+                var v4 = Addresses(c => c.IPAddress);
+                Edit(2, "2001:db8:20::/64");
+                Assert.Equal(v4, Addresses(c => c.IPAddress));
+                Assert.All(Addresses(c => c.v6IPAddress), a => Assert.StartsWith("2001:db8:20:", a));
+                // the network row: each host keeps its IPv6 address
+                var v6 = Addresses(c => c.v6IPAddress);
+                Edit(0, "10.20.30.0/24");
                 Assert.Equal("10.20.30.0/24", seg.SegText);
                 Assert.Equal(2, MDB.DB.IPDL.Count(c => c.SegmentID == seg.ID && c.IPAddress.StartsWith("10.20.30.")));
+                Assert.Equal(v6, Addresses(c => c.v6IPAddress));
             }
         }
 
