@@ -408,8 +408,8 @@ namespace NetworkDesignAutomation.CustomControl
             if (this[this.GetName(ScH.Filter), e.RowIndex].Value.CompInt(1))
             {
                 // Suspending binding lets the row be hidden even when it is the binding's current
-                // position, which a bound grid otherwise refuses. This runs on every paint, so a
-                // row reappears once its filter value is no longer 1.
+                // position, which a bound grid otherwise refuses. A hidden row is not painted, so
+                // FiltedDGV, which the filter boxes call after each change, shows it again.
                 myBS.SuspendBinding();
                 Rows[e.RowIndex].Visible = false;
                 myBS.ResumeBinding();

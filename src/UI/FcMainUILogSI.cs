@@ -302,7 +302,7 @@ namespace NetworkDesignAutomation.UI {
 			MDB.DB.ObjectList.ForEach(c => c.Strength = 0);
 			return true;
 		}
-		///<summary>データファイルのデータに変更があるか調べる</summary>///<param name="savedDB">データファイル</param>///<param name="orgDB">オリジナルのデータ</param>///<returns>変更が行われたらTrue</returns>
+		///<summary>データファイルのデータに変更があるか調べる</summary>///<param name="savedDB">データファイル</param>///<param name="orgDB">オリジナルのデータ</param>///<returns>変更がなければTrue</returns>
 		protected override bool CheckIsChangedData(DBnetData savedDB, DBnetData orgDB) {
 			if (savedDB == null || orgDB == null) { throw new ArgumentNullException(); }
 			//セグメントリスト
