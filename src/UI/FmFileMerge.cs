@@ -163,7 +163,8 @@ namespace NetworkDesignAutomation.UI
             // The extracted copy is removed once the data is loaded into tmpDB.
             COM.DeleteFolder(folder);
 
-            // Vacant environments are not offered for merging. A second file replaces the first one's rows.
+            // Vacant environments are not offered for merging. A second file replaces the first
+            // one's rows.
             this.ImportDGV.Rows.Clear();
             foreach (var li in this.tmpDB.LIDL.Where(c => !c.IsVacant))
             {
